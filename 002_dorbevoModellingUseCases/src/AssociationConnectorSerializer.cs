@@ -1,0 +1,352 @@
+using System;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
+namespace dorbevo.Modelling.UseCases {
+    /// <summary>
+    /// Serializer AssociationConnectorSerializer for DomainClass AssociationConnector.
+    /// </summary>
+    public class AssociationConnectorSerializer : Microsoft.VisualStudio.Modeling.Diagrams.BinaryLinkShapeSerializer {
+        private System.Collections.Generic.Dictionary<string, DomainClassInfo> derivedClasses;
+        private System.Collections.Generic.Dictionary<string, DomainClassInfo> derivedClassMonikers;
+
+        /// <summary>
+        /// AssociationConnectorSerializer Constructor
+        /// </summary>
+        public AssociationConnectorSerializer () : base () {
+        }
+
+        /// <summary>
+        /// Reset the serializer state.
+        /// </summary>
+        public override void Reset() {
+            // Both lookup tables are cleared so that they are rebuilt from the serializer
+            // directory the next time they are needed.
+            base.Reset();
+            this.derivedClasses = null;
+            this.derivedClassMonikers = null;
+        }
+
+        /// <summary>
+        /// Gets the tag name to use for serializing elements of this type.
+        /// </summary>
+        public override string XmlTagName {
+            [System.Diagnostics.DebuggerStepThrough]
+            get {
+                return "AssociationConnector";
+            }
+        }
+
+        /// <summary>
+        /// Gets the tag name to use for serializing monikers of this type.
+        /// @remarks The moniker tag is used only when the model serializer
+        /// has been configured to support monikers.
+        /// </summary>
+        public override string MonikerTagName {
+            [System.Diagnostics.DebuggerStepThrough]
+            get {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Gets the attribute name to use when serializing references to elements of this
+        /// type as monikers.
+        /// @remarks The attribute name is used only when the model serializer
+        /// has been configured to support monikers.  This property does not make
+        /// sense for classes that can only be serialized as child elements.
+        /// </summary>
+        public override string MonikerAttributeName {
+            [System.Diagnostics.DebuggerStepThrough]
+            get {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Reads the serialized data for this element.
+        /// </summary>
+        /// <param name = "serializationContext">Serialization context.</param>
+        /// <param name = "element">The element we will ultimately return from TryCreateInstance. Passed in here as a convenience.</param>
+        /// <param name = "reader">Reader containing the input stream to deserialize.</param>
+        /// <exception cref="ArgumentNullException">serializationContext, element, or reader is null.</exception>
+        public override void Read(SerializationContext serializationContext, ModelElement element, System.Xml.XmlReader reader) {
+            if (serializationContext == null) {
+                throw new ArgumentNullException("serializationContext");
+            }
+            if (element == null) {
+                throw new ArgumentNullException("element");
+            }
+            if (reader == null) {
+                throw new ArgumentNullException("reader");
+            }
+            // Attributes must be read while the reader still sits on the start tag; moving to the
+            // children first would lose them.
+            base.ReadPropertiesFromAttributes(serializationContext, element, reader);
+            // An empty element such as <AssociationConnector/> has no child nodes and no separate
+            // end tag, so child reading is skipped and only the final Skip consumes it.
+            if (!serializationContext.Result.Failed && !reader.IsEmptyElement) {
+                // Go to the first child node or the end element node.
+                SerializationUtilities.SkipToFirstChild(reader);
+                // Read the contents of any custom tags.
+                UseCasesSerializationHelper.Instance.ReadExtensions(serializationContext, element, reader);
+                // Each pass hands the current element to ReadElements; anything it leaves
+                // unconsumed is reported and skipped below, so every pass advances the reader and
+                // the loop ends at the closing tag, at end of input or once the result has failed.
+                while (!serializationContext.Result.Failed
+                             && !reader.EOF
+                             && reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    this.ReadElements(serializationContext, element, reader);
+                    // If the current node wasn't read by the autogenerated code, skip it and any child nodes.
+                    if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element) {
+                        UseCasesSerializationBehaviorSerializationMessages.UnexpectedXmlElement(serializationContext, reader);
+                        SerializationUtilities.Skip(reader);
+                    }
+                }
+            }
+            // Finish reading.
+            SerializationUtilities.Skip(reader); // EndElement: AssociationConnector
+            return;
+        }
+
+        /// <summary>
+        /// Attempts to create an instance of an element, when given a XmlReader containing serialized
+        /// data for that element.
+        /// </summary>
+        /// <param name = "serializationContext">Serialization context.</param>
+        /// <param name = "reader">Reader containing the input stream to deserialize.</param>
+        /// <param name = "partition">The partition (store) in which to create the element.</param>
+        /// <returns>
+        /// A new ModelElement, or null if the serializer couldn't create an instance.
+        /// </returns>
+        /// <exception cref="ArgumentNullException">serializationContext, reader, or partition is null.</exception>
+        public override ModelElement TryCreateInstance(SerializationContext serializationContext, System.Xml.XmlReader reader, Partition partition) {
+            if (serializationContext == null) {
+                throw new ArgumentNullException("serializationContext");
+            }
+            if (reader == null) {
+                throw new ArgumentNullException("reader");
+            }
+            if (partition == null) {
+                throw new ArgumentNullException("partition");
+            }
+            ModelElement result = null;
+            if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element) {
+                string localName = reader.LocalName;
+                // Tag names are compared case-sensitively under the current culture, matching the
+                // comparer used for the derived-class table.
+                if (String.Compare(localName, this.XmlTagName, StringComparison.CurrentCulture) == 0) {
+                    result = this.CreateInstance(serializationContext, reader, partition);
+                }
+                else {
+                    // Get the list of derived classes
+                    if (derivedClasses == null) {
+                        ConstructDerivedClassesLookupTable(serializationContext, partition.DomainDataDirectory);
+                    }
+                    // See if the element matches any of our derived types
+                    DomainClassInfo typeFound = null;
+                    // A tag that matches neither this class nor any registered concrete descendant
+                    // leaves the result null, which tells the caller this serializer could not
+                    // create the element.
+                    if (derivedClasses.TryGetValue(localName, out typeFound) && typeFound != null) {
+                        // The cast assumes every descendant's registered serializer derives from
+                        // this one; a serializer of another type would yield null and the next
+                        // call would throw.
+                        AssociationConnectorSerializer derivedSerializer = serializationContext.Directory.GetSerializer(typeFound.Id) as AssociationConnectorSerializer;
+                        result = derivedSerializer.CreateInstance(serializationContext, reader, partition);
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Instantiates the element.
+        /// </summary>
+        /// <param name = "serializationContext">SerializationContext.</param>
+        /// <param name = "reader">XmlReader.</param>
+        /// <param name = "partition">Partition in which to create the element.</param>
+        /// <returns>ModelElement.</returns>
+        protected override  ModelElement CreateInstance(SerializationContext serializationContext, System.Xml.XmlReader reader, Partition partition) {
+            return new AssociationConnector(partition);
+        }
+
+        // Builds a lookup table from Xml tag name to DomainClass, describing all element types that may
+        // appear as child elements of the AssociationConnector element.
+        private void ConstructDerivedClassesLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory) {
+            // Add throws on a duplicate key, so two concrete descendants whose serializers report
+            // the same tag name make the build fail with an exception.
+            this.derivedClasses = new System.Collections.Generic.Dictionary<string, DomainClassInfo>(System.StringComparer.CurrentCulture);
+            DomainClassInfo baseClassInfo = domainDataDirectory.GetDomainClass(AssociationConnector.DomainClassId);
+            System.Collections.ObjectModel.ReadOnlyCollection<DomainClassInfo> derived = baseClassInfo.AllDescendants;
+            if (derived != null) {
+                foreach (DomainClassInfo derivedInfo in derived) {
+                    Type tInfo = derivedInfo.ImplementationClass;
+                    // Abstract descendants are left out because no instance of them can be created
+                    // from XML.
+                    if (!tInfo.IsAbstract) {
+                        DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(derivedInfo.Id);
+                        if (serializer != null) {
+                            string tagName = serializer.XmlTagName;
+                            // Descendants whose serializer reports a null or empty tag name cannot
+                            // be told apart by tag and are left out of the table.
+                            if (!string.IsNullOrEmpty(tagName)) {
+                                this.derivedClasses.Add(tagName, derivedInfo);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Creates a Moniker instance.
+        /// </summary>
+        /// <param name = "serializationContext">SerializationContext.</param>
+        /// <param name = "reader">Reader.</param>
+        /// <param name = "sourceRolePlayer">Source element.</param>
+        /// <param name = "relDomainClassId">Relationship domain class.</param>
+        /// <param name = "partition">The partition (store) in which to create the element.</param>
+        /// <returns>A new Moniker, or null if the serializer couldn't create an instance.</returns>
+        /// <exception cref="ArgumentNullException">reader, sourceRolePlayer or partition is null.</exception>
+        protected override  Moniker CreateMonikerInstance(SerializationContext serializationContext, System.Xml.XmlReader reader, ModelElement sourceRolePlayer, System.Guid relDomainClassId, Partition partition) {
+            // This connector is never read as a moniker reference; it only appears as a child
+            // element, which is also why both moniker tag names are empty.
+            throw new System.NotSupportedException();
+        }
+
+        // Builds a lookup table from Xml tag name to DomainClass, describing all element types that may
+        // appear as monikers as roles of the AssociationConnector element.
+        private void ConstructDerivedClassMonikersLookupTable(SerializationContext serializationContext, DomainDataDirectory domainDataDirectory) {
+            // Unlike the element table, abstract descendants are included here; duplicate moniker
+            // tag names make Add throw.
+            this.derivedClassMonikers = new System.Collections.Generic.Dictionary<string, DomainClassInfo>(System.StringComparer.CurrentCulture);
+            DomainClassInfo baseClassInfo = domainDataDirectory.GetDomainClass(AssociationConnector.DomainClassId);
+            System.Collections.ObjectModel.ReadOnlyCollection<DomainClassInfo> derived = baseClassInfo.AllDescendants;
+            if (derived != null) {
+                foreach (DomainClassInfo derivedInfo in derived) {
+                    DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(derivedInfo.Id);
+                    if (serializer != null) {
+                        string tagName = serializer.MonikerTagName;
+                        if (!string.IsNullOrEmpty(tagName)) {
+                            derivedClassMonikers.Add(tagName, derivedInfo);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes an inner moniker element. This method will only be called on the container of a
+        /// rooted serializer for a monikerized relationship in which this class is the target parent.
+        /// @remarks This method should write the moniker to the currently open <paramref name = "writer"/>.
+        /// Classes that are not monikerized will write the element's standard element tag.
+        /// This method will not be called unless the model serializer has been configured to support monikers.
+        /// Otherwise, it is generally safe to leave an empty implementation.
+        /// @see DomainMetaRelationship.IsMonikerized
+        /// </summary>
+        /// <remarks>
+        /// This is a serialization routine and should not modify the element.
+        /// </remarks>
+        /// <param name="serializationContext">Context for the serialization task.</param>
+        /// <param name="element">Instance of the element to serialize</param>
+        /// <param name="writer">Output stream.</param>
+        /// <param name="sourceRolePlayer">The element in the source of the monikerized
+        /// relationship.</param>
+        /// <param name="relSerializer">Serializer for the monikerized relationship.</param>
+        public override void WriteMoniker(SerializationContext serializationContext, ModelElement element, System.Xml.XmlWriter writer, ModelElement sourceRolePlayer, DomainRelationshipXmlSerializer relSerializer) {
+            // Rather than writing anything, this records an error in the serialization result, so
+            // writing a moniker to this connector marks the save as failed.
+            UseCasesSerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, "AssociationConnector");
+        }
+
+        /// <summary>
+        /// Writes the serialized data for this element.
+        /// </summary>
+        /// <param name = "serializationContext">SerializationContext.</param>
+        /// <param name="element">Instance of the element to serialize</param>
+        /// <param name="writer">Writer instance that generates the serialized form of the element's data.</param>
+        /// <param name="rootElementSettings">null if this is not a root element.</param>
+        /// <exception cref="ArgumentNullException">serializationContext, element or writer is null.</exception>
+        public override void Write(SerializationContext serializationContext, ModelElement element, System.Xml.XmlWriter writer, RootElementSettings rootElementSettings) {
+            if (serializationContext == null) {
+                throw new ArgumentNullException("serializationContext");
+            }
+            if (element == null) {
+                throw new ArgumentNullException("element");
+            }
+            if (writer == null) {
+                throw new ArgumentNullException("writer");
+            }
+            // The schema namespace and the domain model namespace declarations are written only on
+            // a root element that has a non-empty target namespace; nested connectors inherit the
+            // namespace from their parent.
+            if (rootElementSettings != null
+                && !string.IsNullOrEmpty(rootElementSettings.SchemaTargetNamespace)) {
+                writer.WriteStartElement(this.XmlTagName, rootElementSettings.SchemaTargetNamespace);
+                SerializationUtilities.WriteDomainModelNamespaces(serializationContext.Directory, writer, rootElementSettings.SchemaTargetNamespace);
+            }
+            else {
+                writer.WriteStartElement(this.XmlTagName);
+            }
+            if (rootElementSettings != null && rootElementSettings.Version != (Version)null) {
+                writer.WriteAttributeString("Version", rootElementSettings.Version.ToString(4));
+            }
+            this.WritePropertiesAsAttributes(serializationContext, element, writer);
+            // Custom extension data is written only for root elements, and only if attribute
+            // writing has not already failed.
+            if (rootElementSettings != null && !serializationContext.Result.Failed) {
+                UseCasesSerializationHelper.Instance.WriteExtensions(serializationContext, element, writer);
+            }
+            if (!serializationContext.Result.Failed) {
+                this.WriteElements(serializationContext, element, writer);
+            }
+            // The end tag is written even after a failure, so the XML stays well formed.
+            writer.WriteEndElement();
+            return;
+        }
+        
+        public override string CalculateQualifiedName(DomainXmlSerializerDirectory directory, ModelElement element) {
+            if (directory == null) {
+                throw new ArgumentNullException("directory");
+            }
+            if (element == null) {
+                throw new ArgumentNullException("element");
+            }
+            // The 'as' cast yields null for an element that is not an AssociationConnector, and
+            // FindEmbeddingElement is then given that null.
+            AssociationConnector link = element as AssociationConnector;
+            ModelElement embedder = DomainClassInfo.FindEmbeddingElement(link);
+            // When an embedding parent is found, the name is taken from that parent's serializer,
+            // so the connector is located through its parent and has no qualified name of its own.
+            if (embedder != null) {
+                // Our natural embedding relationship has been remapped to somewhere else.
+                // Try to serialize this relationship in the context of the new parent.
+                DomainClassXmlSerializer serializer = directory.GetSerializer(embedder.GetDomainClass().Id);
+                return serializer.CalculateQualifiedName(directory, embedder);
+            }
+            // An empty name means the connector is written inline inside its parent element.
+            return string.Empty; // Serialize inline in the parent
+        }
+        
+        
+        public override string GetMonikerQualifier(DomainXmlSerializerDirectory directory, ModelElement element) {
+            if (directory == null) {
+                throw new ArgumentNullException("directory");
+            }
+            if (element == null) {
+                throw new ArgumentNullException("element");
+            }
+            AssociationConnector link = element as AssociationConnector;
+            ModelElement embedder = DomainClassInfo.FindEmbeddingElement(link);
+            if (embedder != null) {
+                // Our natural embedding relationship has been remapped to somewhere else.
+                // Try to serialize this relationship in the context of the new parent.
+                DomainClassXmlSerializer serializer = directory.GetSerializer(embedder.GetDomainClass().Id);
+                return serializer.GetMonikerQualifier(directory, embedder);
+            }
+            // As with the qualified name, an empty qualifier means the connector is written inline
+            // and carries no moniker qualifier of its own.
+            return string.Empty; // Serialize inline in the parent
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using QuaneniaSoftware.Text.Parsing.LLParser;
+using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
+using Localization;
+
+namespace TreeConstruction {
+	/// <summary>
+	/// Fills a CompilationContext in exit order, so children are added before their parents.
+	/// </summary>
+	internal class GrammarDataCollector : GrammarNodeMapper {
+		#region def Data Property
+
+		private CompilationContext va;
+		public CompilationContext Data {
+			get { return this.va; }
+		}
+		#endregion
+
+		#region Constructor
+
+		public GrammarDataCollector(Grammar grammar) {
+			if (grammar == null) {
+				throw new ArgumentNullException(ResourceStore.LoadString(2112));
+			}
+			va = new CompilationContext(grammar);
+		}
+		#endregion
+		
+		#region OnNodeExited
+
+		protected override void OnNodeExited(IGrammarNode sender) {
+			Data.AllNodes.Add(sender);
+
+			// A node is counted as a non-terminal or a terminal, never both; every node, including
+			// others, goes into AllNodes.
+			NonTerminal nonTerminal = sender as NonTerminal;
+
+			if (nonTerminal != null) {
+				Data.NonTerminals.Add(nonTerminal);
+			} else {
+				Terminal terminal = sender as Terminal;
+
+				if (terminal != null) {
+					Data.Terminals.Add(terminal);
+				}
+			}
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using QuaneniaSoftware.Text.Parsing.LLParser;
+using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
+
+namespace TreeConstruction {
+	
+///<summary>
+///Represents a match condition for a specific alternative path.
+///</summary>
+internal class MatchCondition :IMatchCondition {
+    /// <summary>
+    /// Stays null until a callback is added, which CallbackCount reports as zero.
+    /// </summary>
+    private HashSet<ParserCanMatchCallback> canMatchCallbacks = null;
+    private HashSet<int> tokenIds = new HashSet<int>();
+/// <summary>
+/// A null array and null terminals are skipped, and so are terminals with no Id; the set also drops
+/// duplicate Ids.
+/// </summary>
+public MatchCondition(params Terminal[] matchTerminals) {
+    if (matchTerminals != null) {
+        foreach (Terminal terminal in matchTerminals) {
+            if (terminal != null) {
+            {
+                    int? id;
+                    id=terminal.Id;
+                    if(id.HasValue){
+                        if (!this.tokenIds.Contains(terminal.Id.Value)) {
+                            // Add the token type Id
+                            this.tokenIds.Add(terminal.Id.Value);
+                        }
+                    }    
+            }
+            }
+        }
+    }
+}
+///<summary>
+///Gets the number of callbacks for the alternative path.
+///</summary>
+    public int CallbackCount {
+        get {
+            if (this.canMatchCallbacks == null) {
+                return 0;
+            }
+            
+            HashSet<ParserCanMatchCallback> matchCallbacks;
+            matchCallbacks = this.canMatchCallbacks;
+
+            int num;
+            num=matchCallbacks.Count;
+
+            return num;
+        }
+    }
+
+    ///Determines whether the grammar symbol can be matched.
+    ///@param tokenReader An ITokenReader.
+    ///@returns A bool.
+    public bool CanMatch(ITokenReader tokenReader) {
+        // At end of input there is no lookahead token, so the condition matches only if the set
+        // holds -1, the Id checked here for end of input.
+        if(tokenReader.IsAtEnd==false){
+            HashSet<int> tokenTypeIds;
+            tokenTypeIds = this.tokenIds;
+            bool b;
+            b=tokenTypeIds.Contains(tokenReader.LookAheadToken.Id);
+            return b;
+        }
+        
+        HashSet<int> tokenTypeIds_1;
+        tokenTypeIds_1 = this.tokenIds;
+        bool b_1;
+        b_1=tokenTypeIds_1.Contains(-1);
+        return b_1;
+    }
+
+    ///<summary>
+    ///Gets the first set of the match condition.
+    ///</summary>
+    ///@param grammar A Grammar.
+    ///@returns An IEnumerable<Terminal>.
+    public IEnumerable<Terminal> GetFirstSet(Grammar grammar) {
+        
+        // The message comes from a localized resource table, so the exception's text does not name
+        // the parameter directly.
+        if(grammar==null){
+            string stringResource;
+            stringResource=Localization.ResourceStore.LoadString(2112);
+            
+            ArgumentNullException nullException;
+            nullException=new ArgumentNullException(stringResource);
+            throw nullException;
+        }
+        
+        // An uncompiled grammar gives null rather than an empty list, so callers must handle both.
+        if(!grammar.IsCompiled){
+            return null;
+        }
+        
+        
+        
+        List<Terminal> firstSet;
+        firstSet=new List<Terminal>();
+        
+        Grammar grammar_1;
+        grammar_1=grammar;
+
+        CompilationContext compiledData;
+        compiledData=grammar_1.CompiledData;
+        // Results follow the grammar's terminal order, not the order the condition was built in,
+        // and only terminals with an Id held by this condition are included.
+        foreach(Terminal terminal in compiledData.Terminals){
+            int? id;
+            id=terminal.Id;
+            
+            if(id.HasValue){
+                if (this.tokenIds.Contains(terminal.Id.Value)) {
+                    // Add the terminal to the first set
+                    firstSet.Add(terminal);
+                
+                }
+                
+            }
+            
+        }
+        
+        
+        return firstSet;
+    }
+
+}
+}

@@ -1,0 +1,18 @@
+namespace TreeConstruction {
+	/// <summary>
+	/// Unknown is the first member and therefore the default value of this enum.
+	/// </summary>
+	internal enum SymbolKind {
+		Unknown,
+		Terminal,
+		NonTerminal,
+		Epsilon,
+		Choice,
+		Sequence,
+		Repetition,
+		Optional,
+		Group,
+		Label,
+		Reference,
+	}
+}

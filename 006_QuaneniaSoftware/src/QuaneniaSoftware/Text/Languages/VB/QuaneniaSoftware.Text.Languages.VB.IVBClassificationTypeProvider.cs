@@ -1,0 +1,56 @@
+using System;
+using System.CodeDom.Compiler;
+
+namespace QuaneniaSoftware.Text.Languages.VB
+{
+	/// <summary>
+	/// Represents an object that provides classification types for a VB language.
+	/// </summary>
+	public interface IVBClassificationTypeProvider
+	{
+		/// <summary>
+		/// Gets the Keyword classification type.
+		/// </summary>
+		IClassificationType Keyword { get; }
+
+		/// <summary>
+		/// Gets the Identifier classification type.
+		/// </summary>
+		IClassificationType Identifier { get; }
+
+		/// <summary>
+		/// Gets the Operator classification type.
+		/// </summary>
+		IClassificationType Operator { get; }
+
+		/// <summary>
+		/// Gets the Number classification type.
+		/// </summary>
+		IClassificationType Number { get; }
+
+		/// <summary>
+		/// Gets the String classification type.
+		/// </summary>
+		IClassificationType String { get; }
+
+		/// <summary>
+		/// Gets the Comment classification type.
+		/// </summary>
+		IClassificationType Comment { get; }
+
+		/// <summary>
+		/// Gets the XmlDocumentationTag classification type.
+		/// </summary>
+		IClassificationType XmlDocumentationTag { get; }
+
+		/// <summary>
+		/// Gets the XmlDocumentationComment classification type.
+		/// </summary>
+		IClassificationType XmlDocumentationComment { get; }
+
+		/// <summary>
+		/// Gets the PreprocessorKeyword classification type.
+		/// </summary>
+		IClassificationType PreprocessorKeyword { get; }
+	}
+}

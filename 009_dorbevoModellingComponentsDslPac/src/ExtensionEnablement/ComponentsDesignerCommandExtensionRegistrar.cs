@@ -1,0 +1,9 @@
+namespace dorbevo.Modelling.Components.DslPackage.ExtensionEnablement 
+{
+	/// <summary>
+	/// Concrete registrar; all behaviour comes from the base class.
+	/// </summary>
+	internal class ComponentsDesignerCommandExtensionRegistrar : ComponentsDesignerCommandExtensionRegistrarBase
+	{
+	}
+}

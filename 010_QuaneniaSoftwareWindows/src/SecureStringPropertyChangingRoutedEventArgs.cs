@@ -1,0 +1,28 @@
+using System.Security;
+using System.Windows;
+
+
+namespace QuaneniaSoftware.Windows
+{
+	/// <summary>
+	/// Provides data for routed events associated with a type property changing or that has changed.
+	/// </summary>
+	public class SecureStringPropertyChangingRoutedEventArgs : PropertyChangingRoutedEventArgs<SecureString> {
+		/// <summary>
+		/// Initializes a new instance of <see cref="SecureStringPropertyChangingRoutedEventArgs"/>.
+		/// </summary>
+		/// <param name="oldValue">The value of the item before the change.</param>
+		/// <param name="newValue">The value of the item after the change.</param>
+		public SecureStringPropertyChangingRoutedEventArgs(SecureString oldValue, SecureString newValue)
+			: base(oldValue, newValue) { }
+
+		/// <summary>
+		/// Initializes a new instance of <see cref="SecureStringPropertyChangingRoutedEventArgs"/>.
+		/// </summary>
+		/// <param name="routedEvent">A <see cref="RoutedEvent"/> that identifies the routed event for these event data.</param>
+		/// <param name="oldValue">The value of the item before the change.</param>
+		/// <param name="newValue">The value of the item after the change.</param>
+		public SecureStringPropertyChangingRoutedEventArgs(RoutedEvent routedEvent, SecureString oldValue, SecureString newValue)
+			: base(routedEvent, oldValue, newValue) { }
+	}
+}

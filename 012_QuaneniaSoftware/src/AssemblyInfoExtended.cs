@@ -1,0 +1,2 @@
+[assembly: System.CLSCompliant(false)]
+[assembly: System.Resources.NeutralResourcesLanguage("en-US")]

@@ -1,0 +1,275 @@
+namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
+  using System.Collections.Generic;
+  using System.Linq;
+  using QuaneniaSoftware.ComponentModel;
+  using QuaneniaSoftware.Text;
+  using QuaneniaSoftware.Text.Implementation;
+  using QuaneniaSoftware.Text.Languages.CSharp;
+  using QuaneniaSoftware.Text.Languages.DotNet;
+  using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
+  using QuaneniaSoftware.Text.Lexing;
+  using QuaneniaSoftware.Text.Parsing.LLParser;
+  using QuaneniaSoftware.Text.Parsing.LLParser.Semantics;
+  using QuaneniaSoftware.Text.Parsing.LLParser.SyntaxTree;
+
+  public partial class CSharpGrammar : DotNetGrammarBase {
+
+    private bool IsKeywordThenIdentifier(IParserState e) {
+      int tokenId = e.TokenReader.LookAheadToken.Id;
+      if (tokenId == 10026) {
+        string tokenText = e.TokenReader.GetTokenText(e.TokenReader.LookAheadToken);
+        // A token with no text cannot equal any of the listed strings, so it is rejected before
+        // the comparisons.
+        if (tokenText == null)
+          return false;
+        if (tokenText != Resources2.ResourceStrings.GetStringAt(5766)
+            && tokenText != Resources2.ResourceStrings.GetStringAt(5779)
+            && tokenText != Resources2.ResourceStrings.GetStringAt(5663)
+            && tokenText != Resources2.ResourceStrings.GetStringAt(5681)
+            && tokenText != Resources2.ResourceStrings.GetStringAt(5690)
+            && tokenText != Resources2.ResourceStrings.GetStringAt(5699)
+            && tokenText != Resources2.ResourceStrings.GetStringAt(5721))
+          return false;
+      }
+      else if (tokenId != 10048 && tokenId != 10080) {
+        return false;
+      }
+      // Every accepted first token must be followed by a second token of this one kind.
+      return e.TokenReader.GetLookAheadToken(2).Id == 10010;
+    }
+
+    private bool IsParenthesizedTypeAhead(IParserState e) {
+      ITokenReader reader = e.TokenReader;
+      if (reader.LookAheadToken.Id != 10006)
+        return false;
+      // Push saves the reader position and the Pop in the finally restores it on every return
+      // path, so this check consumes no input even after the Advance calls below.
+      reader.Push();
+      try {
+        reader.Advance();
+        if (!this.MatchProduction(e))
+          return false;
+        if (reader.LookAheadToken.Id != 10007)
+          return false;
+        reader.Advance();
+        QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal nonTerminal;
+        // The named non-terminal is looked up at call time. If the grammar has no entry under that
+        // name, the check fails instead of throwing.
+        return e.Parser.Grammar.NonTerminals.TryGetValue(Resources2.ResourceStrings.GetStringAt(5955), out nonTerminal) && nonTerminal.CanMatch(e);
+      } finally {
+        reader.Pop();
+      }
+    }
+
+    private bool MatchesFirstNonTerminal(IParserState e) {
+      {
+        if (this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10060)
+          return false;
+        {
+          QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal terminal = ((IEnumerable<QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal>)DotNetGrammarBase.GetNonTerminals(e, new string[] { Resources2.ResourceStrings.GetStringAt(5976) })).FirstOrDefault<QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal>();
+          if (terminal != null && terminal.CanMatch(e))
+            return true;
+        }
+        return false;
+      }
+    }
+
+    private bool IsParenAfterMatch(IParserState e) {
+      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10006;
+    }
+
+    private bool IsEndOfLineBreak(IParserState e) {
+      if (this.ExpressionRule.CanMatch(e)) {
+        int tokenId2 = e.TokenReader.GetLookAheadToken(2).Id;
+        switch (tokenId2) {
+          case 10003:
+          case 10009:
+          case 10011:
+          case 10137:
+            return true;
+          default:
+            // A second token that starts on a different line than the first also counts as a
+            // break, unless it is of the one excluded kind. Tokens on the same line fall through
+            // to false.
+            if (e.TokenReader.GetLookAheadToken(1).StartPosition.Line != e.TokenReader.GetLookAheadToken(2).StartPosition.Line && e.TokenReader.GetLookAheadToken(2).Id != 10002)
+              return true;
+            break;
+        }
+      }
+      return false;
+    }
+
+    private bool IsPredefinedValueKeyword(IParserState e) {
+      if (e.TokenReader.LookAheadToken.Id != 10004)
+        return false;
+      // Only the second token's text is compared. The first token is checked by kind alone.
+      string tokenText = e.TokenReader.GetTokenText(e.TokenReader.GetLookAheadToken(2));
+      if (tokenText == null)
+        return false;
+      return tokenText == Resources2.ResourceStrings.GetStringAt(5766) || tokenText == Resources2.ResourceStrings.GetStringAt(5779);
+    }
+
+    private bool IsEndOfTokens(IParserState e) {
+      return !e.TokenReader.IsAtEnd && e.TokenReader.LookAheadToken.Id != 10003;
+    }
+
+    private bool IsFollowedByCloseOrSeparator(IParserState e) {
+      if (this.ExpressionRule.CanMatch(e)) {
+        switch (e.TokenReader.GetLookAheadToken(2).Id) {
+          case 10007:
+          case 10009:
+            return true;
+        }
+      }
+      return false;
+    }
+
+    private bool IsGenericTypeArgumentsAhead(IParserState e) {
+      ITokenReader reader = e.TokenReader;
+      // This fast path decides from the second lookahead token alone and never moves the reader.
+      if (this.ExpressionRule.CanMatch(e))
+        return reader.GetLookAheadToken(2).Id == 10014;
+
+      switch (reader.LookAheadToken.Id) {
+        case 10006:
+        case 10107:
+          break;
+        default:
+          return false;
+      }
+
+      // Everything from here advances the reader speculatively. The finally block restores the
+      // saved position whatever the result.
+      reader.Push();
+      try {
+        // An optional leading token of this kind is skipped, so both accepted opening forms reach
+        // the same checks below.
+        if (reader.LookAheadToken.Id == 10107)
+          reader.Advance();
+
+        if (this.ExpressionRule.CanMatch(e)) {
+          reader.Advance();
+          return reader.LookAheadToken.Id == 10014;
+        }
+
+        if (reader.LookAheadToken.Id != 10006)
+          return false;
+        reader.Advance();
+
+        // An immediate closing token means an empty list, so the parsing of items is skipped.
+        if (e.TokenReader.LookAheadToken.Id != 10007) {
+          // The first item decides the branch. Items taken as plain matches are read in the first
+          // branch, and all other items in the second.
+          if (this.IsFollowedByCloseOrSeparator(e)) {
+            if (this.ExpressionRule.CanMatch(e)) {
+              reader.Advance();
+              // Each separator must be followed by another match, so a trailing separator makes
+              // the check fail.
+              while (reader.LookAheadToken.Id == 10009) {
+                reader.Advance();
+                if (!this.ExpressionRule.CanMatch(e))
+                  return false;
+                reader.Advance();
+              }
+            }
+          }
+          else {
+            bool first = true;
+            // The flag lets the loop run once before any separator is seen. Later passes first
+            // step over the separator that kept the loop going.
+            while (first || reader.LookAheadToken.Id == 10009) {
+              if (!first)
+                reader.Advance();
+              first = false;
+
+              int modifierId = reader.LookAheadToken.Id;
+              // An optional modifier token before an item is skipped so it does not block the
+              // match.
+              if (modifierId == 10072 || modifierId == 10079)
+                reader.Advance();
+              if (!this.MatchProduction(e))
+                return false;
+              if (!this.ExpressionRule.CanMatch(e))
+                return false;
+              reader.Advance();
+            }
+          }
+        }
+
+        // Both branches must end on the closing token, and the check succeeds only if one more
+        // token of the expected kind follows it.
+        if (reader.LookAheadToken.Id != 10007)
+          return false;
+        reader.Advance();
+        return reader.LookAheadToken.Id == 10014;
+      } finally {
+        reader.Pop();
+      }
+    }
+
+    private bool IsIdentifierAfterMatch(IParserState e) {
+      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10010;
+    }
+
+    private bool IsTokenPairMatch(IParserState e) {
+      {
+        IParserState state = e;
+        state.TokenReader.Push();
+        try {
+          // A token of this kind at the front stands in for the production match, so only one of
+          // the two is tried before the final check.
+          if (e.TokenReader.LookAheadToken.Id == 10125)
+            e.TokenReader.Advance();
+          else if (!this.MatchProduction(e))
+            return false;
+          return this.ExpressionRule.CanMatch(e);
+        } finally {
+          e.TokenReader.Pop();
+        }
+      }
+    }
+
+    private bool IsLabelOrColonAhead(IParserState e) {
+      {
+        IParserState state = e;
+        state.TokenReader.Push();
+        try {
+          if (!this.IsTupleOrArrayAhead(e))
+            return false;
+          // This reads the current token rather than a lookahead, so it sees where the reader
+          // stands after IsTupleOrArrayAhead.
+          if (e.TokenReader.Token.Id == 10026 && e.TokenReader.LookAheadToken.Id == 10013)
+            return true;
+          return e.TokenReader.LookAheadToken.Id == 10008;
+        } finally {
+          e.TokenReader.Pop();
+        }
+      }
+    }
+
+    private bool IsColonFollowing(IParserState e) {
+      if (e.TokenReader.LookAheadToken.Id != 10008)
+        return false;
+      {
+        IParserState state = e;
+        state.TokenReader.Push();
+        try {
+          // The token checked above is stepped over inside the saved state, so the caller's
+          // position stays unchanged.
+          state.TokenReader.Advance();
+          return this.IsTupleOrArrayAhead(e) && e.TokenReader.LookAheadToken.Id == 10008;
+        } finally {
+          e.TokenReader.Pop();
+        }
+      }
+    }
+
+    private bool IsSecondTokenKindAfterMatch(IParserState e) {
+      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10137;
+    }
+
+    private bool IsSecondIdentifierAfterMatch(IParserState e) {
+      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10010;
+    }
+  }
+}

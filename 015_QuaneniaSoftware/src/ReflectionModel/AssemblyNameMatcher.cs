@@ -1,0 +1,13 @@
+namespace ReflectionModel {
+	using System.Diagnostics.CodeAnalysis;
+	using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
+	
+	/// <summary>
+	/// Silences the class-coupling code analysis warning for this class only.
+	/// </summary>
+	[SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
+	internal class AssemblyNameMatcher {
+		private bool isMatched;
+		private IAssemblyName assemblyName;
+	}
+}

@@ -1,0 +1,29 @@
+using System.Diagnostics;
+using Microsoft.VisualStudio.Modeling.Diagrams.ExtensionEnablement;
+namespace dorbevo.Modelling.ActivityDiagram.ExtensionEnablement
+{
+	/// <summary>
+	/// Base class of the gesture extension controller of the activity designer.
+	/// </summary>
+	/// <remarks>
+	/// The <see cref="dorbevo.Modelling.ActivityDiagram.ExtensionEnablement.ActivityGestureExtensionController"/> class inherits from this class.
+	/// </remarks>    
+	internal abstract class ActivityGestureExtensionControllerBase : GestureExtensionController
+	{
+		/// <summary>
+		/// Gets the metadata filter string.
+		/// </summary>
+		/// <value>The metadata filter string.</value>
+		protected override string MetadataFilter
+		{
+			[DebuggerStepThrough]
+			get
+			{
+				// Gesture extensions are matched against this exact string. Changing any part of
+				// it, including the trailing identifier, stops extensions declared with the
+				// current value from being picked up.
+				return "Dsl/Composition/ExtensionProvider/DomainModel/Include/MetadataFilter/a3384cdd-1ee8-4488-9010-14cac677c6c0";
+			}
+		}
+	}
+}

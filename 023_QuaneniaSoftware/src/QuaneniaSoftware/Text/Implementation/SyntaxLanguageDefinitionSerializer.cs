@@ -1,0 +1,74 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using QuaneniaSoftware.Text;
+using QuaneniaSoftware.Text.Implementation.ParseNodeExpressions;
+using QuaneniaSoftware.Text.Lexing;
+using QuaneniaSoftware.Text.Lexing.Implementation;
+using QuaneniaSoftware.Text.Lexing.Implementation.GenericList;
+using QuaneniaSoftware.Text.Modes;
+using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementation;
+using QuaneniaSoftware.Text.Implementation.ParseNodeExpressions.Implementation;
+using QuaneniaSoftware.Windows.Media;
+using QuaneniaSoftware.Windows;
+
+namespace QuaneniaSoftware.Text.Implementation {
+	public class SyntaxLanguageDefinitionSerializer {
+
+		/// <summary>
+		/// Reads a comma-separated style in the field order foreground, bold, italic, background,
+		/// background-spans-virtual-space. For example "#FF0000,true,,#FFFFFF" gives red bold text
+		/// on white, with italic left unset.
+		/// </summary>
+		private class HighlightingStyleParser {
+			[SuppressMessage("Microsoft.Performance", "CA1822:MarkMembersAsStatic")]
+			public HighlightingStyle ParseStyle(string value) {
+				// A null or empty value means no style at all, not a default style.
+				if (String.IsNullOrEmpty(value))
+					return null;
+				string[] values = value.Split(new char[] {','});
+				if ((values == null) || (values.Length == 0))
+					return null;
+
+				HighlightingStyle result = new HighlightingStyle();
+				// Fields past the fifth are ignored. Missing trailing fields leave those
+				// properties at their defaults.
+				for (int i = 0; i < values.Length; i++) {
+					switch (i) {
+						case 0:
+							if (!String.IsNullOrEmpty(values[i]))
+								result.Foreground = ColorExtensions.ToBrush(QuaneniaSoftware.Windows.Media.UIColor.FromWebColor(values[i]).ToColor());
+							break;
+						case 1:
+							if (!String.IsNullOrEmpty(values[i])) {
+								bool bool1;
+								// A flag that is empty or not "true"/"false" is skipped rather
+								// than failing the whole style.
+								if (Boolean.TryParse(values[i], out bool1))
+									result.Bold = bool1;
+							}
+							break;
+						case 2:
+							if (!String.IsNullOrEmpty(values[i])) {
+								bool bool2;
+								if (Boolean.TryParse(values[i], out bool2))
+									result.Italic = bool2;
+							}
+							break;
+						case 3:
+							if (!String.IsNullOrEmpty(values[i]))
+								result.Background = ColorExtensions.ToBrush(QuaneniaSoftware.Windows.Media.UIColor.FromWebColor(values[i]).ToColor());
+							break;
+						case 4:
+							if (!String.IsNullOrEmpty(values[i])) {
+								bool bool3;
+								if (Boolean.TryParse(values[i], out bool3))
+									result.BackgroundSpansVirtualSpace = bool3;
+							}
+							break;
+					}
+				}
+				return result;
+			}
+		}
+	}
+}
