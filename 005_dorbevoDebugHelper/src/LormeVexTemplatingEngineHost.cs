@@ -10,7 +10,7 @@ namespace dorbevo.DebugHelper {
     /// Passes every templating host and session call through to the service fetched from the
     /// running IDE, except the app domain, which it creates and owns itself.
     /// </summary>
-    public class LormeVexTemplatingEngineHost : ITextTemplatingEngineHost, IServiceProvider, ITextTemplatingSessionHost {
+    public class LormeVexTemplatingEngineHost : MarshalByRefObject, ITextTemplatingEngineHost, IServiceProvider, ITextTemplatingSessionHost {
         public LormeVexTemplatingEngineHost(IDorbevoService ttcHost) {
             _ttcHost = ttcHost;
         }
