@@ -20,6 +20,10 @@ namespace Configuration {
 		/// Disabled.
 		/// </summary>
 		Disabled,
+
+		None = Disabled,
+
+		AbstractSyntaxTree = Automatic,
 	}
 
 	/// <summary>

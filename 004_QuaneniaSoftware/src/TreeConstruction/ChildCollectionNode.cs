@@ -325,7 +325,7 @@ namespace TreeConstruction
         /// </summary>
         /// <param name="targetNode">The node being built.</param>
         /// <param name="matches">The matches.</param>
-        public override void __nd1bcdeacc49f8a09eef56ce1(TAstNode targetNode, IAstNodeMatchCollection matches)
+        public override void ConstructNode(TAstNode targetNode, IAstNodeMatchCollection matches)
         {
             // With no children there is nothing to add, so the handler is not run and the target's
             // range stays as it is.

@@ -52,7 +52,7 @@ namespace TreeConstruction
 								if (populateActions != null) {
 									foreach (ICompilableNode<T0> action in populateActions)
 										if (action != null)
-											action.Populate(myNode, matches);
+											action.ConstructNode(myNode, matches);
 								}
 
 								// This returns immediately, so any remaining children never get

@@ -106,7 +106,7 @@ namespace TreeConstruction {
 
 		#region __nd1bcdeacc49f8a09eef56ce1
 
-		public override void __nd1bcdeacc49f8a09eef56ce1(T1 ast, IAstNodeMatchCollection matches) {
+		public override void ConstructNode(T1 ast, IAstNodeMatchCollection matches) {
 			IEnumerable<ITreeConstructionNode> children = this.Children;
 			// With no child rules the collection is never read, so the collection getter is not
 			// called.
@@ -117,7 +117,7 @@ namespace TreeConstruction {
 				// collection's own order, all with the same matches.
 				if (collection != null) {
 					foreach (T2 item in collection)
-						this.assignOffsetsNode.__nd1bcdeacc49f8a09eef56ce1(item, matches);
+						this.assignOffsetsNode.ConstructNode(item, matches);
 				}
 			}
 		}

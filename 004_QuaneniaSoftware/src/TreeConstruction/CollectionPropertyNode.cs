@@ -78,7 +78,7 @@ namespace TreeConstruction
 
 
 
-		public override void VoidAppendAstNodeMatch(T0 targetAstNode, IAstNodeMatchCollection matches) {
+		public override void ConstructNode(T0 targetAstNode, IAstNodeMatchCollection matches) {
 			// With no child nodes on the assignment there is nothing to fold, so the collection is
 			// not read.
 			if (this.Children == null)
@@ -87,7 +87,7 @@ namespace TreeConstruction
 			if (targetAstNodeList != null) {
 				// Each item receives the same matches, so every element gets the same assignment.
 				foreach (T1 child in targetAstNodeList) {
-					this.assinger2.VoidAppendAstNodeMatch(child, matches);
+					this.assinger2.ConstructNode(child, matches);
 				}
 			}
 		}

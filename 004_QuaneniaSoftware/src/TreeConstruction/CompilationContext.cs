@@ -22,6 +22,14 @@ namespace TreeConstruction
 		#endregion
 
 		private ParserInterpreter m_Interpreter;
+
+		/// <summary>
+		/// Gets or sets the compiled code of the grammar.
+		/// </summary>
+		public ParserInterpreter Code {
+			get { return this.m_Interpreter; }
+			set { this.m_Interpreter = value; }
+		}
         
 		#region def Grammar Property
 

@@ -9,7 +9,7 @@ namespace TreeConstruction {
 	/// Walks the grammar and enforces that every label is unique within its scope and that
 	/// tree-construction nodes reference only labels declared in the enclosing scope.
 	/// </summary>
-	internal class EbnfScopeWalker : GrammarNodeMapper {
+	internal partial class EbnfScopeWalker : GrammarNodeMapper {
 		#region Fields
 
 		private Stack<NonTerminal> nonTerminalStack = new Stack<NonTerminal>();

@@ -146,7 +146,7 @@ namespace TreeConstruction
 					break;
 				// *********************** END:  Concatenation ***********************
 				// ********************** BEGIN:  Nonterminal **********************
-				case SymbolKind.NonTerminal:
+				case SymbolKind.EbnfNonTerminal:
 					var nonTerminalScope = new NonTerminalScope();
 					nonTerminalScope.scope = termScope;
 					nonTerminalScope.nonTerminal = (EbnfNonTerminal)termScope.term;
@@ -255,7 +255,7 @@ namespace TreeConstruction
 					break;
 				// *********************** END:  Production ***********************
 				// ******************** BEGIN:  Terminal ********************
-				case SymbolKind.Terminal:
+				case SymbolKind.EbnfTerminal:
 					var terminalScope = new TerminalScope();
 					terminalScope.scope = termScope;
 					terminalScope.terminal = (EbnfTerminal)termScope.term;
@@ -280,7 +280,7 @@ namespace TreeConstruction
 			if (termScope.term.SuccessCallback == null &&
 				termScope.term.ErrorCallback == null &&
 				settings.IsErrorReportingEnabled &&
-				termScope.term.Type == SymbolKind.Terminal) {
+				termScope.term.Type == SymbolKind.EbnfTerminal) {
 
 				// Default epilog for terminals
 				EmitCodeBlock(-43, null, termScope.EmitTerminalEpilog, null);
@@ -288,7 +288,7 @@ namespace TreeConstruction
 			else if (termScope.term.SuccessCallback == null &&
 				termScope.term.ErrorCallback == null &&
 				settings.IsErrorReportingEnabled &&
-				termScope.term.Type == SymbolKind.NonTerminal &&
+				termScope.term.Type == SymbolKind.EbnfNonTerminal &&
 				termScope.term.CanReportErrors) {
 
 				// Default epilog for certain nonterminals

@@ -35,7 +35,7 @@ namespace TreeConstruction
         /// </summary>
         /// <param name="targetNode">The node being built.</param>
         /// <param name="matches">The matches.</param>
-        public abstract void __nd1bcdeacc49f8a09eef56ce1(TAstNode targetNode, IAstNodeMatchCollection matches);
+        public abstract void ConstructNode(TAstNode targetNode, IAstNodeMatchCollection matches);
 
         #region IGrammarNode Members
 

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using QuaneniaSoftware.Products.Text.LLParser;
+using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.Implementation;
 using QuaneniaSoftware.Text.Parsing.LLParser;
 using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;

@@ -130,5 +130,61 @@ public MatchCondition(params Terminal[] matchTerminals) {
         return firstSet;
     }
 
+
+    ///<summary>
+    ///Gets whether the condition holds callbacks, so it must be evaluated against the parser state.
+    ///</summary>
+    public bool HasCallbacks {
+        get { return this.CallbackCount > 0; }
+    }
+
+    ///<summary>
+    ///Returns whether the look-ahead token matches or any callback accepts the state.
+    ///</summary>
+    public bool Evaluate(IParserState state) {
+        if (this.CanMatch(state.TokenReader))
+            return true;
+        if (this.canMatchCallbacks != null)
+            foreach (ParserCanMatchCallback callback in this.canMatchCallbacks)
+                if (callback(state))
+                    return true;
+        return false;
+    }
+
+    public bool IsMatch(IParserState state) {
+        return this.Evaluate(state);
+    }
+
+    ///<summary>
+    ///Returns the first token Id of the other condition that this condition already holds.
+    ///</summary>
+    internal int? lq(MatchCondition other) {
+        if (other != null)
+            foreach (int id in other.tokenIds)
+                if (this.tokenIds.Contains(id))
+                    return id;
+        return null;
+    }
+
+    ///<summary>
+    ///Merges the token Ids and callbacks of the other condition into this one.
+    ///</summary>
+    internal void ls(MatchCondition other) {
+        if (other == null)
+            return;
+        this.tokenIds.UnionWith(other.tokenIds);
+        if (other.canMatchCallbacks != null)
+            foreach (ParserCanMatchCallback callback in other.canMatchCallbacks)
+                this.lt(callback);
+    }
+
+    ///<summary>
+    ///Adds a can-match callback.
+    ///</summary>
+    internal void lt(ParserCanMatchCallback callback) {
+        if (this.canMatchCallbacks == null)
+            this.canMatchCallbacks = new HashSet<ParserCanMatchCallback>();
+        this.canMatchCallbacks.Add(callback);
+    }
 }
 }

@@ -521,12 +521,11 @@ namespace TreeConstruction
                     case -93:
                         matchDepth += 1;
                         startState = codes[matchDepth];
-                        // startState has already been updated here, so this test reads the opcode
-                        // that follows this instruction, not this one. When DoErrorAction returns
-                        // true, the parse ends with a failed result.
+                        // The test reads this instruction's opcode, before the one just loaded. When
+                        // DoErrorAction returns true, the parse pauses with a failed result.
                         if ((debugger != null) && (lexer != null))
                         {
-                            bool consumeInput = startState == -93;
+                            bool consumeInput = codes[matchDepth - 1] == -93;
                             bool flag = DoErrorAction(debugger, consumeInput);
                             if (flag)
                                 return false;

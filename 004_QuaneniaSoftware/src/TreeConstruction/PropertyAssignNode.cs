@@ -114,7 +114,7 @@ namespace TreeConstruction {
 
 		#region __nd1bcdeacc49f8a09eef56ce1
 
-		public override void __nd1bcdeacc49f8a09eef56ce1(T1 ast, IAstNodeMatchCollection matches) {
+		public override void ConstructNode(T1 ast, IAstNodeMatchCollection matches) {
 			// Only null if construction threw, since every other path sets the delegate or throws.
 			if (setValue != null)
 				setValue(ast, value);

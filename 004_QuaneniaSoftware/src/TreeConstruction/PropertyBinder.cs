@@ -530,7 +530,7 @@ namespace TreeConstruction
 		/// Does nothing when no children were given, so a binder built with a null children array
 		/// never calls setFunction.
 		/// </summary>
-		public override void SetOptimizedSuccessNode(ExpressionContainer targetAstNode, IAstNodeMatchCollection matches)
+		public override void ConstructNode(ExpressionContainer targetAstNode, IAstNodeMatchCollection matches)
 		{
 			if (children != null)
 				setFunction(targetAstNode, matches);

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using QuaneniaSoftware.Products.Text.LLParser;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.LLParser;
-using App.Markers;
 using Localization;
 
 namespace TreeConstruction

@@ -443,7 +443,7 @@ namespace TreeConstruction
 		/// <summary>
 		/// With a null child list nothing is applied, and offsets are not changed either.
 		/// </summary>
-		public override void VoidAppendAstNodeMatch(T0 targetAstNode, IAstNodeMatchCollection matches) {
+		public override void ConstructNode(T0 targetAstNode, IAstNodeMatchCollection matches) {
 			if (this.childNodes != null) {
 				ApplyDelegate operationParameter = this.operation;
 				operationParameter(targetAstNode, matches);

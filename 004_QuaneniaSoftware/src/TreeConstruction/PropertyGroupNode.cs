@@ -52,7 +52,7 @@ namespace TreeConstruction
 								foreach (ICompilableNode<T0> currProp in this.Properties)
 								{
 									if (currProp != null)
-										currProp.SetPropertyValue(innerNode, matches);
+										currProp.ConstructNode(innerNode, matches);
 								}
 							}
 						}

@@ -14,5 +14,15 @@ namespace TreeConstruction {
 		Group,
 		Label,
 		Reference,
+		Production,
+		EbnfTerminal,
+		EbnfNonTerminal,
+		TreeConstruction,
+		Alternation = Choice,
+		Concatenation = Sequence,
+		Quantifier = Repetition,
+		EbnfQuantifier = Repetition,
+		EbnfProduction = Production,
+		TreeConstructionNode = TreeConstruction,
 	}
 }

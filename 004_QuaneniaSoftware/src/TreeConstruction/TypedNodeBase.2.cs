@@ -11,25 +11,25 @@ namespace TreeConstruction
     using System.Diagnostics.CodeAnalysis;
     using System.Linq.Expressions;
 
-    internal abstract partial class TypedNodeBase<T>
+    internal abstract partial class TypedNodeBase<T0>
       : TreeConstructionNodeBase
-      , ITypedTreeConstructionNode<T>
+      , ITypedTreeConstructionNode<T0>
       , IGrammarNode
       , ITreeConstructionNode
-      where T : class, IAstNode
+      where T0 : class, IAstNode
     {
         /// <summary>
         /// Records a binding of the given nodes to a property of T; the list is created lazily, so
         /// nodes without bindings carry no list. Returns this so calls can be chained.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1006:DoNotNestGenericTypesInMemberSignatures")]
-        public ITypedTreeConstructionNode<T> AppendToProperty<T1>(Expression<Func<T, T1>> property, params ITreeConstructionNode[] nodes)
+        public ITypedTreeConstructionNode<T0> AppendToProperty<T1>(Expression<Func<T0, T1>> property, params ITreeConstructionNode[] nodes)
         {
             if (propertyList == null)
-                propertyList = new List<ICompilableNode<T>>();
+                propertyList = new List<ICompilableNode<T0>>();
             // Bindings are kept in call order, and repeated calls for the same property add
             // separate entries.
-            propertyList.Add(new PropertyBindingNode2<T, T1>(property, nodes));
+            propertyList.Add(new PropertyBindingNode2<T0, T1>(property, nodes));
             return this;
         }
     }

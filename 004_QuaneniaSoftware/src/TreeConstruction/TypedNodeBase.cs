@@ -12,7 +12,7 @@ namespace TreeConstruction
 	/// Represents an internal, strongtly typed tree construction node.
 	/// </summary>
 	/// <typeparam name="T0">The type of the node to create and populate.</typeparam>
-	abstract class TypedNodeBase<T0> : TreeConstructionNodeBase, ITypedTreeConstructionNode<T0>, IGrammarNode, ITreeConstructionNode where T0 : class, IAstNode
+	abstract partial class TypedNodeBase<T0> : TreeConstructionNodeBase, ITypedTreeConstructionNode<T0>, IGrammarNode, ITreeConstructionNode where T0 : class, IAstNode
 	{
 		/// <summary>
 		/// This list is created on the first added action and stays null until then. Actions keep

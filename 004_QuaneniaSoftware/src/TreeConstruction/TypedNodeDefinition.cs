@@ -31,7 +31,7 @@ namespace TreeConstruction {
 				// Rules run in list order; a later rule writing the same property overwrites an
 				// earlier one, and null entries are skipped.
 				foreach (ICompilableNode<T> condition in this.Properties) {
-					if (condition != null) condition.ApplyProperty(node, nodeMatches);
+					if (condition != null) condition.ConstructNode(node, nodeMatches);
 				}
 			}
 

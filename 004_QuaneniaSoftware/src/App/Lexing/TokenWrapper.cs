@@ -9,6 +9,8 @@ namespace App.Lexing
       : MarshalByRefObject
       , IToken
     {
+        private IToken token;
+
         /// <summary>
         /// Wraps another token and forwards every member to it, so the wrapper always reports the
         /// wrapped token's current values.
@@ -95,6 +97,20 @@ namespace App.Lexing
             get
             {
                 return token.StartOffset;
+            }
+        }
+        TextPosition IToken.StartPosition
+        {
+            get
+            {
+                return token.StartPosition;
+            }
+        }
+        TextRange IToken.TextRange
+        {
+            get
+            {
+                return token.TextRange;
             }
         }
     }

@@ -1,4 +1,5 @@
 using System.Resources;
+using QuaneniaSoftware.Text.Resources;
 
 namespace QuaneniaSoftware.Products.Text.LLParser
 {

@@ -108,3 +108,8 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Debugging {
 		int? Id { get; }
 	}
 }
+
+namespace QuaneniaSoftware.Text.Parsing.LLParser.Debugging {
+	public interface IDebuggableNonTerminal : IDebuggableSymbol {
+	}
+}

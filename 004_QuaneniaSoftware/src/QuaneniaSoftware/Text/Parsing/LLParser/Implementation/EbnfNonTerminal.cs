@@ -72,7 +72,7 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Implementation
         /// </summary>
         internal override SymbolKind Type
         {
-            get { return SymbolKind.NonTerminal; }
+            get { return SymbolKind.EbnfNonTerminal; }
         }
 		
 		/// <summary>

@@ -66,7 +66,7 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Implementation
         /// </summary>
         internal override SymbolKind Type
 		{
-			get { return SymbolKind.Terminal; }
+			get { return SymbolKind.EbnfTerminal; }
 		}
 
 		/// <summary>

@@ -19,8 +19,8 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Implementation
 		/// </summary>
 		private CompilationContext compiledData;
 		/// <summary>
-		/// Nothing in this class assigns the root, so RootTerm and Root stay null until it is set
-		/// elsewhere, and Validate rejects the grammar in that state.
+		/// Assigned through the Root setter; until then RootTerm and Root stay null, and Validate
+		/// rejects the grammar in that state.
 		/// </summary>
 		private EbnfNonTerminal rootTerm;
 		
@@ -351,6 +351,10 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Implementation
 				// exception.
 				if (this.rootTerm == null) return null;
                 return this.rootTerm.NonTerminal;
+            }
+            protected set
+            {
+                this.rootTerm = (value != null ? new EbnfNonTerminal(value) : null);
             }
         }
 

@@ -18,7 +18,14 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Implementation {
 		/// Initializes a new instance of the <see cref="Terminal"/> class.
 		/// </summary>
 		/// <param name="id">The token ID.</param>
-		public Terminal(int id) : this(id, null) {}
+		public Terminal(int id) : this(id, (string)null) {}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Terminal"/> class whose key comes from an ID provider.
+		/// </summary>
+		/// <param name="id">The token ID.</param>
+		/// <param name="idProvider">The provider of the token key.</param>
+		public Terminal(int id, QuaneniaSoftware.Text.Lexing.IIdProvider idProvider) : this(id, idProvider.GetKey(id)) {}
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="Terminal"/> class.

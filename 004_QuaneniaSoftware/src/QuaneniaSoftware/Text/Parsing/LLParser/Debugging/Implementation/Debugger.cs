@@ -182,7 +182,7 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Debugging.Implementation
                 if (!parser.Grammar.IsCompiled || !parser.Grammar.CompiledData.Code.IsDebuggingEnabled)
                 {
                     // Re-compile the grammar in debug mode
-                    parser.Grammar.CompileInDebugMode();
+                    parser.Grammar.EnsureCompiled();
                 }
 
                 this.document = document;

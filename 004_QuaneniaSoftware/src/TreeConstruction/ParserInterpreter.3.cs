@@ -1,0 +1,75 @@
+using System;
+using App.Lexing;
+using QuaneniaSoftware.Text.Parsing.LLParser;
+using QuaneniaSoftware.Text.Parsing.LLParser.Debugging;
+using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
+
+namespace TreeConstruction {
+	internal partial class ParserInterpreter {
+		/// <summary>Returns an interpreter over the same tables with its own run state.</summary>
+		internal ParserInterpreter lh() {
+			return new ParserInterpreter(codes, stringTable, grammarNodes, matchConditions, generalCallbacks, errorCallbacks) { IsDebuggingEnabled = this.IsDebuggingEnabled };
+		}
+
+		internal void ResetState() {
+			this.matchDepth = 0;
+			this.startState = this.codes[0];
+			this.parseDepth = 0;
+			this.valueCount = 0;
+			this.errorPosition = null;
+		}
+
+		private void PushState(int value) {
+			if (this.parseDepth >= this.stateStack.Length) {
+				int[] newStates = new int[2 * this.stateStack.Length];
+				Array.Copy(this.stateStack, 0, newStates, 0, this.parseDepth);
+				this.stateStack = newStates;
+			}
+			this.stateStack[this.parseDepth++] = value;
+		}
+
+		/// <summary>
+		/// Runs or resumes the parse of the debugger's state; returns false when it pauses or fails.
+		/// </summary>
+		public bool ParseDebug(IDebugger debugger) {
+			lock (this.syncRoot) {
+				this.lexer = (DebuggingInternals.IDebuggerStateInternal)debugger.State;
+				IParserState state = this.lexer.ParserState;
+				return this.Run(state, (AstTreeBuilder)state.AstNodeBuilder, debugger);
+			}
+		}
+
+		/// <summary>Enters the term named by the operand of the current -90 code.</summary>
+		private void PopErrorHandler() {
+			EbnfTerm term = (EbnfTerm)this.grammarNodes[this.codes[this.matchDepth + 1]];
+			this.lexer.TermStack.Push(new DebuggableEbnfTerm(term));
+			EbnfNonTerminal nonTerminal = term as EbnfNonTerminal;
+			if (nonTerminal != null)
+				this.lexer.NonTerminalStack.Push(new DebuggableNonTerminal(nonTerminal.NonTerminal));
+		}
+
+		/// <summary>Leaves the term entered last.</summary>
+		private void PushErrorHandler() {
+			DebuggableEbnfTerm term = (DebuggableEbnfTerm)this.lexer.TermStack.Pop();
+			if (term.Term is EbnfNonTerminal)
+				this.lexer.NonTerminalStack.Pop();
+		}
+
+		/// <summary>
+		/// Breaks when the term stack is within the requested step level or the current term's
+		/// symbol has a breakpoint.
+		/// </summary>
+		private bool DoErrorAction(IDebugger debugger, bool consumeInput) {
+			bool isBreak = this.lexer.TermStack.Count <= this.lexer.BreakTermStackLevel;
+			EbnfSymbol symbolTerm = ((DebuggableEbnfTerm)this.lexer.TermStack.Peek()).Term as EbnfSymbol;
+			if (symbolTerm != null && symbolTerm.Symbol != null)
+				foreach (IBreakpoint breakpoint in this.lexer.Breakpoints)
+					isBreak |= (breakpoint.Symbol.Key == symbolTerm.Symbol.Key);
+			if (!isBreak)
+				return false;
+			this.lexer.IsBreakForCanMatch = consumeInput;
+			debugger.NotifyBreak();
+			return true;
+		}
+	}
+}
