@@ -1,3 +1,4 @@
+using System;
 using System.ServiceModel;
 
 using dorbevo.TemplateGallery.ObjectModel;
@@ -39,7 +40,7 @@ namespace GalleryCache
                         // large gallery replies are not rejected by the default limit.
                         WSHttpBinding binding = new WSHttpBinding ( SecurityMode.None ) { MaxReceivedMessageSize = int.MaxValue } ;                   
 
-                        this.galleryClient = new dorbevo.TemplateGallery.Client.GalleryManagerClient ( binding , new EndpointAddress(ObjectModelHelper.DorbevoGalleryUrl) ) ;
+                        this.galleryClient = new dorbevo.TemplateGallery.Client.GalleryManagerClient ( binding , new EndpointAddress(Environment.GetEnvironmentVariable("DORBEVO_GALLERY_URL") ?? dorbevo.TemplateGallery.ObjectModel.EF.ObjectModelHelper.DorbevoGalleryUrl) ) ;
                     }
 
                 return this.galleryClient ;

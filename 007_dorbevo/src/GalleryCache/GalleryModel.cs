@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.IO;
+using File = System.IO.File;
 using System.Runtime.Serialization;
 using System.Xml;
 using dorbevo.TemplateGallery.ObjectModel.EF;
@@ -79,7 +80,7 @@ namespace GalleryCache
             var clone = GalleryManagerService.Instance.Client.GetUpdates(Model.LastUpdated);
             // Merge must come before the deletion query, because the id list sent to GetDeletions
             // is built from the merged model and should include templates that just arrived.
-            ObjectModelHelper.MergeObjectModels(clone, Model, StorageFolder);
+            ObjectModelHelper.MergeObjectModels(Model, clone, StorageFolder);
 
             // removes all cached uncompressed data (templates, images etc...)
             ZipCache.Clear();

@@ -12,6 +12,12 @@ namespace QuaneniaSoftware.Windows.Data {
 	[ValueConversion(typeof(Duration), typeof(double))]
 	public partial class DurationToMillisecondConverter : IValueConverter {
 
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture) {
+			if ((value is Duration) && ((Duration)value).HasTimeSpan)
+				return ((Duration)value).TimeSpan.TotalMilliseconds;
+			return 0d;
+		}
+
 		/// <summary>
 		/// Converts a number of milliseconds back into a <see cref="Duration" />.
 		/// </summary>

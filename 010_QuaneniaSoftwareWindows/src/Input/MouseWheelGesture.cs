@@ -3,6 +3,7 @@ namespace QuaneniaSoftware.Windows.Input
     using System.ComponentModel;
     using System.Windows;
     using System.Windows.Input;
+    using System.Windows.Markup;
 
     /// <summary>
     /// Represents a gesture using the mouse wheel.

@@ -7,7 +7,6 @@ namespace QuaneniaSoftware.Windows.Themes
     /// <summary>
     /// Generated type that assists with strongly-typed lookup of <see cref="ResourceKey"/> values.
     /// </summary>
-    [GeneratedCode("Quanenia Theme Manager", "1.0.0.0")]
     public static partial class AssetResourceKeys
     {
         /// <summary>

@@ -1764,14 +1764,6 @@ namespace QuaneniaSoftware.Windows.Themes {
         
         private static System.Windows.ComponentResourceKey AssetKey881;
         
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarButtonInnerBorderDisabledBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarButtonInnerBorderHoverBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarButtonInnerBorderNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarButtonInnerBorderPressedBrushKey;
-        
         private static System.Windows.ComponentResourceKey AssetKey882;
         
         private static System.Windows.ComponentResourceKey AssetKey883;
@@ -1779,43 +1771,5 @@ namespace QuaneniaSoftware.Windows.Themes {
         private static System.Windows.ComponentResourceKey AssetKey884;
         
         private static System.Windows.ComponentResourceKey AssetKey885;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarHorizontalBackgroundDisabledBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarHorizontalBackgroundNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarHorizontalBackgroundPressedBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarThumbGlyphBackgroundHoverBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarThumbGlyphBackgroundNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarThumbGlyphBackgroundPressedBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarThumbGlyphHighlightNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarVerticalBackgroundDisabledBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarVerticalBackgroundNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollBarVerticalBackgroundPressedBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceScrollViewerSpacerBackgroundNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceToolBarTrayHorizontalBackgroundNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceToolBarTrayHorizontalBorderNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceToolBarTrayRoundBackgroundNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceToolBarTrayRoundBorderNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceToolBarTrayVerticalBackgroundNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceToolBarTrayVerticalBorderNormalBrushKey;
-        
-        private static System.Windows.ComponentResourceKey cachedWorkspaceVeryDarkBackgroundNormalBrushKey;
-
-        private static System.Windows.ComponentResourceKey cachedWorkspaceVeryDarkForegroundNormalBrushKey;
     }
 }

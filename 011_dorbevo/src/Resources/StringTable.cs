@@ -114,6 +114,8 @@ namespace Resources
             Assembly asm = Assembly.GetExecutingAssembly();
 
             Stream sm = asm.GetManifestResourceStream("{d1d59b22-6fac-4156-a843-1cad8ae4ebf5}");
+            if (sm == null)
+                throw new NotSupportedException("The string table is not part of the project.");
 
             try
             {

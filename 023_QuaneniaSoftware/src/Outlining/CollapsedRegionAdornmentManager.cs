@@ -7,7 +7,6 @@ using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Adornments.Implementation;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Outlining.Implementation;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Primitives;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting;
-using g;
 
 #pragma warning disable 1591
 namespace Outlining

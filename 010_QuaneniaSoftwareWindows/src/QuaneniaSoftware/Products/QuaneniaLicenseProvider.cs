@@ -84,7 +84,7 @@ namespace QuaneniaSoftware.Products
 
 			// Add the adorner flagging this as a licensed control
 			if (layer != null) {
-				layer.Add(new QuaneniaLicenseAdorner(license,elem));
+				layer.Add(new LicenseAdorners.LicenseAdorner(license,elem));
 			}
 		}
 

@@ -86,6 +86,8 @@ public class UserInformation
         }
     }
 
+    internal string LoggedInMessage => "Login succeeded.";
+
     internal string EncryptPassword(string pwdPlain)
     {
         string key = ResourceStrings.GetString(532);

@@ -171,7 +171,7 @@ namespace dorbevo.TemplateGallery.ObjectModel
                             foreach (var file in otherTemplate.Files)
 							{
 							    var replacementPath = zipFilesFolder + file.Id + n.eu(280);
-								if (File.Exists(replacementPath)) File.Delete(replacementPath);
+								if (System.IO.File.Exists(replacementPath)) System.IO.File.Delete(replacementPath);
 						    }
 
                             if (otherTemplate.Category != null)

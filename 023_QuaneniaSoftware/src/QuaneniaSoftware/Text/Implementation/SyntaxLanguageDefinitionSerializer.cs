@@ -1,18 +1,14 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using QuaneniaSoftware.Text;
-using QuaneniaSoftware.Text.Implementation.ParseNodeExpressions;
 using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Lexing.Implementation;
-using QuaneniaSoftware.Text.Lexing.Implementation.GenericList;
-using QuaneniaSoftware.Text.Modes;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementation;
-using QuaneniaSoftware.Text.Implementation.ParseNodeExpressions.Implementation;
 using QuaneniaSoftware.Windows.Media;
 using QuaneniaSoftware.Windows;
 
 namespace QuaneniaSoftware.Text.Implementation {
-	public class SyntaxLanguageDefinitionSerializer {
+	public partial class SyntaxLanguageDefinitionSerializer {
 
 		/// <summary>
 		/// Reads a comma-separated style in the field order foreground, bold, italic, background,

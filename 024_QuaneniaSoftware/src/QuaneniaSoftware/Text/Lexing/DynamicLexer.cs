@@ -29,7 +29,7 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 	/// </summary>
 	public class DynamicLexicalPatternGroup : IKeyedObject {
 		private int? tokenId;
-		private Regex[] regexes;
+		private Regex regex;
 		private CaseSensitivity compiledCaseSensitivity;
 
 		public DynamicLexicalPatternGroup(DynamicLexicalPatternType type, string key, IClassificationType classificationType) {
@@ -53,22 +53,17 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 		}
 
 		/// <summary>
-		/// Matches the group at an offset, with the longest of its patterns, and returns the length
-		/// matched or -1.
+		/// Matches the group at an offset, with the first of its patterns that matches, and returns
+		/// the length matched or -1.
 		/// </summary>
 		internal int Match(string text, int offset, DynamicLexer lexer, CaseSensitivity defaultCaseSensitivity) {
 			CaseSensitivity caseSensitivity = this.CaseSensitivity ?? defaultCaseSensitivity;
-			if (regexes == null || compiledCaseSensitivity != caseSensitivity) {
+			if (regex == null || compiledCaseSensitivity != caseSensitivity) {
 				compiledCaseSensitivity = caseSensitivity;
-				regexes = this.BuildRegexes(lexer, caseSensitivity);
+				regex = this.BuildRegex(lexer, caseSensitivity);
 			}
-			int best = -1;
-			foreach (Regex regex in regexes) {
-				Match match = regex.Match(text, offset);
-				if (match.Success && match.Length > best)
-					best = match.Length;
-			}
-			return best;
+			Match match = regex.Match(text, offset);
+			return match.Success ? match.Length : -1;
 		}
 
 		internal TokenDataBase CreateTokenData(DynamicLexicalState state) {
@@ -80,7 +75,7 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 			};
 		}
 
-		private Regex[] BuildRegexes(DynamicLexer lexer, CaseSensitivity caseSensitivity) {
+		private Regex BuildRegex(DynamicLexer lexer, CaseSensitivity caseSensitivity) {
 			string prefix = @"\G";
 			if (!string.IsNullOrEmpty(this.LookBehindPattern))
 				prefix += "(?<=" + lexer.ExpandMacros(this.LookBehindPattern) + ")";
@@ -92,37 +87,23 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 				options |= RegexOptions.IgnoreCase;
 
 			List<string> bodies = new List<string>();
-			if (this.Type == DynamicLexicalPatternType.Explicit) {
-				List<string> texts = new List<string>();
-				foreach (DynamicLexicalPattern pattern in this.Patterns)
-					texts.AddRange(SplitExplicitPattern(pattern.Pattern));
-				texts.Sort((x, y) => y.Length.CompareTo(x.Length));
-				List<string> escaped = texts.ConvertAll(Regex.Escape);
-				if (escaped.Count > 0)
-					bodies.Add(string.Join("|", escaped.ToArray()));
-			}
-			else {
-				foreach (DynamicLexicalPattern pattern in this.Patterns)
-					bodies.Add(lexer.ExpandMacros(pattern.Pattern));
-			}
-			return bodies.ConvertAll(body => new Regex(prefix + "(?:" + body + ")" + suffix, options)).ToArray();
+			foreach (DynamicLexicalPattern pattern in this.Patterns)
+				bodies.Add("(?:" + ((this.Type == DynamicLexicalPatternType.Explicit && IsLiteral(pattern.Pattern)) ? Regex.Escape(pattern.Pattern) : lexer.ExpandMacros(pattern.Pattern)) + ")");
+			return new Regex(prefix + "(?:" + string.Join("|", bodies.ToArray()) + ")" + suffix, options);
 		}
 
-		private static IEnumerable<string> SplitExplicitPattern(string pattern) {
-			StringBuilder builder = new StringBuilder();
-			for (int index = 0; index < pattern.Length; index++) {
-				char c = pattern[index];
-				if (c == '\\' && index + 1 < pattern.Length)
-					builder.Append(pattern[++index]);
-				else if (c == '|' && builder.Length > 0) {
-					yield return builder.ToString();
-					builder.Length = 0;
-				}
-				else
-					builder.Append(c);
+		/// <summary>
+		/// Tells whether an explicit pattern is literal text: it is no valid regular expression, or
+		/// it has neither escapes, alternatives, groups nor word characters (as "/*" or ".").
+		/// </summary>
+		private static bool IsLiteral(string pattern) {
+			try {
+				new Regex(pattern);
 			}
-			if (builder.Length > 0)
-				yield return builder.ToString();
+			catch (ArgumentException) {
+				return true;
+			}
+			return pattern.IndexOfAny(new[] { '\\', '|', '[', '(' }) < 0 && !Regex.IsMatch(pattern, @"\w");
 		}
 	}
 

@@ -313,37 +313,24 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 			if (reader.IsAtEnd)
 				return new MergableToken(-1, null, startOffset, 0, new TextPositionRange(startPosition), state);
 
-			TokenDataBase data = this.MatchScopeEnd();
-			if (data == null) {
-				foreach (ILexicalState childState in state.ChildLexicalStates) {
-					foreach (ILexicalScope scope in childState.LexicalScopes) {
-						if (scope.StartLexicalScopeMatch == null)
-							continue;
-						reader.Offset = startOffset;
-						MergableLexerResult result = scope.StartLexicalScopeMatch.Match(reader, scope);
-						if (IsMatch(result)) {
-							data = result.TokenData;
-							scopes.Add(new KeyValuePair<ILexicalState, ILexicalScope>(childState, scope));
-							break;
-						}
-					}
-					if (data != null)
-						break;
-				}
-			}
-			if (data == null) {
-				reader.Offset = startOffset;
-				IMergableLexer lexer = state.Lexer ?? rootLexer;
-				MergableLexerResult result = lexer.GetNextToken(reader, state);
-				if (IsMatch(result) && reader.Offset > startOffset)
-					data = result.TokenData;
-			}
-			if (reader.Offset == startOffset && data != null && this.zeroLengthCount++ < 8)
+			TokenDataBase data = this.Match(startOffset, state);
+			if (data != null && reader.Offset == startOffset && this.zeroLengthCount++ < 8)
 				return this.GetNextToken();
 			this.zeroLengthCount = 0;
 			if (data == null || reader.Offset == startOffset) {
-				reader.Offset = startOffset;
-				reader.Read();
+				// Text no pattern matches becomes one token of the state's default id, up to
+				// where a match starts.
+				reader.Offset = startOffset + 1;
+				while (!reader.IsAtEnd) {
+					int offset = reader.Offset;
+					KeyValuePair<ILexicalState, ILexicalScope>[] saved = scopes.ToArray();
+					bool matched = this.Match(offset, state) != null;
+					scopes = new List<KeyValuePair<ILexicalState, ILexicalScope>>(saved);
+					reader.Offset = offset;
+					if (matched)
+						break;
+					reader.Read();
+				}
 				data = new LexicalStateTokenData(state, state.DefaultTokenId) { TokenKey = state.DefaultTokenKey, ClassificationType = state.DefaultClassificationType };
 			}
 			ILexicalState tokenState = data.LexicalState ?? state;
@@ -356,7 +343,45 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 
 		private int zeroLengthCount;
 
-		private TokenDataBase MatchScopeEnd() {
+		// Matches at an offset the end of the current scope, then the start of a child state's
+		// scope, then the state's own patterns; the reader ends after the match.
+		private TokenDataBase Match(int startOffset, ILexicalState state) {
+			reader.Offset = startOffset;
+			TokenDataBase data = this.MatchScopeEnd(true);
+			if (data != null)
+				return data;
+			foreach (ILexicalState childState in state.ChildLexicalStates) {
+				foreach (ILexicalScope scope in childState.LexicalScopes) {
+					if (scope.StartLexicalScopeMatch == null)
+						continue;
+					reader.Offset = startOffset;
+					MergableLexerResult result = scope.StartLexicalScopeMatch.Match(reader, scope);
+					if (IsMatch(result)) {
+						scopes.Add(new KeyValuePair<ILexicalState, ILexicalScope>(childState, scope));
+						return result.TokenData;
+					}
+				}
+			}
+			reader.Offset = startOffset;
+			MergableLexerResult lexerResult = (state.Lexer ?? rootLexer).GetNextToken(reader, state);
+			if (IsMatch(lexerResult) && reader.Offset > startOffset) {
+				// A token ends where the end of the current scope matches inside it.
+				int endOffset = reader.Offset;
+				for (int offset = startOffset + 1; offset < endOffset; offset++) {
+					reader.Offset = offset;
+					if (this.MatchScopeEnd(false) != null) {
+						endOffset = offset;
+						break;
+					}
+				}
+				reader.Offset = endOffset;
+				return lexerResult.TokenData;
+			}
+			reader.Offset = startOffset;
+			return null;
+		}
+
+		private TokenDataBase MatchScopeEnd(bool leaveScope) {
 			int startOffset = reader.Offset;
 			for (int index = scopes.Count - 1; index > 0; index--) {
 				ILexicalScope scope = scopes[index].Value;
@@ -364,7 +389,8 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 					reader.Offset = startOffset;
 					MergableLexerResult result = scope.EndLexicalScopeMatch.Match(reader, scope);
 					if (IsMatch(result)) {
-						scopes.RemoveRange(index, scopes.Count - index);
+						if (leaveScope)
+							scopes.RemoveRange(index, scopes.Count - index);
 						return result.TokenData;
 					}
 				}

@@ -35,8 +35,8 @@ namespace dorbevo.TemplateGallery.Client.WPF
 			{
 				Items = new ObservableCollection<AddToSolutionTreeViewObject>();
 
-				var group1 = new AddToSolutionTreeViewObject() { Name = "File to open in Visual Studio", IsChecked = true, FileType = ObjectModel.EF.TemplateRelationType.MainFile.ToString() };
-				group1.Children.Add(new AddToSolutionTreeViewObject() { Name = template.TemplateFile.FileName, IsChecked = true, FileType = ObjectModel.EF.TemplateRelationType.MainFile.ToString() , FileObject = template.TemplateFile });
+				var group1 = new AddToSolutionTreeViewObject() { Name = "File to open in Visual Studio", IsChecked = true, FileType = ObjectModel.EF.TemplateRelationType.Template.ToString() };
+				group1.Children.Add(new AddToSolutionTreeViewObject() { Name = template.TemplateFile.FileName, IsChecked = true, FileType = ObjectModel.EF.TemplateRelationType.Template.ToString() , FileObject = template.TemplateFile });
 
 				Items.Add(group1);
 

@@ -301,7 +301,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
         private void SetCategoriesToTreeView()
         {
             // Only root categories of all users are listed, ordered by name. Children appear
-            // through ChildCategories in the item template.
+            // through SubCategories in the item template.
             var categories = GalleryModel.Instance.Model.Users.SelectMany(u => u.CreatedCategories.Where(c => c.ParentCategory == null)).OrderBy(c => c.Name);
             Category selectedCategroy = this.tvCategories.SelectedItem as Category;
             if (selectedCategroy == null)

@@ -37,6 +37,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
         {
             ReferencedIncludes = new ObservableCollection<EF.Template>();
             this.InitializeComponent();
+            this.chkVsVersions.ItemsSource = new BindableItemList(new[] { "2010", "2012", "2013" }.Select(v => new BindableItem { Item = v, Title = v }));
 
             this.tbxName.Text = ResourceStrings.GetString(531);
             this.tbxFileName.Text = ResourceStrings.GetString(531);
@@ -74,9 +75,9 @@ namespace dorbevo.TemplateGallery.Client.WPF
         {
             Title = ResourceStrings.GetString(3773);
             ExistingTemplate = template;
-            // Throws if the template has no StandardFile entry; its name, info and text fill the
+            // Throws if the template has no Template entry; its name, info and text fill the
             // main fields below.
-            var myFile = ExistingTemplate.Files.First(f => f.TemplateRelation == EF.TemplateRelationType.StandardFile.ToString());
+            var myFile = ExistingTemplate.Files.First(f => f.TemplateRelation == EF.TemplateRelationType.Template.ToString());
 
             tbxName.Text = template.Name;
             tbxFileName.Text = myFile.FileName;
@@ -108,7 +109,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
                 ReferencedIncludes.Add(r);
 
             // Enum.Parse throws on a relation string that is not a TemplateRelationType member.
-            // The StandardFile entry matches no case and is skipped, because it was already loaded
+            // The Template entry matches no case and is skipped, because it was already loaded
             // into the editor above.
             foreach (EF.File suppFile in template.Files)
                 switch ((EF.TemplateRelationType)Enum.Parse(typeof(EF.TemplateRelationType), suppFile.TemplateRelation))
@@ -117,7 +118,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
                         ctrlSampleInputFiles.AddFile(suppFile.FileName, suppFile.Info, GalleryModel.Instance.LoadZipBytes(suppFile.Id));
                         break;
 
-                    case EF.TemplateRelationType.SampleOutout:
+                    case EF.TemplateRelationType.SampleOutput:
                         ctrlSampleOutputFiles.AddFile(suppFile.FileName, suppFile.Info, GalleryModel.Instance.LoadZipBytes(suppFile.Id));
                         break;
 
@@ -125,7 +126,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
                         ctrlCustomCodeFiles.AddFile(suppFile.FileName, suppFile.Info, GalleryModel.Instance.LoadZipBytes(suppFile.Id));
                         break;
 
-                    case EF.TemplateRelationType.Misc:
+                    case EF.TemplateRelationType.Miscellaneous:
                         ctrlMiscFiles.AddFile(suppFile.FileName, suppFile.Info, GalleryModel.Instance.LoadZipBytes(suppFile.Id));
                         break;
                 }
@@ -181,7 +182,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
                 LastUpdated = DateTime.Now,
                 Info = tbxShortInfo.Text,
                 Template = template,
-                TemplateRelation = EF.TemplateRelationType.StandardFile.ToString()
+                TemplateRelation = EF.TemplateRelationType.Template.ToString()
             };
 
             EF.ZippedData zippedData = new EF.ZippedData()
@@ -227,7 +228,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
             foreach (EF.File f in ctrlSampleOutputFiles.Files)
             {
                 f.Template = template;
-                f.TemplateRelation = EF.TemplateRelationType.SampleOutout.ToString();
+                f.TemplateRelation = EF.TemplateRelationType.SampleOutput.ToString();
                 template.Files.Add(f);
             }
 
@@ -241,7 +242,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
             foreach (EF.File f in ctrlMiscFiles.Files)
             {
                 f.Template = template;
-                f.TemplateRelation = EF.TemplateRelationType.Misc.ToString();
+                f.TemplateRelation = EF.TemplateRelationType.Miscellaneous.ToString();
                 template.Files.Add(f);
             }
 

@@ -359,7 +359,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
                     //cause that gets copied over - that is what Id of file is separate for...easier to identify a unique template file match
                     foreach (File file in template.Files)
                     {
-                        string fileName = zipFilesFolder + file.Id.ToString() + ".zip";
+                        string fileName = zipFilesFolder + file.Id.ToString("N") + ".bin";
 
                         if (System.IO.File.Exists(fileName))
                             System.IO.File.Delete(fileName);

@@ -78,5 +78,12 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
             Comments = new ObservableCollection<Comment>();
             Templates = new ObservableCollection<Template>();
         }
+
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public IEnumerable<Gallery> GalleryDescriptors
+        {
+            get { return Gallery == null ? Enumerable.Empty<Gallery>() : new[] { Gallery }; }
+        }
     }
 }

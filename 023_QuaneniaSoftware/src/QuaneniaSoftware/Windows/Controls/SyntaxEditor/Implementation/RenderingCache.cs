@@ -371,7 +371,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation {
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		internal bool UpdateFromStyles(IHighlightingStyleRegistry styleRegistry) {
 			if (styleRegistry == null)
-				throw new ArgumentNullException(ErrorMessages.GetString(28598));
+				throw new ArgumentNullException(q.ErrorMessages.GetString(28598));
 
 			// Increment the version number
 			bool changeDetected = false;

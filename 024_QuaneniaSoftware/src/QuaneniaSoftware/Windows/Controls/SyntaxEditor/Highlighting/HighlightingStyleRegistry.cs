@@ -12,15 +12,35 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting {
 		Default = 0, None = 1, Solid = 2, Dot = 4, Dotted = Dot, Dash = 8, Squiggle = 16, Straight = 32, Normal = 64, RoundedRectangle = 128, Underline = 256, Double = 512
 	}
 
+	/// <summary>
+	/// Holds a WPF brush of a style and converts to <see cref="Brush"/>; styles refer to brushes
+	/// through it, so that styles can be made and registered where WPF is not present.
+	/// </summary>
+	public sealed class HighlightingBrush {
+		private object brush;
+
+		private HighlightingBrush(object brush) {
+			this.brush = brush;
+		}
+
+		internal static HighlightingBrush Create(object brush) {
+			return (brush != null) ? new HighlightingBrush(brush) : null;
+		}
+
+		public static implicit operator Brush(HighlightingBrush highlightingBrush) {
+			return (highlightingBrush != null) ? (Brush)highlightingBrush.brush : null;
+		}
+	}
+
 	public interface IHighlightingStyle {
-		Brush Background { get; }
+		HighlightingBrush Background { get; }
 		bool BackgroundSpansVirtualSpace { get; }
 		bool? Bold { get; }
-		Brush BorderBrush { get; }
+		HighlightingBrush BorderBrush { get; }
 		HighlightingStyleLineStyle BorderStyle { get; }
 		string FontFamilyName { get; }
 		double FontSize { get; }
-		Brush Foreground { get; }
+		HighlightingBrush Foreground { get; }
 		bool HasDefaultFormatting { get; }
 		bool? Italic { get; }
 		HighlightingStyleLineStyle UnderlineStyle { get; }
@@ -104,7 +124,8 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting {
 namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementation {
 
 	/// <summary>
-	/// Represents a highlighting style; brushes are kept untyped so a style can be made without WPF.
+	/// Represents a highlighting style; its brushes are kept untyped, so a style can be made without
+	/// WPF.
 	/// </summary>
 	public class HighlightingStyle : IHighlightingStyle {
 		private object foreground;
@@ -125,6 +146,9 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementa
 		public Brush Foreground { get { return (Brush)foreground; } set { foreground = value; } }
 		public Brush Background { get { return (Brush)background; } set { background = value; } }
 		public Brush BorderBrush { get { return (Brush)borderBrush; } set { borderBrush = value; } }
+		HighlightingBrush IHighlightingStyle.Foreground { get { return HighlightingBrush.Create(foreground); } }
+		HighlightingBrush IHighlightingStyle.Background { get { return HighlightingBrush.Create(background); } }
+		HighlightingBrush IHighlightingStyle.BorderBrush { get { return HighlightingBrush.Create(borderBrush); } }
 		public bool BackgroundSpansVirtualSpace { get; set; }
 		public bool? Bold { get; set; }
 		public bool? Italic { get; set; }

@@ -10,6 +10,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implement
 	/// </summary>
 	[SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
 	public class CodeSnippetTemplateSession : IntelliPromptSessionBase, ICodeSnippetTemplateSession, INotifyPropertyChanged {
+		public event PropertyChangedEventHandler PropertyChanged;
 
 		/// <summary>
 		/// Has no members, so a marker is matched only by reference identity.

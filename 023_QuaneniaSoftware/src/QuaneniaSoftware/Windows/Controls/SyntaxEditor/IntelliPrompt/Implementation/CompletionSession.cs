@@ -1,13 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
-using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Gutters;
 using QuaneniaSoftware.Text;
-using QuaneniaSoftware.Text.Languages.DotNet.Lexical;
 using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Implementation;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor;
-using QuaneniaSoftware.Windows.Threading;
-using Strings = QuaneniaSoftware.Text.Resources.Strings;
 using QuaneniaSoftware.Windows;
 
 namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation {
@@ -15,7 +11,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implement
 	/// Encapsulates the logic for a dynamic code completion session in a <see cref="SyntaxEditor"/>.
 	/// </summary>
 	[SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-	public class CompletionSession : IntelliPromptSessionBase, ICompletionSession {
+	public partial class CompletionSession : IntelliPromptSessionBase, ICompletionSession {
 
 		/// <summary>
 		/// Has no members, so a marker is matched only by reference identity: two markers are equal

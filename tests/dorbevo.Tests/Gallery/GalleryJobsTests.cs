@@ -1,0 +1,153 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading;
+using dorbevo.TemplateGallery.ObjectModel.EF;
+using dorbevo.TemplateGallery.Util;
+using GalleryCache;
+using GalleryServer;
+using Xunit;
+using File = dorbevo.TemplateGallery.ObjectModel.EF.File;
+
+namespace dorbevo.Tests.Gallery
+{
+    // Starts the stand-in gallery service on 127.0.0.1 and points the client and its local cache at it.
+    public class GalleryFixture : IDisposable
+    {
+        public readonly GalleryHost Host = new GalleryHost();
+        public readonly Guid UserId;
+        public readonly string CacheRoot = Path.Combine(Path.GetTempPath(), "dorbevo-gallery-" + Guid.NewGuid().ToString("N"));
+
+        public GalleryFixture()
+        {
+            UserId = Host.Service.AddUser("ann", "ann-pwd", "Ann Author");
+            Environment.SetEnvironmentVariable("DORBEVO_GALLERY_URL", Host.Url);
+            Directory.CreateDirectory(CacheRoot);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(CacheRoot, "share"));
+        }
+
+        public void Dispose()
+        {
+            Host.Dispose();
+            Directory.Delete(CacheRoot, true);
+        }
+    }
+
+    [CollectionDefinition("Gallery")]
+    public class GalleryCollection : ICollectionFixture<GalleryFixture> { }
+
+    [Collection("Gallery")]
+    public class GalleryJobsTests
+    {
+        private readonly GalleryFixture fixture;
+
+        public GalleryJobsTests(GalleryFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        // Builds a template the way winNewTemplate.SubmitTemplate does and hands it to the stand-in in
+        // process: Mono's WCF client does not carry SubmitTemplate's cyclic graph (see README).
+        private Template Submit(string name, string text)
+        {
+            var author = new User { Id = fixture.UserId, Login = "ann" };
+            var template = new Template { Id = Guid.NewGuid(), Created = DateTime.Now, Name = name, InputFileType = "xml", Version = "1", Description = new byte[0], Author = author };
+            var file = new File { Id = Guid.NewGuid(), FileName = name + ".tt", Info = "info", LastUpdated = DateTime.Now, Template = template, TemplateRelation = TemplateRelationType.Template.ToString() };
+            file.ZippedData = new ZippedData { Id = file.Id, Data = CompressionUtils.Zip(text), File = file };
+            template.Files.Add(file);
+            author.Templates.Add(template);
+            var root = new Category { Id = Guid.NewGuid(), Name = "Root " + name, Creator = author };
+            var leaf = new Category { Id = Guid.NewGuid(), Name = "Leaf " + name, Creator = author, ParentCategory = root };
+            author.CreatedCategories.Add(leaf);
+            author.CreatedCategories.Add(root);
+            template.Category = leaf;
+            leaf.Templates.Add(template);
+            fixture.Host.Service.SubmitTemplate(template, "ann-pwd");
+            return template;
+        }
+
+        private static Template Cached(Guid id)
+        {
+            return GalleryModel.Instance.Model.Users.SelectMany(u => u.Templates).SingleOrDefault(t => t.Id == id);
+        }
+
+        [Fact]
+        public void SignIn_ReturnsTheUserIdAndRejectsAWrongPassword()
+        {
+            Assert.Equal(fixture.UserId.ToString(), GalleryManagerService.Instance.Client.ValidateUser("ann", "ann-pwd"));
+            Assert.ThrowsAny<FaultException>(() => GalleryManagerService.Instance.Client.ValidateUser("ann", "wrong"));
+        }
+
+        [Fact]
+        public void SyncWithServer_MergesUpdatesAndDropsDeletedTemplates()
+        {
+            var kept = Submit("Kept", "kept");
+            var gone = Submit("Gone", "gone");
+            GalleryModel.Instance.SyncWithServer();
+            Assert.NotNull(Cached(kept.Id));
+            Assert.NotNull(Cached(gone.Id));
+            Assert.Single(GalleryModel.Instance.Model.Users, u => u.Id == fixture.UserId);
+            var goneFile = gone.TemplateFile.Id;
+            GalleryModel.Instance.SaveZippedData(GalleryManagerService.Instance.Client.GetFileContent(goneFile), true);
+
+            fixture.Host.Service.DeleteTemplate(gone.Id);
+            GalleryModel.Instance.SyncWithServer();
+            Assert.NotNull(Cached(kept.Id));
+            Assert.Null(Cached(gone.Id));
+            Assert.Null(GalleryModel.Instance.GetUnzippedBytes(goneFile));
+            var categories = GalleryModel.Instance.Model.Users.SelectMany(u => u.CreatedCategories).Select(c => c.Name).ToList();
+            Assert.Contains("Leaf Kept", categories);
+            Assert.DoesNotContain("Leaf Gone", categories);
+            Assert.DoesNotContain("Root Gone", categories);
+        }
+
+        [Fact]
+        public void Cache_IsWrittenToDiskAndReadBack()
+        {
+            var sent = Submit("OnDisk", "disk");
+            GalleryModel.Instance.SyncWithServer();
+            var lastUpdated = GalleryModel.Instance.Model.LastUpdated;
+
+            GalleryModel.Instance.Load();
+
+            var template = Cached(sent.Id);
+            Assert.Equal(lastUpdated, GalleryModel.Instance.Model.LastUpdated);
+            Assert.Same(template, template.Category.Templates.Single());
+            Assert.Same(template.Author, template.Category.Creator);
+        }
+
+        [Fact]
+        public void GetFileContent_FetchesATemplateFileIntoTheCache()
+        {
+            var sent = Submit("Fetched", "fetched text");
+            GalleryModel.Instance.SyncWithServer();
+            var fileId = Cached(sent.Id).TemplateFile.Id;
+
+            GalleryModel.Instance.SaveZippedData(GalleryManagerService.Instance.Client.GetFileContent(fileId), true);
+
+            Assert.Equal("fetched text", GalleryModel.Instance.GetTemplateText(fileId));
+        }
+
+        [Fact]
+        public void GetFileContentAsync_HandsTheFileToTheHandler()
+        {
+            var sent = Submit("Async", "async text");
+            ZippedData received = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                SynchronizationContext.SetSynchronizationContext(null);
+                GalleryManagerService.Instance.Client.GetFileContentAsync(sent.TemplateFile.Id, data => { received = data; done.Set(); });
+                Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+            }
+            Assert.Equal("async text", CompressionUtils.UnzipToString(received.Data));
+        }
+
+        [Fact]
+        public void RequestCustomTemplate_IsAcceptedByTheGallery()
+        {
+            Assert.True(GalleryManagerService.Instance.Client.RequestCustomTemplate("Ann", "ann@example.org", "a template", "C#", "2013", "in.xml", "out.cs", new byte[] { 1 }, null));
+            Assert.Contains(fixture.Host.Service.Requests, r => (string)r[0] == "Ann" && (string)r[5] == "in.xml");
+        }
+    }
+}
