@@ -8,7 +8,7 @@ namespace App.Schema
     /// Set semantics come from HashSet, so adding an element declaration already present is
     /// ignored.
     /// </summary>
-    internal class SchemaElementSet : HashSet<XmlSchemaElement>
+    internal partial class SchemaElementSet : HashSet<XmlSchemaElement>
     {
         #region Public Properties
 

@@ -38,7 +38,12 @@ namespace QuaneniaSoftware.Text.Languages.Xml {
 		/// <summary>
 		/// Another type of start tag context.
 		/// </summary>
-		StartTagOther = 6
+		StartTagOther = 6,
+
+		/// <summary>
+		/// Within an end tag.
+		/// </summary>
+		EndTag = 7
 
 	}
 }

@@ -27,6 +27,12 @@ namespace QuaneniaSoftware.Products.SyntaxEditor.Addons.Xml
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId="Intelli")]
         IntelliPromptPopupContentNamespacePrefix,
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId="Intelli")]
-        IntelliPromptPopupContentParentElement
+        IntelliPromptPopupContentParentElement,
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId="Intelli")]
+        IntelliPromptPopupContentIntelliPrompt,
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId="Intelli")]
+        IntelliPromptPopupContentEnumerationValue,
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId="Intelli")]
+        IntelliPromptPopupContentWildcard
     }
 }

@@ -1,5 +1,4 @@
-using QuaneniaSoftware.ComponentModel;
-using QuaneniaSoftware.Licensing;
+using QuaneniaSoftware.Products;
 namespace QuaneniaSoftware.Products.SyntaxEditor.Addons.Xml {
 
 	/// <summary>

@@ -303,11 +303,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 			Dictionary<string, ICompletionItem> items = new Dictionary<string, ICompletionItem>();
 			switch (context.Type) {
 				// Child element
-				case XmlContextType.ChildElement:
-				case XmlContextType.ElementName:
+				case XmlContextType.Default:
+				case XmlContextType.StartTagName:
 
 					// Look for enumerated element values
-					if ((context.Type == XmlContextType.ChildElement) && (context.ElementHierarchy != null) && (context.ElementHierarchy.Count > 0) && (context.SchemaResolver != null)) {
+					if ((context.Type == XmlContextType.Default) && (context.ElementHierarchy != null) && (context.ElementHierarchy.Count > 0) && (context.SchemaResolver != null)) {
 						IXmlElementContext elementContext = context.ElementHierarchy[context.ElementHierarchy.Count - 1];
 						// elementContext is assumed non-null here, unlike in
 						// UpdateCompletionItemsWithChildElements.
@@ -323,7 +323,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 					string markupPrefix = string.Empty;
 					// Only in child-element context does the insertion need a leading markup
 					// start, and typing '<' is then allowed to continue the session.
-					if (context.Type == XmlContextType.ChildElement) {
+					if (context.Type == XmlContextType.Default) {
 						markupPrefix = StringTable.GetString(952);
 						session.AllowedCharacters.Add('<');
 					}
@@ -331,7 +331,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 					break;
 				
 				// Child attribute
-				case XmlContextType.ChildAttribute: {
+				case XmlContextType.StartTagAttributeName: {
 					Boolean isMarkupStart = true;
 					ITextSnapshotReader reader = view.GetReader();
 					IToken token = reader.Token;
@@ -349,7 +349,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 					break;
 				}
 				// Attribute
-				case XmlContextType.AttributeValue:
+				case XmlContextType.StartTagAttributeValue:
 					UpdateCompletionItemsWithAttributeValues(items, context);
 					break;
 			}

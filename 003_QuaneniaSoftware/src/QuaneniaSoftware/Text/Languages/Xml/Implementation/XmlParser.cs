@@ -38,7 +38,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 		/// </remarks>
 		public override ITokenReader CreateTokenReader(ITextBufferReader reader) {
 			// Create the lexer and the source token reader
-			return new XmlTokenReader(reader, new XmlLexer());
+			return new XmlTokenReader(reader, new XmlLexer(new XmlClassificationTypeProvider()));
 		}
 	}
 }

@@ -71,10 +71,10 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 				switch (xmlContext.Type) {
 					// Only element and attribute value contexts produce content. Every other
 					// context type leaves Content null, so no popup opens.
-					case XmlContextType.Element:
+					case XmlContextType.StartTagName:
 						session.Content = new ElementContentProvider(xmlContext).GetContent();
 						break;
-					case XmlContextType.AttributeValue:
+					case XmlContextType.StartTagAttributeValue:
 						session.Content = new AttributeContentProvider(xmlContext).GetContent();
 						break;
 				}

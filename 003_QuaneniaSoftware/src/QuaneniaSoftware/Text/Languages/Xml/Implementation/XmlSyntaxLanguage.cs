@@ -5,7 +5,6 @@ using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Languages.Xml;
 using QuaneniaSoftware.Text.Analysis;
-using QuaneniaSoftware.Text.Outlining;
 using QuaneniaSoftware.Text.Tagging;
 using QuaneniaSoftware.Text.Tagging.Implementation;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor;
@@ -106,6 +105,14 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
         void IEditorDocumentTextChangeEventSink.NotifyDocumentTextChanging(SyntaxEditor editor, EditorSnapshotChangingEventArgs e)
         {
             this.OnDocumentTextChanging(editor, e);
+        }
+
+        /// <summary>
+        /// Returns the <see cref="IXmlContext"/> at the specified offset of a view.
+        /// </summary>
+        internal static IXmlContext GetContext(IEditorView view, int offset)
+        {
+            return new XmlContextFactory().CreateContext(new TextSnapshotOffset(view.CurrentSnapshot, offset));
         }
 
         /// <summary>

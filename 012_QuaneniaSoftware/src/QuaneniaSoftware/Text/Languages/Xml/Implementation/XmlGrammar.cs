@@ -341,7 +341,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
           if(openTag != null) {
             var currentTagName = data.ElementStack.Peek().Value;
             if(endTagName != currentTagName) {
-              state.ReportError(new ParseError(ParseErrorLevel.Error, XmlStrings.GetString(SRName.ParseErrorEndTagExpected, currentTagName),
+              state.ReportError(new ParseError(ParseErrorLevel.Error, XmlStrings.GetString(SRName.ParseErrorExpectingEndTag, currentTagName),
                 token.PositionRange));
             }
             return false;
@@ -523,11 +523,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
         return;
       if(data.ElementStack.Count > 0) {
         var name = data.ElementStack.Peek().Value;
-        state.ReportError(new ParseError(ParseErrorLevel.Error, XmlStrings.GetString(SRName.ParseErrorEndTagExpected, name), state.TokenReader.Token.PositionRange));
+        state.ReportError(new ParseError(ParseErrorLevel.Error, XmlStrings.GetString(SRName.ParseErrorExpectingEndTag, name), state.TokenReader.Token.PositionRange));
         return;
       }
       var endTagName = state.AstNodeBuilder.Matches[1].Node.Value;
-      state.ReportError(new ParseError(ParseErrorLevel.Error, XmlStrings.GetString(SRName.ParseErrorNotTerminated, endTagName), state.TokenReader.Token.PositionRange));
+      state.ReportError(new ParseError(ParseErrorLevel.Error, XmlStrings.GetString(SRName.ParseErrorNotExpectingEndTag, endTagName), state.TokenReader.Token.PositionRange));
     }
   }
 }

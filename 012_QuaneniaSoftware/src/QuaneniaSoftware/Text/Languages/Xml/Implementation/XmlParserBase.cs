@@ -3,7 +3,6 @@ using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.LLParser;
 using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
 using QuaneniaSoftware.Text.Utility;
-using QuaneniaSoftware.Utility;
 using System;
 using System.Collections.Generic;
 using System.Runtime;

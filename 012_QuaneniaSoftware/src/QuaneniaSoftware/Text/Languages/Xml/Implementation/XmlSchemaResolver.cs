@@ -189,7 +189,9 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
       // For a declaration that is not a reference, RefName is XmlQualifiedName.Empty rather than
       // null. The global lookup then finds no match, and the element itself is returned.
       if ((element != null) && (element.RefName != null)) {
-        XmlSchemaElement refElement = GetGlobalSchemaElement(element.RefName);
+        // The table is read directly, as GetGlobalSchemaElement leaves out abstract elements.
+        XmlSchemaSet set = this.SchemaSet;
+        XmlSchemaElement refElement = (set != null) ? set.GlobalElements[element.RefName] as XmlSchemaElement : null;
         if (refElement != null)
           return refElement;
       }

@@ -57,7 +57,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 			return new ParseError(ParseErrorLevel.Error, message, new TextPositionRange(targetPosition, targetEndPosition));
 		}
 
-		private static XmlParserContext CreateXmlParserContext(ISyntaxLanguage language) {
+		private static System.Xml.XmlParserContext CreateXmlParserContext(ISyntaxLanguage language) {
 			// Returns null when there is no language, no resolver, or no prefix mappings, and the
 			// reader then runs without a parser context.
 			IXmlSchemaResolver schemaResolver = (language != null ? language.GetService<IXmlSchemaResolver>() : null);
@@ -70,7 +70,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 						namespaceManager.AddNamespace(item.Key, item.Value);
 					}
 
-					XmlParserContext context = new XmlParserContext(nameTable, namespaceManager, null, XmlSpace.Default);
+					System.Xml.XmlParserContext context = new System.Xml.XmlParserContext(nameTable, namespaceManager, null, XmlSpace.Default);
 
 					return context;
 				}
@@ -141,7 +141,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 		/// <param name="settings">The <see cref="XmlReaderSettings"/> to use.</param>
 		/// <param name="context">The <see cref="XmlParserContext"/> to use.</param>
 		/// <returns>The <see cref="XmlReader"/> instance.</returns>
-		protected virtual XmlReader CreateXmlReader(System.IO.TextReader reader, XmlReaderSettings settings, XmlParserContext context) {
+		protected virtual XmlReader CreateXmlReader(System.IO.TextReader reader, XmlReaderSettings settings, System.Xml.XmlParserContext context) {
 			return XmlReader.Create(reader, settings, context);
 		}
 
@@ -213,7 +213,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 						settings.ValidationEventHandler += eventHandler;
 
 						// Create context
-						XmlParserContext context = XmlValidator.CreateXmlParserContext(request.Language);
+						System.Xml.XmlParserContext context = XmlValidator.CreateXmlParserContext(request.Language);
 
 						// Switch to the DTD path, remembering the current directory
 						string currentDirectory = null;
