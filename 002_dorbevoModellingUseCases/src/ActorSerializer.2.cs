@@ -69,6 +69,27 @@ namespace dorbevo.Modelling.UseCases
 			[DebuggerStepThrough]
 			get { return "Actor"; }
 		}
+		public override void Read(SerializationContext serializationContext, ModelElement element, System.Xml.XmlReader reader)
+		{
+			ReadPropertiesFromAttributes(serializationContext, element, reader);
+			if (!serializationContext.Result.Failed && !reader.IsEmptyElement)
+			{
+				SerializationUtilities.SkipToFirstChild(reader);
+				ReadExtensiblePropertyValues(serializationContext, element, reader);
+				UseCasesSerializationHelper.Instance.ReadExtensions(serializationContext, element, reader);
+				while (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+				{
+					ReadElements(serializationContext, element, reader);
+					if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+					{
+						UseCasesSerializationBehaviorSerializationMessages.UnexpectedXmlElement(serializationContext, reader);
+						SerializationUtilities.Skip(reader);
+					}
+				}
+			}
+			SerializationUtilities.Skip(reader);
+		}
+
 
 		/// <summary>
 		/// Tries to create and return a new <see cref="Actor"/> instance from the xml data.

@@ -8,6 +8,7 @@ using System.Runtime;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
+using Microsoft.VisualStudio.Modeling.Design;
 
 namespace dorbevo.Modelling.UseCases
 {

@@ -16,8 +16,8 @@ namespace dorbevo.Modelling.UseCases {
     [global::Microsoft.VisualStudio.Modeling.DomainRelationshipAttribute()]
     [global::Microsoft.VisualStudio.Modeling.Design.DescriptionResource("dorbevo.Modelling.UseCases.Association.Description", typeof(global::dorbevo.Modelling.UseCases.UseCasesDomainModel), "dorbevo.Modelling.UseCases.GeneratedCode.DomainModelResx")]
     [global::Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("dorbevo.Modelling.UseCases.Association.DisplayName", typeof(global::dorbevo.Modelling.UseCases.UseCasesDomainModel), "dorbevo.Modelling.UseCases.GeneratedCode.DomainModelResx")]
-    [global::System.ComponentModel.TypeDescriptionProvider(typeof(global::dorbevo.Modelling.AdditionalPropertiesProvider))]
-    public class Association : global::Microsoft.VisualStudio.Modeling.ElementLink, global::dorbevo.Modelling.IExtensiblePropertiesObject
+    [global::System.ComponentModel.TypeDescriptionProvider(typeof(global::dorbevo.Modelling.UseCases.AdditionalPropertiesProvider))]
+    public class Association : global::Microsoft.VisualStudio.Modeling.ElementLink, global::dorbevo.Modelling.UseCases.IExtensiblePropertiesObject
     {
         #region Domain Ids
         /// <summary>
@@ -61,7 +61,7 @@ namespace dorbevo.Modelling.UseCases {
         /// replaced by the default. The instance argument is ignored; this link is always the one
         /// read.
         /// </summary>
-        object global::dorbevo.Modelling.IExtensiblePropertiesObject.GetValue(object instance, string propname,
+        object global::dorbevo.Modelling.UseCases.IExtensiblePropertiesObject.GetValue(object instance, string propname,
                 object defaultvalue)
         {
             if (_extensibleProperties.ContainsKey(propname))
@@ -77,7 +77,7 @@ namespace dorbevo.Modelling.UseCases {
         /// value therefore always has the type the stereotype declares, and not the type the caller
         /// passed.
         /// </summary>
-        void global::dorbevo.Modelling.IExtensiblePropertiesObject.SetValue(object instance, string propname,
+        void global::dorbevo.Modelling.UseCases.IExtensiblePropertiesObject.SetValue(object instance, string propname,
                 object value)
         {
             SetValueFromString(propname, value);
@@ -148,7 +148,7 @@ namespace dorbevo.Modelling.UseCases {
         /// culture. A null value is kept as a null string so that it is restored as null.
         /// </summary>
         global::System.Collections.Generic.List<ExtensiblePropertyInstance>
-            global::dorbevo.Modelling.IExtensiblePropertiesObject.GetExtensiblePropertyInstanceValues() {
+            global::dorbevo.Modelling.UseCases.IExtensiblePropertiesObject.GetExtensiblePropertyInstanceValues() {
                 var result = new global::System.Collections.Generic.List <ExtensiblePropertyInstance>();
                 foreach (string name in _extensibleProperties.Keys) {
                         // The order follows the dictionary's enumeration order. No order is
@@ -166,8 +166,8 @@ namespace dorbevo.Modelling.UseCases {
         /// that entry, and entries after it are then not applied. Entries applied earlier in the
         /// list stay set.
         /// </summary>
-        void global::dorbevo.Modelling.IExtensiblePropertiesObject.SetExtensiblePropertyInstanceValues(global::System.Collections.Generic.List<ExtensiblePropertyInstance> list){
-                foreach (ExtensiblePropertyInstance  j in list) ((global::dorbevo.Modelling.IExtensiblePropertiesObject)this).SetValue(this, j.Name, j.ValueAsString);
+        void global::dorbevo.Modelling.UseCases.IExtensiblePropertiesObject.SetExtensiblePropertyInstanceValues(global::System.Collections.Generic.List<ExtensiblePropertyInstance> list){
+                foreach (ExtensiblePropertyInstance  j in list) ((global::dorbevo.Modelling.UseCases.IExtensiblePropertiesObject)this).SetValue(this, j.Name, j.ValueAsString);
         }
 
         /// <summary>

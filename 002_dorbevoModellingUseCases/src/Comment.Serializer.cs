@@ -194,6 +194,27 @@ namespace dorbevo.Modelling.UseCases
                 }
             }
         }
+        public override void Read(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, Microsoft.VisualStudio.Modeling.ModelElement element, System.Xml.XmlReader reader)
+        {
+            ReadPropertiesFromAttributes(serializationContext, element, reader);
+            if (!serializationContext.Result.Failed && !reader.IsEmptyElement)
+            {
+                Microsoft.VisualStudio.Modeling.SerializationUtilities.SkipToFirstChild(reader);
+                ReadExtensiblePropertyValues(serializationContext, element, reader);
+                UseCasesSerializationHelper.Instance.ReadExtensions(serializationContext, element, reader);
+                while (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+                {
+                    ReadElements(serializationContext, element, reader);
+                    if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+                    {
+                        UseCasesSerializationBehaviorSerializationMessages.UnexpectedXmlElement(serializationContext, reader);
+                        Microsoft.VisualStudio.Modeling.SerializationUtilities.Skip(reader);
+                    }
+                }
+            }
+            Microsoft.VisualStudio.Modeling.SerializationUtilities.Skip(reader);
+        }
+
 
         /// <summary>
         /// Creates model element Comment from XmlReader
@@ -496,7 +517,7 @@ namespace dorbevo.Modelling.UseCases
             // built from a resource format string.
             if (string.IsNullOrEmpty(parentQualifiedName))
             {
-                return string.Format(System.Globalization.CultureInfo.CurrentCulture, global::dorbevo.Modelling.UseCases.Dsl.Resources.ModelNodeQualifiedNameFormat, name);
+                return string.Format(System.Globalization.CultureInfo.CurrentCulture, global::dorbevo.Modelling.UseCases.Resources.ModelNodeQualifiedNameFormat, name);
             }
             else
             {

@@ -143,7 +143,7 @@ namespace dorbevo.Modelling.UseCases
 			if (moniker == null)
 			{
 				// Warn about the scenario that the relationship child xml element has no child.
-				UseCasesSerializationBehaviorSerializationMessages.DanglingRelationship(serializationContext, reader, global::dorbevo.Modelling.UseCases.UseCases.SerializerResources.RelTargetRolePlayerElementDisplayName);
+				UseCasesSerializationBehaviorSerializationMessages.DanglingRelationship(serializationContext, reader, global::dorbevo.Modelling.UseCases.SerializerResources.RelTargetRolePlayerElementDisplayName);
 			}
 		}
 
@@ -383,7 +383,7 @@ namespace dorbevo.Modelling.UseCases
 		public override void WriteMoniker(SerializationContext serializationContext, ModelElement element, XmlWriter writer, ModelElement sourceRolePlayer, DomainRelationshipXmlSerializer relSerializer)
 		{
 			//->WriteMonikerBodyCannotWrite
-			UseCasesSerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, global::dorbevo.Modelling.UseCases.UseCases.SerializerResources.RelTargetRolePlayerElementDisplayName);
+			UseCasesSerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, global::dorbevo.Modelling.UseCases.SerializerResources.RelTargetRolePlayerElementDisplayName);
 		}
 
 		/// <summary>
@@ -505,7 +505,7 @@ namespace dorbevo.Modelling.UseCases
 			if (store == null)
 			{
 				//->MonikerizeReferenceStoreValidator
-				throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.UseCases.SerializerResources.StoreMessage);
+				throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.SerializerResources.StoreMessage);
 			}
 
 			MonikerKey monikerKey = null;
@@ -525,7 +525,7 @@ namespace dorbevo.Modelling.UseCases
 				string qualifier = serializer.GetMonikerQualifier(serializationContext.Directory, sourceElement);
 				// The qualifier is obtained through the source element's own serializer, so the
 				// prefix follows that element's naming rules and not this relationship's.
-				monikerKey = new MonikerKey(string.Format(CultureInfo.CurrentCulture, global::dorbevo.Modelling.UseCases.UseCases.SerializerResources.QualifiedMonikerFormatString, qualifier, monikerString), CommentSubjects.DomainClassId, domainClassId, store);
+				monikerKey = new MonikerKey(string.Format(CultureInfo.CurrentCulture, global::dorbevo.Modelling.UseCases.SerializerResources.QualifiedMonikerFormatString, qualifier, monikerString), CommentSubjects.DomainClassId, domainClassId, store);
 			}
 
 			Moniker moniker = new Moniker(monikerKey, store);

@@ -84,10 +84,10 @@ namespace dorbevo.Modelling.UseCases
       {
         // A null default marks FileName as required, so the host reports a template that omits it
         // instead of calling this processor.
-        requiresDictionary[requiresFileParameter] = null;
+        if (!requiresDictionary.ContainsKey(requiresFileParameter)) requiresDictionary[requiresFileParameter] = null;
         // An empty default makes Validation optional; GeneratePostInitializationCode treats empty
         // as "do not validate".
-        requiresDictionary[requiresValidationParameter] = "";
+        if (!requiresDictionary.ContainsKey(requiresValidationParameter)) requiresDictionary[requiresValidationParameter] = "";
       }
     }
 
@@ -202,12 +202,12 @@ namespace dorbevo.Modelling.UseCases
         {
           // Each assembly location is emitted as a typeof expression passed to RegisterAssembly in
           // the template's constructor code.
-          string[] requiredAssemblies = new string[] { typeof(Microsoft.VisualStudio.Modeling.Diagrams.Diagram).Assembly.Location, typeof(Microsoft.VisualStudio.Modeling.Store).Assembly.Location };
+          string[] requiredAssemblies = new string[] { typeof(Microsoft.VisualStudio.Modeling.Diagrams.Diagram).Assembly.Location, typeof(Microsoft.VisualStudio.Modeling.Store).Assembly.Location, typeof(UseCasesDomainModel).Assembly.Location };
           using (StringWriter writer = new StringWriter(codeBuffer, CultureInfo.InvariantCulture))
           {
             foreach (string assembly in requiredAssemblies)
             {
-              CodeExpressionStatement expressionStatement = new CodeExpressionStatement(new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeThisReferenceExpression(), "RegisterAssembly"), new CodeTypeOfExpression(assembly)));
+              CodeExpressionStatement expressionStatement = new CodeExpressionStatement(new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeThisReferenceExpression(), "RegisterAssembly"), new CodePrimitiveExpression(assembly)));
               languageProvider.GenerateCodeFromStatement(expressionStatement, writer, null);
             }
           }
@@ -377,7 +377,7 @@ namespace dorbevo.Modelling.UseCases
       {
         // The file argument is resolved by the host here, so the later code generation steps
         // receive the resolved path, such as a path relative to the template.
-        requiresArguments[requiresFileParameter] = Host.ResolvePath(requiresArguments[requiresFileParameter]);
+        requiresArguments[requiresFileParameter] = Host.ResolvePath(requiresArguments[requiresFileParameter].TrimStart('=').Trim('\''));
       }
     }
 
@@ -389,7 +389,7 @@ namespace dorbevo.Modelling.UseCases
     public override string[] GetImportsForProcessingRun()
     {
       // Get the list of imports for this run (none at the processor level).
-      string[] baseImports = base.GetImportsForProcessingRun();
+      string[] baseImports = base.GetImportsForProcessingRun() ?? new string[0];
 
       // Add the namespaces we need for the template class to use.
       List<string> imports = new List<string>(baseImports);
@@ -409,7 +409,7 @@ namespace dorbevo.Modelling.UseCases
     public override string[] GetReferencesForProcessingRun()
     {
       // Get the list of assembly references for this run (none at the processor level).
-      string[] baseReferences = base.GetReferencesForProcessingRun();
+      string[] baseReferences = base.GetReferencesForProcessingRun() ?? new string[0];
 
       // Provide the assembly references required by the processor/templates.
       List<string> references = new List<string>(baseReferences);

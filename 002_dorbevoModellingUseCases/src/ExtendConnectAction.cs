@@ -81,7 +81,7 @@ namespace dorbevo.Modelling.UseCases
 				bool canCreate = true;
 				if (sourceShapeElement == null)
 				{
-					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Dsl.Resources.GetString(global::dorbevo.Modelling.UseCases.Dsl.ResourceStrings.ArgumentNullMessage));
+					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Resources.GetString(global::dorbevo.Modelling.UseCases.ResourceStrings.ArgumentNullMessage));
 				}
 				// Normalise before reading ModelElement so checks run against the shape that would
 				// really own the link.
@@ -141,11 +141,11 @@ namespace dorbevo.Modelling.UseCases
 			{
 				if (sourceShapeElement == null)
 				{
-					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Dsl.Resources.GetString(global::dorbevo.Modelling.UseCases.Dsl.ResourceStrings.ArgumentNullMessage));
+					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Resources.GetString(global::dorbevo.Modelling.UseCases.ResourceStrings.ArgumentNullMessage));
 				}
 				if (targetShapeElement == null)
 				{
-					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Dsl.Resources.GetString(global::dorbevo.Modelling.UseCases.Dsl.ResourceStrings.ArgumentNullMessage));
+					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Resources.GetString(global::dorbevo.Modelling.UseCases.ResourceStrings.ArgumentNullMessage));
 				}
 
 				// Same normalisation as in CanCreateConnection, so the link joins the elements

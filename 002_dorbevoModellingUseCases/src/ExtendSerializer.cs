@@ -403,7 +403,7 @@ namespace dorbevo.Modelling.UseCases
 		/// </param>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			String id = reader.GetAttribute("id");
+			String id = reader.GetAttribute(ElementFactory.IdAttributeFixedName);
 			try
 			{
 				Guid idValue;
@@ -428,7 +428,7 @@ namespace dorbevo.Modelling.UseCases
 						RoleAssignment.CreatePlaceholderRoleAssignment(Extend.ExtendingDomainRoleId),
 						RoleAssignment.CreatePlaceholderRoleAssignment(Extend.ExtendedDomainRoleId),
 						},
-					new PropertyAssignment(ElementFactory.IdPropertyAssignment, idValue)
+					new PropertyAssignment[] { new PropertyAssignment(ElementFactory.IdPropertyAssignment, idValue) }
 					);	
 
 				return element;

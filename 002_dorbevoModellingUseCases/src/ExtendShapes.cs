@@ -165,7 +165,7 @@ namespace dorbevo.Modelling.UseCases
 		/// Gets the default routing style for the link.
 		/// </summary>
 		[CLSCompliant(false)]
-		protected override GraphObject.VGRoutingStyle DefaultRoutingStyle { get { return GraphObject.VGRoutingStyle.VGRouteStraight; } }
+		protected override global::Microsoft.VisualStudio.Modeling.Diagrams.GraphObject.VGRoutingStyle DefaultRoutingStyle { get { return global::Microsoft.VisualStudio.Modeling.Diagrams.GraphObject.VGRoutingStyle.VGRouteStraight; } }
 		/// <summary>
 		/// Initialize shape fields for the shape.
 		/// </summary>
@@ -359,7 +359,7 @@ namespace dorbevo.Modelling.UseCases
 		/// Gets the default routing style for the link.
 		/// </summary>
 		[CLSCompliant(false)]
-		protected override GraphObject.VGRoutingStyle DefaultRoutingStyle { get { return GraphObject.VGRoutingStyle.VGRouteStraight; } }
+		protected override global::Microsoft.VisualStudio.Modeling.Diagrams.GraphObject.VGRoutingStyle DefaultRoutingStyle { get { return global::Microsoft.VisualStudio.Modeling.Diagrams.GraphObject.VGRoutingStyle.VGRouteStraight; } }
 		/// <summary>
 		/// Initialize shape fields for the shape.
 		/// </summary>

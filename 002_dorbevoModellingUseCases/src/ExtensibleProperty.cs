@@ -2,8 +2,7 @@ using System;
 using System.Windows;
 using System.ComponentModel;
 using Microsoft.VisualStudio.Modeling;
-using dorbevo.UseCases.Dsl.View.UseCases;
-using dorbevo.UseCases.Dsl.View;
+using dorbevo.Modelling.UseCases;
 using System.Xml.Serialization;
 using System.Linq.Expressions;
 

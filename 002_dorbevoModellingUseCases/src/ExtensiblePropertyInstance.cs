@@ -1,7 +1,6 @@
 using System.Windows;
 using Microsoft.VisualStudio.Modeling;
-using dorbevo.UseCases.Dsl.View.UseCases;
-using dorbevo.UseCases.Dsl.View;
+using dorbevo.Modelling.UseCases;
 using System.Xml.Serialization;
 
 namespace dorbevo.Modelling.UseCases {

@@ -241,7 +241,7 @@ namespace dorbevo.Modelling.UseCases
 		/// </summary>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			string id = reader.GetAttribute(@"id");
+			string id = reader.GetAttribute(ElementFactory.IdAttributeFixedName);
 			try
 			{
 				Guid guidValue;

@@ -80,7 +80,7 @@ namespace dorbevo.Modelling.UseCases
 				bool canCreate = true;
 				if (sourceShapeElement == null)
 				{
-					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Dsl.Resources.GetString(global::dorbevo.Modelling.UseCases.Dsl.ResourceStrings.ArgumentNullMessage));
+					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Resources.GetString(global::dorbevo.Modelling.UseCases.ResourceStrings.ArgumentNullMessage));
 				}
 				// Redirect to the owning shape first so ModelElement refers to the element that
 				// would be linked.
@@ -139,11 +139,11 @@ namespace dorbevo.Modelling.UseCases
 			{
 				if (sourceShapeElement == null)
 				{
-					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Dsl.Resources.GetString(global::dorbevo.Modelling.UseCases.Dsl.ResourceStrings.ArgumentNullMessage));
+					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Resources.GetString(global::dorbevo.Modelling.UseCases.ResourceStrings.ArgumentNullMessage));
 				}
 				if (targetShapeElement == null)
 				{
-					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Dsl.Resources.GetString(global::dorbevo.Modelling.UseCases.Dsl.ResourceStrings.ArgumentNullMessage));
+					throw new ArgumentNullException(global::dorbevo.Modelling.UseCases.Resources.GetString(global::dorbevo.Modelling.UseCases.ResourceStrings.ArgumentNullMessage));
 				}
 
 				// Mirrors the normalisation in CanCreateConnection so the created link matches

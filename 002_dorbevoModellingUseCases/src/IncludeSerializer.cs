@@ -330,7 +330,7 @@ using Microsoft.VisualStudio.Modeling;
 				}
 				// Both roles get placeholders so the link can exist before its role players are
 				// resolved through monikers.
-				return new Include(partition, new RoleAssignment[] { RoleAssignment.CreatePlaceholderRoleAssignment(Include.IncludingDomainRoleId), RoleAssignment.CreatePlaceholderRoleAssignment(Include.IncludedDomainRoleId) }, new PropertyAssignment(ElementFactory.IdPropertyAssignment, id));
+				return new Include(partition, new RoleAssignment[] { RoleAssignment.CreatePlaceholderRoleAssignment(Include.IncludingDomainRoleId), RoleAssignment.CreatePlaceholderRoleAssignment(Include.IncludedDomainRoleId) }, new PropertyAssignment[] { new PropertyAssignment(ElementFactory.IdPropertyAssignment, id) });
 			}
 			catch (ArgumentNullException)
 			{

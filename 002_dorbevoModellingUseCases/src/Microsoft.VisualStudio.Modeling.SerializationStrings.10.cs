@@ -209,5 +209,31 @@ namespace dorbevo.Modelling.UseCases {
                         actualVersion.ToString(4),
                         expectedVersion.ToString(4)}), reader as IXmlLineInfo);
         }
+
+        public static void MissingMoniker(SerializationContext serializationContext, XmlReader reader, string monikerAttributeName) {
+            SerializationUtilities.AddMessage(serializationContext, SerializationMessageKind.Error, string.Format(System.Globalization.CultureInfo.CurrentCulture, ResourceManager.GetString("MissingMoniker"), new object[] {
+                        reader.Name,
+                        monikerAttributeName}), reader as IXmlLineInfo);
+        }
+
+        public static void DanglingRelationship(SerializationContext serializationContext, XmlReader reader, string relationshipName) {
+            SerializationUtilities.AddMessage(serializationContext, SerializationMessageKind.Warning, string.Format(System.Globalization.CultureInfo.CurrentCulture, ResourceManager.GetString("DanglingRelationship"), new object[] {
+                        relationshipName}), reader as IXmlLineInfo);
+        }
+
+        public static void SchemaValidationError(SerializationContext serializationContext, XmlReader reader, string message) {
+            SerializationUtilities.AddMessage(serializationContext, SerializationMessageKind.Warning, message, reader as IXmlLineInfo);
+        }
+
+        public static void NoSchema(SerializationContext serializationContext, XmlReader reader, string targetNamespace) {
+            SerializationUtilities.AddMessage(serializationContext, SerializationMessageKind.Warning, string.Format(System.Globalization.CultureInfo.CurrentCulture, ResourceManager.GetString("NoSchema"), new object[] {
+                        targetNamespace}), reader as IXmlLineInfo);
+        }
+
+        public static void AmbiguousSchema(SerializationContext serializationContext, XmlReader reader, string targetNamespace, string schemaUri) {
+            SerializationUtilities.AddMessage(serializationContext, SerializationMessageKind.Warning, string.Format(System.Globalization.CultureInfo.CurrentCulture, ResourceManager.GetString("AmbiguousSchema"), new object[] {
+                        targetNamespace,
+                        schemaUri}), reader as IXmlLineInfo);
+        }
     }
 }

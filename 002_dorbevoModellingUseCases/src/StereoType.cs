@@ -1,8 +1,7 @@
 using System;
 using System.Windows;
 using Microsoft.VisualStudio.Modeling;
-using dorbevo.UseCases.Dsl.View.UseCases;
-using dorbevo.UseCases.Dsl.View;
+using dorbevo.Modelling.UseCases;
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
 using System.ComponentModel;

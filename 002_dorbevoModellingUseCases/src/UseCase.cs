@@ -24,6 +24,8 @@ namespace dorbevo.Modelling.UseCases
 		/// UseCase domain class Id.
 		/// </summary>
 		public static readonly System.Guid DomainClassId = new System.Guid(0xd9554a9d, 0x368, 0x4914, 0x83, 0xba, 0xe7, 0xd3, 0x7f, 0x43, 0xfb, 0x21);
+		internal static readonly NameResponsibility PartNameResponsibility = new NameResponsibility();
+		internal static readonly NameResponsibility FullNameResponsibility = new NameResponsibility();
 		#endregion
 
         #region Extensible properties

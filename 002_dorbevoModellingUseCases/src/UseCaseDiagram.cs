@@ -321,6 +321,45 @@ namespace dorbevo.Modelling.UseCases
 		}
 
 		#region Activation management for ConnectActions
+		/// <summary>
+		/// Activates the connect action of the connection tool selected in the toolbox when the mouse enters the diagram.
+		/// </summary>
+		public override void OnViewMouseEnter(global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramPointEventArgs pointArgs)
+		{
+			if (pointArgs == null) throw new global::System.ArgumentNullException("pointArgs");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.DiagramView activeView = this.ActiveDiagramView;
+			if (activeView == null) return;
+			global::Microsoft.VisualStudio.Modeling.Diagrams.MouseAction action = null;
+			if (SelectedToolboxItemSupportsFilterString(activeView, UseCasesToolboxHelper.AssociationFilterString))
+				action = this.associationConnectAction ?? (this.associationConnectAction = Activated(new AssociationConnectAction(this)));
+			else if (SelectedToolboxItemSupportsFilterString(activeView, UseCasesToolboxHelper.GeneralizationFilterString))
+				action = this.generalizationConnectAction ?? (this.generalizationConnectAction = Activated(new GeneralizationConnectAction(this)));
+			else if (SelectedToolboxItemSupportsFilterString(activeView, UseCasesToolboxHelper.ExtendFilterString))
+				action = this.extendConnectAction ?? (this.extendConnectAction = Activated(new ExtendConnectAction(this)));
+			else if (SelectedToolboxItemSupportsFilterString(activeView, UseCasesToolboxHelper.IncludeFilterString))
+				action = this.includeConnectAction ?? (this.includeConnectAction = Activated(new IncludeConnectAction(this)));
+			else if (SelectedToolboxItemSupportsFilterString(activeView, UseCasesToolboxHelper.CommentSubjectsFilterString))
+				action = this.commentSubjectsConnectAction ?? (this.commentSubjectsConnectAction = Activated(new CommentSubjectsConnectAction(this)));
+			if (pointArgs.DiagramClientView.ActiveMouseAction != action)
+			{
+				try
+				{
+					this.changingMouseAction = true;
+					pointArgs.DiagramClientView.ActiveMouseAction = action;
+				}
+				finally
+				{
+					this.changingMouseAction = false;
+				}
+			}
+		}
+
+		private T Activated<T>(T action) where T : global::Microsoft.VisualStudio.Modeling.Diagrams.MouseAction
+		{
+			action.MouseActionDeactivated += this.OnConnectActionDeactivated;
+			return action;
+		}
+
 
 		/// <summary>
 		/// Called when the active mouse action is changing from one action to a different

@@ -530,7 +530,7 @@ namespace dorbevo.Modelling.UseCases
 		[ValidationMethod(ValidationCategories.Open | ValidationCategories.Save | ValidationCategories.Menu)]
 		private void ValidateNoExtendLoops(ValidationContext context)
 		{
-			ValidateNoLoops<UseCase>(context, "DSLUseCases.UseCase_Extend_UseCase", ExtendedNext);
+			ValidateNoLoops<UseCase>(context, DSLUseCases.UseCase_Extend_UseCase, ExtendedNext);
 		}
 
 		/// <summary>
@@ -540,7 +540,7 @@ namespace dorbevo.Modelling.UseCases
 		[ValidationMethod(ValidationCategories.Open | ValidationCategories.Save | ValidationCategories.Menu)]
 		private void ValidateNoIncludeLoops(ValidationContext context)
 		{
-			ValidateNoLoops<UseCase>(context, "DSLUseCases.UseCase_Include_UseCase", IncludedNext);
+			ValidateNoLoops<UseCase>(context, DSLUseCases.UseCase_Include_UseCase, IncludedNext);
 		}
 
 		/// <summary>

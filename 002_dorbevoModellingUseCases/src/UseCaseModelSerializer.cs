@@ -34,11 +34,11 @@ namespace dorbevo.Modelling.UseCases
             UseCaseModel definedStereoTypes = element as UseCaseModel;
             // Assumes element is a UseCaseModel; any other ModelElement gives a null here and the
             // call throws NullReferenceException.
-            this.customSerializer.Serialize(writer: writer, o: definedStereoTypes.DefinedStereoTypesAsList);
+            this.customSerializer.Serialize(writer, definedStereoTypes.DefinedStereoTypesAsList);
             IExtensiblePropertiesObject objectWithExtensibleProperies = element as IExtensiblePropertiesObject;
             // Written after the stereotypes and before the child elements, matching the order
             // ReadElements expects.
-            this.customExtensiblePropertySerializer.Serialize(writer: writer, o: objectWithExtensibleProperies.GetExtensiblePropertyInstanceValues());
+            this.customExtensiblePropertySerializer.Serialize(writer, objectWithExtensibleProperies.GetExtensiblePropertyInstanceValues());
         }
 
         private void ReadExtensiblePropertyValues(
@@ -124,6 +124,25 @@ namespace dorbevo.Modelling.UseCases
         #endregion IDomainXmlSerializer Members
 
         #region IXmlSerializer Members
+        public override void Read(SerializationContext serializationContext, ModelElement element, System.Xml.XmlReader reader)
+        {
+            ReadPropertiesFromAttributes(serializationContext, element, reader);
+            if (!serializationContext.Result.Failed && !reader.IsEmptyElement)
+            {
+                SerializationUtilities.SkipToFirstChild(reader);
+                while (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+                {
+                    ReadElements(serializationContext, element, reader);
+                    if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+                    {
+                        UseCasesSerializationBehaviorSerializationMessages.UnexpectedXmlElement(serializationContext, reader);
+                        SerializationUtilities.Skip(reader);
+                    }
+                }
+            }
+            SerializationUtilities.Skip(reader);
+        }
+
 
         /// <summary>
         /// Read child elements/ instances from the serialized content.

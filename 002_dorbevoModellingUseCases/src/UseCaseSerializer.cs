@@ -95,6 +95,27 @@ namespace dorbevo.Modelling.UseCases
 		#endregion // Properties
 
 		#region Reading
+		public override void Read(SerializationContext serializationContext, ModelElement element, System.Xml.XmlReader reader)
+		{
+			ReadPropertiesFromAttributes(serializationContext, element, reader);
+			if (!serializationContext.Result.Failed && !reader.IsEmptyElement)
+			{
+				SerializationUtilities.SkipToFirstChild(reader);
+				ReadExtensiblePropertyValues(serializationContext, element, reader);
+				UseCasesSerializationHelper.Instance.ReadExtensions(serializationContext, element, reader);
+				while (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+				{
+					ReadElements(serializationContext, element, reader);
+					if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+					{
+						UseCasesSerializationBehaviorSerializationMessages.UnexpectedXmlElement(serializationContext, reader);
+						SerializationUtilities.Skip(reader);
+					}
+				}
+			}
+			SerializationUtilities.Skip(reader);
+		}
+
 
 		/// <summary>
 		/// Reads properties stored in XmlAttribute instances

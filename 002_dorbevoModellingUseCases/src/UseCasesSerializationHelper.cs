@@ -6,6 +6,9 @@ namespace dorbevo.Modelling.UseCases
     /// </summary>
     public sealed class UseCasesSerializationHelper : UseCasesSerializationHelperBase
     {
+        /// <summary>Namespace of the stereotype and extensible property lists written into the model file.</summary>
+        public const string ExtensiblePropertyXmlTypeName = "http://schemas.example/2013/DslDefinition";
+
         /// <summary>Private constructor to prevent accidentally constructing an instance of this class.
         /// Access the singleton instance through the static Instance property.</summary>
         private UseCasesSerializationHelper()

@@ -150,7 +150,7 @@ namespace dorbevo.Modelling.UseCases
 			//Default toolbox items
 			switch (itemId)
 			{
-			case "UseCase":
+			case "dorbevo.Modelling.UseCases.UseCaseToolboxItem":
 				// Priority follows the order in the toolbox tab, 1 through 8, and the tab name
 				// comes from the same resource as DefaultToolboxTabName so all items land on one
 				// tab.
@@ -167,7 +167,7 @@ namespace dorbevo.Modelling.UseCases
 					new ToolboxItemFilterAttribute[] {
 					new ToolboxItemFilterAttribute("UseCases.1.0", ToolboxItemFilterType.Require) });
 				break;
-			case "Actor":
+			case "dorbevo.Modelling.UseCases.ActorToolboxItem":
 				toolboxItem = new ModelingToolboxItem( //1
 					"Actor", //Id
 					2, //Priority
@@ -181,7 +181,7 @@ namespace dorbevo.Modelling.UseCases
 					new ToolboxItemFilterAttribute[] {
 					new ToolboxItemFilterAttribute("UseCases.1.0", ToolboxItemFilterType.Require) });
 				break;
-			case "Association":
+			case "dorbevo.Modelling.UseCases.AssociationToolboxItem":
 				toolboxItem = new ModelingToolboxItem( // 2
 					"Association", //Id
 					3, //Priority
@@ -196,7 +196,7 @@ namespace dorbevo.Modelling.UseCases
 					new ToolboxItemFilterAttribute("UseCases.1.0", ToolboxItemFilterType.Require),
 				new ToolboxItemFilterAttribute("Association.1.0") });
 				break;
-			case "Generalization":
+			case "dorbevo.Modelling.UseCases.GeneralizationToolboxItem":
 				toolboxItem = new ModelingToolboxItem( //3
 					"Generalization", //Id
 					4, //Priority
@@ -211,7 +211,7 @@ namespace dorbevo.Modelling.UseCases
 					new ToolboxItemFilterAttribute("UseCases.1.0", ToolboxItemFilterType.Require),
 				new ToolboxItemFilterAttribute("Generalization.1.0") });
 				break;
-			case "Extend":
+			case "dorbevo.Modelling.UseCases.ExtendToolboxItem":
 				toolboxItem = new ModelingToolboxItem( //4
 					"Extend", //Id
 					5, //Priority
@@ -226,7 +226,7 @@ namespace dorbevo.Modelling.UseCases
 					new ToolboxItemFilterAttribute("UseCases.1.0", ToolboxItemFilterType.Require),
 				new ToolboxItemFilterAttribute("Extend.1.0") });
 				break;
-			case "Include":
+			case "dorbevo.Modelling.UseCases.IncludeToolboxItem":
 				toolboxItem = new ModelingToolboxItem( // 5
 					"Include", //Id
 					6, //Priority
@@ -241,7 +241,7 @@ namespace dorbevo.Modelling.UseCases
 					new ToolboxItemFilterAttribute("UseCases.1.0", ToolboxItemFilterType.Require),
 				new ToolboxItemFilterAttribute("Include.1.0") });
 				break;
-			case "Comment":
+			case "dorbevo.Modelling.UseCases.CommentToolboxItem":
 				toolboxItem = new ModelingToolboxItem( // 6
 					"Comment", //Id
 					7, //Priority
@@ -255,7 +255,7 @@ namespace dorbevo.Modelling.UseCases
 					new ToolboxItemFilterAttribute[] {
 					new ToolboxItemFilterAttribute("UseCases.1.0", ToolboxItemFilterType.Require) });
 				break;
-			case "CommentSubjects":
+			case "dorbevo.Modelling.UseCases.CommentSubjectsToolboxItem":
 				toolboxItem = new ModelingToolboxItem( //7
 					"CommentSubjects", //Id
 					8, //Priority

@@ -76,6 +76,25 @@ namespace dorbevo.Modelling.UseCases
 		}
 
       /// <summary>
+      /// Lays out the top-level shapes of the current diagram in one transaction.
+      /// </summary>
+      internal void OnLayoutDiagram(object sender, System.EventArgs e)
+      {
+          Diagram diagram = CurrentDocView.CurrentDiagram;
+          if (diagram != null)
+          {
+              using (Transaction t = diagram.Store.TransactionManager.BeginTransaction("Layout Diagram"))
+              {
+                  diagram.AutoLayoutShapeElements(diagram.NestedChildShapes);
+                  if (t.HasPendingChanges)
+                  {
+                      t.Commit();
+                  }
+              }
+          }
+      }
+
+      /// <summary>
       /// Exports the current selection, or the whole diagram when nothing is selected, as an image
       /// chosen through a save dialog. Nothing happens when no diagram is open.
       /// </summary>

@@ -28,8 +28,6 @@ namespace dorbevo.Tests.DebugHelper
             ideHost.AddParameter(null, null, "Name", "World");
             var service = new DorbevoService(new Components { Host = ideHost }, ideHost);
             var host = new LormeVexTemplatingEngineHost(service);
-            // The generated program runs beside the engine; here the test host's domain is pointed at it.
-            System.AppDomain.CurrentDomain.SetData("APPBASE", Path.GetDirectoryName(typeof(EngineHostTests).Assembly.Location));
 
             string output = new Engine().ProcessTemplate(
                 "<#@ template hostspecific=\"true\" #><#@ parameter name=\"Name\" type=\"System.String\" #><#@ include file=\"greeting.t4\" #>", host);
