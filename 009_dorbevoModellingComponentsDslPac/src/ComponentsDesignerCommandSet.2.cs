@@ -42,6 +42,22 @@ namespace dorbevo.Modelling.Components.DslPackage
 		}
 
 		/// <summary>
+		/// Lays out the top-level shapes of the current diagram in one transaction.
+		/// </summary>
+		internal void OnLayoutDiagram(object sender, EventArgs e)
+		{
+			Diagram diagram = CurrentDocView.CurrentDiagram;
+			if (diagram != null)
+			{
+				using (Transaction t = diagram.Store.TransactionManager.BeginTransaction("Layout Diagram"))
+				{
+					diagram.AutoLayoutShapeElements(diagram.NestedChildShapes);
+					t.Commit();
+				}
+			}
+		}
+
+		/// <summary>
 		/// Generates an image of the diagram or the currently selected items.
 		/// </summary>
 		/// <param name="sender">Event sender.</param>

@@ -323,6 +323,37 @@ namespace dorbevo.Modelling.Components
 			base.MergeDisconnect(sourceElement);
 		}
 
+		/// <summary>
+		/// Connects a dropped element to this one: a port becomes one of its ports, a component one of its children
+		/// (embedded in this component's model), the opposite of MergeDisconnect.
+		/// </summary>
+		protected override void MergeRelate(ModelElement sourceElement, ElementGroup elementGroup)
+		{
+			if (sourceElement == null) throw new ArgumentNullException(nameof(sourceElement));
+
+			ComponentPort sourceComponentPort = sourceElement as ComponentPort;
+			if (sourceComponentPort != null)
+			{
+				this.Ports.Add(sourceComponentPort);
+				return;
+			}
+
+			Component sourceComponent = sourceElement as Component;
+			if (sourceComponent != null)
+			{
+				ComponentModel parentComponentModel = this.ComponentModel;
+				if (parentComponentModel == null)
+				{
+					throw new InvalidOperationException("The component is not part of a component model.");
+				}
+				parentComponentModel.Components.Add(sourceComponent);
+				this.Children.Add(sourceComponent);
+				return;
+			}
+
+			base.MergeRelate(sourceElement, elementGroup);
+		}
+
 		#endregion
 
 		#region Custom code

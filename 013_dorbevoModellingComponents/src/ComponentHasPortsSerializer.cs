@@ -81,15 +81,15 @@ namespace dorbevo.Modelling.Components
 		{
 			if (null == serializationContext)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.SerializationContextCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.SerializationContextCannotBeNull);
 			}
 			if (null == element)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.ElementCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.ElementCannotBeNull);
 			}
 			if (null == reader)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.ReaderCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.ReaderCannotBeNull);
 			}
 
 			global::Microsoft.VisualStudio.Modeling.ModelElement targetElement = null;
@@ -149,15 +149,15 @@ namespace dorbevo.Modelling.Components
 		{
 			if (null == serializationContext)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.SerializationContextCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.SerializationContextCannotBeNull);
 			}
 			if (null == reader)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.ReaderCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.ReaderCannotBeNull);
 			}
 			if (null == partition)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.PartitionCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.PartitionCannotBeNull);
 			}
 
 			return InternalTryCreateInstance(serializationContext, reader, partition, false);
@@ -173,15 +173,15 @@ namespace dorbevo.Modelling.Components
 		{
 			if (null == serializationContext)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.SerializationContextCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.SerializationContextCannotBeNull);
 			}
 			if (null == reader)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.ReaderCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.ReaderCannotBeNull);
 			}
 			if (null == partition)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.PartitionCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.PartitionCannotBeNull);
 			}
 
 			// A derived instance that is not an ElementLink comes back as null because of the as
@@ -398,11 +398,11 @@ namespace dorbevo.Modelling.Components
 		{
 			if (null == directory)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.DirectoryCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.DirectoryCannotBeNull);
 			}
 			if (null == element)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.ElementCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.ElementCannotBeNull);
 			}
 			
 			// If element is not a ComponentHasPorts, link is null and the next line throws a
@@ -430,11 +430,11 @@ namespace dorbevo.Modelling.Components
 		{
 			if (null == directory)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.DirectoryCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.DirectoryCannotBeNull);
 			}
 			if (null == element)
 			{
-				throw new global::System.ArgumentNullException(global::Microsoft.VisualStudio.Modeling.SerializationMessages.ElementCannotBeNull);
+				throw new global::System.ArgumentNullException(global::dorbevo.Modelling.Components.ComponentsDesignerSerializationBehaviorSerializationMessages.ElementCannotBeNull);
 			}
 			
 			// As in CalculateQualifiedName, passing an element of another type throws a

@@ -14,7 +14,7 @@ using Microsoft.VisualStudio.Modeling.Validation;
 
 namespace dorbevo.Modelling.Components
 {
-	public class ComponentModelSerializer : NamedElementSerializer
+	public partial class ComponentModelSerializer : NamedElementSerializer
 	{
         #region Constructor, domain class info
 

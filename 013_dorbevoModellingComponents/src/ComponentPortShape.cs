@@ -18,7 +18,7 @@ namespace dorbevo.Modelling.Components
 	[DomainModelOwner(typeof(ComponentsDesignerDomainModel))]
 	[CLSCompliant(true)]
 	[DomainObjectId("0dcb6d63-ceff-45e4-82b4-a87592ad33e4")]
-	public abstract class ComponentPortShape : Port
+	public abstract class ComponentPortShape : PortShape
 	{
 		#region Constructor, domain properties
 

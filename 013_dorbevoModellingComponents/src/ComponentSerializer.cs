@@ -30,18 +30,18 @@ namespace dorbevo.Modelling.Components
 			// The list is written as one nested XML element, placed after the attributes and
 			// before the child elements; ReadExtensiblePropertyValues expects it in that same
 			// place when reading.
-			System.Collections.Generic.List<dorbevo.Modelling.ExtensiblePropertyInstance> values = obj.GetExtensiblePropertyInstanceValues();
+			System.Collections.Generic.List<ExtensiblePropertyInstance> values = obj.GetExtensiblePropertyInstanceValues();
 			customExtensiblePropertySerializer.Serialize(writer, values);
 		}
 		
 		private void ReadExtensiblePropertyValues(SerializationContext serializationContext, ModelElement element, XmlReader reader) {
-			System.Collections.Generic.List<dorbevo.Modelling.ExtensiblePropertyInstance> values = null;
+			System.Collections.Generic.List<ExtensiblePropertyInstance> values = null;
 			try {
 				// The element is handed to the XmlSerializer as a List of
 				// ExtensiblePropertyInstance; if the content does not match that shape,
 				// deserialization throws, the empty catch absorbs it, and the element keeps its
 				// current extensible property values.
-				System.Collections.Generic.List<dorbevo.Modelling.ExtensiblePropertyInstance> v = (System.Collections.Generic.List<dorbevo.Modelling.ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
+				System.Collections.Generic.List<ExtensiblePropertyInstance> v = (System.Collections.Generic.List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
 				values = v;
 				// Deserialize leaves the reader on the end of the list element, so one more Read
 				// moves it to the next sibling, which the following element readers expect to
@@ -55,7 +55,7 @@ namespace dorbevo.Modelling.Components
 				(element as IExtensiblePropertiesObject).SetExtensiblePropertyInstanceValues(values);
 		}
 		
-		private XmlSerializer customExtensiblePropertySerializer = new XmlSerializer( typeof( System.Collections.Generic.List<dorbevo.Modelling.ExtensiblePropertyInstance> ), Title );
+		private XmlSerializer customExtensiblePropertySerializer = new XmlSerializer( typeof( System.Collections.Generic.List<ExtensiblePropertyInstance> ), Title );
 		#endregion
 
 		#region Construction

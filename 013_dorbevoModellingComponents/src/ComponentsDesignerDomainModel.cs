@@ -90,11 +90,11 @@ namespace dorbevo.Modelling.Components
 			// Each entry ties a domain property to the handler class that reads and writes it.
 			// Calculated or custom properties are not listed here.
 			return new global::Microsoft.VisualStudio.Modeling.DomainModel.DomainMemberInfo[] {
-				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.NamedElement), "NameDomainPropertyId", global::dorbevo.Modelling.Components.NamedElement.NameDomainPropertyId, typeof(global::dorbevo.Modelling.Components.NamedElement.NamePropertyHandler)),
-				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.NamedElement), "DescriptionDomainPropertyId", global::dorbevo.Modelling.Components.NamedElement.DescriptionDomainPropertyId, typeof(global::dorbevo.Modelling.Components.NamedElement.DescriptionPropertyHandler)),
-				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.Component), "KindDomainPropertyId", global::dorbevo.Modelling.Components.Component.KindDomainPropertyId, typeof(global::dorbevo.Modelling.Components.Component.KindPropertyHandler)),
-				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.Connection), "SourceRoleNameDomainPropertyId", global::dorbevo.Modelling.Components.Connection.SourceRoleNameDomainPropertyId, typeof(global::dorbevo.Modelling.Components.Connection.SourceRoleNamePropertyHandler)),
-				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.Connection), "TargetRoleNameDomainPropertyId", global::dorbevo.Modelling.Components.Connection.TargetRoleNameDomainPropertyId, typeof(global::dorbevo.Modelling.Components.Connection.TargetRoleNamePropertyHandler)),
+				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.NamedElement), "Name", global::dorbevo.Modelling.Components.NamedElement.NameDomainPropertyId, typeof(global::dorbevo.Modelling.Components.NamedElement.NamePropertyHandler)),
+				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.NamedElement), "Description", global::dorbevo.Modelling.Components.NamedElement.DescriptionDomainPropertyId, typeof(global::dorbevo.Modelling.Components.NamedElement.DescriptionPropertyHandler)),
+				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.Component), "Kind", global::dorbevo.Modelling.Components.Component.KindDomainPropertyId, typeof(global::dorbevo.Modelling.Components.Component.KindPropertyHandler)),
+				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.Connection), "SourceRoleName", global::dorbevo.Modelling.Components.Connection.SourceRoleNameDomainPropertyId, typeof(global::dorbevo.Modelling.Components.Connection.SourceRoleNamePropertyHandler)),
+				new DomainMemberInfo(typeof(global::dorbevo.Modelling.Components.Connection), "TargetRoleName", global::dorbevo.Modelling.Components.Connection.TargetRoleNameDomainPropertyId, typeof(global::dorbevo.Modelling.Components.Connection.TargetRoleNamePropertyHandler)),
 			};
 		}
 		/// <summary>

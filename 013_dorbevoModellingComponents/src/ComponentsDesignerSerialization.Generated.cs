@@ -217,7 +217,7 @@ namespace dorbevo.Modelling.Components
 			// XmlTagName when reading. Add throws on a duplicate tag, so two concrete descendants
 			// may never share an XML tag name.
 			this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
-			DomainClassInfo parentClassInfo = domainDataDirectory.GetDomainClass(DomainClassId);
+			DomainClassInfo parentClassInfo = domainDataDirectory.GetDomainClass(ComponentDiagram.DomainClassId);
 			DomainClassInfo classInfo = parentClassInfo;
 
 			ReadOnlyCollection<DomainClassInfo> descendants = classInfo.AllDescendants;
@@ -268,7 +268,7 @@ namespace dorbevo.Modelling.Components
 			// Unlike the tag table, abstract descendants are included here, since only the moniker
 			// tag name matters. Duplicate moniker tags also throw from Add.
 			this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
-			DomainClassInfo parentClassInfo = domainDataDirectory.GetDomainClass(DomainClassId);
+			DomainClassInfo parentClassInfo = domainDataDirectory.GetDomainClass(ComponentDiagram.DomainClassId);
 			DomainClassInfo classInfo = parentClassInfo;
 			ReadOnlyCollection<DomainClassInfo> descendants = classInfo.AllDescendants;
 			if (descendants != null)

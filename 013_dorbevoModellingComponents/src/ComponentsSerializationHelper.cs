@@ -866,7 +866,7 @@ namespace dorbevo.Modelling.Components
 			// Diagrams don't need to set the target namespace.
 			if (!(rootElement is Diagram))
 			{
-				rootElementSettings.SchemaTargetNamespace = ComponentDesignerTransitionDiagramModel.DomainName;
+				rootElementSettings.SchemaTargetNamespace = ComponentsDesignerSerializationBehavior.DomainModelXmlNamespace;
 			}
 			// This is the same version that CheckVersion compares against, so a file written here
 			// passes the check on load.

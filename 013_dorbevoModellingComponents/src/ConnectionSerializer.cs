@@ -696,7 +696,7 @@ namespace dorbevo.Modelling.Components
 			{
 				DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(sourceElement.GetDomainClass().Id);
 				string monikerQualifier = serializer.GetMonikerQualifier(serializationContext.Directory, sourceElement);
-				key = new MonikerKey(string.Format(CultureInfo.CurrentCulture, ComponentsDesignerSerializationEngine.MonikerResolutionFormatResource, monikerQualifier, monikerString), Connection.DomainClassId, domainClassId, store);
+				key = new MonikerKey(string.Format(CultureInfo.CurrentCulture, SimpleMonikerResolver.QualifiedTagFormat, monikerQualifier, monikerString), Connection.DomainClassId, domainClassId, store);
 			}
 			return new Moniker(key, store);
 		}

@@ -39,6 +39,48 @@ namespace dorbevo.Modelling.Components
 	[RuleOn(typeof(CommentReferencesSubjects), FireTime=TimeToFire.TopLevelCommit, Priority=300100, InitiallyDisabled=true)] // FixUpDiagram
     internal sealed class FixUpDiagram : FixUpDiagramBase
     {
+		public override void ElementAdded(ElementAddedEventArgs e)
+		{
+			if (e == null)
+			{
+				throw new ArgumentNullException("e");
+			}
+			ModelElement childElement = e.ModelElement;
+			if (this.SkipFixup(childElement))
+			{
+				return;
+			}
+			ModelElement parentElement;
+			if (childElement is ElementLink)
+			{
+				parentElement = GetParentForRelationship((ElementLink)childElement);
+			}
+			else if (childElement is InPort)
+			{
+				parentElement = GetParentForInPort((ComponentPort)childElement);
+			}
+			else if (childElement is OutPort)
+			{
+				parentElement = GetParentForOutPort((ComponentPort)childElement);
+			}
+			else if (childElement is Component)
+			{
+				parentElement = GetParentForComponent((Component)childElement);
+			}
+			else if (childElement is Comment)
+			{
+				parentElement = GetParentForComment((Comment)childElement);
+			}
+			else
+			{
+				throw new ArgumentException("childElement");
+			}
+			if (parentElement != null)
+			{
+				Diagram.FixUpDiagram(parentElement, childElement);
+			}
+		}
+
 		public static Component GetParentForInPort(ComponentPort root)
 		{
 			// The null-coalescing to null has no effect; the result is null when the port has no

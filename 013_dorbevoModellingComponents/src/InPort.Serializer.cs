@@ -15,7 +15,7 @@ namespace dorbevo.Modelling.Components
 	/// instances, writes references to ports as "InPortMoniker" elements, and stores extensible
 	/// property values after the attributes of each port.
 	/// </summary>
-	public class InPortSerializer : ComponentPortSerializer
+	public partial class InPortSerializer : ComponentPortSerializer
 	{
 		#region Constructor
 		public InPortSerializer()

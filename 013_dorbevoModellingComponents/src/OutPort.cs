@@ -16,7 +16,7 @@ namespace dorbevo.Modelling.Components
 	[DisplayNameResource("dorbevo.Modelling.Components.OutPort.DisplayName", typeof(global::dorbevo.Modelling.Components.ComponentsDesignerDomainModel), "dorbevo.Modelling.Components.GeneratedCode.DomainModelResx")]
 	[DescriptionResource("dorbevo.Modelling.Components.OutPort.Description", typeof(global::dorbevo.Modelling.Components.ComponentsDesignerDomainModel), "dorbevo.Modelling.Components.GeneratedCode.DomainModelResx")]
 	[Microsoft.VisualStudio.Modeling.DomainModelOwner(typeof(global::dorbevo.Modelling.Components.ComponentsDesignerDomainModel))]
-	[TypeDescriptionProvider(typeof(OutPort.AdditionalPropertiesProvider))]
+	[TypeDescriptionProvider(typeof(AdditionalPropertiesProvider))]
 	public class OutPort : global::dorbevo.Modelling.Components.ComponentPort, IExtensiblePropertiesObject {
 
 		#region Constructors, domain class Id

@@ -138,27 +138,27 @@ namespace dorbevo.Modelling.Components
 			// here and loudly in GetToolboxItemData.
 			switch (itemId)
 			{
-				case "Component":
+				case "dorbevo.Modelling.Components.DslPackage.ComponentToolboxItem":
 					result = new ModelingToolboxItem("Component", 1, resources.GetString("ToolboxComponent", uiCulture), (System.Drawing.Bitmap)ImageHelper.GetImage(resources.GetObject("Component_bmp", uiCulture)), ToolboxFilterString, resources.GetString("ToolboxTab", uiCulture), "Component", resources.GetString("toolbox_Component_description", uiCulture), CreateElementToolPrototype(store, Component.DomainClassId), new ToolboxItemFilterAttribute[] { new ToolboxItemFilterAttribute(ToolboxFilterString, ToolboxItemFilterType.Require) });
 					break;
-				case "InPort":
+				case "dorbevo.Modelling.Components.DslPackage.InPortToolboxItem":
 					result = new ModelingToolboxItem("InPort", 2, resources.GetString("ToolboxInPort", uiCulture), (System.Drawing.Bitmap)ImageHelper.GetImage(resources.GetObject("InPort_bmp", uiCulture)), ToolboxFilterString, resources.GetString("ToolboxTab", uiCulture), "InPort", resources.GetString("toolbox_InPort_description", uiCulture), CreateElementToolPrototype(store, InPort.DomainClassId), new ToolboxItemFilterAttribute[] { new ToolboxItemFilterAttribute(ToolboxFilterString, ToolboxItemFilterType.Require) });
 					break;
-				case "OutPort":
+				case "dorbevo.Modelling.Components.DslPackage.OutPortToolboxItem":
 					result = new ModelingToolboxItem("OutPort", 3, resources.GetString("ToolboxOutPort", uiCulture), (System.Drawing.Bitmap)ImageHelper.GetImage(resources.GetObject("OutPort_bmp", uiCulture)), ToolboxFilterString, resources.GetString("ToolboxTab", uiCulture), "OutPort", resources.GetString("toolbox_OutPort_description", uiCulture), CreateElementToolPrototype(store, OutPort.DomainClassId), new ToolboxItemFilterAttribute[] { new ToolboxItemFilterAttribute(ToolboxFilterString, ToolboxItemFilterType.Require) });
 					break;
-				case "ComponentHasPorts":
+				case "dorbevo.Modelling.Components.DslPackage.ConnectionToolboxItem":
 					// Relationship items get a null prototype because they are drawn as
 					// connections, not dropped as elements.
 					result = new ModelingToolboxItem("ComponentHasPorts", 4, resources.GetString("ToolboxComponentHasPorts", uiCulture), (System.Drawing.Bitmap)ImageHelper.GetImage(resources.GetObject("ComponentHasPorts_bmp", uiCulture)), ToolboxFilterString, resources.GetString("ToolboxTab", uiCulture), "ComponentHasPorts", resources.GetString("toolbox_ComponentHasPorts_description", uiCulture), (ElementGroupPrototype)null, new ToolboxItemFilterAttribute[] { new ToolboxItemFilterAttribute(ToolboxFilterString, ToolboxItemFilterType.Require), new ToolboxItemFilterAttribute(ConnectionFilterString) });
 					break;
-				case "ComponentModelHasComponents":
+				case "dorbevo.Modelling.Components.DslPackage.GeneralizationToolboxItem":
 					result = new ModelingToolboxItem("ComponentModelHasComponents", 5, resources.GetString("ToolboxComponentModelHasComponents", uiCulture), (System.Drawing.Bitmap)ImageHelper.GetImage(resources.GetObject("ComponentModelHasComponents_bmp", uiCulture)), ToolboxFilterString, resources.GetString("ToolboxTab", uiCulture), "ComponentModelHasComponents", resources.GetString("toolbox_ComponentModelHasComponents_description", uiCulture), (ElementGroupPrototype)null, new ToolboxItemFilterAttribute[] { new ToolboxItemFilterAttribute(ToolboxFilterString, ToolboxItemFilterType.Require), new ToolboxItemFilterAttribute(GeneralizationFilterString) });
 					break;
-				case "Comment":
+				case "dorbevo.Modelling.Components.DslPackage.CommentToolboxItem":
 					result = new ModelingToolboxItem("Comment", 6, resources.GetString("ToolboxComment", uiCulture), (System.Drawing.Bitmap)ImageHelper.GetImage(resources.GetObject("Comment_bmp", uiCulture)), ToolboxFilterString, resources.GetString("ToolboxTab", uiCulture), "Comment", resources.GetString("toolbox_Comment_description", uiCulture), CreateElementToolPrototype(store, Comment.DomainClassId), new ToolboxItemFilterAttribute[] { new ToolboxItemFilterAttribute(ToolboxFilterString, ToolboxItemFilterType.Require) });
 					break;
-				case "ComponentModelHasComments":
+				case "dorbevo.Modelling.Components.DslPackage.CommentConnectorToolboxItem":
 					result = new ModelingToolboxItem("ComponentModelHasComments", 7, resources.GetString("ToolboxComponentModelHasComments", uiCulture), (System.Drawing.Bitmap)ImageHelper.GetImage(resources.GetObject("ComponentModelHasComments_bmp", uiCulture)), ToolboxFilterString, resources.GetString("ToolboxTab", uiCulture), "ComponentModelHasComments", resources.GetString("toolbox_ComponentModelHasComments_description", uiCulture), (ElementGroupPrototype)null, new ToolboxItemFilterAttribute[] { new ToolboxItemFilterAttribute(ToolboxFilterString, ToolboxItemFilterType.Require), new ToolboxItemFilterAttribute(CommentConnectorFilterString) });
 					break;
 			}
@@ -234,7 +234,7 @@ namespace dorbevo.Modelling.Components
 			{
 				// The container serializes the item into an IDataObject; only formats that
 				// container produces can be returned.
-				IDataObject data = new System.Drawing.Design.ToolboxItemContainer(toolboxItem).ToolboxData;
+				IDataObject data = new Microsoft.VisualStudio.Modeling.Design.ToolboxItemContainer(toolboxItem).ToolboxData;
 				if (data.GetDataPresent(format.Name)) { return data.GetData(format.Name); }
 
 				string exceptionString = resources.GetString("OnlyCertainDataFormats", uiCulture);

@@ -36,7 +36,7 @@ namespace dorbevo.Modelling.Components.DslPackage.ExtensionEnablement
 		{
 			get 
 			{
-				return Resources.CTCMetadataFilter;
+				return global::dorbevo.Modelling.Components.ExtensionEnablement.ComponentsDesignerExtensionFilter.MefMetadataFilter;
 			}
 		}
 	}

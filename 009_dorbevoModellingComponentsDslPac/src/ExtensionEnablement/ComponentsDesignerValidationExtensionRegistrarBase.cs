@@ -16,7 +16,7 @@ namespace dorbevo.Modelling.Components.DslPackage.ExtensionEnablement
 		{
 			// The attribute keeps the debugger from stepping into this trivial getter.
 			[System.Diagnostics.DebuggerStepThrough]
-			get { return Constants.ComponentsDslFilename; }
+			get { return global::dorbevo.Modelling.Components.ExtensionEnablement.ComponentsDesignerExtensionFilter.MefMetadataFilter; }
 		}
 	}
 }

@@ -66,6 +66,11 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 	/// <summary>A command shown and enabled only while a document of one of the given editors is active.</summary>
 	public class CommandContextBoundMenuCommand : DynamicStatusMenuCommand
 	{
+		public CommandContextBoundMenuCommand(IServiceProvider serviceProvider, EventHandler invokeHandler, CommandID id, Guid commandContext)
+			: this(serviceProvider, invokeHandler, id, new[] { commandContext })
+		{
+		}
+
 		public CommandContextBoundMenuCommand(IServiceProvider serviceProvider, EventHandler invokeHandler, CommandID id, Guid[] contexts)
 			: base((sender, e) => OnStatus(serviceProvider, (MenuCommand)sender, contexts), invokeHandler, id)
 		{

@@ -49,7 +49,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 				{
 					if (subject)
 					{
-						var moniker = directory.All.Where(s => s != null && s.MonikerTagName == reader.LocalName)
+						var moniker = directory.Of(shape.Partition, c => !c.IsDerivedFrom(PresentationElement.DomainClassId)).Where(s => s.MonikerTagName == reader.LocalName)
 							.Select(s => s.TryCreateMonikerInstance(serializationContext, reader, shape, PresentationViewsSubject.DomainClassId, shape.Partition))
 							.FirstOrDefault(m => m != null);
 						if (moniker != null)
@@ -57,8 +57,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 						SerializationUtilities.Skip(reader);
 						continue;
 					}
-					var serializer = directory.All.FirstOrDefault(s => s != null && shape.Partition.DomainDataDirectory.GetDomainClass(s.DomainClassId).IsDerivedFrom(ShapeElement.DomainClassId)
-						&& s.XmlTagName == reader.LocalName);
+					var serializer = directory.Of(shape.Partition, c => c.IsDerivedFrom(ShapeElement.DomainClassId)).FirstOrDefault(s => s.XmlTagName == reader.LocalName);
 					var child = serializer?.TryCreateInstance(serializationContext, reader, shape.Partition) as ShapeElement;
 					if (child == null) { SerializationUtilities.Skip(reader); continue; }
 					new ParentShapeContainsNestedChildShapes(shape.Partition, new[] { new RoleAssignment(ParentShapeContainsNestedChildShapes.ParentShapeDomainRoleId, shape), new RoleAssignment(ParentShapeContainsNestedChildShapes.NestedChildShapesDomainRoleId, child) }, null);

@@ -513,7 +513,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 	public class CompartmentShape : NodeShape
 	{
 		protected CompartmentShape(Partition partition, params PropertyAssignment[] propertyAssignments) : base(partition, propertyAssignments) { }
-		protected virtual CompartmentDescription[] GetCompartmentDescriptions() { return new CompartmentDescription[0]; }
+		public virtual CompartmentDescription[] GetCompartmentDescriptions() { return new CompartmentDescription[0]; }
 		protected virtual CompartmentMapping[] GetCompartmentMappings(Type melType) { return new CompartmentMapping[0]; }
 		public CompartmentMapping[] GetCompartmentMappings() { return ModelElement == null ? new CompartmentMapping[0] : GetCompartmentMappings(ModelElement.GetType()); }
 		public virtual bool IsSingleCompartmentHeaderVisible { get { return true; } }

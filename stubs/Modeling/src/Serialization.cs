@@ -140,7 +140,10 @@ namespace Microsoft.VisualStudio.Modeling
 			return serializers[domainClassId] = s;
 		}
 
-		internal IEnumerable<DomainClassXmlSerializer> All { get { return types.Keys.ToList().Select(GetSerializer); } }
+		internal IEnumerable<DomainClassXmlSerializer> Of(Partition partition, Func<DomainClassInfo, bool> classFilter)
+		{
+			return types.Keys.ToList().Where(id => classFilter(partition.DomainDataDirectory.GetDomainClass(id))).Select(GetSerializer);
+		}
 	}
 
 	public abstract class DomainClassXmlSerializer
@@ -355,8 +358,7 @@ namespace Microsoft.VisualStudio.Modeling
 			SkipToFirstChild(reader);
 			while (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == XmlNodeType.Element)
 			{
-				var serializer = serializationContext.Directory.All.FirstOrDefault(s => s != null && partition.DomainDataDirectory.GetDomainClass(s.DomainClassId).IsDerivedFrom(ExtensionElement.DomainClassId)
-					&& s.XmlTagName == reader.LocalName);
+				var serializer = serializationContext.Directory.Of(partition, c => c.IsDerivedFrom(ExtensionElement.DomainClassId)).FirstOrDefault(s => s.XmlTagName == reader.LocalName);
 				var element = serializer?.TryCreateInstance(serializationContext, reader, partition);
 				if (element != null) serializer.Read(serializationContext, element, reader);
 				else Skip(reader);

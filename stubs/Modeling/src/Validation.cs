@@ -23,7 +23,7 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 		public ValidationState State { get; }
 	}
 
-	[AttributeUsage(AttributeTargets.Method)]
+	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
 	public sealed class ValidationMethodAttribute : Attribute
 	{
 		public ValidationMethodAttribute(ValidationCategories categories) { Categories = categories; }
@@ -111,8 +111,7 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 				if (state == null || state.State != ValidationState.Enabled) continue;
 				foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					var a = m.GetCustomAttribute<ValidationMethodAttribute>();
-					if (a != null && (a.Categories & categories) != 0) yield return m;
+					if (m.GetCustomAttributes<ValidationMethodAttribute>().Any(a => (a.Categories & categories) != 0)) yield return m;
 				}
 			}
 		}
