@@ -133,7 +133,7 @@ namespace DevEnv
 				foreach (ExplorerTreeNode node in explorer.TreeContainer.RootNodes)
 					Print(node, 0);
 			}
-			foreach (ShapeElement shape in Diagram.NestedChildShapes)
+			foreach (ShapeElement shape in Shapes(Diagram))
 			{
 				BinaryLinkShape link = shape as BinaryLinkShape;
 				Out.WriteLine(link != null
@@ -158,21 +158,30 @@ namespace DevEnv
 			return (ModelingToolboxItem)container.GetToolboxItem(null);
 		}
 
-		private ShapeElement Shape(string name)
+		/// <summary>The shapes on a shape, and the shapes nested in those (e.g. a component's ports).</summary>
+		private static IEnumerable<ShapeElement> Shapes(ShapeElement parent)
 		{
-			return Diagram.NestedChildShapes.First(s => !(s is BinaryLinkShape) && Name(s.ModelElement) == name);
+			return parent.NestedChildShapes.SelectMany(s => new[] { s }.Concat(Shapes(s)));
 		}
 
-		/// <summary>Drops a toolbox item on the diagram: its prototype is merged into the diagram's element.</summary>
-		private void Add(string itemId)
+		private ShapeElement Shape(string name)
 		{
+			return Shapes(Diagram).First(s => !(s is BinaryLinkShape) && Name(s.ModelElement) == name);
+		}
+
+		/// <summary>Drops a toolbox item on the diagram, or with "on &lt;shape&gt;" on a shape: its prototype is merged into
+		/// that element.</summary>
+		private void Add(string command)
+		{
+			string[] words = command.Split(new[] { " on " }, StringSplitOptions.None);
+			string itemId = words[0];
 			ModelingToolboxItem item = ToolboxItem(itemId);
 			if (item.Prototype == null)
 			{
 				Out.WriteLine(itemId + " is a connection tool");
 				return;
 			}
-			ModelElement target = Diagram.ModelElement;
+			ModelElement target = words.Length > 1 ? Shape(words[1]).ModelElement : Diagram.ModelElement;
 			using (Transaction t = target.Store.TransactionManager.BeginTransaction("Drop " + itemId))
 			{
 				ElementGroup group = new ElementOperations(this, target.Partition).MergeElementGroupPrototype(target, item.Prototype);
