@@ -85,6 +85,14 @@ namespace Diagnostics
             return null;
         }
 
+        public static string FormatName(string name) {
+            return name;
+        }
+
+        public static string FormatValue(string value) {
+            return value;
+        }
+
         /// <summary>
         /// Inclusive range: exactly the six codes 10020 through 10025 count as keywords.
         /// </summary>

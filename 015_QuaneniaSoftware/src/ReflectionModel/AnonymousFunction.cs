@@ -7,6 +7,8 @@ using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 using QuaneniaSoftware.Text.Parsing;
+using SimpleName = QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.SimpleName;
+using QualifiedName = QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.QualifiedName;
 
 namespace ReflectionModel
 {
@@ -29,7 +31,7 @@ namespace ReflectionModel
 			var method = new MethodMember()
 				{
 					OwningType = this,
-					MemberFlags = TypeMemberDefinitionBase.TypeMemberFlags.AccessPublic | TypeMemberDefinitionBase.TypeMemberFlags.MethodFlag,
+					MemberFlags = TypeMemberDefinitionBase.TypeMemberFlags.Public | TypeMemberDefinitionBase.TypeMemberFlags.Method,
 					MemberName = Resources2.ResourceStrings.GetStringAt(19689),
 				};
 			
@@ -39,7 +41,7 @@ namespace ReflectionModel
 			
 			if (parameters != null)
 			{
-				method.ParameterCollection = new ParameterCollection();
+				method.parameters = new ParameterCollection();
 				foreach (var parameter in parameters)
 				{
 					// Null entries are skipped, so the parameter count can be lower than the input
@@ -54,11 +56,11 @@ namespace ReflectionModel
 						parameterType = (parameter.Type != null ? TypeReference.Create(parameter.Type) : null),
 					};
 					
-					method.ParameterCollection.Add(definition);
+					method.parameters.Add(definition);
 				}
 				
 				// Locked only after all parameters are added, so later callers cannot change them.
-				method.ParameterCollection.IsReadOnlyCore = true;
+				method.parameters.IsReadOnlyCore = true;
 			}
 			
 			this.MemberCollection_ = new TypeMemberCollection();

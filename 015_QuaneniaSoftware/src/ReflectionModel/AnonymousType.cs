@@ -4,6 +4,8 @@ using QuaneniaSoftware.Text.Languages.DotNet.Ast;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
+using SimpleName = QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.SimpleName;
+using QualifiedName = QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.QualifiedName;
 
 namespace ReflectionModel
 {

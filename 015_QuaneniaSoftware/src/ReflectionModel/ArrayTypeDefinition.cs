@@ -5,7 +5,8 @@ using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 namespace ReflectionModel {
 
 	/// <summary>Represents the type definition of an array.</summary>
-	internal class ArrayTypeDefinition : ReflectionTypeDefinitionWrapper {
+	internal partial class ArrayTypeDefinition : ReflectionTypeDefinitionWrapper {
+		private TypeReferenceCache baseTypes;
 
 		/// <summary>
 		/// Gets the base types of the array, which are created on first access.

@@ -549,7 +549,7 @@ namespace ReflectionModel
 			this.PopulateMemberBase(definition, member);
 
 			EventInfo info = (EventInfo)member;
-			definition.eventHandlerType = (info.EventHandlerType != null ? this.GetTypeReference(info.EventHandlerType) : null);
+			definition.returnType = (info.EventHandlerType != null ? this.GetTypeReference(info.EventHandlerType) : null);
 		}
 		private void PopulateField(SimpleReturnTypeMember definition, MemberInfo member) {
 			if (definition == null) {
@@ -562,7 +562,7 @@ namespace ReflectionModel
 			this.PopulateMemberBase(definition, member);
 
 			FieldInfo info = (FieldInfo)member;
-			definition.fieldType = (info.FieldType != null ? this.GetTypeReference(info.FieldType) : null);
+			definition.returnType = (info.FieldType != null ? this.GetTypeReference(info.FieldType) : null);
 		}
 		private void PopulateGenericMethod(GenericMethodMember definition, MemberInfo member) {
 			if (definition == null) {
@@ -641,6 +641,7 @@ namespace ReflectionModel
 			definition.name = GetSimpleTypeName(parameterType.Name);
 			definition.typeParameterPosition = parameterType.GenericParameterPosition;
 
+
 			Type[] constraints = parameterType.GetGenericParameterConstraints();
 			if ((constraints != null) && (constraints.Length > 0)) {
 				definition.cachedBaseTypes = new TypeReferenceCache();
@@ -649,6 +650,97 @@ namespace ReflectionModel
 				}
 				definition.cachedBaseTypes.IsReadOnlyCore = true;
 			}
+		}
+		private static TypeMemberDefinitionBase.TypeMemberFlags GetAttributesForMethodAccess(MethodBase method) {
+			switch (GetMemberAccess(method)) {
+				case TypeMemberAccess.Public:
+					return TypeMemberDefinitionBase.TypeMemberFlags.Public;
+				case TypeMemberAccess.FamilyOrAssembly:
+					return TypeMemberDefinitionBase.TypeMemberFlags.FamilyOrAssembly;
+				case TypeMemberAccess.Family:
+					return TypeMemberDefinitionBase.TypeMemberFlags.Family;
+				case TypeMemberAccess.Assembly:
+					return TypeMemberDefinitionBase.TypeMemberFlags.Assembly;
+				default:
+					return TypeMemberDefinitionBase.TypeMemberFlags.Private;
+			}
+		}
+
+		private void PopulateReflectedType(ReflectedType definition, Type contextType) {
+			this.PopulateTypeInfo(definition, contextType);
+			definition.AssemblyNameRef = this.GetAssemblyName(contextType.Assembly);
+			definition.TypeName = GetSimpleTypeName(contextType.Name);
+			definition.NamespaceName = contextType.Namespace;
+			definition.QualifiedTypeName = CreateQualifiedName(contextType, null, 0);
+			ReflectedType declaringType;
+			if (contextType.IsNested && this.typeBuilders.TryGetValue(contextType.DeclaringType, out declaringType)) {
+				definition.DeclaringTypeRef = declaringType;
+				declaringType.AddNestedType(definition);
+			}
+
+			definition.BaseTypeList = new TypeReferenceCache();
+			if (contextType.BaseType != null)
+				definition.BaseTypeList.Add(this.GetTypeReference(contextType.BaseType));
+			foreach (Type interfaceType in contextType.GetInterfaces())
+				definition.BaseTypeList.Add(this.GetTypeReference(interfaceType));
+			definition.BaseTypeList.IsReadOnlyCore = true;
+
+			const BindingFlags declaredMembers = BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+			var accessors = new HashSet<MethodInfo>();
+			foreach (PropertyInfo property in contextType.GetProperties(declaredMembers))
+				accessors.UnionWith(property.GetAccessors(true));
+			foreach (EventInfo eventInfo in contextType.GetEvents(declaredMembers))
+				accessors.UnionWith(new[] { eventInfo.GetAddMethod(true), eventInfo.GetRemoveMethod(true), eventInfo.GetRaiseMethod(true) }.Where(m => m != null));
+
+			definition.MemberList = new TypeMemberCollection();
+			foreach (MemberInfo member in contextType.GetMembers(declaredMembers).Where(IsMemberAccessible)) {
+				TypeMemberDefinitionBase memberDefinition = null;
+				switch (member.MemberType) {
+					case MemberTypes.Constructor:
+						var constructor = new ConstructorDefinition();
+						this.PopulateConstructor(constructor, member);
+						memberDefinition = constructor;
+						break;
+					case MemberTypes.Event:
+						var eventMember = new SimpleReturnMember();
+						this.PopulateEvent(eventMember, member);
+						memberDefinition = eventMember;
+						break;
+					case MemberTypes.Field:
+						var field = new SimpleReturnTypeMember();
+						this.PopulateField(field, member);
+						memberDefinition = field;
+						break;
+					case MemberTypes.Method:
+						MethodInfo method = (MethodInfo)member;
+						if (accessors.Contains(method))
+							break;
+						if (method.IsSpecialName) {
+							var operatorMember = new ReflectionNode();
+							this.PopulateSimpleMethod(operatorMember, member);
+							memberDefinition = operatorMember;
+						}
+						else if (method.IsGenericMethodDefinition) {
+							var genericMethod = new GenericMethodMember();
+							this.PopulateGenericMethod(genericMethod, member);
+							memberDefinition = genericMethod;
+						}
+						else {
+							var methodMember = new MethodMember();
+							this.PopulateMethod(methodMember, member);
+							memberDefinition = methodMember;
+						}
+						break;
+					case MemberTypes.Property:
+						var property = new MethodSignatureDefinition();
+						this.PopulateProperty(property, member);
+						memberDefinition = property;
+						break;
+				}
+				if (memberDefinition != null)
+					definition.MemberList.Add(memberDefinition);
+			}
+			definition.MemberList.IsReadOnlyCore = true;
 		}
 		private void PopulateSimpleMethod(ReflectionNode definition, MemberInfo member) {
 			if (definition == null) {
@@ -706,13 +798,13 @@ namespace ReflectionModel
 			definition.parameterName = parameter.Name;
 			definition.parameterType = parameter.ParameterType != null ? this.GetTypeReference(parameter.ParameterType) : null;
 			if ((parameter.ParameterType != null) && parameter.ParameterType.IsByRef)
-				definition.modifiers |= ParameterDefinition.ParameterModifiers2.Ref;
+				definition.modifiers |= ParameterDefinition.ParameterModifiers2.ByReference;
 			if (isExtension)
 				definition.modifiers |= ParameterDefinition.ParameterModifiers2.Extension;
 			if (parameter.IsOptional)
 				definition.modifiers |= ParameterDefinition.ParameterModifiers2.Optional;
 			if (parameter.IsOut)
-				definition.modifiers |= ParameterDefinition.ParameterModifiers2.Out;
+				definition.modifiers |= ParameterDefinition.ParameterModifiers2.Output;
 			if ((parameter.ParameterType != null) && parameter.ParameterType.IsArray) {
 				// The params check is made only for array-typed parameters.
 				IList<CustomAttributeData> customAttributeList = System.Reflection.CustomAttributeData.GetCustomAttributes(parameter);
@@ -727,7 +819,7 @@ namespace ReflectionModel
 								customAttributeString = customAttributeString.Substring(0, customAttributeStringIndex);
 								string customAttributeName = customAttributeString;
 								if (customAttributeName == Resources2.ResourceStrings.GetStringAt(21623)) {
-									definition.modifiers |= ParameterDefinition.ParameterModifiers2.Params;
+									definition.modifiers |= ParameterDefinition.ParameterModifiers2.ParameterArray;
 								}
 							}
 						}
@@ -771,7 +863,7 @@ namespace ReflectionModel
 			// The default-member flag is set only if the declaring type's name override was
 			// recorded earlier in this load by PopulateTypeInfo and matches this property's name.
 			if ((info.DeclaringType != null) && (this.typeNameOverrides.TryGetValue(info.DeclaringType, out defaultMemberName)) && (definition.MemberName == defaultMemberName)) {
-				definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.IsDefaultMember;
+				definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Default;
 			}
 
 			// Modifiers come from the getter when one exists. The setter is used only for
@@ -779,24 +871,24 @@ namespace ReflectionModel
 			if (getMethod != null) {
 				definition.MemberFlags |= GetAttributesForMethodAccess(getMethod);
 				if (getMethod.IsAbstract)
-					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.AbstractMethodModifier;
+					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Abstract;
 				if (getMethod.IsFinal)
-					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.SealedMethodModifier;
+					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Final;
 				if (getMethod.IsStatic)
-					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.StaticMethodModifier;
+					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Static;
 				if (getMethod.IsVirtual)
-					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.VirtualMethodModifier;
+					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Virtual;
 			}
 			else if (setMethod != null) {
 				definition.MemberFlags |= GetAttributesForMethodAccess(setMethod);
 				if (setMethod.IsAbstract)
-					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.AbstractMethodModifier;
+					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Abstract;
 				if (setMethod.IsFinal)
-					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.SealedMethodModifier;
+					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Final;
 				if (setMethod.IsStatic)
-					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.StaticMethodModifier;
+					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Static;
 				if (setMethod.IsVirtual)
-					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.VirtualMethodModifier;
+					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Virtual;
 			}
 
 			if ((getMethod != null) && (setMethod != null)) {
@@ -847,35 +939,35 @@ namespace ReflectionModel
 			// Enums are tested before value types because enums are value types too. Delegates are
 			// tested before classes because delegates are classes too.
 			if (contextType.IsSubclassOf(typeof(Enum)))
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Enumerator;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.EnumerationFlag;
 			else if (contextType.IsInterface)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Interface;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.InterfaceFlag;
 			else if (contextType.IsValueType)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Structure;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.StructureFlag;
 			else if (contextType.IsSubclassOf(typeof(MulticastDelegate)))
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Delegate;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.DelegateFlag;
 			else if (contextType.IsClass)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Class;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.ClassFlag;
 			// A top-level type that is not public is marked Assembly. Nested family-and-assembly
 			// and family-or-assembly types both get Nested plus Assembly.
 			if (contextType.IsPublic)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Public;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.AccessPublic;
 			else if (!contextType.IsNested)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Assembly;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.AccessInternal;
 			else if (contextType.IsNestedPrivate)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Private;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.AccessPrivate;
 			else if (contextType.IsNestedAssembly)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Assembly;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.AccessInternal;
 			else if (contextType.IsNestedFamily)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Nested;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.AccessFamily;
 			else if (contextType.IsNestedFamANDAssem || contextType.IsNestedFamORAssem)
-				definition.Attributes |= (TypeReferenceBase.TypeFlags.Nested | TypeReferenceBase.TypeFlags.Assembly);
+				definition.Attributes |= (TypeReferenceBase.TypeFlags.AccessFamily | TypeReferenceBase.TypeFlags.AccessInternal);
 			else if (contextType.IsNestedPublic)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.Public;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.AccessPublic;
 			if (contextType.IsGenericType)
 				definition.Attributes |= TypeReferenceBase.TypeFlags.Generic;
 			if (contextType.IsGenericTypeDefinition)
-				definition.Attributes |= TypeReferenceBase.TypeFlags.GenericTypeDefinition;
+				definition.Attributes |= TypeReferenceBase.TypeFlags.GenericDefinition;
 			if (contextType.IsAbstract)
 				definition.Attributes |= TypeReferenceBase.TypeFlags.Abstract;
 			if (contextType.IsSealed)
@@ -892,7 +984,7 @@ namespace ReflectionModel
 								customAttributeString = customAttributeString.Substring(0, customAttributeStringIndex);
 								string customAttributeName = customAttributeString;
 								if (customAttributeName == Resources2.ResourceStrings.GetStringAt(21660)) {
-									definition.Attributes |= TypeReferenceBase.TypeFlags.DebuggerStepThrough;
+									definition.Attributes |= TypeReferenceBase.TypeFlags.Extension;
 								}
 								else if (customAttributeName == Resources2.ResourceStrings.GetStringAt(21745)) {
 									if ((customAttributeData.ConstructorArguments != null) && (customAttributeData.ConstructorArguments.Count > 0)) {
@@ -900,13 +992,13 @@ namespace ReflectionModel
 										// Only the integer values 1 and 2 of the first constructor
 										// argument set a flag. Any other value is ignored.
 										if (1.Equals(stateValue))
-											definition.Attributes |= TypeReferenceBase.TypeFlags.DebuggerBrowsableCollapsed;
+											definition.Attributes |= TypeReferenceBase.TypeFlags.Hidden;
 										else if (2.Equals(stateValue))
-											definition.Attributes |= TypeReferenceBase.TypeFlags.DebuggerBrowsableRootHidden;
+											definition.Attributes |= TypeReferenceBase.TypeFlags.Advanced;
 									}
 								}
 								else if (customAttributeName == Resources2.ResourceStrings.GetStringAt(21810)) {
-									definition.Attributes |= TypeReferenceBase.TypeFlags.DebuggerTypeProxy;
+									definition.Attributes |= TypeReferenceBase.TypeFlags.Obsolete;
 								}
 								else if (customAttributeName == Resources2.ResourceStrings.GetStringAt(21847)) {
 									if ((customAttributeData.ConstructorArguments != null) && (customAttributeData.ConstructorArguments.Count > 0)) {
@@ -950,7 +1042,7 @@ namespace ReflectionModel
 					ConstructorInfo constructorMember = (ConstructorInfo)member;
 					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Constructor | GetAttributesForMethodAccess(constructorMember);
 					if (constructorMember.IsStatic)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.StaticMethodModifier;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Static;
 					break;
 				case MemberTypes.Event:
 					EventInfo eventMember = (EventInfo)member;
@@ -961,7 +1053,7 @@ namespace ReflectionModel
 					if (anyAccessor != null) {
 						definition.MemberFlags |= GetAttributesForMethodAccess(anyAccessor);
 						if (anyAccessor.IsStatic)
-							definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.StaticMethodModifier;
+							definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Static;
 					}
 					break;
 				case MemberTypes.Field:
@@ -986,9 +1078,9 @@ namespace ReflectionModel
 					if (fieldMember.IsInitOnly)
 						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.ReadOnly;
 					if (fieldMember.IsLiteral)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Constant;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Literal;
 					if (fieldMember.IsStatic)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.StaticMethodModifier;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Static;
 					break;
 				case MemberTypes.Method:
 					MethodInfo methodMember = (MethodInfo)member;
@@ -998,17 +1090,17 @@ namespace ReflectionModel
 					definition.MemberFlags |= (methodMember.IsSpecialName && methodMember.Name.StartsWith(Resources2.ResourceStrings.GetStringAt(21973), StringComparison.OrdinalIgnoreCase)) ? TypeMemberDefinitionBase.TypeMemberFlags.Operator : TypeMemberDefinitionBase.TypeMemberFlags.Method;
 					definition.MemberFlags |= GetAttributesForMethodAccess(methodMember);
 					if (methodMember.IsAbstract)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.AbstractMethodModifier;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Abstract;
 					if (methodMember.IsFinal)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.SealedMethodModifier;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Final;
 					if (methodMember.IsGenericMethod)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Generic;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.GenericMethod;
 					if (methodMember.IsGenericMethodDefinition)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.GenericTypeDefinition;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.GenericMethodDefinition;
 					if (methodMember.IsStatic)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.StaticMethodModifier;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Static;
 					if (methodMember.IsVirtual)
-						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.VirtualMethodModifier;
+						definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Virtual;
 					break;
 				case MemberTypes.Property:
 					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Property;
@@ -1029,13 +1121,13 @@ namespace ReflectionModel
 									if ((customAttributeData.ConstructorArguments != null) && (customAttributeData.ConstructorArguments.Count > 0)) {
 										object conditionValue = customAttributeData.ConstructorArguments[0].Value;
 										if (1.Equals(conditionValue))
-											definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Conditional;
+											definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Hidden;
 										else if (2.Equals(conditionValue))
-											definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.ConditionalMethod;
+											definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Advanced;
 									}
 								}
 								else if (customAttributeName == Resources2.ResourceStrings.GetStringAt(21810)) {
-									definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.DebuggerHidden;
+									definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Obsolete;
 								}
 								else if (customAttributeName == Resources2.ResourceStrings.GetStringAt(21904)) {
 									definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Extension;

@@ -106,11 +106,11 @@ namespace ReflectionModel {
 			// The checks run from widest to narrowest, so when several modifier bits are present
 			// the widest one wins. FamilyOrAssembly is tested before Family and Internal, so
 			// protected internal is not reduced to just one of them.
-			if ((modifiers & Modifiers.Public) == Modifiers.Public) return TypeFlags.VisibilityPublic;
-			else if ((modifiers & Modifiers.FamilyOrAssembly) == Modifiers.FamilyOrAssembly) return TypeFlags.VisibilityAssembly | TypeFlags.VisibilityFamily;
-			else if ((modifiers & Modifiers.Family) == Modifiers.Family) return TypeFlags.VisibilityFamily;
-			else if ((modifiers & Modifiers.Internal) == Modifiers.Internal) return TypeFlags.VisibilityAssembly;
-			else if ((modifiers & Modifiers.Private) == Modifiers.Private) return TypeFlags.VisibilityPrivate;
+			if ((modifiers & Modifiers.Public) == Modifiers.Public) return TypeFlags.AccessPublic;
+			else if ((modifiers & Modifiers.FamilyOrAssembly) == Modifiers.FamilyOrAssembly) return TypeFlags.AccessInternal | TypeFlags.AccessFamily;
+			else if ((modifiers & Modifiers.Family) == Modifiers.Family) return TypeFlags.AccessFamily;
+			else if ((modifiers & Modifiers.Internal) == Modifiers.Internal) return TypeFlags.AccessInternal;
+			else if ((modifiers & Modifiers.Private) == Modifiers.Private) return TypeFlags.AccessPrivate;
 			else {
 				return defaultValue;
 			}
@@ -118,11 +118,11 @@ namespace ReflectionModel {
 
 		private static TypeMemberFlags ToMemberAccessFlags(Modifiers modifiers, TypeMemberFlags defaultValue) {
 
-			if ((modifiers & Modifiers.Public) == Modifiers.Public) return TypeMemberFlags.VisibilityPublic;
-			else if ((modifiers & Modifiers.FamilyOrAssembly) == Modifiers.FamilyOrAssembly) return TypeMemberFlags.VisibilityAssembly | TypeMemberFlags.VisibilityFamily;
-			else if ((modifiers & Modifiers.Family) == Modifiers.Family) return TypeMemberFlags.VisibilityFamily;
-			else if ((modifiers & Modifiers.Internal) == Modifiers.Internal) return TypeMemberFlags.VisibilityAssembly;
-			else if ((modifiers & Modifiers.Private) == Modifiers.Private) return TypeMemberFlags.VisibilityPrivate;
+			if ((modifiers & Modifiers.Public) == Modifiers.Public) return TypeMemberFlags.Public;
+			else if ((modifiers & Modifiers.FamilyOrAssembly) == Modifiers.FamilyOrAssembly) return TypeMemberFlags.Assembly | TypeMemberFlags.Family;
+			else if ((modifiers & Modifiers.Family) == Modifiers.Family) return TypeMemberFlags.Family;
+			else if ((modifiers & Modifiers.Internal) == Modifiers.Internal) return TypeMemberFlags.Assembly;
+			else if ((modifiers & Modifiers.Private) == Modifiers.Private) return TypeMemberFlags.Private;
 			else {
 				return defaultValue;
 			}
@@ -191,7 +191,7 @@ namespace ReflectionModel {
 									// FillNamedReference gives array types.
 									if (typeReferenceSyntax.HasArrayRankSpecifiers) {
 										TypeReference arrayTypeReference = new TypeReference();
-										arrayTypeReference.Attributes |= TypeFlags.VisibilityPublic;
+										arrayTypeReference.Attributes |= TypeFlags.AccessPublic;
 										arrayTypeReference.Attributes |= TypeFlags.Sealed;
 										arrayTypeReference.qualifiedName = new ReflectionQualifiedName(typeReferenceSyntax);
 										return arrayTypeReference;
@@ -222,7 +222,7 @@ namespace ReflectionModel {
 			}
 
 			FillNamedReference(typeReference, qualifiedName);
-			typeReference.Attributes |= TypeFlags.GenericType;
+			typeReference.Attributes |= TypeFlags.Generic;
 			IList<QualifiedName> typeArgumentSyntaxList = qualifiedName.Identifiers.Last().TypeArguments;
 			if (typeArgumentSyntaxList != null) {
 				if (typeArgumentSyntaxList.Count > 0) {
@@ -496,6 +496,27 @@ namespace ReflectionModel {
 			}
 		}
 
+		private void InitializeConstructor(ConstructorDefinition constructorDefinition, ITypeDefinition declaringType, ConstructorDeclaration constructorDeclaration) {
+
+			if (constructorDefinition == null)
+				throw new ArgumentNullException(nameof(constructorDefinition));
+			if (constructorDeclaration == null)
+				throw new ArgumentNullException(nameof(constructorDeclaration));
+
+			FillMemberCommon(constructorDefinition, declaringType, constructorDeclaration);
+
+			constructorDefinition.MemberName = constructorDeclaration.Name != null ? constructorDeclaration.Name.Text : null;
+			if (constructorDeclaration.HasParameters) {
+				constructorDefinition.ParameterList = new ParameterCollection();
+				foreach (ParameterDeclaration parameterNode in constructorDeclaration.Parameters) {
+					ParameterDefinition parameterDefinition = new ParameterDefinition();
+					FillParameter(parameterDefinition, parameterNode, constructorDefinition);
+					constructorDefinition.ParameterList.Add(parameterDefinition);
+				}
+				constructorDefinition.ParameterList.IsReadOnlyCore = true;
+			}
+		}
+
 		private void FillOperator(ReflectionNode operatorDefinition, ITypeDefinition declaringType, OperatorDeclaration operatorDeclaration) {
 
 			if (operatorDefinition == null)
@@ -528,14 +549,14 @@ namespace ReflectionModel {
 
 			// Both input and reference parameters map to In, and the flag is set only when the
 			// parameter type could be read.
-			bool isIn = ((parameterDeclaration.Modifiers & ParameterModifiers.Input) == ParameterModifiers.Input) || ((parameterDeclaration.Modifiers & ParameterModifiers.Reference) == ParameterModifiers.Reference);
+			bool isIn = ((parameterDeclaration.Modifiers & ParameterModifiers.Input) == ParameterModifiers.Input) || ((parameterDeclaration.Modifiers & ParameterModifiers.ByReference) == ParameterModifiers.ByReference);
 
 			parameterDefinition.declaringMember = declaringTypeMember;
 			parameterDefinition.parameterName = parameterDeclaration.Name != null ? parameterDeclaration.Name.Text : null;
 			parameterDefinition.parameterType = parameterDeclaration.Type != null ? ToTypeReference(parameterDeclaration.Type) : null;
 			if (parameterDefinition.Type != null) {
 				if (isIn)
-					parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.In;
+					parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.ByReference;
 			}
 			if ((parameterDeclaration.Modifiers & ParameterModifiers.Extension) == ParameterModifiers.Extension)
 				parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.Extension;
@@ -544,10 +565,10 @@ namespace ReflectionModel {
 				parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.Optional;
 
 			if ((parameterDeclaration.Modifiers & ParameterModifiers.Output) == ParameterModifiers.Output)
-				parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.Out;
+				parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.Output;
 
 			if ((parameterDeclaration.Modifiers & ParameterModifiers.ParameterArray) == ParameterModifiers.ParameterArray)
-				parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.ParamArray;
+				parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.ParameterArray;
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -581,7 +602,7 @@ namespace ReflectionModel {
 			}
 
 			if ((propertyDeclaration.Modifiers & Modifiers.Default) == Modifiers.Default)
-				propertyDefinition.MemberFlags |= TypeMemberFlags.DefaultMember;
+				propertyDefinition.MemberFlags |= TypeMemberFlags.Default;
 
 			// A property that declares only a getter is read-only, and one that declares only a
 			// setter is write-only. When both or neither are present, neither flag is set.
@@ -609,13 +630,13 @@ namespace ReflectionModel {
 			// case-sensitive whatever the constructor flag says.
 			if ((declaringType != null) && (DefaultMemberNames.TryGetValue(declaringType, out defaultMemberName))) {
 				if (propertyDefinition.MemberName == defaultMemberName) {
-					propertyDefinition.MemberFlags |= TypeMemberFlags.DefaultMember;
+					propertyDefinition.MemberFlags |= TypeMemberFlags.Default;
 				}
 			}
 
 			if ((getterDeclaration != null) && (setterDeclaration != null)) {
 
-				TypeMemberFlags visibilityMask = TypeMemberFlags.VisibilityPrivate | TypeMemberFlags.VisibilityAssembly | TypeMemberFlags.VisibilityFamily | TypeMemberFlags.VisibilityPublic;
+				TypeMemberFlags visibilityMask = TypeMemberFlags.Private | TypeMemberFlags.Assembly | TypeMemberFlags.Family | TypeMemberFlags.Public;
 				// When an accessor has no modifier of its own, it inherits the property's
 				// visibility, so only an explicitly narrower accessor produces a difference.
 				TypeMemberFlags getterVisibility = ToMemberAccessFlags(getterDeclaration.Modifiers, propertyDefinition.MemberFlags & visibilityMask);
@@ -626,30 +647,30 @@ namespace ReflectionModel {
 					// This comparison relies on the numeric order of the visibility flags, where
 					// the smaller value counts as more restrictive.
 					if (getterVisibility < setterVisibility) {
-						propertyDefinition.MemberFlags |= TypeMemberFlags.GetterMoreRestricted;
+						propertyDefinition.MemberFlags |= TypeMemberFlags.GetAccessorRestricted;
 						moreRestrictiveVisibility = getterVisibility;
 					} else {
-						propertyDefinition.MemberFlags |= TypeMemberFlags.SetterMoreRestricted;
+						propertyDefinition.MemberFlags |= TypeMemberFlags.SetAccessorRestricted;
 						moreRestrictiveVisibility = setterVisibility;
 					}
 
 					switch (moreRestrictiveVisibility) {
-						case TypeMemberFlags.VisibilityPrivate:
-							propertyDefinition.MemberFlags |= TypeMemberFlags.RestrictedToPrivate;
+						case TypeMemberFlags.Private:
+							propertyDefinition.MemberFlags |= TypeMemberFlags.PrivateAccessor;
 							break;
 
-						case TypeMemberFlags.VisibilityAssembly:
-							propertyDefinition.MemberFlags |= TypeMemberFlags.RestrictedToAssembly;
+						case TypeMemberFlags.Assembly:
+							propertyDefinition.MemberFlags |= TypeMemberFlags.AssemblyAccessor;
 							break;
 
-						case TypeMemberFlags.VisibilityFamily:
-							propertyDefinition.MemberFlags |= TypeMemberFlags.RestrictedToFamily;
+						case TypeMemberFlags.Family:
+							propertyDefinition.MemberFlags |= TypeMemberFlags.FamilyAccessor;
 							break;
 
 						// Protected internal, which is assembly or family, sets both restriction
 						// flags.
-						case TypeMemberFlags.VisibilityAssembly | TypeMemberFlags.VisibilityFamily:
-							propertyDefinition.MemberFlags |= TypeMemberFlags.RestrictedToAssembly | TypeMemberFlags.RestrictedToFamily;
+						case TypeMemberFlags.Assembly | TypeMemberFlags.Family:
+							propertyDefinition.MemberFlags |= TypeMemberFlags.AssemblyAccessor | TypeMemberFlags.FamilyAccessor;
 							break;
 					}
 				}
@@ -686,7 +707,7 @@ namespace ReflectionModel {
 			}
 
 			if ((propertyDeclaration.Modifiers & Modifiers.Default) == Modifiers.Default)
-				propertyDefinition.MemberFlags |= TypeMemberFlags.DefaultMember;
+				propertyDefinition.MemberFlags |= TypeMemberFlags.Default;
 
 			if ((getterDeclaration != null) && (setterDeclaration == null)) {
 				propertyDefinition.MemberFlags |= TypeMemberFlags.ReadOnly;
@@ -708,7 +729,7 @@ namespace ReflectionModel {
 			string defaultMemberName;
 			if ((declaringType != null) && (DefaultMemberNames.TryGetValue(declaringType, out defaultMemberName))) {
 				if (propertyDefinition.MemberName == defaultMemberName) {
-					propertyDefinition.MemberFlags |= TypeMemberFlags.DefaultMember;
+					propertyDefinition.MemberFlags |= TypeMemberFlags.Default;
 				}
 			}
 		}
@@ -723,32 +744,32 @@ namespace ReflectionModel {
 
 			switch (typeDeclaration.Kind) {
 				case TypeDeclarationKind.Class:
-					reflectionTypeDefinition.Attributes |= TypeFlags.Class;
+					reflectionTypeDefinition.Attributes |= TypeFlags.ClassFlag;
 					ClassDeclaration classDeclaration = typeDeclaration as ClassDeclaration;
 					if ((classDeclaration != null) && (classDeclaration.IsStandardModule))
 						reflectionTypeDefinition.Attributes |= TypeFlags.StandardModule;
 					break;
 				case TypeDeclarationKind.Delegate:
-					reflectionTypeDefinition.Attributes |= TypeFlags.Delegate;
+					reflectionTypeDefinition.Attributes |= TypeFlags.DelegateFlag;
 					break;
 				case TypeDeclarationKind.Enumeration:
-					reflectionTypeDefinition.Attributes |= TypeFlags.Enumeration;
+					reflectionTypeDefinition.Attributes |= TypeFlags.EnumerationFlag;
 					break;
 				case TypeDeclarationKind.Interface:
-					reflectionTypeDefinition.Attributes |= TypeFlags.Interface;
+					reflectionTypeDefinition.Attributes |= TypeFlags.InterfaceFlag;
 					break;
 				case TypeDeclarationKind.Structure:
-					reflectionTypeDefinition.Attributes |= TypeFlags.Structure;
+					reflectionTypeDefinition.Attributes |= TypeFlags.StructureFlag;
 					break;
 			}
 
 			// Types without an access modifier default to assembly visibility.
-			reflectionTypeDefinition.Attributes |= ToAccessFlags(typeDeclaration.Modifiers, TypeFlags.VisibilityAssembly);
+			reflectionTypeDefinition.Attributes |= ToAccessFlags(typeDeclaration.Modifiers, TypeFlags.AccessInternal);
 
 			IList<TypeParameter> typeParameters = GetTypeParameters(typeDeclaration);
 			if (typeParameters != null) {
-				reflectionTypeDefinition.Attributes |= TypeFlags.GenericType;
-				reflectionTypeDefinition.Attributes |= TypeFlags.GenericTypeDefinition;
+				reflectionTypeDefinition.Attributes |= TypeFlags.Generic;
+				reflectionTypeDefinition.Attributes |= TypeFlags.GenericDefinition;
 			}
 
 			if ((typeDeclaration.Modifiers & Modifiers.Abstract) == Modifiers.Abstract)
@@ -901,7 +922,7 @@ namespace ReflectionModel {
 
 						MethodMember invokeMethodDefinition = new MethodMember();
 						invokeMethodDefinition.OwningType = reflectionTypeDefinition;
-						invokeMethodDefinition.MemberFlags = TypeMemberFlags.Virtual | TypeMemberFlags.VisibilityPublic;
+						invokeMethodDefinition.MemberFlags = TypeMemberFlags.Virtual | TypeMemberFlags.Public;
 						invokeMethodDefinition.MemberName = "Invoke";
 						invokeMethodDefinition.returnType = delegateDeclaration.ReturnType != null && delegateDeclaration.ReturnType.Type != null ? ToTypeReference(delegateDeclaration.ReturnType.Type) : null;
 						if (delegateDeclaration.HasParameters) {
@@ -1145,7 +1166,7 @@ namespace ReflectionModel {
 			}
 
 			if ((hasExtensionMethods) && (declaringType == null) && ((typeDeclaration.Modifiers & Modifiers.Static) == Modifiers.Static) || reflectionTypeDefinition.IsStandardModule) {
-				reflectionTypeDefinition.Attributes |= TypeFlags.MayContainExtensionMethods;
+				reflectionTypeDefinition.Attributes |= TypeFlags.Extension;
 			}
 
 			if (reflectionTypeDefinition.IsGenericTypeDefinition) {
@@ -1165,7 +1186,7 @@ namespace ReflectionModel {
 				throw new ArgumentNullException(nameof(declarationMap));
 
 			reflectionTypeMemberDefinitionBase.OwningType = declaringType;
-			reflectionTypeMemberDefinitionBase.MemberDocumentation = declarationMap.DocumentationComment != null ? declarationMap.DocumentationComment.Text : null;
+			reflectionTypeMemberDefinitionBase.DocumentationText = declarationMap.DocumentationComment != null ? declarationMap.DocumentationComment.Text : null;
 
 			switch (declarationMap.Kind) {
 				case TypeMemberDeclarationKind.Constructor:
@@ -1202,13 +1223,13 @@ namespace ReflectionModel {
 				case TypeMemberDeclarationKind.InterfaceEvent:
 				case TypeMemberDeclarationKind.InterfaceMethod:
 				case TypeMemberDeclarationKind.InterfaceProperty:
-					reflectionTypeMemberDefinitionBase.MemberFlags |= TypeMemberFlags.VisibilityPublic;
+					reflectionTypeMemberDefinitionBase.MemberFlags |= TypeMemberFlags.Public;
 					break;
 
 				default:
 					// Members without an access modifier default to private. Interface and
 					// enumeration members are always public, whatever modifiers they carry.
-					reflectionTypeMemberDefinitionBase.MemberFlags |= ToMemberAccessFlags(declarationMap.Modifiers, TypeMemberFlags.VisibilityPrivate);
+					reflectionTypeMemberDefinitionBase.MemberFlags |= ToMemberAccessFlags(declarationMap.Modifiers, TypeMemberFlags.Private);
 					break;
 			}
 
@@ -1345,7 +1366,7 @@ namespace ReflectionModel {
 				throw new ArgumentNullException(nameof(typeReferenceSyntax));
 
 			if (typeReferenceSyntax.HasArrayRankSpecifiers) {
-				reflectionTypeReference.Attributes |= TypeFlags.VisibilityPublic;
+				reflectionTypeReference.Attributes |= TypeFlags.AccessPublic;
 				reflectionTypeReference.Attributes |= TypeFlags.Sealed;
 			}
 

@@ -6,8 +6,8 @@ namespace ReflectionModel {
 	/// Silences the class-coupling code analysis warning for this class only.
 	/// </summary>
 	[SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-	internal class AssemblyNameMatcher {
-		private bool isMatched;
+	internal partial class AssemblyNameMatcher {
+		private bool hasCachedName;
 		private IAssemblyName assemblyName;
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using AssemblyName = System.Reflection.AssemblyName;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 using Microsoft.VisualStudio.TextTemplating;
 using Microsoft.VisualStudio.TextTemplating.VSHost;

@@ -34,24 +34,24 @@ namespace ReflectionModel
 			{
 				// Only the first part with a recognised kind sets the kind bit; later parts never
 				// change or add a second kind.
-				if ((flags & (TypeFlags.Class | TypeFlags.Delegate | TypeFlags.Enumeration | TypeFlags.Interface | TypeFlags.Structure)) == 0)
+				if ((flags & (TypeFlags.ClassFlag | TypeFlags.DelegateFlag | TypeFlags.EnumerationFlag | TypeFlags.InterfaceFlag | TypeFlags.StructureFlag)) == 0)
 				{
 					switch (definition.Kind)
 					{
 						case TypeDefinitionKind.Class:
-							flags |= TypeFlags.Class;
+							flags |= TypeFlags.ClassFlag;
 							break;
 						case TypeDefinitionKind.Delegate:
-							flags |= TypeFlags.Delegate;
+							flags |= TypeFlags.DelegateFlag;
 							break;
 						case TypeDefinitionKind.Enumeration:
-							flags |= TypeFlags.Enumeration;
+							flags |= TypeFlags.EnumerationFlag;
 							break;
 						case TypeDefinitionKind.Interface:
-							flags |= TypeFlags.Interface;
+							flags |= TypeFlags.InterfaceFlag;
 							break;
 						case TypeDefinitionKind.Structure:
-							flags |= TypeFlags.Structure;
+							flags |= TypeFlags.StructureFlag;
 							break;
 					}
 				}
@@ -60,22 +60,22 @@ namespace ReflectionModel
 				switch (definition.Access)
 				{
 					case TypeAccess.Private:
-						access |= TypeFlags.Private;
+						access |= TypeFlags.AccessPrivate;
 						break;
 					case TypeAccess.Assembly:
-						access |= TypeFlags.Assembly;
+						access |= TypeFlags.AccessInternal;
 						break;
 					case TypeAccess.Family:
-						access |= TypeFlags.Family;
+						access |= TypeFlags.AccessFamily;
 						break;
 					case TypeAccess.FamilyOrAssembly:
-						access |= TypeFlags.FamilyOrAssembly;
+						access |= TypeFlags.AccessFamilyOrAssembly;
 						break;
 					case TypeAccess.Public:
-						access |= TypeFlags.Public;
+						access |= TypeFlags.AccessPublic;
 						break;
 				}
-				TypeFlags accessMask = TypeFlags.Private | TypeFlags.FamilyOrAssembly | TypeFlags.Public;
+				TypeFlags accessMask = TypeFlags.AccessPrivate | TypeFlags.AccessFamilyOrAssembly | TypeFlags.AccessPublic;
 				// Raw flag values are compared, so the numerically greater access value under the
 				// mask is kept.
 				if (access > (flags & accessMask))
@@ -99,11 +99,11 @@ namespace ReflectionModel
 				}
 				if (definition.IsGenericType)
 				{
-					flags |= TypeFlags.GenericType;
+					flags |= TypeFlags.Generic;
 				}
 				if (definition.IsGenericTypeDefinition)
 				{
-					flags |= TypeFlags.GenericTypeDefinition;
+					flags |= TypeFlags.GenericDefinition;
 				}
 				if (definition.IsHidden)
 				{

@@ -181,7 +181,7 @@ namespace ReflectionModel
                     if (_extensionMethodDefinitions != null)
                         _extensionMethodDefinitions.IsReadOnlyCore = true;
                     else
-                        _extensionMethodDefinitions = TypeMemberCollection.Empty;
+                        _extensionMethodDefinitions = (TypeMemberCollection)TypeMemberCollection.Empty;
                 }
 
                 return _extensionMethodDefinitions;
@@ -222,7 +222,7 @@ namespace ReflectionModel
                     if (_standardModuleDefinitions != null)
                         _standardModuleDefinitions.IsReadOnlyCore = true;
                     else
-                        _standardModuleDefinitions = TypeDefinitionCollection.Empty;
+                        _standardModuleDefinitions = (TypeDefinitionCollection)TypeDefinitionCollection.Empty;
                 }
 
                 return _standardModuleDefinitions;

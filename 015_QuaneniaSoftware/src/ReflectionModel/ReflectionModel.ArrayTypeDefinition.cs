@@ -12,7 +12,7 @@ namespace ReflectionModel
     /// Wraps an element type definition and presents it as an array of a given rank; name,
     /// qualified name and members are derived from the wrapped element type.
     /// </summary>
-    internal class ArrayTypeDefinition : ReflectionTypeDefinitionWrapper
+    internal partial class ArrayTypeDefinition : ReflectionTypeDefinitionWrapper
     {
         
         private TypeReferenceCache typeReferenceCache;
@@ -157,7 +157,7 @@ namespace ReflectionModel
                 if (this.memberCache == null)
                 {
                     this.memberCache = new TypeMemberCollection();
-                    ((System.Collections.ObjectModel.Collection<ITypeMemberDefinition>)(this.memberCache)).Add(new ArrayMethodDefinition(this));
+                    this.memberCache.Add(new ArrayMethodDefinition(this));
                     this.memberCache.IsReadOnlyCore = true;
                 }
 

@@ -136,6 +136,11 @@ namespace ReflectionModel
                 }
             }
         }
+
+        public void QueueFile(ISyntaxLanguage language, string path)
+        {
+            this.QueueCode(language, path, System.IO.File.ReadAllText(path));
+        }
         /// <summary>
         /// Called when an item has been added.
         /// </summary>

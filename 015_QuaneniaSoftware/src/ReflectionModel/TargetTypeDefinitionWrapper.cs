@@ -16,6 +16,7 @@ namespace ReflectionModel
         private const TypeMemberDefinitionBase.TypeMemberFlags MethodMemberFlags = (TypeMemberDefinitionBase.TypeMemberFlags)0x10000200;
 
         private TypeMemberCollection members;
+        private AnonymousFunction anonymousFunction;
 
         public TargetTypeDefinitionWrapper(AnonymousFunction wrappedTypeDef, ConstructedTypeDefinition targetTypeDef, IDictionary<string, ITypeReference> mappings, bool isCaseSensitive)
             : base(wrappedTypeDef)
@@ -23,6 +24,7 @@ namespace ReflectionModel
             if (wrappedTypeDef == null) throw new ArgumentNullException("wrappedTypeDef");
             if (targetTypeDef == null) throw new ArgumentNullException("mapToTypeDef");
             if (mappings == null) throw new ArgumentNullException("mappings");
+            this.anonymousFunction = wrappedTypeDef;
 
             // Builds the target's type arguments in their original order, one entry per incoming
             // argument, so the rebuilt constructed type keeps the same arity.
@@ -73,7 +75,7 @@ namespace ReflectionModel
                     // than the source method's.
                     if (member.Parameters != null)
                     {
-                        memberInfo.Parameters = new ParameterCollection();
+                        memberInfo.parameters = new ParameterCollection();
                         foreach (var memberParameter in member.Parameters)
                         {
                             if (memberParameter != null)
@@ -84,12 +86,12 @@ namespace ReflectionModel
                                     parameterName = (memberParameter.Name != null ? memberParameter.Name : null),
                                     parameterType = memberParameter.Type,
                                 };
-                                memberInfo.Parameters.Add((IParameterDefinition)parameterInfo);
+                                memberInfo.parameters.Add((IParameterDefinition)parameterInfo);
                             }
                         }
                         // The parameter collection is sealed once filled; nothing may add
                         // parameters after construction.
-                        memberInfo.Parameters.IsReadOnlyCore = true;
+                        memberInfo.parameters.IsReadOnlyCore = true;
                     }
                 }
             }
@@ -101,6 +103,11 @@ namespace ReflectionModel
             // The member collection is sealed even when empty, so callers always get a read-only
             // set of zero or one method.
             members.IsReadOnlyCore = true;
+        }
+
+        public QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.Expression ReturnExpression
+        {
+            get { return this.anonymousFunction.ReturnExpression; }
         }
 
         public override ITypeMemberDefinitionCollection Members

@@ -46,6 +46,9 @@ namespace ReflectionModel
 			Obsolete = 0x00040000,
 			Sealed = 0x00080000,
 			StandardModule = 0x00100000,
+			AttributeTargetsMethod = 0x00200000,
+			AttributeTargetsProperty = 0x00400000,
+			HasFixedAttribute = 0x00800000,
 		}
 		
 		/// <summary>

@@ -883,9 +883,9 @@ namespace ResolverResults {
 					ParameterDefinition parameterDefinition = new ParameterDefinition();
 					parameterDefinition.parameterName = parameter.Name.Text;
 					if ((parameter.Modifiers & ParameterModifiers.ByReference) == ParameterModifiers.ByReference)
-						parameterDefinition.modifiers |= ParameterModifiers2.ByReference;
+						parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.ByReference;
 					if ((parameter.Modifiers & ParameterModifiers.Output) == ParameterModifiers.Output)
-						parameterDefinition.modifiers |= ParameterModifiers2.Output;
+						parameterDefinition.modifiers |= ParameterDefinition.ParameterModifiers2.Output;
 
 					if (parameter.Type != null) {
 						ITypeMemberDefinition containingMember = this.GetContainingMember(context, node);
@@ -2609,7 +2609,7 @@ namespace ResolverResults {
 		/// <summary>
 		/// Holds a type used for an argument.
 		/// </summary>
-		private class ArgumentTypePair {
+		private partial class ArgumentTypePair {
 			private ITypeDefinition type;
 
 			public ITypeDefinition Type {

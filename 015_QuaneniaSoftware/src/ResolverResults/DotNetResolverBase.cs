@@ -3,7 +3,6 @@
 namespace ResolverResults {
 	[global::System.Diagnostics.CodeAnalysis.SuppressMessage(category: "Microsoft.Maintainability", checkId: "CA1506:AvoidExcessiveClassCoupling")]
 	internal abstract partial class DotNetResolverBase : global::QuaneniaSoftware.Text.Languages.DotNet.Resolution.IResolver {
-		private global::QuaneniaSoftware.Text.Languages.DotNet.Reflection.IProjectAssembly projectAssembly;
 		private static global::System.Func<global::QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.Argument, DotNetResolverBase.ArgumentTypePair> argumentConverter;
 		private static global::System.Comparison<DotNetResolverBase.MemberResult> candidateComparer;
 		private static global::System.Func<DotNetResolverBase.MemberResult, global::QuaneniaSoftware.Text.Languages.DotNet.Reflection.ITypeMemberDefinition> candidateMemberSelector;
@@ -515,11 +514,11 @@ namespace ResolverResults {
 
 		private partial class ArgumentTypePair {
 			private global::QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.Argument argument;
-			private global::QuaneniaSoftware.Text.Languages.DotNet.Reflection.ITypeDefinition type;
-		}
 
-		private sealed class MemberResultFactory {
-			public TypeParameterInferrer InferenceProcessor;
+			public global::QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.Argument Argument {
+				get { return this.argument; }
+				set { this.argument = value; }
+			}
 		}
 	}
 }

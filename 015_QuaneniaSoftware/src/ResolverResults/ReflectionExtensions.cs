@@ -227,6 +227,14 @@ namespace ResolverResults
 	}
 
 
+	public static ITypeReference MakeEnumerableTypeReference(ITypeReference typeRef) {
+		IList<ISimpleName> enumerableNames = TypeReference.SystemCollectionsGenericIEnumerable.QualifiedName.Identifiers;
+		ISimpleName[] names = new ISimpleName[enumerableNames.Count];
+		for (int index = 0; index < names.Length; index++)
+			names[index] = new QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.SimpleName(enumerableNames[index].Text, (index == names.Length - 1) ? new IQualifiedName[] { typeRef.QualifiedName } : new IQualifiedName[0]);
+		return TypeReference.Create(new QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.QualifiedName(null, true, names));
+	}
+
 	/// <summary>
 	/// Creates a delegate definition for an anonymous method.
 	/// </summary>

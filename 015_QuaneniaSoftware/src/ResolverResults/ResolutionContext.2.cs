@@ -578,7 +578,7 @@ namespace ResolverResults
                 {
                     // Methods and properties count as invocable, so indexed properties and
                     // delegate-typed properties are both candidates.
-                    var list = this.FilterTypeMembers(type, entry.IsInstance, null, true, m => m.Kind == TypeMemberDefinitionKind.Method || m.Kind == TypeMemberDefinitionKind.Property);
+                    var list = this.GetMembers(type, entry.IsInstance, null, true, m => m.Kind == TypeMemberDefinitionKind.Method || m.Kind == TypeMemberDefinitionKind.Property);
                     if ((list != null) && (list.Count > 0))
                     {
                         this.scratchEntries[index] = new CandidateGroup(list) { IsInvocation = true };
@@ -653,7 +653,7 @@ namespace ResolverResults
                 if ((entryAsCreation != null) && (entryAsCreation.IsInstance == true) && (entryAsCreation.Type != null))
                 {
                     // Constructors
-                    var searchList = this.FilterTypeMembers(entryAsCreation.Type, true, null, false, m => m.Kind == TypeMemberDefinitionKind.Constructor);
+                    var searchList = this.GetMembers(entryAsCreation.Type, true, null, false, m => m.Kind == TypeMemberDefinitionKind.Constructor);
                     if (func != null)
                         searchList = func(searchList);
     
@@ -679,7 +679,7 @@ namespace ResolverResults
             {
                 // Takes the members of the entry's type, dropping those whose name both contains
                 // one marker string and ends with another.
-                var list = this.FilterTypeMembers(type, entry.IsInstance, null, true, m =>
+                var list = this.GetMembers(type, entry.IsInstance, null, true, m =>
                     (!m.Name.Contains(Resources2.ResourceStrings.GetStringAt(22902)) || !m.Name.EndsWith(Resources2.ResourceStrings.GetStringAt(20334)))
                 );
                 if (func != null)

@@ -8,31 +8,20 @@ using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 using Microsoft.VisualStudio.TextTemplating;
 using QuaneniaSoftware.Text.Utility;
 using QuaneniaSoftware.Text.Implementation;
-using QuaneniaSoftware.Text.Utility.Tokenization;
 using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast;
 using System.Reflection;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 
-using QuaneniaSoftware.Text.AutoCompletion;
-using QuaneniaSoftware.Text.AutoCompletion.Implementation;
-using QuaneniaSoftware.Text.AutoCompletion.Configuration;
-using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
-using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.MemberList;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
-using QuaneniaSoftware.Text.Languages.XmlDoc;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
-using QuaneniaSoftware.Text.Languages.DotNet.Utility;
 using QuaneniaSoftware.Text.Languages.DotNet;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 using System.IO;
 using System.Windows.Threading;
 using QuaneniaSoftware.Windows;
 using System.Windows;
-using System.Windows.Controls;
-using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.QuickInfo;
-using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
 
 namespace ResolverResults
 {

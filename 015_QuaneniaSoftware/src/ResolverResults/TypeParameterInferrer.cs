@@ -135,7 +135,7 @@ namespace ResolverResults
 							// The wrapper gets the current map so the lambda's return expression
 							// can be resolved with the type parameters already inferred.
 							TargetTypeDefinitionWrapper targetTypeWrapper = new TargetTypeDefinitionWrapper(anonymousFunction, constructedType, unresolvedTypeParameters, context.ResolverData.Resolver.IsCaseSensitive);
-							unresolvedTypeParameters[typeParam.Name] = context.ResolverData.Resolver.ResolveTypeReference(context, targetTypeWrapper.ReturnExpression);
+							unresolvedTypeParameters[typeParam.Name] = context.ResolverData.Resolver.ResolveExpressionType(context, targetTypeWrapper.ReturnExpression);
 						}
 					}
 				}
@@ -144,7 +144,7 @@ namespace ResolverResults
 				return;
 			}
 
-			IEnumerable<ITypeDefinition> resolvedTypes = context.ResolverData.Resolver.EnumerateResolvedTypeDefinitions(context, context.GetContainingType(), resolvedType);
+			IEnumerable<ITypeDefinition> resolvedTypes = context.ResolverData.Resolver.GetInheritanceChain(context, context.GetContainingType(), resolvedType);
 			if (resolvedTypes != null)
 			{
 				if (potentialType.IsTypeParameter)

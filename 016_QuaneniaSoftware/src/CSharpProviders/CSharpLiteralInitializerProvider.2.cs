@@ -26,7 +26,7 @@ namespace CSharpProviders {
 			string initializationValue = initializationExpression.StringValue;
 			if (!String.IsNullOrEmpty(initializationValue)) {
 				switch (initializationExpression.Kind) {
-					case LiteralExpressionKind.HexIntegerNumber:
+					case LiteralExpressionKind.HexadecimalInteger:
 						// The first two characters are taken to be the hex prefix, so a literal of
 						// two characters or fewer shows no value.
 						if (initializationValue.Length > 2) {
@@ -78,7 +78,7 @@ namespace CSharpProviders {
 						}
 						break;
 
-					case LiteralExpressionKind.DecimalIntegerNumber:
+					case LiteralExpressionKind.DecimalInteger:
 						// The loop strips any mix of U and L suffixes in any case, e.g. "10UL"
 						// becomes "10"; a value made only of suffixes becomes empty and is
 						// skipped.

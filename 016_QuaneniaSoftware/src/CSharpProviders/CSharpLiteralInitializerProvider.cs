@@ -3,7 +3,6 @@ using QuaneniaSoftware.Products.SyntaxEditor.Addons.DotNet;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
-using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Intrinsics;
 using QuaneniaSoftware.Text.Languages.DotNet.Resolution;
 using QuaneniaSoftware.Text.Languages.CSharp.Implementation.ContentProviders;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
@@ -12,7 +11,7 @@ namespace CSharpProviders {
 	/// <summary>
 	/// Represents a class that handles the rendering of content for <see cref="LiteralExpression" /> typed resolved results.
 	/// </summary>
-	internal class CSharpLiteralInitializerProvider : CSharpTypeContentProvider {
+	internal partial class CSharpLiteralInitializerProvider : CSharpTypeContentProvider {
 
 		/// <summary>
 		/// Kept so the literal's own text can be shown alongside the resolved type.

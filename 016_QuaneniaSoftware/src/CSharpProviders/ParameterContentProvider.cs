@@ -3,7 +3,6 @@ using System.Text;
 using QuaneniaSoftware.Products.SyntaxEditor.Addons.DotNet;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
-using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Intrinsics;
 using QuaneniaSoftware.Text.Languages.DotNet.Resolution;
 using QuaneniaSoftware.Text.Languages.CSharp.Implementation.ContentProviders;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;

@@ -13,6 +13,7 @@ namespace dorbevo.Tests.DebugHelper
         private class Components : ITextTemplatingComponents
         {
             public ITextTemplatingEngineHost Host { get; set; }
+            public ITextTemplatingEngine Engine { get; set; }
             public string InputFile { get; set; }
             public object Hierarchy { get; set; }
         }

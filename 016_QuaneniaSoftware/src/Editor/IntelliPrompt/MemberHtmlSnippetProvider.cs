@@ -52,7 +52,7 @@ namespace Editor.IntelliPrompt {
 
       // Add the common image HTML
       if (this.includeImage) {
-        DotNetContentProviderBase.AppendIcon(sb, this.GetCommonImageKey(member));
+        DotNetContentProviderBase.AppendIcon(sb, GetCommonImageKey(member));
         sb.Append("&nbsp;");
       }
 

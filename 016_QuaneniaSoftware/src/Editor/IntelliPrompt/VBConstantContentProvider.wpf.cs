@@ -25,7 +25,7 @@ namespace Editor.IntelliPrompt {
 			string initializationValue = initializationExpression.StringValue;
 			if (!String.IsNullOrEmpty(initializationValue)) {
 				switch (initializationExpression.Kind) {
-					case LiteralExpressionKind.HexIntegerNumber:
+					case LiteralExpressionKind.HexadecimalInteger:
 						// The first two characters are taken to be the VB hex prefix, so a literal
 						// no longer than that shows no value.
 						if (initializationValue.Length > 2) {
@@ -75,7 +75,7 @@ namespace Editor.IntelliPrompt {
 						}
 						break;
 
-					case LiteralExpressionKind.DecimalIntegerNumber:
+					case LiteralExpressionKind.DecimalInteger:
 						while (initializationValue.EndsWith("U", StringComparison.OrdinalIgnoreCase) ||
 							initializationValue.EndsWith("S", StringComparison.OrdinalIgnoreCase) ||
 							initializationValue.EndsWith("L", StringComparison.OrdinalIgnoreCase) ||

@@ -7,7 +7,6 @@ using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
 using QuaneniaSoftware.Text.Languages.DotNet.Resolution;
-using QuaneniaSoftware.Text.Languages.DotNet.Utility;
 using QuaneniaSoftware.Text.Languages.VB.Implementation.ContentProviders;
 using QuaneniaSoftware.Text.Utility;
 using QuaneniaSoftware.Windows.Controls;
@@ -84,7 +83,7 @@ namespace Editor.IntelliPrompt {
 	/// <summary>
 	/// Represents a base content provider for a type.
 	/// </summary>
-	internal class TypeContentProviderBase : VBContentProviderBase {
+	internal partial class TypeContentProviderBase : VBContentProviderBase {
 
 		private bool includeImage;
 		private ITypeResolverResult resolverResult;
@@ -138,10 +137,10 @@ namespace Editor.IntelliPrompt {
 							case TypeDefinitionKind.Delegate:
 								kindString = "Delegate";
 								break;
-							case TypeDefinitionKind.Enum:
+							case TypeDefinitionKind.Enumeration:
 								kindString = "Enumeration";
 								break;
-							case TypeDefinitionKind.Struct:
+							case TypeDefinitionKind.Structure:
 								kindString = "Structure";
 								break;
 							case TypeDefinitionKind.Interface:
@@ -157,10 +156,10 @@ namespace Editor.IntelliPrompt {
 							if (isModule) {
 								switch (d.Access) {
 									case TypeAccess.Private:
-									case TypeAccess.Protected:
+									case TypeAccess.Family:
 										return kindString + "Protected";
-									case TypeAccess.Internal:
-									case TypeAccess.ProtectedInternal:
+									case TypeAccess.Assembly:
+									case TypeAccess.FamilyOrAssembly:
 									case TypeAccess.Public:
 										return kindString + "Public";
 								}
@@ -168,13 +167,13 @@ namespace Editor.IntelliPrompt {
 								switch (d.Access) {
 									case TypeAccess.Private:
 										return kindString + "Private";
-									case TypeAccess.Protected:
+									case TypeAccess.Family:
 										return kindString + "Protected";
 									// Internal and ProtectedInternal share the VB "Friend" suffix.
 									// For example, a protected internal enum gives
 									// "EnumerationFriend".
-									case TypeAccess.Internal:
-									case TypeAccess.ProtectedInternal:
+									case TypeAccess.Assembly:
+									case TypeAccess.FamilyOrAssembly:
 										return kindString + "Friend";
 									case TypeAccess.Public:
 										return kindString + "Public";
@@ -204,7 +203,7 @@ namespace Editor.IntelliPrompt {
 	/// <summary>
 	/// Represents a reflection content provider for an integer literal.
 	/// </summary>
-	internal class LiteralContentProvider : TypeContentProviderBase {
+	internal partial class LiteralContentProvider : TypeContentProviderBase {
 
 		private LiteralExpression literalExpression;
 		private Type literalType;
@@ -372,7 +371,7 @@ namespace Editor.IntelliPrompt {
 	/// <summary>
 	/// Represents a reflection content provider for a type member.
 	/// </summary>
-	internal class MemberHtmlSnippetProvider : VBContentProviderBase, IContentProvider, IParameterizedContentProvider {
+	internal partial class MemberHtmlSnippetProvider : VBContentProviderBase, IContentProvider, IParameterizedContentProvider {
 
 		/// <summary>
 		/// Null means no parameter is selected. Any value is stored as given, without a range

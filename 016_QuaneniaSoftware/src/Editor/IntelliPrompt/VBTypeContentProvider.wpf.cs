@@ -27,7 +27,7 @@ namespace Editor.IntelliPrompt {
 			if (this.resolverResult.Type is ITypeParameter typeParameter) {
 				// Add icon
 				if (this.includeImage) {
-					DotNetContentProviderBase.AppendIcon(result, this.GetCommonImageKey(typeParameter));
+					DotNetContentProviderBase.AppendIcon(result, GetCommonImageKey(typeParameter));
 
 					// Add the space
 					result.Append("&nbsp;&nbsp;");
@@ -64,7 +64,7 @@ namespace Editor.IntelliPrompt {
 
 				// Add icon
 				if (this.includeImage) {
-					DotNetContentProviderBase.AppendIcon(result, this.GetCommonImageKey(typeDefinition));
+					DotNetContentProviderBase.AppendIcon(result, GetCommonImageKey(typeDefinition));
 
 					// Add the space
 					result.Append("&nbsp;&nbsp;");
@@ -88,13 +88,13 @@ namespace Editor.IntelliPrompt {
 					case TypeDefinitionKind.Delegate:
 						kindDescription = "Delegate";
 						break;
-					case TypeDefinitionKind.Enum:
+					case TypeDefinitionKind.Enumeration:
 						kindDescription = "Enum";
 						break;
 					case TypeDefinitionKind.Interface:
 						kindDescription = "Interface";
 						break;
-					case TypeDefinitionKind.Struct:
+					case TypeDefinitionKind.Structure:
 						// VB's keyword for a value type is "Structure", not "struct".
 						kindDescription = "Structure";
 						break;

@@ -46,7 +46,7 @@ public static class VBContextLocations
 			object? obj = attributeLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.m();
+				obj = new CSharpContextLocations.AttributeClassLocation();
 				attributeLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -63,7 +63,7 @@ public static class VBContextLocations
 				// Comment, documentation comment, implicit local variable type, literal character,
 				// literal string and preprocessor directive all build the same nested class, but
 				// each keeps its own cached instance.
-				obj = new CSharpContextLocations.p();
+				obj = new CSharpContextLocations.NeverAllowedLocation();
 				commentLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -77,7 +77,7 @@ public static class VBContextLocations
 			object? obj = documentationCommentLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.p();
+				obj = new CSharpContextLocations.NeverAllowedLocation();
 				documentationCommentLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -91,7 +91,7 @@ public static class VBContextLocations
 			object? obj = expressionStartLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.l();
+				obj = new CSharpContextLocations.AllowAllLocation();
 				expressionStartLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -105,7 +105,7 @@ public static class VBContextLocations
 			object? obj = implicitLocalVariableTypeLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.p();
+				obj = new CSharpContextLocations.NeverAllowedLocation();
 				implicitLocalVariableTypeLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -119,7 +119,7 @@ public static class VBContextLocations
 			object? obj = literalCharacterLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.p();
+				obj = new CSharpContextLocations.NeverAllowedLocation();
 				literalCharacterLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -133,7 +133,7 @@ public static class VBContextLocations
 			object? obj = literalStringLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.p();
+				obj = new CSharpContextLocations.NeverAllowedLocation();
 				literalStringLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -147,7 +147,7 @@ public static class VBContextLocations
 			object? obj = objectCreationExpressionTypeLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.q();
+				obj = new CSharpContextLocations.ConcreteTypeLocation();
 				objectCreationExpressionTypeLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -161,7 +161,7 @@ public static class VBContextLocations
 			object? obj = preprocessorDirectiveLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.p();
+				obj = new CSharpContextLocations.NeverAllowedLocation();
 				preprocessorDirectiveLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;
@@ -175,7 +175,7 @@ public static class VBContextLocations
 			object? obj = typeLocation;
 			if (obj == null)
 			{
-				obj = new CSharpContextLocations.o();
+				obj = new CSharpContextLocations.NamespaceOrTypeLocation();
 				typeLocation = (IDotNetContextLocation)obj;
 			}
 			return (IDotNetContextLocation)obj;

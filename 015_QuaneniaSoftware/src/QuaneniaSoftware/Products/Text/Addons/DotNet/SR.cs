@@ -1,6 +1,7 @@
 namespace QuaneniaSoftware.Products.Text.Addons.DotNet {
   using System;
   using System.Resources;
+  using QuaneniaSoftware.Text.Resources;
 
   /// <summary>
   /// Strongly typed resource manager.

@@ -200,7 +200,7 @@ namespace QuaneniaSoftware.Products.Text.Addons.DotNet {
         VBTypeNameErrorAlias,
         
         /// <summary>
-        /// The Visual Basic parse-error names take 86 through 94, and 94 is the last member.
+        /// The Visual Basic parse-error names take 86 through 94.
         /// </summary>
         VBParseErrorArgumentOrder,
         
@@ -219,5 +219,11 @@ namespace QuaneniaSoftware.Products.Text.Addons.DotNet {
         VBParseErrorOptionStatementOrder,
         
         VBParseErrorOptionValueInvalid,
+
+        CSharpParseErrorInvalidOperatorOverloadMember,
+
+        CSharpParseErrorUnexpectedKeyword,
+
+        CSharpParseErrorUsingStaticClassModifierInvalid2,
     }
 }

@@ -1,7 +1,6 @@
 namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
   using System.Collections.Generic;
   using System.Linq;
-  using QuaneniaSoftware.ComponentModel;
   using QuaneniaSoftware.Text;
   using QuaneniaSoftware.Text.Implementation;
   using QuaneniaSoftware.Text.Languages.CSharp;
@@ -9,8 +8,6 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
   using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
   using QuaneniaSoftware.Text.Lexing;
   using QuaneniaSoftware.Text.Parsing.LLParser;
-  using QuaneniaSoftware.Text.Parsing.LLParser.Semantics;
-  using QuaneniaSoftware.Text.Parsing.LLParser.SyntaxTree;
 
   public partial class CSharpGrammar : DotNetGrammarBase {
 

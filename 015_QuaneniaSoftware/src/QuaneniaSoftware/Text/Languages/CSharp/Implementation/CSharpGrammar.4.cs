@@ -7,10 +7,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 	using System.Xml.Schema;
 #elif SILVERLIGHT && (!DNXCORE50)
 #endif
-	using QuaneniaSoftware.Resources;
     using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
-	using QuaneniaSoftware.Text.Languages.DotNet.Parsing.Semantic;
-	using QuaneniaSoftware.Text.Languages.DotNet.Resources;
 	using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
 	using QuaneniaSoftware.Text.Lexing;
 	using QuaneniaSoftware.Text.Parsing.LLParser;

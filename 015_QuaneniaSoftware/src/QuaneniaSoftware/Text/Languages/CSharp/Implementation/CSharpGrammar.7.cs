@@ -11,21 +11,6 @@ using Resources3;
 namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 	/// <summary>Provides the grammar for the C# language.</summary>
 	public partial class CSharpGrammar : DotNetGrammarBase {
-		private class ImplementsClauseNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.TreeConstructionNodeBase {
-			private static System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool> modifierMatcher;
-			private static System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool> constraintMatcher;
-		}
-		private class PredicateNodeV : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.TreeConstructionNodeBase {
-			private static System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool> baseListMatcher;
-			private static System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool> attributeMatcher;
-		}
-		private class NameListNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.TreeConstructionNodeBase {
-			private static System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool> parameterMatcher;
-		}
-		private class InterfaceReturnTypeNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.TreeConstructionNodeBase {
-			private static System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool> indexerMatcher;
-			private static System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool> eventMatcher;
-		}
 		private partial class ArrayRankTransferNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.TreeConstructionNodeBase {
 
 			public override IAstNode CreateNode(IAstNodeMatchCollection matches) {
@@ -80,11 +65,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			private static System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool> constraintsMatcher;
 
 			[SpecialName]
-			public override bool SupportsConstraints() {
+			public bool SupportsConstraints() {
 				return true;
 			}
 
-			public override IAstNode BuildConstraints(IAstNodeMatchCollection matches) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection matches) {
 				if ((null != matches)) {
 					if (null == typeParametersMatcher) {
 						typeParametersMatcher = new System.Func<QuaneniaSoftware.Text.Parsing.LLParser.IAstNodeMatch, bool>(MatchesTypeParametersLabel);

@@ -16,7 +16,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 	/// Represents a grammar that parses the C# language.
 	/// </summary>
 	[SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-	public class CSharpGrammar : DotNetGrammarBase
+	public partial class CSharpGrammar : DotNetGrammarBase
 	{
 
 		#region GlobalAccessNode Class
@@ -29,7 +29,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			{
 			}
 
-			public override IAstNode BuildAstNode(IAstNodeMatchCollection nodeMatches)
+			public override IAstNode CreateNode(IAstNodeMatchCollection nodeMatches)
 			{
 				var node = this.Children.FirstOrDefault();
 				if (node == null)
@@ -48,7 +48,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						// access and no alias lookup.
 						if (memberAccess.Alias == ResourceStrings.GetResourceString(14689))
 						{
-							memberAccess.Kind = Ast.MemberAccessKind.Global;
+							memberAccess.Kind = DotNet.Ast.MemberAccessKind.Global;
 							memberAccess.Alias = null;
 						}
 						// The qualified name is returned whether or not the alias matched.
@@ -86,7 +86,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			/// The implementation-specific <see cref="IAstNode"/> that is created based on this object as a
 			/// construction builder.
 			/// </returns>
-			public override IAstNode BuildAstNode(IAstNodeMatchCollection nodeMatches)
+			public override IAstNode CreateNode(IAstNodeMatchCollection nodeMatches)
 			{
 				ITreeConstructionNode node = this.Children.FirstOrDefault();
 				if (node == null)
@@ -100,23 +100,23 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						// name, so consumers can read Value as that enum's name. Text matching
 						// none of these entries is left unchanged.
 						if (value == ResourceStrings.GetResourceString(5766))
-							astNode.Value = Ast.AttributeTargetKind.Assembly.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Assembly.ToString();
 						else if (value == ResourceStrings.GetResourceString(5672))
-							astNode.Value = Ast.AttributeTargetKind.Event.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Event.ToString();
 						else if (value == ResourceStrings.GetResourceString(5663))
-							astNode.Value = Ast.AttributeTargetKind.Field.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Field.ToString();
 						else if (value == ResourceStrings.GetResourceString(5681))
-							astNode.Value = Ast.AttributeTargetKind.Method.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Method.ToString();
 						else if (value == ResourceStrings.GetResourceString(5779))
-							astNode.Value = Ast.AttributeTargetKind.Module.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Module.ToString();
 						else if (value == ResourceStrings.GetResourceString(5690))
-							astNode.Value = Ast.AttributeTargetKind.Parameter.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Parameter.ToString();
 						else if (value == ResourceStrings.GetResourceString(5699))
-							astNode.Value = Ast.AttributeTargetKind.Property.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Property.ToString();
 						else if (value == ResourceStrings.GetResourceString(5712))
-							astNode.Value = Ast.AttributeTargetKind.Return.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Return.ToString();
 						else if (value == ResourceStrings.GetResourceString(5721))
-							astNode.Value = Ast.AttributeTargetKind.Type.ToString();
+							astNode.Value = DotNet.Ast.AttributeTargetKind.Type.ToString();
 					}
 				}
 				return astNode;
@@ -141,7 +141,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			/// The implementation-specific <see cref="IAstNode"/> that is created based on this object as a
 			/// construction builder.
 			/// </returns>
-			public override IAstNode BuildAstNode(IAstNodeMatchCollection nodeMatches)
+			public override IAstNode CreateNode(IAstNodeMatchCollection nodeMatches)
 			{
 				// The last match with this label is used as the declaration, while the name match
 				// below takes the first.
@@ -200,7 +200,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			/// The implementation-specific <see cref="IAstNode"/> that is created based on this object as a
 			/// construction builder.
 			/// </returns>
-			public override IAstNode BuildAstNode(IAstNodeMatchCollection nodeMatches)
+			public override IAstNode CreateNode(IAstNodeMatchCollection nodeMatches)
 			{
 				var node = nodeMatches.LastOrDefault(e => e.Label == ResourceStrings.GetResourceString(13583));
 				if (node != null)
@@ -273,7 +273,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			/// The implementation-specific <see cref="IAstNode"/> that is created based on this object as a
 			/// construction builder.
 			/// </returns>
-			public override IAstNode BuildAstNode(IAstNodeMatchCollection nodeMatches)
+			public override IAstNode CreateNode(IAstNodeMatchCollection nodeMatches)
 			{
 				// Null matches give null instead of being passed on to the child.
 				if (nodeMatches == null)
@@ -285,7 +285,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					// Optional is set only when a default value was parsed. The OR keeps any
 					// modifier flags already present.
 					if (node.Initializer != null)
-						node.Modifiers |= Ast.ParameterModifiers.Optional;
+						node.Modifiers |= DotNet.Ast.ParameterModifiers.Optional;
 				}
 				return node;
 			}
@@ -311,7 +311,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			/// The implementation-specific <see cref="IAstNode"/> that is created based on this object as a
 			/// construction builder.
 			/// </returns>
-			public override IAstNode BuildAstNode(IAstNodeMatchCollection nodeMatches)
+			public override IAstNode CreateNode(IAstNodeMatchCollection nodeMatches)
 			{
 				DefaultAstNode rankSpecifier = new DefaultAstNode();
 				rankSpecifier.Value = ResourceStrings.GetResourceString(9163);
@@ -352,7 +352,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			/// The implementation-specific <see cref="IAstNode"/> that is created based on this object as a
 			/// construction builder.
 			/// </returns>
-			public override IAstNode BuildAstNode(IAstNodeMatchCollection nodeMatches)
+			public override IAstNode CreateNode(IAstNodeMatchCollection nodeMatches)
 			{
 				var node = nodeMatches.LastOrDefault(e => e.Label == ResourceStrings.GetResourceString(13583));
 				if (node != null)

@@ -8,12 +8,10 @@ using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Lexing.Implementation;
-using QuaneniaSoftware.Text.Lexing.Regex.Implementation;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.LLParser;
 using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
 using QuaneniaSoftware.Text.Parsing.Implementation;
-using QuaneniaSoftware.Text.Reflection;
 using ResourceStrings = Resources2.ResourceStrings;
 using DiagnosticMessages = Diagnostics.DiagnosticMessages;
 
@@ -132,7 +130,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						// An attribute section closes the extern alias and using sections, so any
 						// later directive of those kinds is reported. It is itself reported only
 						// when a type or namespace declaration has already been seen.
-						case (int)NodeId.AttributeSection:
+						case DotNetAstNodeIds.AttributeSection:
 							foundExternAlias = true;
 							foundUsing = true;
 							if (foundGlobalAttribute) {
@@ -142,17 +140,17 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 								e.ReportError(new ParseError(ParseErrorLevel.Error, SR.GetString(SRName.CSharpParseErrorGlobalAttributeOrder), new TextPositionRange(offsetToPosition.Line, offsetToPosition.Character, offsetToPosition.Line, offsetToPosition.Character + ResourceStrings.GetStringAt(5739).Length)));
 							}
 							break;
-						case (int)NodeId.ClassDeclaration:
-						case (int)NodeId.DelegateDeclaration:
-						case (int)NodeId.EnumDeclaration:
-						case (int)NodeId.InterfaceDeclaration:
-						case (int)NodeId.NamespaceDeclaration:
-						case (int)NodeId.StructDeclaration:
+						case DotNetAstNodeIds.ClassDeclaration:
+						case DotNetAstNodeIds.DelegateDeclaration:
+						case DotNetAstNodeIds.EnumerationDeclaration:
+						case DotNetAstNodeIds.InterfaceDeclaration:
+						case DotNetAstNodeIds.NamespaceDeclaration:
+						case DotNetAstNodeIds.StructureDeclaration:
 							foundExternAlias = true;
 							foundUsing = true;
 							foundGlobalAttribute = true;
 							break;
-						case (int)NodeId.ExternAliasDirective:
+						case DotNetAstNodeIds.ExternalAliasDirective:
 							if (foundExternAlias) {
 								TextPosition offsetToPosition = e.TokenReader.OffsetToPosition(node.StartOffset.Value);
 								e.ReportError(new ParseError(ParseErrorLevel.Error, SR.GetString(SRName.CSharpParseErrorExternAliasDirectiveOrder), new TextPositionRange(offsetToPosition.Line, offsetToPosition.Character, offsetToPosition.Line, offsetToPosition.Character + ResourceStrings.GetStringAt(4559).Length)));
@@ -161,7 +159,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						// A using directive sets only the extern alias flag, so several using
 						// directives in a row are accepted. It is reported only after an attribute
 						// section or a declaration.
-						case (int)NodeId.UsingNamespaceDirective:
+						case DotNetAstNodeIds.UsingDirective:
 							foundExternAlias = true;
 							if (foundUsing) {
 								TextPosition offsetToPosition = e.TokenReader.OffsetToPosition(node.StartOffset.Value);

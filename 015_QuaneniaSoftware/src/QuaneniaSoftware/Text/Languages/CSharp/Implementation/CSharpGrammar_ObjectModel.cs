@@ -4,7 +4,6 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Text;
-	using QuaneniaSoftware.ComponentModel;
 	using QuaneniaSoftware.Products.Text.Addons.DotNet;
 	using QuaneniaSoftware.Text;
 	using QuaneniaSoftware.Text.Languages.CSharp;

@@ -11,7 +11,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		private bool IsModifierAhead( QuaneniaSoftware.Text.Parsing.LLParser.IParserState state ) {
 			var tokenId = ( ( state.TokenReader ).LookAheadToken.Id );
 			
-			if ( ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LParen ) ) ) {
+			if ( ( tokenId == ( ( int )CSharpTokenId.OpenParenthesis ) ) ) {
 				( state.TokenReader ).Push( );
 				
 				try {
@@ -22,32 +22,32 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					var nextTokenId = ( ( state.TokenReader ).LookAheadToken.Id );
 					
 					switch( nextTokenId ) {
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LBrace ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.RParen ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Comma ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Multiply ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Semicolon ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LParen ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Plus ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Minus ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Increment ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Decrement ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Bool ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Byte ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Char ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Decimal ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Double ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Float ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LBracket ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.RBracket ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Int ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Long ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Object ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Sbyte ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Short ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.String ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Uint ) : 
-						case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.This ) : {
+						case ( ( int )CSharpTokenId.OpenCurlyBrace ) : 
+						case ( ( int )CSharpTokenId.CloseParenthesis ) : 
+						case ( ( int )CSharpTokenId.Comma ) : 
+						case ( ( int )CSharpTokenId.OperatorMultiplication ) : 
+						case ( ( int )CSharpTokenId.SemiColon ) : 
+						case ( ( int )CSharpTokenId.OpenParenthesis ) : 
+						case ( ( int )CSharpTokenId.OperatorAddition ) : 
+						case ( ( int )CSharpTokenId.OperatorSubtraction ) : 
+						case ( ( int )CSharpTokenId.OperatorIncrement ) : 
+						case ( ( int )CSharpTokenId.OperatorDecrement ) : 
+						case ( ( int )CSharpTokenId.KeywordBool ) : 
+						case ( ( int )CSharpTokenId.KeywordByte ) : 
+						case ( ( int )CSharpTokenId.KeywordChar ) : 
+						case ( ( int )CSharpTokenId.KeywordDecimal ) : 
+						case ( ( int )CSharpTokenId.KeywordDouble ) : 
+						case ( ( int )CSharpTokenId.KeywordFloat ) : 
+						case ( ( int )CSharpTokenId.OpenSquareBrace ) : 
+						case ( ( int )CSharpTokenId.CloseSquareBrace ) : 
+						case ( ( int )CSharpTokenId.KeywordInt ) : 
+						case ( ( int )CSharpTokenId.KeywordLong ) : 
+						case ( ( int )CSharpTokenId.KeywordObject ) : 
+						case ( ( int )CSharpTokenId.KeywordSByte ) : 
+						case ( ( int )CSharpTokenId.KeywordShort ) : 
+						case ( ( int )CSharpTokenId.KeywordString ) : 
+						case ( ( int )CSharpTokenId.KeywordUInt ) : 
+						case ( ( int )CSharpTokenId.KeywordThis ) : {
 							
 							return true;
 							
@@ -77,7 +77,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				// without moving the reader.
 				var tokenId = ( ( state.TokenReader ).GetLookAheadToken( 2 ).Id );
 				
-				return ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Colon ) );
+				return ( tokenId == ( ( int )CSharpTokenId.Colon ) );
 				
 			}
 			
@@ -88,7 +88,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			if ( this.ExpressionRule.CanMatch( state ) ) {
 				var tokenId = ( ( state.TokenReader ).GetLookAheadToken( 2 ).Id );
 				
-				return ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.ColonColon ) );
+				return ( tokenId == ( ( int )CSharpTokenId.NamespaceAliasQualifier ) );
 				
 			}
 			
@@ -98,7 +98,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		private bool IsInvocationAhead( QuaneniaSoftware.Text.Parsing.LLParser.IParserState state ) {
 			var tokenId = ( ( state.TokenReader ).LookAheadToken.Id );
 			
-			if ( ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.New ) ) ) {
+			if ( ( tokenId == ( ( int )CSharpTokenId.KeywordNew ) ) ) {
 				( state.TokenReader ).Push( );
 				
 				try {
@@ -121,11 +121,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		private bool IsTypeKeywordAhead( QuaneniaSoftware.Text.Parsing.LLParser.IParserState state ) {
 			var tokenId = ( ( state.TokenReader ).LookAheadToken.Id );
 			
-			if ( ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LBrace ) ) ) {
+			if ( ( tokenId == ( ( int )CSharpTokenId.OpenCurlyBrace ) ) ) {
 				var nextTokenId = ( ( state.TokenReader ).GetLookAheadToken( 2 ).Id );
 				
 				// Matches "{ }" and "{ ," with no advance; any other second token gives false.
-				return ( ( nextTokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.RBrace ) ) || ( nextTokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Comma ) ) );
+				return ( ( nextTokenId == ( ( int )CSharpTokenId.CloseCurlyBrace ) ) || ( nextTokenId == ( ( int )CSharpTokenId.Comma ) ) );
 				
 			}
 			
@@ -145,10 +145,10 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			}
 			
 			switch( nextTokenId ) {
-				case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Comma ) : 
-				case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Semicolon ) : 
+				case ( ( int )CSharpTokenId.Comma ) : 
+				case ( ( int )CSharpTokenId.SemiColon ) : 
 				
-				case ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Colon ) : {
+				case ( ( int )CSharpTokenId.Colon ) : {
 					
 					return true;
 					
@@ -169,7 +169,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				
 				// The builder is consulted only when the token after the next one is Less, so the
 				// cheaper token test filters first.
-				if ( ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Less ) ) ) {
+				if ( ( tokenId == ( ( int )CSharpTokenId.OperatorLessThan ) ) ) {
 					var builder = ( state.AstNodeBuilder );
 					// Only the most recent AST match is inspected; LastOrDefault returns null when
 					// nothing has been matched yet, which the next check turns into false.
@@ -205,7 +205,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				reader.Push( );
 				
 				try {
-					if ( !( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LBracket ) ) ) {
+					if ( !( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.OpenSquareBrace ) ) ) {
 						return false;
 						
 					}
@@ -221,7 +221,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					
 					// Each comma must be followed by another item, so a trailing comma as in
 					// "[a,]" gives false.
-					while ( ( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Comma ) ) ) {
+					while ( ( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.Comma ) ) ) {
 						reader.Advance( );
 						
 						if ( !( this.MatchProduction( state ) ) ) {
@@ -233,7 +233,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					
 					// Returning true requires the closing bracket; the finally block restores the
 					// position even on success, so the advance below affects only this check.
-					if ( !( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.RBracket ) ) ) {
+					if ( !( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.CloseSquareBrace ) ) ) {
 						return false;
 						
 					}
@@ -267,7 +267,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					
 					// An alias qualifier "a::b" takes two identifier positions before the dotted
 					// part starts.
-					if ( ( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.ColonColon ) ) ) {
+					if ( ( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.NamespaceAliasQualifier ) ) ) {
 						reader.Advance( );
 						
 						if ( !( this.ExpressionRule.CanMatch( state ) ) ) {
@@ -282,12 +282,12 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					// Inside the name, an opening bracket is allowed only when it forms a
 					// comma-only rank list. IsGenericArgumentsAhead advances the reader, so on
 					// success the loop continues after the bracket.
-					if ( ( ( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LBracket ) ) && !( IsGenericArgumentsAhead( state ) ) ) ) {
+					if ( ( ( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.OpenSquareBrace ) ) && !( IsGenericArgumentsAhead( state ) ) ) ) {
 						return false;
 						
 					}
 					
-					while ( ( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Dot ) ) ) {
+					while ( ( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.Dot ) ) ) {
 						reader.Advance( );
 						
 						if ( !( this.ExpressionRule.CanMatch( state ) ) ) {
@@ -297,7 +297,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						
 						reader.Advance( );
 						
-						if ( ( ( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LBracket ) ) && !( IsGenericArgumentsAhead( state ) ) ) ) {
+						if ( ( ( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.OpenSquareBrace ) ) && !( IsGenericArgumentsAhead( state ) ) ) ) {
 							return false;
 							
 						}
@@ -306,7 +306,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					
 					// The whole dotted name must be followed directly by a closing parenthesis.
 					// Anything else, including a comma, gives false.
-					return ( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.RParen ) );
+					return ( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.CloseParenthesis ) );
 					
 				}
 				finally {
@@ -321,7 +321,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			if ( this.ExpressionRule.CanMatch( state ) ) {
 				var tokenId = ( ( state.TokenReader ).GetLookAheadToken( 2 ).Id );
 				
-				return ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.ColonColon ) );
+				return ( tokenId == ( ( int )CSharpTokenId.NamespaceAliasQualifier ) );
 				
 			}
 			
@@ -332,7 +332,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			var tokenId = ( ( state.TokenReader ).LookAheadToken.Id );
 			
 			// Matches "let x :" shapes; the reader is restored in finally for both results.
-			if ( ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Let ) ) ) {
+			if ( ( tokenId == ( ( int )CSharpTokenId.ContextualKeywordLet ) ) ) {
 				( state.TokenReader ).Push( );
 				
 				{
@@ -351,7 +351,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							var nextTokenId = ( ( state.TokenReader ).LookAheadToken.Id );
 							// Only the token directly after the single identifier position is
 							// tested, so "let a.b :" gives false.
-							result = ( nextTokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Colon ) );
+							result = ( nextTokenId == ( ( int )CSharpTokenId.Colon ) );
 							
 						}
 						
@@ -373,7 +373,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			var tokenId = ( ( state.TokenReader ).LookAheadToken.Id );
 			
 			// Accepts the Await token only when the token after it could begin an expression.
-			if ( ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Await ) ) ) {
+			if ( ( tokenId == ( ( int )CSharpTokenId.ContextualKeywordAwait ) ) ) {
 				( state.TokenReader ).Push( );
 				
 				{
@@ -405,21 +405,21 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		private static bool IsGenericArgumentsAhead( QuaneniaSoftware.Text.Parsing.LLParser.IParserState state ) {
 			var tokenId = ( ( state.TokenReader ).LookAheadToken.Id );
 			
-			if ( ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LBracket ) ) ) {
+			if ( ( tokenId == ( ( int )CSharpTokenId.OpenSquareBrace ) ) ) {
 				var openReader = ( state.TokenReader );
 				openReader.Advance( );
 				var reader = ( state.TokenReader );
 				
 				// Accepts only a rank list made of commas, so "[]" and "[,,]" succeed while "[1]"
 				// fails at the close test.
-				while ( ( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Comma ) ) ) {
+				while ( ( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.Comma ) ) ) {
 					reader.Advance( );
 					
 				}
 				
 				var closeTokenId = ( reader.LookAheadToken.Id );
 				
-				if ( ( closeTokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.RBracket ) ) ) {
+				if ( ( closeTokenId == ( ( int )CSharpTokenId.CloseSquareBrace ) ) ) {
 					reader.Advance( );
 					
 					return true;
@@ -439,7 +439,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				reader.Advance( );
 				var tokenId = ( reader.LookAheadToken.Id );
 				
-				if ( ( tokenId == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.LBracket ) ) ) {
+				if ( ( tokenId == ( ( int )CSharpTokenId.OpenSquareBrace ) ) ) {
 					reader.Advance( );
 					var matched = ( this.MatchProduction( state ) );
 					
@@ -448,7 +448,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						
 					}
 					
-					while ( ( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.Comma ) ) ) {
+					while ( ( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.Comma ) ) ) {
 						reader.Advance( );
 						
 						if ( !( this.MatchProduction( state ) ) ) {
@@ -458,7 +458,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						
 					}
 					
-					if ( !( ( reader.LookAheadToken.Id ) == ( ( int )QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.RBracket ) ) ) {
+					if ( !( ( reader.LookAheadToken.Id ) == ( ( int )CSharpTokenId.CloseSquareBrace ) ) ) {
 						return false;
 						
 					}

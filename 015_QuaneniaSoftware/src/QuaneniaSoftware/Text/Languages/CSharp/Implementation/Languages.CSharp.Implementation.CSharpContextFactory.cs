@@ -262,6 +262,54 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			return false;
 		}
 
+		private static IToken FindExpressionStartToken(ITextSnapshotReader reader, out int expressionEndOffset) {
+			IToken token = reader.Token;
+			expressionEndOffset = ((token != null) ? token.EndOffset : reader.Offset);
+			if ((token != null) && (token.Id == 10007) && SkipToOpeningToken(reader, false))
+				token = reader.Token;
+			return token;
+		}
+
+		private static bool SkipArgumentList(ITextSnapshotReader reader) {
+			int offset = reader.Token.EndOffset;
+			int braceDepth = 0, parenDepth = 0;
+			reader.GoToNextToken(IsSignificantToken);
+			for (int steps = 0; (reader.Token != null) && !reader.IsAtSnapshotEnd; steps++) {
+				switch (reader.Token.Id) {
+					case 10002:
+						braceDepth++;
+						break;
+					case 10003:
+						if (--braceDepth < 0) {
+							reader.Offset = offset;
+							return false;
+						}
+						break;
+					case 10006:
+						parenDepth++;
+						break;
+					case 10007:
+						if (--parenDepth < 0) {
+							reader.GoToNextToken(IsSignificantToken);
+							return true;
+						}
+						break;
+					case 10009:
+						if (parenDepth == 0)
+							offset = reader.Token.EndOffset;
+						break;
+					case 10011:
+						reader.Offset = offset;
+						return false;
+				}
+				if (steps > MaxEditorSteps)
+					break;
+				reader.GoToNextToken(IsSignificantToken);
+			}
+			reader.Offset = offset;
+			return false;
+		}
+
 		private static bool SkipTypeArgumentsReverse(ITextSnapshotReader reader) {
 			int angleDepth = 0, bracketDepth = 0;
 			reader.GoToPreviousToken(IsSignificantToken);
@@ -657,7 +705,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			// When there is no token, the caret offset is used as the end of the expression text.
 			int endOffset = ((token != null) ? token.EndOffset : reader.Offset);
 			if (context.Kind == QuaneniaSoftware.Text.Languages.DotNet.DotNetContextKind.SelfAndSiblings)
-				token = uy(reader, out endOffset);
+				token = FindExpressionStartToken(reader, out endOffset);
 			if (token != null) {
 				switch (token.Id) {
 					case 10006:
@@ -722,7 +770,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						argumentListOffset = nextToken.StartOffset;
 						// When the argument list is not closed, a suffix is recorded so that a
 						// parse of the truncated text can still succeed.
-						if (!vc(reader))
+						if (!SkipArgumentList(reader))
 							argumentsSuffix = Resources2.ResourceStrings.GetStringAt(19537);
 						// The end offset can only grow, so the expression covers the argument list
 						// or type arguments that follow the identifier.
@@ -735,7 +783,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							nextToken = reader.Token;
 							if (nextToken != null && nextToken.Id == 10006) {
 								argumentListOffset = nextToken.StartOffset;
-								if (!vc(reader))
+								if (!SkipArgumentList(reader))
 									argumentsSuffix = Resources2.ResourceStrings.GetStringAt(19537);
 								endOffset = Math.Max(endOffset, reader.Offset);
 								hasArguments = true;

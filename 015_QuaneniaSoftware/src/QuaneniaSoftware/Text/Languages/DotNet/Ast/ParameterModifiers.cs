@@ -32,6 +32,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast {
 		/// <summary>
 		/// An extension modifier.
 		/// </summary>
-		Extension = 0x10
+		Extension = 0x10,
+		Input = 0x20
 	}
 }

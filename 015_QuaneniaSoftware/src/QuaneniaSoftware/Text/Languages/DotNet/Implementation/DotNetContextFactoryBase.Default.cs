@@ -313,7 +313,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 		/// <param name="snapshotOffset">The offset to evaluate for context.</param>
 		public IDotNetContext CreateContext(TextSnapshotOffset snapshotOffset) {
 			// This uses the default context kind.
-			return CreateContext(snapshotOffset, DotNetContextKind.Default);
+			return CreateContext(snapshotOffset, DotNetContextKind.Self);
 		}
 		
 		/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using QuaneniaSoftware.Text.Languages.DotNet.Utility;
 using QuaneniaSoftware.Text.Utility;
 
 namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection {

@@ -1,6 +1,5 @@
 using QuaneniaSoftware.Text.Languages.DotNet.Ast;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
-using QuaneniaSoftware.Text.Languages.DotNet.Utility;
 using QuaneniaSoftware.Text.Utility;
 
 namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection {

@@ -39,7 +39,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection {
 		Field,
 		Method,
 		Operator,
-		Property
+		Property,
+		Indexer,
+		Parameter
 	}
 
 	/// <summary>

@@ -535,6 +535,15 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		/// after the parenthesis when there is none. It fails on an unbalanced brace, a top-level
 		/// "End", a statement token, or when the lookahead limit is passed.
 		/// </summary>
+		private static IToken FindExpressionStartToken(ITextSnapshotReader reader, out int expressionEndOffset)
+		{
+			IToken token = reader.Token;
+			expressionEndOffset = (token != null) ? token.EndOffset : reader.Offset;
+			if ((token != null) && (token.Id == Tk.CloseParenthesisToken) && SkipParenthesesReverse(reader, false))
+				token = reader.Token;
+			return token;
+		}
+
 		private static bool SkipArgumentList(ITextSnapshotReader reader)
 		{
 			IToken token = reader.Token;

@@ -336,13 +336,13 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				}
 				// A token 11003 after a name is accepted only when MatchesEmptyArgumentList
 				// succeeds.
-				if ((t.LookAheadToken.Id == 11003) && (!this.MatchesEmptyArgumentList(e))) return false;
+				if ((t.LookAheadToken.Id == 11003) && (!MatchesEmptyArgumentList(e))) return false;
 				while (t.LookAheadToken.Id == 11010)
 				{
 					t.Advance();
 					if (!(this.TypeNameSymbol as Symbol).CanMatch(e)) return false;
 					t.Advance();
-					if ((t.LookAheadToken.Id == 11003) && (!this.MatchesEmptyArgumentList(e))) return false;
+					if ((t.LookAheadToken.Id == 11003) && (!MatchesEmptyArgumentList(e))) return false;
 				}
 				// The list counts only if it is followed directly by a token 11004.
 				return t.LookAheadToken.Id == 11004;

@@ -15,7 +15,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 	/// </summary>
 	
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-	public class VBGrammar : DotNetGrammarBase {
+	public partial class VBGrammar : DotNetGrammarBase {
 
 		/// <summary>
 		/// Defines the node that creates an ast from a previously constructed ast.
@@ -35,7 +35,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				JoinQueryOperator joinOperatorNode = null;
 				// A null match collection yields null without building the child node.
 				if (e == null)
@@ -115,7 +115,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				// Only the New clause is applied here: there is no shared As/initializer
 				// declarator, so the declarator keeps its own type and initializer unless
 				// ProcessType changes the type.
@@ -151,7 +151,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				var methodDeclaration = this.methodDeclNode.CreateNode(e) as MethodDeclaration;
 				// The method declaration is returned even when the clause is absent or empty.
 				if (methodDeclaration != null) {
@@ -204,7 +204,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				// Builds the name only when exactly one node matched, otherwise it returns null.
 				// The dotted type name is split into one identifier per segment; for example,
 				// "A.B" gives a global name A.B spanning the matched node.
@@ -257,7 +257,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				// When the expression node builds an object creation, its type is replaced by the
 				// name from the type node, carrying any array rank specifiers over.
 				var objectCreationExpression = this.expressionNode.CreateNode(e) as ObjectCreationExpression;
@@ -288,51 +288,6 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		}
 
 		/// <summary>
-		/// Defines the node that combines an optional "Global" qualified name with a qualified name.
-		/// </summary>
-		private class QualifiedNameNode : TreeConstructionNodeBase {
-
-			/// <summary>
-			/// Creates a node using the specified parameters.
-			/// </summary>
-			/// <param name="e">The collection of matched AST nodes.</param>
-			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
-				// Expects exactly two matches: a qualified name and then a node whose value is
-				// "Global". Any other count yields null. Without "Global", the name is returned as
-				// it is.
-				if ((e != null) && (e.Count == 2)) {
-					var genericQualifiedName = e[0].Node as QualifiedName;
-					var globalNode = e[1].Node;
-					if ((genericQualifiedName != null) && (globalNode != null) && (globalNode.Value == "Global")) {
-						// The result spans from the name's start to the end of "Global". Its
-						// identifiers are Object and Of, with the matched name as the only type
-						// argument of Of. ProcessType later recognises this shape.
-						QualifiedName qualifiedName = new QualifiedName() {
-							StartOffset = genericQualifiedName.StartOffset,
-							EndOffset = globalNode.EndOffset,
-							IsGlobal = true
-						};
-					
-						qualifiedName.Identifiers.Add(new SimpleName() {
-							Text = "Object"
-						});
-						var memberName = new SimpleName() {
-							Text = "Of"
-						};
-						memberName.TypeArguments.Add(genericQualifiedName);
-						
-						qualifiedName.Identifiers.Add(memberName);
-						return qualifiedName;
-					}
-					return genericQualifiedName;
-				}
-				return null;
-			}
-
-		}
-
-		/// <summary>
 		/// Defines the node that assigns a name and an optional new clause type to a parameter declaration.
 		/// </summary>
 		private class ParameterWithIdentifierNode : ParentTreeConstructionNodeBase {
@@ -356,7 +311,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				var parameterDeclaration = this.parameterDeclNode.CreateNode(e) as ParameterDeclaration;
 				if (parameterDeclaration != null) {
 					var identifierNode = this.identifierNode.CreateNode(e);
@@ -383,7 +338,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				// Expects exactly two matches: the base expression, then a node whose children are
 				// member accesses and invocations in source order. The chain folds left, so each
 				// child targets the result so far. For example, a, .b, (c) becomes an invocation
@@ -468,7 +423,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				if (e != null) {
 					var result = new ArrayReallocateClause() {
 						VariableName = this.variableNameNode.CreateNode(e) as Expression,
@@ -510,7 +465,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				// The result always starts with one empty qualified name and gains one more per
 				// child of the "Commas" match. For example, two commas give three entries. A null
 				// collection or a missing list leaves just one.
@@ -550,7 +505,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				var typeParameter = this.typeParameterNode.CreateNode(e) as TypeParameter;
 				if (e != null) {
 					// Uses the last "TypeConstraints" match. Qualified names become type
@@ -693,7 +648,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			/// </summary>
 			/// <param name="e">The collection of matched AST nodes.</param>
 			/// <returns>A newly created <see cref="IAstNode"/> or null.</returns>
-			public override IAstNode __nfbb7cd656896448d7b76b361(IAstNodeMatchCollection e) {
+			public override IAstNode CreateNode(IAstNodeMatchCollection e) {
 				// With a shared As/initializer declarator, each declarator takes its type and
 				// initializer from it. A declarator's own initializer is used only as a New clause
 				// for the type.

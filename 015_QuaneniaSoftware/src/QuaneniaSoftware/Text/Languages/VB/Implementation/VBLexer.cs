@@ -1059,6 +1059,40 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		
 		#region GetNextToken Preprocessor Scope Methods
 
+		private static readonly Dictionary<string, int> preprocessorDirectiveTokenIds = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase) {
+			{ "Const", 11233 }, { "If", 11234 }, { "ElseIf", 11235 }, { "Else", 11236 }, { "End If", 11237 },
+			{ "ExternalSource", 11238 }, { "End ExternalSource", 11239 }, { "Region", 11240 }, { "End Region", 11241 }, { "ExternalChecksum", 11242 }
+		};
+
+		private MergableLexerResult GetNextToken_Preprocessor_BeginScope(ITextBufferReader reader, ILexicalScope scope) {
+			if ((reader.Peek() != '#') || (!reader.IsWhitespaceOnlyBeforeOnLine))
+				return MergableLexerResult.NoMatch;
+
+			int start = reader.Offset;
+			reader.Read();
+			string directive = ReadPreprocessorWord(reader);
+			if (String.Equals(directive, "End", StringComparison.OrdinalIgnoreCase)) {
+				while (reader.Peek() == ' ' || reader.Peek() == '\t')
+					reader.Read();
+				directive += " " + ReadPreprocessorWord(reader);
+			}
+
+			int tokenId;
+			if (preprocessorDirectiveTokenIds.TryGetValue(directive, out tokenId))
+				return new MergableLexerResult(MatchType.ExactMatch, new LexicalScopeTokenData(scope, tokenId));
+
+			while (reader.Offset > start)
+				reader.ReadReverse();
+			return MergableLexerResult.NoMatch;
+		}
+
+		private static string ReadPreprocessorWord(ITextBufferReader reader) {
+			System.Text.StringBuilder word = new System.Text.StringBuilder();
+			while ((!reader.IsAtEnd) && Char.IsLetter(reader.Peek()))
+				word.Append(reader.Read());
+			return word.ToString();
+		}
+
 		/// <summary>
 		/// Gets the next scope token.
 		/// </summary>

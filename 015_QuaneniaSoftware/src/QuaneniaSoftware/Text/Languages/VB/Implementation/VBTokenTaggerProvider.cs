@@ -4,7 +4,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 	using QuaneniaSoftware.Text.Languages.DotNet;
 	using QuaneniaSoftware.Text.Tagging;
 	using QuaneniaSoftware.Text.Tagging.Implementation;
-	using QuaneniaSoftware.Text.Utility.PropertyDictionary;
+	using static QuaneniaSoftware.Text.Utility.PropertyDictionary;
 	using System;
 
 	/// <summary>

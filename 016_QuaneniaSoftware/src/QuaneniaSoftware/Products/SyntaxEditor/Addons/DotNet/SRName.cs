@@ -54,6 +54,13 @@ namespace QuaneniaSoftware.Products.SyntaxEditor.Addons.DotNet {
 		/// </summary>
 		[SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Intelli")]
 		IntelliPromptPopupContentVBRangeVariablePrefix,	// Range variable (prefix)
-
-    }
+		HtmlContentProviderShortcut,
+		IntelliPromptCapsule_SurroundableArgument_DisplayName,
+		IntelliPromptView_ParameterInfo_Tip_Provider,
+		IntelliPromptView_VariableInfo_Tip_LocalVariable,
+		IntelliPromptView_VariableInfo_Tip_RangeVariable,
+		QuickInfoLocalVariable,
+		QuickInfoParameter,
+		QuickInfoRangeVariable,
+	}
 }

@@ -33,17 +33,17 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						// A missing token gives a null id, which matches no case, so the range is
 						// kept.
 						switch (reader.Token?.Id) {
-							case (int)CSharpTokenKeys.BooleanLiteralToken:
-							case (int)CSharpTokenKeys.CharacterLiteralToken:
-							case (int)CSharpTokenKeys.HexIntegerLiteralToken:
-							case (int)CSharpTokenKeys.IdentifierToken:
-							case (int)CSharpTokenKeys.IntegerLiteralToken:
-							case (int)CSharpTokenKeys.NullReference:
-							case (int)CSharpTokenKeys.RealLiteralToken:
-							case (int)CSharpTokenKeys.RightBraceToken:
-							case (int)CSharpTokenKeys.RightBracketToken:
-							case (int)CSharpTokenKeys.StringLiteralToken:
-							case (int)CSharpTokenKeys.VerbatimStringLiteralToken:
+							case CSharpTokenId.KeywordTrue:
+							case CSharpTokenId.LiteralCharacter:
+							case CSharpTokenId.LiteralHexadecimalInteger:
+							case CSharpTokenId.Identifier:
+							case CSharpTokenId.LiteralDecimalInteger:
+							case CSharpTokenId.KeywordNull:
+							case CSharpTokenId.LiteralReal:
+							case CSharpTokenId.CloseCurlyBrace:
+							case CSharpTokenId.CloseSquareBrace:
+							case CSharpTokenId.LiteralString:
+							case CSharpTokenId.LiteralVerbatimString:
 								// After a literal, identifier, null or closing bracket or brace,
 								// the text is not taken as a snippet shortcut, so no snippet is
 								// offered.

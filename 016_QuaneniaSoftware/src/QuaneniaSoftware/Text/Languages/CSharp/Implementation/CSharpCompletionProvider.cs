@@ -44,7 +44,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		protected IDotNetContext CreateContext(TextSnapshotOffset offset) {
 			// Both overloads use the Main context kind with a new factory each time. No context is
 			// cached between calls.
-			return (new CSharpContextFactory()).CreateContext(offset, DotNetContextKind.Main);
+			return (new CSharpContextFactory()).CreateContext(offset, DotNetContextKind.Self);
 		}
 
 		/// <summary>
@@ -663,7 +663,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			if (view == null) throw new ArgumentNullException(ResourceStrings.LookupString(4075));
 			// The context is built at the end of the selection, so with a selection the list
 			// applies to where it ends.
-			return (new CSharpContextFactory()).CreateContext(view.Selection.EndSnapshotOffset, DotNetContextKind.Main);
+			return (new CSharpContextFactory()).CreateContext(view.Selection.EndSnapshotOffset, DotNetContextKind.Self);
 		}
 
 		/// <summary>
@@ -744,9 +744,9 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				// Member access on numeric or null literals opens no session.
 				if (targetExpressionLiteralExpression != null) {
 					switch (targetExpressionLiteralExpression.Kind) {
-						case LiteralExpressionKind.Double:
-						case LiteralExpressionKind.Integer:
-						case LiteralExpressionKind.Long:
+						case LiteralExpressionKind.Real:
+						case LiteralExpressionKind.DecimalInteger:
+						case LiteralExpressionKind.HexadecimalInteger:
 						case LiteralExpressionKind.Null:
 							return false;
 					}
@@ -811,7 +811,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			if (results.Count > 0) {
 				var session = new CompletionSession();
 				session.CanCommitWithoutPopup = canCommitWithoutPopup;
-				session.CommitCharacters = new CharClass(ResourceStrings.LookupString(4084));
+				foreach (char commitCharacter in ResourceStrings.LookupString(4084))
+					session.CommitCharacters.Add(commitCharacter);
 
 				// Mark the context as the IDotNetContext instance
 				session.Context = context;

@@ -44,7 +44,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				if (currentToken != null) {
 					// This only applies to a start tag just closed inside an XML documentation
 					// comment. The '/' test skips self-closing tags such as "<see/>".
-					if (currentToken.LexicalStateId == (int)CSharpLexicalState.XmlDocumentation)
+					if (currentToken.LexicalStateId == CSharpLexicalStateId.DocumentationComment)
 						if (reader.ReadCharacterReverse() == '>')
 							if (((currentToken = reader.Token) != null) && (currentToken.Id == (int)CSharpTokenType.XmlDocumentationTag) && (reader.ReadCharacterReverse() != '/')) {
 								// Read the tag to complete backwards
@@ -61,8 +61,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 									// tag.
 									if (tokenId == (int)CSharpTokenType.XmlDocumentationTag)
 										startTagComponents.Insert(0, reader.TokenText);
-									else if ((tokenId != (int)CSharpTokenType.Whitespace) && (tokenId != (int)CSharpTokenType.LineTerminator) &&
-										(tokenId != (int)CSharpTokenType.DocumentationCommentLine) && (tokenId != (int)CSharpTokenType.XmlDocumentationText))
+									else if ((tokenId != (int)CSharpTokenType.Whitespace) && (tokenId != (int)CSharpTokenType.EndOfLine) &&
+										(tokenId != (int)CSharpTokenType.SingleLineDocCommentMarker) && (tokenId != (int)CSharpTokenType.XmlDocumentationText))
 										break;
 									currentToken = reader.ReadTokenReverse();
 								}
@@ -75,8 +75,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 									int tokenId = currentToken.Id;
 									if (tokenId == (int)CSharpTokenType.XmlDocumentationTag)
 										endTagComponents.Add(reader.TokenText);
-									else if ((tokenId != (int)CSharpTokenType.Whitespace) && (tokenId != (int)CSharpTokenType.LineTerminator) &&
-										(tokenId != (int)CSharpTokenType.DocumentationCommentLine) && (tokenId != (int)CSharpTokenType.XmlDocumentationText))
+									else if ((tokenId != (int)CSharpTokenType.Whitespace) && (tokenId != (int)CSharpTokenType.EndOfLine) &&
+										(tokenId != (int)CSharpTokenType.SingleLineDocCommentMarker) && (tokenId != (int)CSharpTokenType.XmlDocumentationText))
 										break;
 									reader.ReadToken();
 									currentToken = reader.Token;
@@ -111,7 +111,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				IToken currentToken = reader.ReadTokenReverse();
 				// The token just before the caret must be a "///" line, which happens when the
 				// third slash was just typed.
-				if ((currentToken != null) && (currentToken.Id == (int)CSharpTokenType.DocumentationCommentLine)) {
+				if ((currentToken != null) && (currentToken.Id == (int)CSharpTokenType.SingleLineDocCommentMarker)) {
 					bool passedLineTerminator = false;
 					currentToken = reader.ReadTokenReverse();
 					// Scanning backwards, a non-whitespace token on the same line before "///", or
@@ -120,11 +120,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					// the start of the document is reached.
 					while (currentToken != null) {
 						if (currentToken.Id != (int)CSharpTokenType.Whitespace) {
-							if (currentToken.Id == (int)CSharpTokenType.LineTerminator)
+							if (currentToken.Id == (int)CSharpTokenType.EndOfLine)
 								passedLineTerminator = true;
-							else if ((!passedLineTerminator) || (currentToken.Id == (int)CSharpTokenType.DocumentationCommentLine))
+							else if ((!passedLineTerminator) || (currentToken.Id == (int)CSharpTokenType.SingleLineDocCommentMarker))
 								return TextSnapshotOffset.Deleted;
-							else if (currentToken.LexicalStateId != (int)CSharpLexicalState.XmlDocumentation)
+							else if (currentToken.LexicalStateId != CSharpLexicalStateId.DocumentationComment)
 								break;
 							else
 								return TextSnapshotOffset.Deleted;
@@ -247,7 +247,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							int tokenId = currentToken.Id;
 							if (tokenId == (int)CSharpTokenType.Whitespace)
 								continue;
-							if (tokenId == (int)CSharpTokenType.DocumentationCommentLine)
+							if (tokenId == (int)CSharpTokenType.SingleLineDocCommentMarker)
 								foundCommentLine = true;
 							break;
 						}
@@ -269,7 +269,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			IToken documentationToken = reader.Token;
 			// The slashes must lex as a documentation comment line, not as part of a string or a
 			// regular comment.
-			if (!((documentationToken != null) && (documentationToken.Id == (int)CSharpTokenType.DocumentationCommentLine))) {
+			if (!((documentationToken != null) && (documentationToken.Id == (int)CSharpTokenType.SingleLineDocCommentMarker))) {
 				return false;
 			}
 

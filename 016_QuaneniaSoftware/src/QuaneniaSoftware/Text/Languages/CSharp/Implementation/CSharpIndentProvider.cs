@@ -1,7 +1,5 @@
 using QuaneniaSoftware.Text;
 using QuaneniaSoftware.Text.Analysis;
-using QuaneniaSoftware.Text.IO;
-using QuaneniaSoftware.Text.Languages.DotNet.Utility;
 using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Utility;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor;

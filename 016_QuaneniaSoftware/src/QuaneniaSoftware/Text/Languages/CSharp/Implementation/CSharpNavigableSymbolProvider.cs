@@ -39,13 +39,13 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						
 						// Modifier keywords are tested one by one in this fixed order, so a
 						// parameter carrying several flags gets them all, in this order.
-						if ((parameterDeclaration.Modifiers & Modifiers.Ref) == Modifiers.Ref)
+						if ((parameterDeclaration.Modifiers & ParameterModifiers.ByReference) == ParameterModifiers.ByReference)
 							stringBuilder.Append("ref ");
-						if ((parameterDeclaration.Modifiers & Modifiers.This) == Modifiers.This)
+						if ((parameterDeclaration.Modifiers & ParameterModifiers.Extension) == ParameterModifiers.Extension)
 							stringBuilder.Append("this ");
-						if ((parameterDeclaration.Modifiers & Modifiers.Params) == Modifiers.Params)
+						if ((parameterDeclaration.Modifiers & ParameterModifiers.ParameterArray) == ParameterModifiers.ParameterArray)
 							stringBuilder.Append("params ");
-						if ((parameterDeclaration.Modifiers & Modifiers.Out) == Modifiers.Out)
+						if ((parameterDeclaration.Modifiers & ParameterModifiers.Output) == ParameterModifiers.Output)
 							stringBuilder.Append("out ");
 						
 						// Append type
@@ -324,19 +324,19 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						if (memberDeclaration2 == null)
 							break;
 						switch (memberDeclaration2.Operator) {
-							case OperatorKind.BitAnd:
+							case OperatorKind.BitwiseAnd:
 								stringBuilder.Append("&amp;");
 								break;
-							case OperatorKind.BitOr:
+							case OperatorKind.BitwiseOr:
 								stringBuilder.Append("|");
 								break;
-							case OperatorKind.BitXor:
+							case OperatorKind.ExclusiveOr:
 								stringBuilder.Append("^");
 								break;
-							case OperatorKind.Decrement:
+							case OperatorKind.PreDecrement:
 								stringBuilder.Append("--");
 								break;
-							case OperatorKind.Increment:
+							case OperatorKind.PreIncrement:
 								stringBuilder.Append("++");
 								break;
 							case OperatorKind.LogicalNegate:
@@ -357,40 +357,40 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							case OperatorKind.LeftShift:
 								stringBuilder.Append("&lt;&lt;");
 								break;
-							case OperatorKind.GreaterThanEqual:
+							case OperatorKind.GreaterThanOrEqual:
 								stringBuilder.Append(HtmlContentProvider.Escape(">="));
 								break;
-							case OperatorKind.LessThanEqual:
+							case OperatorKind.LessThanOrEqual:
 								stringBuilder.Append(HtmlContentProvider.Escape("<="));
 								break;
-							case OperatorKind.LogicalAnd:
+							case OperatorKind.ConditionalAnd:
 								stringBuilder.Append("&amp;&amp;");
 								break;
-							case OperatorKind.LogicalOr:
+							case OperatorKind.ConditionalOr:
 								stringBuilder.Append("||");
 								break;
-							case OperatorKind.Multiply:
+							case OperatorKind.Multiplication:
 								stringBuilder.Append("*");
 								break;
-							case OperatorKind.Pointer:
+							case OperatorKind.PointerIndirection:
 								stringBuilder.Append("@*");
 								break;
-							case OperatorKind.Subtract:
+							case OperatorKind.Subtraction:
 								stringBuilder.Append("-");
 								break;
 							case OperatorKind.Negation:
 								stringBuilder.Append("-");
 								break;
-							case OperatorKind.Add:
+							case OperatorKind.Addition:
 								stringBuilder.Append("+");
 								break;
-							case OperatorKind.Divide:
+							case OperatorKind.Division:
 								stringBuilder.Append("/");
 								break;
-							case OperatorKind.Equal:
+							case OperatorKind.ValueEquality:
 								stringBuilder.Append(HtmlContentProvider.Escape("=="));
 								break;
-							case OperatorKind.NotEqual:
+							case OperatorKind.ValueInequality:
 								stringBuilder.Append(HtmlContentProvider.Escape("!="));
 								break;
 						}

@@ -1,7 +1,6 @@
 using QuaneniaSoftware.Text.Analysis;
 using QuaneniaSoftware.Text.Languages.DotNet;
 using QuaneniaSoftware.Text.Parsing;
-using QuaneniaSoftware.Text.Reflection;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.Outlining;
 
 namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {

@@ -62,81 +62,81 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
       if (astNode == null) return;
       switch (astNode.Id) {
         // Accessors return rather than recurse, so the walk stops at an accessor body.
-        case CSharpAstNodeId.AccessorDeclaration:
+        case DotNetAstNodeIds.AccessorDeclaration:
           var accessorDeclaration = astNode as AccessorDeclaration;
           if (accessorDeclaration != null) AddAccessorDeclarationNodes(reader, accessorDeclaration);
           return;
-        case CSharpAstNodeId.ClassDeclaration:
+        case DotNetAstNodeIds.ClassDeclaration:
           var classDeclaration = astNode as ClassDeclaration;
           if (classDeclaration != null) AddClassDeclarationNodes(reader, classDeclaration);
           break;
-        case CSharpAstNodeId.DocumentationComment:
+        case DotNetAstNodeIds.DocumentationComment:
           var documentationComment = astNode as DocumentationComment;
           if (documentationComment != null) AddDocumentationCommentNodes(documentationComment);
           return;
-        case CSharpAstNodeId.EnumerationDeclaration:
+        case DotNetAstNodeIds.EnumerationDeclaration:
           var enumerationDeclaration = astNode as EnumerationDeclaration;
           if (enumerationDeclaration != null) AddEnumerationDeclarationNodes(reader, enumerationDeclaration);
           break;
-        case CSharpAstNodeId.EventDeclaration:
+        case DotNetAstNodeIds.EventDeclaration:
           var eventDeclaration = astNode as EventDeclaration;
           if (eventDeclaration != null) AddEventDeclarationNodes(reader, eventDeclaration);
           break;
-        case CSharpAstNodeId.ExternalAliasDirectiveSection:
+        case DotNetAstNodeIds.ExternalAliasDirectiveSection:
           var externalAliasDirectiveSection = astNode as ExternalAliasDirectiveSection;
           if (externalAliasDirectiveSection != null) AddExternalAliasDirectiveSectionNodes(externalAliasDirectiveSection);
           return;
-        case CSharpAstNodeId.InterfaceDeclaration:
+        case DotNetAstNodeIds.InterfaceDeclaration:
           var interfaceDeclaration = astNode as InterfaceDeclaration;
           if (interfaceDeclaration != null) AddInterfaceDeclarationNodes(reader, interfaceDeclaration);
           break;
-        case CSharpAstNodeId.MethodDeclaration:
+        case DotNetAstNodeIds.MethodDeclaration:
           var methodDeclaration = astNode as MethodDeclaration;
           if (methodDeclaration != null) AddMethodDeclarationNodes(reader, methodDeclaration);
           break;
-        case CSharpAstNodeId.NamespaceDeclaration:
+        case DotNetAstNodeIds.NamespaceDeclaration:
           var namespaceDeclaration = astNode as NamespaceDeclaration;
           if (namespaceDeclaration != null) AddNamespaceDeclarationNodes(reader, namespaceDeclaration);
           break;
-        case CSharpAstNodeId.OperatorDeclaration:
+        case DotNetAstNodeIds.OperatorDeclaration:
           var operatorDeclaration = astNode as OperatorDeclaration;
           if (operatorDeclaration != null) AddOperatorDeclarationNodes(reader, operatorDeclaration);
           break;
-        case CSharpAstNodeId.PropertyDeclaration:
+        case DotNetAstNodeIds.PropertyDeclaration:
           var propertyDeclaration = astNode as PropertyDeclaration;
           if (propertyDeclaration != null) AddPropertyDeclarationNodes(reader, propertyDeclaration);
           break;
-        case CSharpAstNodeId.RegionPreprocessorDirective:
+        case DotNetAstNodeIds.RegionPreprocessorDirective:
           var regionPreprocessorDirective = astNode as RegionPreprocessorDirective;
           if (regionPreprocessorDirective != null) AddRegionPreprocessorDirectiveNodes(regionPreprocessorDirective);
           break;
-        case CSharpAstNodeId.Constructor:
+        case DotNetAstNodeIds.ConstructorDeclaration:
           var constructorDeclaration = astNode as ConstructorDeclaration;
           if (constructorDeclaration != null) AddConstructorDeclarationNodes(reader, constructorDeclaration);
           break;
-        case CSharpAstNodeId.StructDeclaration:
+        case DotNetAstNodeIds.StructureDeclaration:
           var structDeclaration = astNode as StructureDeclaration;
           if (structDeclaration != null) AddStructDeclarationNodes(reader, structDeclaration);
           break;
-        case CSharpAstNodeId.UsingDirectiveSection:
+        case DotNetAstNodeIds.UsingDirectiveSection:
           var usingDirectiveSection = astNode as UsingDirectiveSection;
           if (usingDirectiveSection != null) AddUsingDirectiveSectionNodes(usingDirectiveSection);
           return;
         // These container and member kinds add no region themselves but are walked so nested
         // declarations inside them are still found.
-        case CSharpAstNodeId.ClassBody:
-        case CSharpAstNodeId.DelegateDeclaration:
-        case CSharpAstNodeId.EnumerationBody:
-        case CSharpAstNodeId.EnumerationMemberDeclaration:
-        case CSharpAstNodeId.EventBody:
-        case CSharpAstNodeId.FieldDeclaration:
-        case CSharpAstNodeId.InterfaceBody:
-        case CSharpAstNodeId.InterfaceEventDeclaration:
-        case CSharpAstNodeId.InterfaceMethodDeclaration:
-        case CSharpAstNodeId.InterfacePropertyDeclaration:
-        case CSharpAstNodeId.NamespaceBody:
-        case CSharpAstNodeId.PropertyBody:
-        case CSharpAstNodeId.StructureBody:
+        case DotNetAstNodeIds.ClassBody:
+        case DotNetAstNodeIds.DelegateDeclaration:
+        case DotNetAstNodeIds.EnumerationBody:
+        case DotNetAstNodeIds.EnumerationMemberDeclaration:
+        case DotNetAstNodeIds.EventBody:
+        case DotNetAstNodeIds.FieldDeclaration:
+        case DotNetAstNodeIds.InterfaceBody:
+        case DotNetAstNodeIds.InterfaceEventDeclaration:
+        case DotNetAstNodeIds.InterfaceMethodDeclaration:
+        case DotNetAstNodeIds.InterfacePropertyDeclaration:
+        case DotNetAstNodeIds.NamespaceBody:
+        case DotNetAstNodeIds.PropertyBody:
+        case DotNetAstNodeIds.StructureBody:
           break;
         // Any other node kind, such as statements and expressions, ends the walk, which keeps
         // method bodies from being searched.
@@ -403,7 +403,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					// Only region directives are outlined; other preprocessor directives and null
 					// entries are ignored.
 					if ((preprocessorDirective != null) &&
-							(preprocessorDirective.Id == CSharpAstNodeId.RegionPreprocessorDirective)) {
+							(preprocessorDirective.Id == DotNetAstNodeIds.RegionPreprocessorDirective)) {
 						this.AddRegionPreprocessorDirectiveNodes((preprocessorDirective as RegionPreprocessorDirective));
 					}
 				}

@@ -36,7 +36,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
     protected IDotNetContext CreateContext(TextSnapshotOffset offset) {
       CSharpContextFactory factory = new CSharpContextFactory();
 
-      return factory.CreateContext(offset, DotNetContextKind.NonVolatile);
+      return factory.CreateContext(offset, DotNetContextKind.ContainingInvocation);
     }
 
     /// <summary>
@@ -142,7 +142,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
       // The selection end is used so that with a forward selection the context follows the caret
       // position.
-      return factory.CreateContext(view.Selection.EndSnapshotOffset, DotNetContextKind.NonVolatile);
+      return factory.CreateContext(view.Selection.EndSnapshotOffset, DotNetContextKind.ContainingInvocation);
     }
 
     /// <summary>

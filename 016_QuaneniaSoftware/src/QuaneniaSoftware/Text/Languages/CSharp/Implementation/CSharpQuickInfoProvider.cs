@@ -13,6 +13,7 @@ using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
 using CSharpProviders;
 using Support;
+using Ordering = QuaneniaSoftware.Text.Utility.Ordering;
 
 
 namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation

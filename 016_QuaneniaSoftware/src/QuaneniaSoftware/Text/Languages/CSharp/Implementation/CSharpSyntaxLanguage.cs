@@ -1,10 +1,8 @@
 using QuaneniaSoftware.Text.Analysis;
 using QuaneniaSoftware.Text.Analysis.Implementation;
-using QuaneniaSoftware.Text.IO;
 using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
-using QuaneniaSoftware.Text.Reflection;
 using QuaneniaSoftware.Text.Implementation;
 using QuaneniaSoftware.Text.Tagging;
 using QuaneniaSoftware.Text.Tagging.Implementation;
@@ -15,7 +13,6 @@ using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementatio
 using System;
 using Text = QuaneniaSoftware.Text;
 using QuaneniaSoftware.Text.Languages.DotNet;
-using QuaneniaSoftware.Text.Languages.DotNet.Utility;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 
 namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {

@@ -1,6 +1,5 @@
 using QuaneniaSoftware.Text.Analysis.Implementation;
 using QuaneniaSoftware.Text.Parsing;
-using QuaneniaSoftware.Text.Reflection;
 
 namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 	/// <summary>

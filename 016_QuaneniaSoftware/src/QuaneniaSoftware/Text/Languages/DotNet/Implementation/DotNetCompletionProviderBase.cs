@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
 using Support;
 using Tables;

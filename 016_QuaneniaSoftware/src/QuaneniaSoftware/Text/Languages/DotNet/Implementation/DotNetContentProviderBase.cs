@@ -155,6 +155,80 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 			}
 		}
 
+		protected void AppendDocumentationComment(StringBuilder htmlSnippet, ITypeMemberDefinition typeMemberDef, string parameterName) {
+			if ((typeMemberDef == null) || (typeMemberDef.DeclaringType == null))
+				return;
+
+			var assemblyDocumentation = GetAssemblyDocumentation(typeMemberDef.DeclaringType.AssemblyName);
+			var docs = (assemblyDocumentation != null) ? assemblyDocumentation.GetDocumentation(typeMemberDef) : null;
+			var documentationComment = (docs != null) ? TransformDocumentationComment(docs.GetParameter(parameterName)) : null;
+			if (!string.IsNullOrEmpty(documentationComment)) {
+				htmlSnippet.Append("<div class=\"af_codeRangeCompleteTip_comment\">");
+				htmlSnippet.Append("<div class=\"af_codeRangeCompleteTip_row\"><b>");
+				htmlSnippet.Append(HtmlContentProvider.Escape(parameterName));
+				htmlSnippet.Append(":</b> ");
+				htmlSnippet.Append(documentationComment);
+				htmlSnippet.Append("</div></div>");
+			}
+		}
+
+		internal static void AppendIcon(StringBuilder htmlSnippet, string imageKey) {
+			if (!string.IsNullOrEmpty(imageKey))
+				htmlSnippet.Append("<img src=\"" + HtmlContentProvider.Escape(imageKey) + "\" />");
+		}
+
+		internal static string GetCommonImageKey(ITypeReference typeReference) {
+			ITypeDefinition typeDefinition = typeReference as ITypeDefinition;
+			if (typeDefinition == null)
+				return null;
+			if (typeDefinition.IsTypeParameter)
+				return CommonImage.TypeParameter.ToString();
+
+			string kind = (typeDefinition.Kind == TypeDefinitionKind.Unknown) ? null : typeDefinition.Kind.ToString();
+			switch (typeDefinition.Access) {
+				case TypeAccess.Public:
+					return kind + "Public";
+				case TypeAccess.Private:
+					return kind + "Private";
+				case TypeAccess.Family:
+					return kind + "Protected";
+				default:
+					return kind + "Internal";
+			}
+		}
+
+		internal static string GetCommonImageKey(ITypeMemberDefinition member) {
+			string kind;
+			switch (member.Kind) {
+				case TypeMemberDefinitionKind.Event:
+					kind = "Event";
+					break;
+				case TypeMemberDefinitionKind.Field:
+					kind = member.IsLiteral ? "Constant" : "Field";
+					break;
+				case TypeMemberDefinitionKind.Operator:
+					kind = "Operator";
+					break;
+				case TypeMemberDefinitionKind.Property:
+				case TypeMemberDefinitionKind.Indexer:
+					kind = "Property";
+					break;
+				default:
+					kind = member.IsExtension ? "ExtensionMethod" : "Method";
+					break;
+			}
+			switch (member.Access) {
+				case TypeMemberAccess.Public:
+					return kind + "Public";
+				case TypeMemberAccess.Private:
+					return kind + "Private";
+				case TypeMemberAccess.Family:
+					return kind + "Protected";
+				default:
+					return kind + "Internal";
+			}
+		}
+
 		/// <summary>
 		/// Returns the <see cref="IAssemblyDocumentation"/> for the specified <see cref="IAssemblyName"/>.
 		/// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuaneniaSoftware.Text.Analysis.Implementation;
-using QuaneniaSoftware.Text.Languages.LLParser.Syntax.Implementation;
 using QuaneniaSoftware.Text.Lexing;
 namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 {

@@ -9,14 +9,11 @@ using QuaneniaSoftware.Text.Languages.DotNet.Ast;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
-using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Context;
-using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Context.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Resolution;
 using QuaneniaSoftware.Text.Languages.DotNet.Resolution.Implementation;
 using QuaneniaSoftware.Text.Languages.VB;
 using QuaneniaSoftware.Text.Lexing;
-using QuaneniaSoftware.Utilities;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
@@ -38,7 +35,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		protected IDotNetContext CreateContext(TextSnapshotOffset offset) {
 			// Builds a new context for an arbitrary snapshot offset, using the same conditional
 			// kind as the view-based overload.
-			return new VBContextFactory().CreateContext(offset, DotNetContextKind.Conditional);
+			return new VBContextFactory().CreateContext(offset, DotNetContextKind.Self);
 		}
 
 		/// <summary>
@@ -124,7 +121,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			ITextSnapshotReader reader = view.GetReader();
 			IToken token = reader.Token;
 			// Only tokens lexed in the XML documentation comment state can start tag completion.
-			if ((token == null) || (token.LexicalStateId != (int)VBLexicalState.XmlDocumentationComment)) return;
+			if ((token == null) || (token.LexicalStateId != VBLexicalStateId.DocumentationComment)) return;
 
 			// See if the token contains "<" as the last character
 			bool tokenFound = true;
@@ -132,7 +129,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			// "<" directly before the caret. Otherwise no tag completion is offered. In that case,
 			// and when a "<" directly precedes the caret at a token boundary, tokenFound becomes
 			// false to mark that a bare "<" was just typed rather than a complete tag token.
-			if ((token.Id == (int)VBTokenId.XmlDocumentationCommentData) && (!reader.IsAtTokenStart)) {
+			if ((token.Id == (int)VBTokenId.DocumentationCommentText) && (!reader.IsAtTokenStart)) {
 				int tokenStartOffset = token.StartOffset;
 				int lessThanOffset = reader.Offset - 1;
 				if ((tokenStartOffset != lessThanOffset) || (reader.PeekCharacterReverse() != '<')) return;
@@ -151,7 +148,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				// pop. An end tag that finds the stack empty, or whose name differs from the
 				// popped one, becomes endTagName and stops the walk.
 				token = reader.ReadTokenReverse();
-				if ((token != null) && (token.Id == (int)VBTokenId.XmlDocumentationCommentData)) {
+				if ((token != null) && (token.Id == (int)VBTokenId.DocumentationCommentText)) {
 					// This is the last character of the preceding data token. When it is "/" or
 					// ">", the token already closes a tag, so the backward walk is skipped and
 					// endTagName stays null.
@@ -159,29 +156,24 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					if ((data != "/") && (data != ">")) {
 						while (token != null) {
 							switch (token.Id) {
-								case (int)VBTokenId.XmlDocumentationCommentData:
-								case (int)VBTokenId.XmlStartElementName:
-								case (int)VBTokenId.XmlEndElementName: {
+								case (int)VBTokenId.DocumentationCommentText:
+								case (int)VBTokenId.DocumentationCommentTag: {
 									string tokenText = reader.Snapshot.GetSubstring(token.TextRange);
 									
 									DocumentationCommentAutoCompleterBase.DocTag xmlToken = new DocumentationCommentAutoCompleterBase.DocTag(autoCompleter, tokenText);
 									switch(xmlToken.Kind) {
-										case DocumentationCommentAutoCompleterBase.TagKind.EndTag:
+										case DocumentationCommentAutoCompleterBase.TagKind.End:
 											if ((endTagNameStack.Count == 0) || (endTagNameStack.Pop() != xmlToken.Name)) {
 												endTagName = xmlToken.Name;
 												endTagsDone = true;
 											}
 											break;
-										case DocumentationCommentAutoCompleterBase.TagKind.StartTag:
+										case DocumentationCommentAutoCompleterBase.TagKind.Start:
 											endTagNameStack.Push(xmlToken.Name);
 											break;
 									}
 									break;
 								}
-								case (int)VBTokenId.XmlCDataEnd:
-								case (int)VBTokenId.XmlCDataStart:
-								case (int)VBTokenId.XmlCommentEnd:
-								case (int)VBTokenId.XmlCommentStart:
 									break;
 								// Any token outside the XML documentation set ends the backward
 								// walk, so the search never crosses into ordinary code.
@@ -209,15 +201,10 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			endTagsDone = false;
 			while (token != null) {
 				switch (token.Id) {
-					case (int)VBTokenId.XmlDocumentationCommentData:
-					case (int)VBTokenId.XmlEndElementName:
-					case (int)VBTokenId.XmlStartElementName:
+					case (int)VBTokenId.DocumentationCommentText:
+					case (int)VBTokenId.DocumentationCommentTag:
 						sb.Append(reader.Snapshot.GetSubstring(token.TextRange));
 						break;
-					case (int)VBTokenId.XmlCDataEnd:
-					case (int)VBTokenId.XmlCDataStart:
-					case (int)VBTokenId.XmlCommentEnd:
-					case (int)VBTokenId.XmlCommentStart:
 						break;
 					default:
 						endTagsDone = true;
@@ -497,7 +484,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			if (resolver != null) {
 				// Resolves "System." plus typeName through the project resolver. Only the first
 				// result is used, and only when it is a type result.
-				IResolverResultSet results = resolver.Resolve(new ResolverRequest(new QualifiedName(null, true, new SimpleName("System"), new SimpleName(typeName))));
+				IResolverResultSet results = resolver.Resolve(new ResolverRequest(new QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.QualifiedName(null, true, new QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.SimpleName("System"), new QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.SimpleName(typeName))));
 				
 				if ((results != null) && (results.Results.Count > 0)) {
 					ITypeResolverResult typeResult = results.Results[0] as ITypeResolverResult;
@@ -571,6 +558,15 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// <param name="result">The <see cref="ITypeMemberResolverResult"/> for which to get members.</param>
 		/// <param name="context">The <see cref="IDotNetContext"/> to add the type members for.</param>
 		[SuppressMessage("Microsoft.Globalization", "CA1303:Do not pass literals as localized parameters", MessageId="QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation.CompletionItem.#ctor(System.String,QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.IImageSourceProvider,QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.IContentProvider,System.String,System.String,System.Object)")]
+		private static bool IsEndContext(IDotNetContext context) {
+			TextSnapshotOffset offset = context.TargetSnapshotOffset ?? context.SnapshotOffset;
+			ITextSnapshotReader reader = offset.Snapshot.GetReader(offset.Offset);
+			IToken token = reader.ReadTokenReverse();
+			while ((token != null) && (token.Id == VBTokenId.Whitespace))
+				token = reader.ReadTokenReverse();
+			return (token != null) && (token.Id == VBTokenId.KeywordEnd);
+		}
+
 		private static void AddTypeMemberCompletions(Dictionary<string, ICompletionItem> completions, IProjectAssembly projectAssembly, ITypeMemberResolverResult result, IDotNetContext context) {
 			if (result.Member == null) return;
 			if (result.Member.IsHidden) return;
@@ -658,7 +654,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			if (view == null) throw new ArgumentNullException("view");
 			// The context is taken at the end of the selection, which is the caret position after
 			// typing.
-			return new VBContextFactory().CreateContext(view.Selection.EndSnapshotOffset, DotNetContextKind.Conditional);
+			return new VBContextFactory().CreateContext(view.Selection.EndSnapshotOffset, DotNetContextKind.Self);
 		}
 
 		/// <summary>
@@ -684,8 +680,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					if (token != null) 
 					{
 						switch (token.LexicalStateId) {
-							case (int)VBLexicalState.Operator:
-							case (int)VBLexicalState.XmlElement:
+							case VBLexicalStateId.DocumentationComment:
 								this.RequestSession(editor.ActiveView, false);
 								break;
 						}
@@ -704,7 +699,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						{
 							switch(doctoken.Id)
 							{
-								case (int)VBTokenId.XmlDocumentationCommentData:
+								case (int)VBTokenId.DocumentationCommentText:
 									this.RequestSession(editor.ActiveView, false);
 									break;
 								}
@@ -768,9 +763,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					if (cSLiteralExpression != null) {
 						switch (cSLiteralExpression.Kind) {
 							case LiteralExpressionKind.Character:
-							case LiteralExpressionKind.CharacterIncomplete:
 							case LiteralExpressionKind.String:
-							case LiteralExpressionKind.StringIncomplete:
 								return false;
 						}
 					}
@@ -894,23 +887,13 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						for (; token != null; token = reader.ReadTokenReverse()) {
 							switch(token.Id) {
 								// Skip space and comments
-								case (int)VBTokenId.Space:
+								case (int)VBTokenId.Whitespace:
 								case (int)VBTokenId.LineTerminator:
 								case (int)VBTokenId.LineContinuation:
-								case (int)VBTokenId.Comment:
-								case (int)VBTokenId.CommentBlockBegin:
-								case (int)VBTokenId.CommentBlockContent:
-								case (int)VBTokenId.CommentBlockEnd:
-								case (int)VBTokenId.XmlCDataStart:
-								case (int)VBTokenId.XmlCDataEnd:
-								case (int)VBTokenId.XmlCommentStart:
-								case (int)VBTokenId.XmlCommentEnd:
+								case (int)VBTokenId.CommentSingleLine:
 									break;
 
 								// Operator indicates attempt to type an operator followed by any of the characters to autocomplete on
-								case (int)VBTokenId.Operator:
-								case (int)VBTokenId.OperatorDecrement:
-								case (int)VBTokenId.OperatorIncrement:
 									{
 										// Only show where the context has a known location
 										IDotNetContext context = this.CreateContext(view);

@@ -35,16 +35,16 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						isFirst = false;
 
 						// Ref keyword
-						if ((parameter.Modifiers & ParameterModifiers.Ref) == ParameterModifiers.Ref)
+						if ((parameter.Modifiers & ParameterModifiers.ByReference) == ParameterModifiers.ByReference)
 							sb.Append("<span class=\"Keyword\">ByRef</span> ");
 
 						// In or out
-						if ((parameter.Modifiers & ParameterModifiers.In) == ParameterModifiers.In ||
-							(parameter.Modifiers & ParameterModifiers.Out) == ParameterModifiers.Out)
+						if ((parameter.Modifiers & ParameterModifiers.Input) == ParameterModifiers.Input ||
+							(parameter.Modifiers & ParameterModifiers.Output) == ParameterModifiers.Output)
 							sb.Append("ByVal ");
 
 						// Params keyword
-						if ((parameter.Modifiers & ParameterModifiers.Params) == ParameterModifiers.Params)
+						if ((parameter.Modifiers & ParameterModifiers.ParameterArray) == ParameterModifiers.ParameterArray)
 							sb.Append("<span class=\"Keyword\">ParamArray</span> ");
 
 						// Name
@@ -188,7 +188,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			// "</span> " after its keyword and modifiers so the span closes before the name; the
 			// default case returns null and no symbol is produced for unlisted node kinds.
 			switch (memberDecl.Id) {
-				case VBAstNodeIds.ConstructorDeclaration:
+				case DotNetAstNodeIds.ConstructorDeclaration:
 
 					// Subroutine keyword
 					sb.Append("Sub ");
@@ -214,7 +214,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case VBAstNodeIds.EnumerationMemberDeclaration:
+				case DotNetAstNodeIds.EnumerationMemberDeclaration:
 					sb.Append("Member ");
 					sb.Append("</span> ");
 
@@ -227,7 +227,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case VBAstNodeIds.EventDeclaration:
+				case DotNetAstNodeIds.EventDeclaration:
 
 					// Event keyword
 					sb.Append("Event ");
@@ -258,13 +258,13 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case VBAstNodeIds.FieldDeclaration:
+				case DotNetAstNodeIds.FieldDeclaration:
 
 					// Field keyword
 					FieldDeclaration fieldDecl = memberDecl as FieldDeclaration;
 					// One constant declarator makes the whole line show "Const"; otherwise "Dim"
 					// is used. A declaration with no declarators shows "Dim".
-					bool isConst = ((fieldDecl != null) && fieldDecl.HasDeclarators && fieldDecl.Declarators.Any(dclr => (dclr != null) && (dclr.Kind == VariableDeclaratorKind.ConstantField)));
+					bool isConst = ((fieldDecl != null) && fieldDecl.HasDeclarators && fieldDecl.Declarators.Any(dclr => (dclr != null) && (dclr.Kind == VariableDeclaratorKind.Constant)));
 					sb.Append(isConst ? "Const " : "Dim ");
 
 					// Modifiers
@@ -291,7 +291,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case VBAstNodeIds.InterfaceEventDeclaration:
+				case DotNetAstNodeIds.InterfaceEventDeclaration:
 
 					// Event keyword
 					sb.Append("Event ");
@@ -309,7 +309,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case VBAstNodeIds.InterfaceMethodDeclaration:
+				case DotNetAstNodeIds.InterfaceMethodDeclaration:
 
 					// Subroutine keyword
 					sb.Append("Sub ");
@@ -345,7 +345,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case VBAstNodeIds.MethodDeclaration:
+				case DotNetAstNodeIds.MethodDeclaration:
 
 					// Subroutine keyword
 					sb.Append("Sub ");
@@ -380,7 +380,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case VBAstNodeIds.PropertyDeclaration:
+				case DotNetAstNodeIds.PropertyDeclaration:
 
 					// Property keyword
 					sb.Append("Property ");
@@ -405,7 +405,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case VBAstNodeIds.InterfacePropertyDeclaration:
+				case DotNetAstNodeIds.InterfacePropertyDeclaration:
 
 					// Property keyword
 					sb.Append("Property ");
@@ -466,19 +466,19 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			StringBuilder sb = new StringBuilder("<pre><span style=\"font-size: 110%\">");
 			// Kinds not listed here get no keyword, yet still show modifiers and name.
 			switch (typeDecl.Id) {
-				case VBAstNodeIds.ClassDeclaration:
+				case DotNetAstNodeIds.ClassDeclaration:
 					sb.Append("Class ");
 					break;
-				case VBAstNodeIds.DelegateDeclaration:
+				case DotNetAstNodeIds.DelegateDeclaration:
 					sb.Append("Delegate ");
 					break;
-				case VBAstNodeIds.StructureDeclaration:
+				case DotNetAstNodeIds.StructureDeclaration:
 					sb.Append("Structure ");
 					break;
-				case VBAstNodeIds.EnumerationDeclaration:
+				case DotNetAstNodeIds.EnumerationDeclaration:
 					sb.Append("Enum ");
 					break;
-				case VBAstNodeIds.InterfaceDeclaration:
+				case DotNetAstNodeIds.InterfaceDeclaration:
 					sb.Append("Interface ");
 					break;
 			}

@@ -18,7 +18,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
         protected IDotNetContext CreateContext(TextSnapshotOffset offset)
         {
             var factory = new CSharpContextFactory();
-            var result = factory.CreateContext(offset, DotNetContextKind.Statement);
+            var result = factory.CreateContext(offset, DotNetContextKind.ContainingInvocation);
             return result;
         }
 
@@ -127,7 +127,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
         {
             if (view == null)
                 throw new System.ArgumentNullException(nameof(view));
-            return (new VBContextFactory()).CreateContext(view.Selection.EndSnapshotOffset, QuaneniaSoftware.Text.Languages.DotNet.DotNetContextKind.Statement);
+            return (new VBContextFactory()).CreateContext(view.Selection.EndSnapshotOffset, QuaneniaSoftware.Text.Languages.DotNet.DotNetContextKind.ContainingInvocation);
         }
 
         protected virtual void OnDocumentTextChanged(SyntaxEditor editor, EditorSnapshotChangedEventArgs e)

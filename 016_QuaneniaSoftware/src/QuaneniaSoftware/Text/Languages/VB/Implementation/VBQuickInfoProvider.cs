@@ -8,6 +8,7 @@ using QuaneniaSoftware.Text.Utility;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
 using Editor.IntelliPrompt;
+using Ordering = QuaneniaSoftware.Text.Utility.Ordering;
 
 namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 

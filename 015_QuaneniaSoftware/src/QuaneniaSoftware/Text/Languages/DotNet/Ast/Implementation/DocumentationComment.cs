@@ -3,7 +3,6 @@ using QuaneniaSoftware.Text.Languages.DotNet;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.Implementation;
-using QuaneniaSoftware.Text.RegularExpressions.Implementation;
 
 namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 	/// <summary>

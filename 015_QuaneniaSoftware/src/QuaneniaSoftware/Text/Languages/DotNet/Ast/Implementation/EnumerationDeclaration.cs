@@ -10,7 +10,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("LanguageDesigner", "12.2.572.0")]
 	public class EnumerationDeclaration : TypeDeclaration {
 	
-		private QuaneniaSoftware.Text.Languages.DotNet.Ast.QualifiedName aaz;
+		private QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName aaz;
 	
 		private QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.EnumerationBody aba;
 	
@@ -35,8 +35,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 		/// <summary>
 		/// Gets or sets the qualified name of the base type, if specified; or <c lang = "VB" >C#</c><c > null</c><c lang = "VB" > Nothing</c>.
 		/// </summary>
-		/// <value>A <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.QualifiedName"></see>.</value>
-		/// <remarks>The <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.QualifiedName"></see> class represents the name of
+		/// <value>A <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName"></see>.</value>
+		/// <remarks>The <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName"></see> class represents the name of
 		/// a type.</remarks>
 		public QualifiedName BaseType {
 			get {

@@ -5,7 +5,6 @@ using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.Implementation;
-using QuaneniaSoftware.Text.RegularExpressions.Implementation;
 
 namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 	/// <summary>

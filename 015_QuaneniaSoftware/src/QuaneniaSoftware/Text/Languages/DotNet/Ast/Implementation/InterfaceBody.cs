@@ -6,7 +6,6 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
     using System.ComponentModel.Design;
     using System.Diagnostics.CodeAnalysis;
     using QuaneniaSoftware.Text;
-    using QuaneniaSoftware.Text.Analyzers;
     using QuaneniaSoftware.Text.Implementation;
     using QuaneniaSoftware.Text.Languages.DotNet;
     using QuaneniaSoftware.Text.Languages.DotNet.Ast;

@@ -11,7 +11,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("LanguageDesigner", "12.2.572.0")]
 	public class InterfaceDeclaration : TypeDeclaration {
 	
-		private System.Collections.Generic.IList<QuaneniaSoftware.Text.Languages.DotNet.Ast.QualifiedName> abg;
+		private System.Collections.Generic.IList<QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName> abg;
 	
 		private QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.InterfaceBody abh;
 	
@@ -38,8 +38,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 		/// <summary>
 		/// Gets a list of base types.
 		/// </summary>
-		/// <value>A list of <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.QualifiedName"></see> objects.</value>
-		/// <remarks>The <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.QualifiedName"></see> class represents the name of 
+		/// <value>A list of <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName"></see> objects.</value>
+		/// <remarks>The <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName"></see> class represents the name of 
 		/// a type.</remarks>
 		public System.Collections.Generic.IList<QualifiedName> BaseTypes {
 			get {
@@ -49,9 +49,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 		}
 	
 		/// <summary>
-		/// Gets whether there are any <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.QualifiedName"></see> objects in the <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.InterfaceDeclaration.BaseTypes"></see> collection.
+		/// Gets whether there are any <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName"></see> objects in the <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.InterfaceDeclaration.BaseTypes"></see> collection.
 		/// </summary>
-		/// <value><b>True</b> if there are <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.QualifiedName"></see> objects; otherwise, <b>false</b>.</value>
+		/// <value><b>True</b> if there are <see cref="QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName"></see> objects; otherwise, <b>false</b>.</value>
 		public bool HasBaseTypes {
 			get {
 				return ((this.abg != null) && (this.abg.Count > 0));

@@ -3,10 +3,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 	using System.Collections.Generic;
 	using System.CodeDom.Compiler;
 	using QuaneniaSoftware.Text.Languages;
-	using QuaneniaSoftware.Text.Languages.DotNet.Resources;
 	using QuaneniaSoftware.Text.Parsing;
 	using QuaneniaSoftware.Text.Parsing.Implementation;
-	using QuaneniaSoftware.Text.Scopes;
 	using QuaneniaSoftware.Text.Utility;
 	
 	[GeneratedCode("LanguageDesigner", "12.2.572.0")]

@@ -1,6 +1,5 @@
 using QuaneniaSoftware.Text;
 using QuaneniaSoftware.Text.Languages.DotNet.Ast;
-using QuaneniaSoftware.Text.Languages.DotNet.Parsing;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.Implementation;

@@ -88,7 +88,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 
 			ReflectionModel.SimpleReturnMember result;
 			result = new ReflectionModel.SimpleReturnMember() { MemberName = name, MemberFlags = flags };
-			result.EventTypeRef = resolver.GetReference(reader.ReadInt32());
+			result.returnType = resolver.GetReference(reader.ReadInt32());
 
 			return result;
 		}
@@ -103,7 +103,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 
 			ReflectionModel.SimpleReturnTypeMember result;
 			result = new ReflectionModel.SimpleReturnTypeMember() { MemberName = name, MemberFlags = flags };
-			result.FieldTypeRef = resolver.GetReference(reader.ReadInt32());
+			result.returnType = resolver.GetReference(reader.ReadInt32());
 
 			return result;
 		}
@@ -122,7 +122,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 			// parameter is pointed back at the method so it knows its declaring member.
 			if ((typeParameters != null) && (typeParameters.Count > 0)) {
 				var result2 = new ReflectionModel.GenericMethodMember() { MemberName = name, MemberFlags = flags };
-				result2.TypeParameterList = typeParameters;
+				result2.typeParameters = typeParameters;
 				result = result2;
 				foreach (ReflectionModel.GenericParameterDefinition typeParameter in typeParameters)
 					typeParameter.declaringMember = result;
@@ -132,8 +132,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 
 			// The read order is type parameters, parameters and then return type, matching
 			// WriteMethod.
-			result.ParameterList = ReadParameters(reader, resolver, result);
-			result.ReturnTypeRef = resolver.GetReference(reader.ReadInt32());
+			result.parameters = ReadParameters(reader, resolver, result);
+			result.returnType = resolver.GetReference(reader.ReadInt32());
 
 			return result;
 		}
@@ -148,8 +148,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 
 			ReflectionModel.ReflectionNode result;
 			result = new ReflectionModel.ReflectionNode() { MemberName = name, MemberFlags = flags };
-			result.ParameterList = ReadParameters(reader, resolver, result);
-			result.ReturnTypeRef = resolver.GetReference(reader.ReadInt32());
+			result.parameters = ReadParameters(reader, resolver, result);
+			result.returnType = resolver.GetReference(reader.ReadInt32());
 
 			return result;
 		}
@@ -469,7 +469,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 				if (identifiers != null) {
 					var lastName = identifiers.LastOrDefault();
 					if ((lastName != null) && (lastName.HasTypeArguments) && (lastName.TypeArguments != null) && (lastName.TypeArguments.Count > 0))
-						reference.Attributes |= ReflectionModel.TypeReferenceBase.TypeFlags.IsGenericType;
+						reference.Attributes |= ReflectionModel.TypeReferenceBase.TypeFlags.Generic;
 				}
 			}
 		}
@@ -516,7 +516,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 						// The result holds only definitions, in index order. Plain references and
 						// type parameters stay reachable only through the table.
 						var type = (ReflectionModel.ReflectedType)entry.Type;
-						type.OwningAssemblyName = assemblyName;
+						type.AssemblyNameRef = assemblyName;
 						result.Add(type);
 						break;
 				}
@@ -697,15 +697,15 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 
 			var parameterFlags = (ReflectionModel.ParameterDefinition.ParameterModifiers2) 0;
 			if (parameter.IsByReference)
-				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.IsByReference;
+				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.ByReference;
 			if (parameter.IsExtension)
-				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.IsExtension;
+				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.Extension;
 			if (parameter.IsOptional)
-				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.IsOptional;
+				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.Optional;
 			if (parameter.IsOutput)
-				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.IsOutput;
+				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.Output;
 			if (parameter.IsParameterArray)
-				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.IsParameterArray;
+				parameterFlags |= ReflectionModel.ParameterDefinition.ParameterModifiers2.ParameterArray;
 
 			writer.Write((int) parameterFlags);
 
@@ -890,23 +890,23 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 			kind = type.Kind;
 			switch (kind) {
 				case TypeDefinitionKind.Class: {
-						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.KindClass;
+						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.ClassFlag;
 						break;
 					}
 				case TypeDefinitionKind.Delegate: {
-						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.KindDelegate;
+						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.DelegateFlag;
 						break;
 					}
 				case TypeDefinitionKind.Enumeration: {
-						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.KindEnumeration;
+						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.EnumerationFlag;
 						break;
 					}
 				case TypeDefinitionKind.Interface: {
-						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.KindInterface;
+						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.InterfaceFlag;
 						break;
 					}
 				case TypeDefinitionKind.Structure: {
-						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.KindStructure;
+						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.StructureFlag;
 						break;
 					}
 			}
@@ -916,7 +916,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 						break;
 					}
 				case TypeAccess.Assembly: {
-						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.AccessAssembly;
+						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.AccessInternal;
 						break;
 					}
 				case TypeAccess.Family: {
@@ -924,7 +924,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 						break;
 					}
 				case TypeAccess.FamilyOrAssembly: {
-						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.AccessFamilyAndAssembly;
+						flags |= ReflectionModel.TypeReferenceBase.TypeFlags.AccessFamilyOrAssembly;
 						break;
 					}
 				case TypeAccess.Public: {
@@ -933,23 +933,23 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 					}
 			}
 			if (type.IsAbstract)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsAbstract;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.Abstract;
 			if (type.IsAdvanced)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsAdvanced;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.Advanced;
 			if (type.IsExtension)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsExtension;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.Extension;
 			if (type.IsGenericType)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsGenericType;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.Generic;
 			if (type.IsGenericTypeDefinition)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsGenericTypeDefinition;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.GenericDefinition;
 			if (type.IsHidden)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsHidden;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.Hidden;
 			if (type.IsObsolete)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsObsolete;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.Obsolete;
 			if (type.IsSealed)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsSealed;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.Sealed;
 			if (type.IsStandardModule)
-				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.IsStandardModule;
+				flags |= ReflectionModel.TypeReferenceBase.TypeFlags.StandardModule;
 			writer.Write((int) flags);
 
 			WriteQualifiedName(writer, type.QualifiedName);
@@ -1014,81 +1014,81 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 
 			switch (member.Kind) {
 				case TypeMemberDefinitionKind.Constructor: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.KindConstructor;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Constructor;
 						break;
 					}
 				case TypeMemberDefinitionKind.Event: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.KindEvent;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Event;
 						break;
 					}
 				case TypeMemberDefinitionKind.Field: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.KindField;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Field;
 						break;
 					}
 				case TypeMemberDefinitionKind.Method: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.KindMethod;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Method;
 						break;
 					}
 				case TypeMemberDefinitionKind.Operator: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.KindOperator;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Operator;
 						break;
 					}
 				case TypeMemberDefinitionKind.Property: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.KindProperty;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Property;
 						break;
 					}
 			}
 			switch (member.Access) {
 				case TypeMemberAccess.Private: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.AccessPrivate;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Private;
 						break;
 					}
 				case TypeMemberAccess.Assembly: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.AccessAssembly;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Assembly;
 						break;
 					}
 				case TypeMemberAccess.Family: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.AccessFamily;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Family;
 						break;
 					}
 				case TypeMemberAccess.FamilyOrAssembly: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.AccessFamilyAndAssembly;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.FamilyOrAssembly;
 						break;
 					}
 				case TypeMemberAccess.Public: {
-						flags |= TypeMemberDefinitionBase.TypeMemberFlags.AccessPublic;
+						flags |= TypeMemberDefinitionBase.TypeMemberFlags.Public;
 						break;
 					}
 			}
 
 			if (member.IsAbstract)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsAbstract;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Abstract;
 			if (member.IsAdvanced)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsAdvanced;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Advanced;
 			if (member.IsDefault)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsDefault;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Default;
 			if (member.IsExtension)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsExtension;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Extension;
 			if (member.IsFinal)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsFinal;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Final;
 			if (member.IsGenericMethod)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsGenericMethod;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.GenericMethod;
 			if (member.IsGenericMethodDefinition)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsGenericMethodDefinition;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.GenericMethodDefinition;
 			if (member.IsHidden)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsHidden;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Hidden;
 			if (member.IsLiteral)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsLiteral;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Literal;
 			if (member.IsObsolete)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsObsolete;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Obsolete;
 			if (member.IsReadOnly)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsReadOnly;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.ReadOnly;
 			if (member.IsStatic)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsStatic;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Static;
 			if (member.IsVirtual)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsVirtual;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.Virtual;
 			if (member.IsWriteOnly)
-				flags |= TypeMemberDefinitionBase.TypeMemberFlags.IsWriteOnly;
+				flags |= TypeMemberDefinitionBase.TypeMemberFlags.WriteOnly;
 			writer.Write((int) flags);
 
 			// The body layout for each kind must match the corresponding Read method, in field

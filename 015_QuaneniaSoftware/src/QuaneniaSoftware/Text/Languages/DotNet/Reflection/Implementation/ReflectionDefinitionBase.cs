@@ -14,13 +14,13 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 	public abstract class TypeMemberDefinitionBase : IReflectionDefinition, ITypeMemberReference, ITypeMemberDefinition {
 
 		[Flags]
-		internal enum TypeMemberFlags {
+		internal enum TypeMemberFlags : long {
 			None = 0,
 			Constructor = 1,
 			Event = 2,
 			Field = 4,
 			Method = 8,
-			Nested = 16,
+			Operator = 16,
 			Property = 32,
 			KindMask = 63,
 			Private = 64,
@@ -29,12 +29,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 			FamilyOrAssembly = 384,
 			Public = 512,
 			AccessMask = 960,
-			Flag1024 = 1024,
-			Flag2048 = 2048,
+			GetAccessorRestricted = 1024,
+			SetAccessorRestricted = 2048,
 			Flag3072 = 3072,
-			Flag4096 = 4096,
-			Flag8192 = 8192,
-			Flag16384 = 16384,
+			PrivateAccessor = 4096,
+			AssemblyAccessor = 8192,
+			FamilyAccessor = 16384,
 			Flag24576 = 24576,
 			Flag28672 = 28672,
 			Abstract = 32768,
@@ -52,6 +52,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 			Static = 134217728,
 			Virtual = 268435456,
 			WriteOnly = 536870912,
+			AttributeTargetsMethod = 0x100000000,
+			AttributeTargetsProperty = 0x200000000,
+			HasFixedAttribute = 0x400000000,
 		}
 
 		/// <summary>
@@ -301,15 +304,15 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 		public TypeMemberDefinitionKind Kind {
 			get {
 				// Each kind is one bit. A value with no kind bit, or with several kind bits set
-				// (for example 9 = Constructor | Method), falls through to None.
+				// (for example 9 = Constructor | Method), falls through to Unknown.
 				switch ((this.MemberFlags & TypeMemberFlags.KindMask)) {
 					case TypeMemberFlags.Constructor: return TypeMemberDefinitionKind.Constructor;
 					case TypeMemberFlags.Event: return TypeMemberDefinitionKind.Event;
 					case TypeMemberFlags.Field: return TypeMemberDefinitionKind.Field;
 					case TypeMemberFlags.Method: return TypeMemberDefinitionKind.Method;
-					case TypeMemberFlags.Nested: return TypeMemberDefinitionKind.NestedType;
+					case TypeMemberFlags.Operator: return TypeMemberDefinitionKind.Operator;
 					case TypeMemberFlags.Property: return TypeMemberDefinitionKind.Property;
-					default: return TypeMemberDefinitionKind.None;
+					default: return TypeMemberDefinitionKind.Unknown;
 				}
 			}
 		}

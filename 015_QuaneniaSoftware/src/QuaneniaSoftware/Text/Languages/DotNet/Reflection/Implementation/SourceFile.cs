@@ -1,6 +1,5 @@
 namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation
 {
-    using QuaneniaSoftware.Collections.ObjectModel;
     using System;
     using System.Text;
     using Resources2;

@@ -1,9 +1,7 @@
 using System;
 using System.Text;
-using QuaneniaSoftware.Text.Languages.CSharp.Ast.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;
-using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Intrinsics;
 using QuaneniaSoftware.Text.Languages.DotNet.Resolution;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
 
@@ -38,6 +36,42 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation.ContentProviders
 			// Only the result is null-checked here; the project assembly is passed straight to the
 			// base constructor.
 			this.includeImage = includeImage;
+		}
+
+		public override string GetHtmlSnippet() {
+			ITypeDefinition typeDefinition = this.result.Type as ITypeDefinition;
+			if (typeDefinition == null)
+				return null;
+
+			StringBuilder htmlSnippet = new StringBuilder();
+			if (this.includeImage) {
+				DotNetContentProviderBase.AppendIcon(htmlSnippet, GetCommonImageKey(typeDefinition));
+				htmlSnippet.Append(" ");
+			}
+			string kindKeyword = null;
+			switch (typeDefinition.Kind) {
+				case TypeDefinitionKind.Class:
+					kindKeyword = "class";
+					break;
+				case TypeDefinitionKind.Delegate:
+					kindKeyword = "delegate";
+					break;
+				case TypeDefinitionKind.Enumeration:
+					kindKeyword = "enum";
+					break;
+				case TypeDefinitionKind.Interface:
+					kindKeyword = "interface";
+					break;
+				case TypeDefinitionKind.Structure:
+					kindKeyword = "struct";
+					break;
+			}
+			if ((kindKeyword != null) && !typeDefinition.IsTypeParameter)
+				htmlSnippet.Append("<b>" + kindKeyword + "</b> ");
+			CSharpContentProviderBase.AppendTypeReference(htmlSnippet, typeDefinition, TypeReferenceDisplayOptions.FullName | TypeReferenceDisplayOptions.CanHighlightTypeNames, "<span class='nameColor'>");
+			this.AppendInitializer(htmlSnippet);
+			this.AppendDocumentationComment(htmlSnippet, typeDefinition);
+			return htmlSnippet.ToString();
 		}
 
 		/// <summary>

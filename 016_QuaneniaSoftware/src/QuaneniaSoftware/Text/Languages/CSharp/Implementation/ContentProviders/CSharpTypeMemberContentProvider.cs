@@ -61,7 +61,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation.ContentProviders
 				}
 			}
 			if (this.includeImage == true) {
-				DotNetContentProviderBase.AppendIcon(builder, this.GetCommonImageKey(member));
+				DotNetContentProviderBase.AppendIcon(builder, GetCommonImageKey(member));
 				builder.Append(" ");
 			}
 			// Literal fields are shown with a const keyword ahead of the return type.

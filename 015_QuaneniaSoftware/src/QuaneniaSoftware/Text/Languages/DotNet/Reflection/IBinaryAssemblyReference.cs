@@ -1,0 +1,4 @@
+namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection {
+	public interface IBinaryAssemblyReference : IAssemblyReference {
+	}
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+namespace QuaneniaSoftware.Text.Languages.DotNet.Resolution {
+	public interface IResolverResultCollection : IList<IResolverResult> {
+	}
+}

@@ -1,0 +1,4 @@
+namespace QuaneniaSoftware.Text.Languages.DotNet.Resolution {
+	public interface ITypeResolverResult : IResolverResult {
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using QuaneniaSoftware.Text.Languages.CSharp.Implementation;
+using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
+using QuaneniaSoftware.Text.Languages.DotNet.Resolution.Implementation;
+using QuaneniaSoftware.Text.Languages.VB.Implementation;
+using Xunit;
+
+namespace dorbevo.Tests.DotNet
+{
+	public class DotNetTests
+	{
+		// The lexers name their lexical states from the hidden string table, so lexing stops there.
+		[Fact]
+		public void LexingStopsAtTheStringTable()
+		{
+			Assert.Contains("string table", Assert.Throws<NotSupportedException>(() => new CSharpLexer()).Message);
+			Assert.Contains("string table", Assert.Throws<NotSupportedException>(() => new VBLexer()).Message);
+		}
+
+		[Fact]
+		public void ParsingStopsAtTheMissingGrammarRules()
+		{
+			Assert.Contains("grammar", Assert.Throws<NotSupportedException>(() => CSharpParser.ParseExpression("a.b(1)")).Message);
+		}
+
+		[Fact]
+		public void LoadingAssemblyMetadataStopsAtTheStringTable()
+		{
+			var project = new CSharpProjectAssembly("Test");
+			Assert.Contains("string table", Assert.Throws<NotSupportedException>(() => project.AssemblyReferences.AddMsCorLib()).Message);
+		}
+
+		// A compilation unit as the parser would build it for "namespace Shapes { interface Circle { } }".
+		[Theory]
+		[InlineData("Circle", "Circle")]
+		[InlineData("Square", null)]
+		public void ResolvesAQualifiedNameAgainstTheProjectModel(string typeName, string expected)
+		{
+			var project = new CSharpProjectAssembly("Test");
+			var namespaceDeclaration = new NamespaceDeclaration { Name = new QualifiedName(), Body = new NamespaceBody() };
+			namespaceDeclaration.Name.Identifiers.Add(new SimpleName { Text = "Shapes" });
+			namespaceDeclaration.Body.Members.Add(new InterfaceDeclaration { Name = new SimpleName { Text = "Circle" } });
+			var compilationUnit = new CompilationUnit();
+			compilationUnit.Members.Add(namespaceDeclaration);
+			project.SourceFiles.Add("Shapes.cs", compilationUnit);
+
+			var name = new QualifiedName();
+			name.Identifiers.Add(new SimpleName { Text = "Shapes" });
+			name.Identifiers.Add(new SimpleName { Text = typeName });
+			var result = project.Resolver.Resolve(new ResolverRequest(name)).Results.FirstOrDefault();
+
+			Assert.Equal(expected, result?.Name);
+		}
+	}
+}
