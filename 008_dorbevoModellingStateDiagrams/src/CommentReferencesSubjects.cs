@@ -30,6 +30,9 @@ namespace dorbevo.Modelling.StateDiagrams
 		/// </summary>
 		public static readonly new global::System.Guid DomainClassId = new global::System.Guid(0xf4e741cd, 0xda2a, 0x4895, 0x89, 0x64, 0xb1, 0xb8, 0x80, 0x15, 0x2b, 0x85);
 
+		/// <summary>Tag of the collection of a comment's subject references.</summary>
+		public static readonly global::System.Xml.XmlQualifiedName SubjectsCollectionElementName = new global::System.Xml.XmlQualifiedName("subjects");
+
 		/// <summary>
 		/// Creates an instance.
 		/// </summary>

@@ -941,6 +941,14 @@ namespace dorbevo.Modelling.StateDiagrams
 		}
 
 		/// <summary>
+		/// The combined label: Guard, and "/" with Effect when there is an effect.
+		/// </summary>
+		public string GetEventGuardEffectLabelValue()
+		{
+			return GetHasEffectValue() ? this.Guard + "/" + this.Effect : this.Guard;
+		}
+
+		/// <summary>
 		/// An edited combined label is split on '/'. The part before the first slash becomes Guard
 		/// and the part after it becomes Effect. For example "x&gt;0/beep" gives Guard "x&gt;0" and
 		/// Effect "beep", and "a/b/c" gives Guard "a" and Effect "b", with "c" dropped. "a/" gives

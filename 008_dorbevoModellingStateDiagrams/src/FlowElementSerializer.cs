@@ -99,7 +99,7 @@ namespace dorbevo.Modelling.StateDiagrams
 			string localName = reader.LocalName;
 			// The comparison is culture-sensitive, so a tag that differs from the written name
 			// only by case or culture rules may not match.
-			if ((string.Compare(localName, "${0}", System.StringComparison.CurrentCulture) == 0))
+			if ((string.Compare(localName, "flowTo", System.StringComparison.CurrentCulture) == 0))
 			{
 				// An empty Flows element holds no links; skipping it keeps the reader past the
 				// tag.
@@ -165,6 +165,26 @@ namespace dorbevo.Modelling.StateDiagrams
 					}
 				}
 			}
+		}
+
+		///<summary>Creates an instance of the derived class whose tag the reader is on, or null.</summary>
+		public override Microsoft.VisualStudio.Modeling.ModelElement TryCreateInstance(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, System.Xml.XmlReader reader, Microsoft.VisualStudio.Modeling.Partition partition)
+		{
+			Microsoft.VisualStudio.Modeling.ModelElement instance = null;
+			if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
+			{
+				if (this.derivedClasses == null)
+				{
+					this.ConstructDerivedClassesLookupTable(serializationContext, partition.DomainDataDirectory);
+				}
+				Microsoft.VisualStudio.Modeling.DomainClassInfo derivedClassInfo = null;
+				if (this.derivedClasses.TryGetValue(reader.LocalName, out derivedClassInfo) && derivedClassInfo != null)
+				{
+					FlowElementSerializer serializer = serializationContext.Directory.GetSerializer(derivedClassInfo.Id) as FlowElementSerializer;
+					instance = serializer.CreateInstance(serializationContext, reader, partition);
+				}
+			}
+			return instance;
 		}
 
 		///<summary>Creates an instance of the element being deserialized.
@@ -233,15 +253,15 @@ namespace dorbevo.Modelling.StateDiagrams
 		{
 			if ((serializationContext == null))
 			{
-				throw new System.ArgumentNullException("${1}");
+				throw new System.ArgumentNullException("serializationContext");
 			}
 			if ((reader == null))
 			{
-				throw new System.ArgumentNullException("${2}");
+				throw new System.ArgumentNullException("reader");
 			}
 			if ((sourceRolePlayer == null))
 			{
-				throw new System.ArgumentNullException("${3}");
+				throw new System.ArgumentNullException("sourceRolePlayer");
 			}
 			if ((partition == null))
 			{
@@ -355,7 +375,7 @@ namespace dorbevo.Modelling.StateDiagrams
 		{
 			// This element type cannot be written as a short reference; the request is only
 			// reported and nothing is written.
-			StateDiagramsSerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, "${4}");
+			StateDiagramsSerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, "FlowElement");
 		}
 
 		///<summary>Serializes the specified element</summary>
@@ -390,7 +410,7 @@ namespace dorbevo.Modelling.StateDiagrams
 				// Flows tag only appears in hand-edited files.
 				if ((relLinks.Count > 0))
 				{
-					writer.WriteStartElement("${0}");
+					writer.WriteStartElement("flowTo");
 					foreach (Flow relLink in relLinks)
 					{
 						// Stops at the first failure but still closes the wrapper, so the output

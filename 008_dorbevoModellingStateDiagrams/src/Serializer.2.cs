@@ -100,7 +100,7 @@ namespace dorbevo.Modelling.StateDiagrams
 		public override string XmlTagName
 		{
 			[DebuggerStepThrough]
-			get { return ""; }
+			get { return "comment"; }
 		}
 		// The XmlTag name used when serializing a moniker to this element.
 		public override string MonikerTagName

@@ -13,7 +13,7 @@ namespace dorbevo.Modelling.StateDiagrams
 		
 		private void WriteExtensiblePropertyValues(global::Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, global::Microsoft.VisualStudio.Modeling.ModelElement element, global::System.Xml.XmlWriter writer, global::Microsoft.VisualStudio.Modeling.RootElementSettings rootElementSettings)
 		{
-			customExtensiblePropertySerializer.Serialize(writer, ((global::Microsoft.VisualStudio.Modeling.IExtensiblePropertiesObject)element).GetExtensiblePropertyInstanceValues());
+			customExtensiblePropertySerializer.Serialize(writer, ((global::dorbevo.Modelling.StateDiagrams.IExtensiblePropertiesObject)element).GetExtensiblePropertyInstanceValues());
 		}
 		
 		private void ReadExtensiblePropertyValues(global::Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, global::Microsoft.VisualStudio.Modeling.ModelElement element, global::System.Xml.XmlReader reader)
@@ -39,7 +39,7 @@ namespace dorbevo.Modelling.StateDiagrams
 				// path. After a failure the list is still null, so nothing is set.
 				if (extensiblePropertyInstances != null)
 				{
-					((global::Microsoft.VisualStudio.Modeling.IExtensiblePropertiesObject)element).SetExtensiblePropertyInstanceValues(extensiblePropertyInstances);
+					((global::dorbevo.Modelling.StateDiagrams.IExtensiblePropertiesObject)element).SetExtensiblePropertyInstanceValues(extensiblePropertyInstances);
 				}
 			}
 		}

@@ -28,6 +28,13 @@ namespace dorbevo.Modelling.StateDiagrams
 		/// </summary>
 		public const string ResourceBaseName = "dorbevo.Modelling.StateDiagrams.GeneratedCode.DomainModelResx";
 
+		/// <summary>
+		/// Namespace of the state diagram files, of their schema and of the extensions' metadata.
+		/// </summary>
+		public const string DslNamespace = "http://www.dorbevo-engineering.de/modelling/dsl/stateDiagrams";
+		public const string SchemaNamespace = DslNamespace;
+		public const string StateDiagramsExtensionMetadataFilter = "dsl=" + DslNamespace;
+
 		#region Constructor, domain model Id
 		/// <summary>
 		/// Constructor.
@@ -147,8 +154,8 @@ namespace dorbevo.Modelling.StateDiagrams
 			// role.
 			return new DomainRolePlayerInfo[]
 			{
-				new DomainRolePlayerInfo(typeof(Flow), "From", Flow.FlowFromDomainRoleId),
-				new DomainRolePlayerInfo(typeof(Flow), "To", Flow.FlowToDomainRoleId),
+				new DomainRolePlayerInfo(typeof(Flow), "FlowFrom", Flow.FlowFromDomainRoleId),
+				new DomainRolePlayerInfo(typeof(Flow), "FlowTo", Flow.FlowToDomainRoleId),
 				new DomainRolePlayerInfo(typeof(StateGraphHasComments), "StateGraph", StateGraphHasComments.StateGraphDomainRoleId),
 				new DomainRolePlayerInfo(typeof(StateGraphHasComments), "Comment", StateGraphHasComments.CommentDomainRoleId),
 				new DomainRolePlayerInfo(typeof(CommentReferencesSubjects), "Comment", CommentReferencesSubjects.CommentDomainRoleId),

@@ -19,6 +19,9 @@ namespace dorbevo.Modelling.StateDiagrams
 	/// </summary>
 	public abstract class StateDiagramsSerializationBehaviorBase : DomainXmlSerializationBehavior
 	{
+		/// <summary>Attribute holding the file format version.</summary>
+		public const string VersionAttributeName = "dslVersion";
+
 		#region Constants
 		public const string DomainModelXmlNamespace = "http://www.statemodels.example/dsltools/State";
 		#endregion

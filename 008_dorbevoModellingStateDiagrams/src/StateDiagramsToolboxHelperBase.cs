@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Resources;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Drawing.Design;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Design;
 using Microsoft.VisualStudio.Modeling.Diagrams;

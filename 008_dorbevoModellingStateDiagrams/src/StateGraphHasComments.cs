@@ -25,6 +25,9 @@ namespace dorbevo.Modelling.StateDiagrams
 		/// </summary>
 		public static readonly global::System.Guid DomainClassId = new global::System.Guid(0xbc6bdb8e, 0xdf30, 0x4765, 0xa3, 0xdb, 0xf6, 0x68, 0x98, 0xc2, 0xcc, 0xa9);
 
+		/// <summary>Tag of the relationship in full form.</summary>
+		public const string XmlTagName = "stateGraphHasComments";
+
 		/// <summary>
 		/// StateGraph domain role Id.
 		/// </summary>

@@ -10,7 +10,7 @@ namespace dorbevo.Modelling.StateDiagrams
 	[Microsoft.VisualStudio.Modeling.Design.DescriptionResource("dorbevo.Modelling.StateDiagrams.StateShape.Description", typeof(global::dorbevo.Modelling.StateDiagrams.StateDiagramsDomainModel), "dorbevo.Modelling.StateDiagrams.GeneratedCode.DomainModelResx")]
 	[Microsoft.VisualStudio.Modeling.DomainModelOwner(typeof(global::dorbevo.Modelling.StateDiagrams.StateDiagramsDomainModel))]
 	[global::System.CLSCompliant(true)]
-	public abstract class StateShapeBase : global::Microsoft.VisualStudio.Modeling.Diagrams.AbstractGeometryShape
+	public abstract class StateShapeBase : global::dorbevo.Modelling.StateDiagrams.AbstractGeometryShape
 	{
 		#region Constructor, domain class Id
 		/// <summary>

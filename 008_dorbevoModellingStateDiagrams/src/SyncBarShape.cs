@@ -6,6 +6,7 @@ namespace dorbevo.Modelling.StateDiagrams
 	using System.Windows.Forms;
 	using Microsoft.VisualStudio.Modeling;
 	using Microsoft.VisualStudio.Modeling.Diagrams;
+	using Microsoft.VisualStudio.Modeling.Design;
 
 	/// <summary>
 	/// DomainModel StateDiagrams, Shape SyncBarShape

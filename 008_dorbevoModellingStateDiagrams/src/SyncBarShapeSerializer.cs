@@ -12,7 +12,7 @@ namespace dorbevo.Modelling.StateDiagrams
 	/// AbstractGeometryShape derived class that draws the syncbar diagram symbol.
 	/// </para>
 	/// </summary>
-	public class SyncBarShapeSerializer : Microsoft.VisualStudio.Modeling.Diagrams.AbstractGeometryShapeSerializer
+	public class SyncBarShapeSerializer : AbstractGeometryShapeSerializer
 	{
 		#region Methods
 

@@ -67,7 +67,7 @@ namespace dorbevo.Modelling.StateDiagrams.DslPackage {
 		FileOptions = RelatedFileType.FileName)]
 	[ProvideRelatedFileAttribute(".tastate", ".diagram", ProjectSystem = "{F184B08F-C81C-45F6-A57F-5ABD9991F28F}",
 		FileOptions = RelatedFileType.FileName)]
-	[Microsoft.VisualStudio.Modeling.Shell.ProvideBindingPath] // Definition dll needs to be on VS binding path
+	[Microsoft.VisualStudio.Shell.ProvideBindingPath] // Definition dll needs to be on VS binding path
 	// Provide toolbox group
 	[ProvideStaticToolboxGroup(@"@StateChartsToolboxTab;dorbevo.Modelling.StateDiagrams.Dsl.10.dll", "dorbevo.Modelling.StateDiagrams.DslPackage.StateChartsToolboxTab")]
 	// Provide items for StateCharts Tasks

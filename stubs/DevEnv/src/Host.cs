@@ -227,30 +227,33 @@ namespace DevEnv
 				Out.WriteLine(label + " is disabled");
 				return;
 			}
-			Timer timer = null;
-			if (dialogAnswer != null)
-			{
-				timer = new Timer { Interval = 200 };
-				timer.Tick += (sender, e) => AnswerDialog();
-				timer.Start();
-			}
+			Timer timer = new Timer { Interval = 200 };
+			timer.Tick += (sender, e) => AnswerDialog();
+			timer.Start();
 			try
 			{
 				command.Invoke();
 			}
 			finally
 			{
-				timer?.Dispose();
+				timer.Dispose();
 			}
 		}
 
-		/// <summary>Answers an open modal file dialog with the path given by "answer", as a user typing it would.</summary>
+		/// <summary>Answers an open modal file dialog with the path given by "answer", as a user typing it would; a
+		/// message box is closed with its default button, and its caption printed.</summary>
 		private void AnswerDialog()
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
 			{
 				Control box = Controls(form).FirstOrDefault(c => c is TextBox || (c as ComboBox)?.DropDownStyle == ComboBoxStyle.DropDown);
-				if (box == null || form.AcceptButton == null)
+				if (box == null && form.GetType().Name == "MessageBoxForm")
+				{
+					Out.WriteLine("message box: " + form.Text);
+					form.BeginInvoke(new Action(form.Close));
+					continue;
+				}
+				if (box == null || form.AcceptButton == null || dialogAnswer == null)
 					continue;
 				box.Text = dialogAnswer;
 				dialogAnswer = null;

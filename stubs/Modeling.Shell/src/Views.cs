@@ -24,6 +24,7 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 
 		public object GetService(Type serviceType)
 		{
+			if (serviceType == typeof(EnvDTE.DTE)) return serviceProvider?.GetService(serviceType) ?? DteStandIn.Instance;
 			return serviceType == typeof(ISelectionService) ? this : serviceProvider?.GetService(serviceType);
 		}
 

@@ -402,6 +402,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		public virtual void OnInitialize() { InitializeInstanceResources(); }
 
 		public static Decorator FindDecorator(IList<Decorator> decorators, string decoratorName) { return decorators.FirstOrDefault(d => d.Field.Name == decoratorName); }
+		public static T FindDecorator<T>(IList<Decorator> decorators, string decoratorName) where T : Decorator { return FindDecorator(decorators, decoratorName) as T; }
 		public static ShapeField FindShapeField(IList<ShapeField> shapeFields, string fieldName) { return shapeFields.FirstOrDefault(f => f.Name == fieldName); }
 		public static void AssociateValueWith(Store store, Guid propertyId) { }
 
@@ -562,9 +563,12 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
 	public class PropertyChangedEventArgs : EventArgs
 	{
-		public PropertyChangedEventArgs(ModelElement element, string propertyName) { ModelElement = element; PropertyName = propertyName; }
+		public PropertyChangedEventArgs(ModelElement element, string propertyName, object oldValue, object newValue)
+		{ ModelElement = element; PropertyName = propertyName; OldValue = oldValue; NewValue = newValue; }
 		public ModelElement ModelElement { get; }
 		public string PropertyName { get; }
+		public object OldValue { get; }
+		public object NewValue { get; }
 	}
 
 	[DomainObjectId("b2f2d8e5-56bb-4a9f-8b0d-6f8a4c6d1e0d")]

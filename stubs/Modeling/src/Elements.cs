@@ -13,6 +13,7 @@ namespace Microsoft.VisualStudio.Modeling
 	{
 		public static readonly Guid DomainClassId = new Guid("4a1ed6e4-5ab9-4d7e-a9b3-b0dfa7e8ae3a");
 		internal readonly Dictionary<Guid, List<ElementLink>> roleLinks = new Dictionary<Guid, List<ElementLink>>();
+		internal bool initializing;
 
 		protected ModelElement(Partition partition, params PropertyAssignment[] propertyAssignments)
 		{
@@ -23,9 +24,11 @@ namespace Microsoft.VisualStudio.Modeling
 			foreach (var a in assignments)
 				if (a.PropertyId == ElementFactory.IdPropertyAssignment) Id = (Guid)a.Value;
 			Store.AddElement(this);
+			initializing = true;
 			foreach (var a in assignments)
 				if (a.PropertyId != ElementFactory.IdPropertyAssignment)
 					Store.DomainDataDirectory.GetDomainProperty(a.PropertyId).SetValue(this, a.Value);
+			initializing = false;
 			if (!(this is ElementLink)) Store.RaiseAdded(this);
 		}
 

@@ -77,6 +77,7 @@ namespace Microsoft.VisualStudio.Modeling
 
 		internal void OnPropertyChanged(ModelElement element, DomainPropertyInfo property, object oldValue, object newValue)
 		{
+			if (element.initializing) return;
 			Record(() => property.SetValue(element, oldValue));
 			Raise(new ElementPropertyChangedEventArgs(element, property, oldValue, newValue), element);
 		}
