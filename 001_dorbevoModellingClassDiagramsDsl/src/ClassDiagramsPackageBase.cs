@@ -5,7 +5,7 @@ using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Modeling.Shell.ExtensionEnablement;
 using Microsoft.VisualStudio.Modeling.Design;
-using dorbevo.Modelling.ClassDiagrams.Dsl;
+using dorbevo.Modelling.ClassDiagrams;
 using Microsoft.VisualStudio;
 using dorbevo.Modelling.ClassDiagrams.DslPackage.ExtensionEnablement;
 using System.Collections.Generic;
@@ -30,7 +30,7 @@ namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 		Style = VsDockStyle.Tabbed,
 		Window = "{3AE79031-E1BC-11D0-8F78-00A0C9110057}")]
 	[ComVisible(true)]
-	[Microsoft.VisualStudio.Modeling.Shell.ProvideBindingPath]
+	[Microsoft.VisualStudio.Shell.ProvideBindingPath]
 	[ProvideXmlEditorChooserBlockSxSWithXmlEditor("ClassDiagrams", typeof(ClassDiagramsEditorFactory))]
 	[ProvideStaticToolboxGroup("@Class DiagramsToolboxTab;dorbevo.Modelling.ClassDiagrams.Dsl.10.dll", "dorbevo.Modelling.ClassDiagrams.DslPackage.Class DiagramsToolboxTab")]
 	[ProvideStaticToolboxItem("dorbevo.Modelling.ClassDiagrams.DslPackage.Class DiagramsToolboxTab", "@ModelClassToolboxItem;dorbevo.Modelling.ClassDiagrams.Dsl.10.dll", "dorbevo.Modelling.ClassDiagrams.DslPackage.ModelClassToolboxItem", 
@@ -120,7 +120,7 @@ namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 			base.Initialize();
 			// Passing the package as the service provider lets each doc data and view built by the
 			// factory reach package services.
-			EditorFactory editorFactory = new ClassDiagramsEditorFactory(this);
+			ModelingEditorFactory editorFactory = new ClassDiagramsEditorFactory(this);
 			this.RegisterEditorFactory(editorFactory);
 			// The helper is created before SetupDynamicToolbox, which needs it in order to build
 			// toolbox items.

@@ -12,7 +12,7 @@ using Microsoft.VisualStudio.Modeling.Diagrams.ExtensionEnablement;
 using Microsoft.VisualStudio.Modeling.Shell;
 using Microsoft.VisualStudio.Modeling.Shell.ExtensionEnablement;
 using Microsoft.VisualStudio.Shell.Interop;
-using dorbevo.Modelling.ClassDiagrams.Dsl;
+using dorbevo.Modelling.ClassDiagrams;
 
 namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 {

@@ -2,7 +2,7 @@ using System;
 using Microsoft.VisualStudio.Modeling.Shell;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using dorbevo.Modelling.ClassDiagrams.Dsl;
+using dorbevo.Modelling.ClassDiagrams;
 
 namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 {
@@ -30,7 +30,7 @@ namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 			{
 				// The title is looked up by resource key at runtime. If the key is renamed in the
 				// resources, the lookup returns null and the window shows no title.
-				return dorbevo.Modelling.ClassDiagrams.Dsl.ClassDiagramsDomainModel.SingletonResourceManager.GetString("ClassDiagramsExplorerWindowTitle");
+				return dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel.SingletonResourceManager.GetString("ClassDiagramsExplorerWindowTitle");
 			}
 		}
 

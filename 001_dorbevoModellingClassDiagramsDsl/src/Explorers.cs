@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
-using dorbevo.Modelling.ClassDiagrams.Dsl;
+using dorbevo.Modelling.ClassDiagrams;
 using Microsoft.VisualStudio;
 using Microsoft.VisualStudio.Shell;
 

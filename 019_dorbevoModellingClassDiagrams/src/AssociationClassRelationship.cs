@@ -103,7 +103,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// </summary>
 		[global::Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("dorbevo.Modelling.ClassDiagrams.AssociationClassRelationship/MultipleAssociation.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[global::Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("dorbevo.Modelling.ClassDiagrams.AssociationClassRelationship/MultipleAssociation.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
-		[global::Microsoft.VisualStudio.Modeling.DomainRoleAttribute(global::Microsoft.VisualStudio.Modeling.DomainRoleOrder.SourceRole, PropertyName="AssociationClass", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.One)]
+		[global::Microsoft.VisualStudio.Modeling.DomainRoleAttribute(global::Microsoft.VisualStudio.Modeling.DomainRoleOrder.SourceRole, PropertyName="AssociationClass", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		[Microsoft.VisualStudio.Modeling.DomainObjectIdAttribute("90ce992e-3eb0-4b2a-a063-85f2f2051b62")]
 		public virtual global::dorbevo.Modelling.ClassDiagrams.MultipleAssociation MultipleAssociation
 		{
@@ -164,7 +164,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// </summary>
 		[global::Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("dorbevo.Modelling.ClassDiagrams.AssociationClassRelationship/AssociationClass.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[global::Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("dorbevo.Modelling.ClassDiagrams.AssociationClassRelationship/AssociationClass.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
-		[global::Microsoft.VisualStudio.Modeling.DomainRoleAttribute(global::Microsoft.VisualStudio.Modeling.DomainRoleOrder.TargetRole, PropertyName="MultipleAssociation", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.One)]
+		[global::Microsoft.VisualStudio.Modeling.DomainRoleAttribute(global::Microsoft.VisualStudio.Modeling.DomainRoleOrder.TargetRole, PropertyName="MultipleAssociation", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		[Microsoft.VisualStudio.Modeling.DomainObjectIdAttribute("16812998-b5c5-4d81-ab3a-4e2d969383d9")]
 		public virtual global::dorbevo.Modelling.ClassDiagrams.ModelClass AssociationClass
 		{

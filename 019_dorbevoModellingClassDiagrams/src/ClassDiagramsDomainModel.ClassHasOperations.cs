@@ -62,7 +62,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// Domain Role: ModelClass
 		/// </summary>
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("055128c0-bc6e-4acb-ad2b-e21702e3aa5c")]
-		[Microsoft.VisualStudio.Modeling.DomainRole(global::Microsoft.VisualStudio.Modeling.DomainRoleOrder.Source, PropertyName="Operations", PropagatesCopy= Microsoft.VisualStudio.Modeling.PropagatesCopyOption.DoNotPropagateCopy, Multiplicity= Multiplicity.ZeroMany)]
+		[Microsoft.VisualStudio.Modeling.DomainRole(global::Microsoft.VisualStudio.Modeling.DomainRoleOrder.Source, PropertyName="Operations", PropagatesCopy= Microsoft.VisualStudio.Modeling.PropagatesCopyOption.DoNotPropagateCopy, Multiplicity= global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("dorbevo.Modelling.ClassDiagrams.ClassHasOperations/ModelClass.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[Microsoft.VisualStudio.Modeling.Design.DescriptionResource("dorbevo.Modelling.ClassDiagrams.ClassHasOperations/ModelClass.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		public virtual global::dorbevo.Modelling.ClassDiagrams.ModelClass ModelClass
@@ -116,7 +116,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// Domain Role: Operation
 		/// </summary>
 		[Microsoft.VisualStudio.Modeling.DomainObjectId("61644aae-a4e1-48c3-aade-87be8d56c4ce")]
-		[Microsoft.VisualStudio.Modeling.DomainRole(global::Microsoft.VisualStudio.Modeling.DomainRoleOrder.Target, PropertyName="ModelClass", PropagatesDelete=true, PropagatesCopy= Microsoft.VisualStudio.Modeling.PropagatesCopyOption.DoNotPropagateCopy, Multiplicity= Multiplicity.One)]
+		[Microsoft.VisualStudio.Modeling.DomainRole(global::Microsoft.VisualStudio.Modeling.DomainRoleOrder.Target, PropertyName="ModelClass", PropagatesDelete=true, PropagatesCopy= Microsoft.VisualStudio.Modeling.PropagatesCopyOption.DoNotPropagateCopy, Multiplicity= global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("dorbevo.Modelling.ClassDiagrams.ClassHasOperations/Operation.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[Microsoft.VisualStudio.Modeling.Design.DescriptionResource("dorbevo.Modelling.ClassDiagrams.ClassHasOperations/Operation.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		public virtual global::dorbevo.Modelling.ClassDiagrams.ClassOperation Operation

@@ -144,8 +144,8 @@ namespace dorbevo.Modelling.ClassDiagrams
 			// Implement and Implementor. Eleven relationships give twenty-two entries.
 			return new DomainRolePlayerInfo[]
 			{
-				new DomainRolePlayerInfo(typeof(global::dorbevo.Modelling.ClassDiagrams.Association), "SourceDomainRole", global::dorbevo.Modelling.ClassDiagrams.Association.SourceDomainRoleId),
-				new DomainRolePlayerInfo(typeof(global::dorbevo.Modelling.ClassDiagrams.Association), "TargetDomainRole", global::dorbevo.Modelling.ClassDiagrams.Association.TargetDomainRoleId),
+				new DomainRolePlayerInfo(typeof(global::dorbevo.Modelling.ClassDiagrams.Association), "Source", global::dorbevo.Modelling.ClassDiagrams.Association.SourceDomainRoleId),
+				new DomainRolePlayerInfo(typeof(global::dorbevo.Modelling.ClassDiagrams.Association), "Target", global::dorbevo.Modelling.ClassDiagrams.Association.TargetDomainRoleId),
 				new DomainRolePlayerInfo(typeof(global::dorbevo.Modelling.ClassDiagrams.ClassHasAttributes), "ModelClass", global::dorbevo.Modelling.ClassDiagrams.ClassHasAttributes.ModelClassDomainRoleId),
 				new DomainRolePlayerInfo(typeof(global::dorbevo.Modelling.ClassDiagrams.ClassHasAttributes), "Attribute", global::dorbevo.Modelling.ClassDiagrams.ClassHasAttributes.AttributeDomainRoleId),
 				new DomainRolePlayerInfo(typeof(global::dorbevo.Modelling.ClassDiagrams.ModelRootHasComments), "ModelRoot", global::dorbevo.Modelling.ClassDiagrams.ModelRootHasComments.ModelRootDomainRoleId),

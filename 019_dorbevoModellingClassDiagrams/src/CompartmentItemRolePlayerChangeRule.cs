@@ -2,7 +2,6 @@ namespace dorbevo.Modelling.ClassDiagrams
 {
 	using System;
 	using Microsoft.VisualStudio.Modeling;
-	using dorbevo.Modelling.ClassDiagrams.Shapes;
 
 	/// <summary>
 	/// Rule Role change of element to be attached in different shape compartment. 

@@ -108,5 +108,23 @@ namespace dorbevo.Modelling.ClassDiagrams
 			// Targets other than the three kinds listed, or a non-Comment source, are refused.
 			return false;
 		}
+
+		/// <summary>
+		/// Performs the connection from source to target, creating a new
+		/// link.
+		/// </summary>
+		/// <param name="source">The source model element.</param>
+		/// <param name="target">The target model element.</param>
+		/// <returns>The newly constructed link.</returns>
+		public static ElementLink Connect(ModelElement source, ModelElement target)
+		{
+			if (source == null)
+				throw new ArgumentNullException("source");
+			if (target == null)
+				throw new ArgumentNullException("target");
+			if (!CanAcceptSourceAndTarget(source, target))
+				throw new InvalidOperationException();
+			return new CommentsReferenceTypes((Comment)source, (ModelType)target);
+		}
 	}
 }

@@ -3,7 +3,6 @@ namespace dorbevo.Modelling.ClassDiagrams
 	using System;
 	using Microsoft.VisualStudio.Modeling;
 	using Microsoft.VisualStudio.Modeling.Diagrams;
-	using dorbevo.Modelling.ClassDiagrams.Shapes;
 
 	/// <summary>
 	/// Rule that reconnects the link shapes on the diagram when a role player of a link changes.

@@ -43,6 +43,46 @@ namespace dorbevo.Modelling.ClassDiagrams
 	{
 		#region Methods
 		/// <summary>
+		/// Adds the shape or connector of an element added to the model to the diagrams that show its parent.
+		/// </summary>
+		public override void ElementAdded(ElementAddedEventArgs e)
+		{
+			if (e == null)
+			{
+				throw new ArgumentNullException("e");
+			}
+			ModelElement childElement = e.ModelElement;
+			if (this.SkipFixup(childElement))
+			{
+				return;
+			}
+			ModelElement parentElement = null;
+			if (childElement is ElementLink)
+			{
+				parentElement = GetParentForRelationship((ElementLink)childElement);
+			}
+			else if (childElement is ModelClass)
+			{
+				parentElement = GetParentForModelClass((ModelType)childElement);
+			}
+			else if (childElement is ModelInterface)
+			{
+				parentElement = GetParentForModelInterface((ModelType)childElement);
+			}
+			else if (childElement is MultipleAssociation)
+			{
+				parentElement = GetParentForMultipleAssociation((ModelType)childElement);
+			}
+			else if (childElement is Comment)
+			{
+				parentElement = GetParentForComment((Comment)childElement);
+			}
+			if (parentElement != null)
+			{
+				Diagram.FixUpDiagram(parentElement, childElement);
+			}
+		}
+		/// <summary>
 		/// GetParentForModelClass
 		/// </summary>
 		public static ModelRoot GetParentForModelClass(ModelType root)
@@ -196,17 +236,17 @@ namespace dorbevo.Modelling.ClassDiagrams
 			if (e.ModelElement is ClassHasAttributes)
 			{
 				IEnumerable affectedElements = GetModelClassForClassShapeAttributesCompartmentFromLastLink((ClassHasAttributes)e.ModelElement);
-				UpdateCompartments(affectedElements, typeof(ClassShape), ClassShape.AttributesCompartmentIndex.pt(), repaintOnly);
+				UpdateCompartments(affectedElements, typeof(ClassShape), "AttributesCompartment", repaintOnly);
 			}
 			if (e.ModelElement is ClassHasOperations)
 			{
 				IEnumerable affectedElements = GetModelClassForClassShapeOperationsCompartmentFromLastLink((ClassHasOperations)e.ModelElement);
-				UpdateCompartments(affectedElements, typeof(ClassShape), ClassShape.OperationsCompartmentIndex.pt(), repaintOnly);
+				UpdateCompartments(affectedElements, typeof(ClassShape), "OperationsCompartment", repaintOnly);
 			}
 			if (e.ModelElement is InterfaceHasOperation)
 			{
 				IEnumerable affectedElements = GetModelInterfaceForInterfaceShapeOperationsCompartmentFromLastLink((InterfaceHasOperation)e.ModelElement);
-				UpdateCompartments(affectedElements, typeof(InterfaceShape), InterfaceShape.OperationsCompartmentIndex.pt(), repaintOnly);
+				UpdateCompartments(affectedElements, typeof(InterfaceShape), "Operations", repaintOnly);
 			}
 		}
 		#endregion // Rule helpers
@@ -374,17 +414,17 @@ namespace dorbevo.Modelling.ClassDiagrams
 			{
 				ClassHasAttributes editingContext = (ClassHasAttributes)e.ModelElement;
 				affectedElements = CompartmentItemAddRule.GetModelClassForClassShapeAttributesCompartmentFromLastLink(editingContext);
-				CompartmentItemAddRule.UpdateCompartments(affectedElements, typeof(ClassShape), ClassShape.AttributesCompartmentIndex.pt(), repaintOnly);
+				CompartmentItemAddRule.UpdateCompartments(affectedElements, typeof(ClassShape), "AttributesCompartment", repaintOnly);
 			}
 			if (e.ModelElement is ClassHasOperations)
 			{
 				affectedElements = CompartmentItemAddRule.GetModelClassForClassShapeOperationsCompartmentFromLastLink((ClassHasOperations)e.ModelElement);
-				CompartmentItemAddRule.UpdateCompartments(affectedElements, typeof(ClassShape), ClassShape.OperationsCompartmentIndex.pt(), repaintOnly);
+				CompartmentItemAddRule.UpdateCompartments(affectedElements, typeof(ClassShape), "OperationsCompartment", repaintOnly);
 			}
 			if (e.ModelElement is InterfaceHasOperation)
 			{
 				affectedElements = CompartmentItemAddRule.GetModelInterfaceForInterfaceShapeOperationsCompartmentFromLastLink((InterfaceHasOperation)e.ModelElement);
-				CompartmentItemAddRule.UpdateCompartments(affectedElements, typeof(InterfaceShape), InterfaceShape.OperationsCompartmentIndex.pt(), repaintOnly);
+				CompartmentItemAddRule.UpdateCompartments(affectedElements, typeof(InterfaceShape), "Operations", repaintOnly);
 			}
 		}
 		#endregion // Rule helpers

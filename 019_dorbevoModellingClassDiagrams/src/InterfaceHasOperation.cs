@@ -82,7 +82,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// Returns the role player of the Interface domain role. This role links a ModelInterface instance
 		/// with zero or more InterfaceOperation instances.
 		/// </summary>
-		[DomainRole(DomainRoleOrder.Source, PropertyName="Operations", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Source, PropertyName="Operations", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[DescriptionResource("dorbevo.Modelling.ClassDiagrams.InterfaceHasOperation/Interface.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[DisplayNameResource("dorbevo.Modelling.ClassDiagrams.InterfaceHasOperation/Interface.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[DomainObjectId("8885ec51-0737-4956-a7e7-7b3c14f1f941")]
@@ -143,7 +143,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// <summary>
 		/// Returns the role player of the Operation domain role. Deleting the interface deletes the operation.
 		/// </summary>
-		[DomainRole(DomainRoleOrder.Target, PropertyName="Interface", PropagatesDelete=true, PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.One)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName="Interface", PropagatesDelete=true, PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		[DescriptionResource("dorbevo.Modelling.ClassDiagrams.InterfaceHasOperation/Operation.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[DisplayNameResource("dorbevo.Modelling.ClassDiagrams.InterfaceHasOperation/Operation.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[DomainObjectId("12a15f6b-e16f-40e2-839c-258dcf740b23")]

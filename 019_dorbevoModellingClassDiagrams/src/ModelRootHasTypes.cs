@@ -94,7 +94,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// <summary>
 		/// Gets or sets the linked 'ModelRoot' role.
 		/// </summary>
-		[DomainRole(DomainRoleOrder.Source, PropertyName="Types", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Source, PropertyName="Types", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[DomainObjectId("9dbe7a63-1004-42d9-acc0-4633b68463bd")]
 		[DescriptionResource("dorbevo.Modelling.ClassDiagrams.ModelRootHasTypes/ModelRoot.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[DisplayNameResource("dorbevo.Modelling.ClassDiagrams.ModelRootHasTypes/ModelRoot.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
@@ -147,7 +147,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// <summary>
 		/// Gets or sets the linked 'Type' role.
 		/// </summary>
-		[DomainRole(DomainRoleOrder.Target, PropertyName="ModelRoot", PropagatesDelete=true, PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.One)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName="ModelRoot", PropagatesDelete=true, PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		[DomainObjectId("706d16e2-7490-4917-a4bc-65bee06d942c")]
 		[DescriptionResource("dorbevo.Modelling.ClassDiagrams.ModelRootHasTypes/Type.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[DisplayNameResource("dorbevo.Modelling.ClassDiagrams.ModelRootHasTypes/Type.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]

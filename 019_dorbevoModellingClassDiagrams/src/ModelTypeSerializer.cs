@@ -72,9 +72,8 @@ namespace dorbevo.Modelling.ClassDiagrams
 		// Methods
 		public override void Read(SerializationContext serializationContext, ModelElement element, XmlReader reader)
 		{
-			// Elements of the general type are never read directly; the derived serializers handle
-			// them.
-			throw new NotSupportedException();
+			// Elements of the derived types are read through their attributes and nested elements.
+			base.Read(serializationContext, element, reader);
 		}
 
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)

@@ -43,6 +43,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// DomainProperty Id for Signature.
 		/// </summary>
 		public static readonly Guid SignatureDomainPropertyId = new Guid(0x64810802, 0xd04f, 0x4121, 0xb1, 0x72, 0xa1, 0x47, 0xf8, 0x99, 0x18, 0x42);
+		internal const string SignaturePropertyXmlName = "Signature", ConcurrencyPropertyXmlName = "Concurrency", PreconditionPropertyXmlName = "Precondition", PostconditionPropertyXmlName = "Postcondition";
 		
 		/// <summary>
 		/// Gets or sets Signature.

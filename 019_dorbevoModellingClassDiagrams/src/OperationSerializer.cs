@@ -98,9 +98,8 @@ namespace dorbevo.Modelling.ClassDiagrams
 		public override void Read(
 			SerializationContext serializationContext, ModelElement element, System.Xml.XmlReader reader )
 		{
-			// This serializer never reads a whole element on its own, and any call throws. Only
-			// the attribute-level reading below is implemented.
-			throw new NotSupportedException();
+			// Elements of the derived types are read through their attributes and nested elements.
+			base.Read(serializationContext, element, reader);
 		}
 		
 		/// <summary>

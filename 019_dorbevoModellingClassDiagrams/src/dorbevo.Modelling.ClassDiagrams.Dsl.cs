@@ -60,7 +60,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// </summary>
 		[DescriptionResource("dorbevo.Modelling.ClassDiagrams.CommentsReferenceTypes/Comment.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[DomainObjectId("f516d2a9-b240-4453-a69d-c6e0fc75f8ef")]
-		[DomainRole(DomainRoleOrder.SourceRole, PropertyName="Subjects", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.SourceRole, PropertyName="Subjects", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[DisplayNameResource("dorbevo.Modelling.ClassDiagrams.CommentsReferenceTypes/Comment.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		public virtual global::dorbevo.Modelling.ClassDiagrams.Comment Comment
 		{
@@ -94,7 +94,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// </summary>
 		[DescriptionResource("dorbevo.Modelling.ClassDiagrams.CommentsReferenceTypes/Subject.Description", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		[DomainObjectId("396b8582-8521-4e74-8f40-5e5ae33dd7aa")]
-		[DomainRole(DomainRoleOrder.TargetRole, PropertyName="Comments", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.TargetRole, PropertyName="Comments", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[DisplayNameResource("dorbevo.Modelling.ClassDiagrams.CommentsReferenceTypes/Subject.DisplayName", typeof(global::dorbevo.Modelling.ClassDiagrams.ClassDiagramsDomainModel), "dorbevo.Modelling.ClassDiagrams.GeneratedCode.DomainModelResx")]
 		public virtual global::dorbevo.Modelling.ClassDiagrams.ModelType Subject
 		{
