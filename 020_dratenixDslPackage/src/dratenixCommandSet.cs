@@ -10,7 +10,7 @@ using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using dratenix.Dsl;
 using App.Strings;
-using HardwareProbe;
+using SystemIdentity = EncryptableLicenseToolLib.LicenseHardwareInfo;
 
 namespace dratenix.DslPackage
 {

@@ -89,7 +89,7 @@ namespace dratenix.Dsl
 		/// Strongly typed wrapper around the base role player
 		/// </summary>
 		[DomainObjectId("2972b7a8-a126-440b-8b94-46518e719efe")]
-		[DomainRole(DomainRoleOrder.Source, RolePlayer = typeof(PersistentObject), PropertyName = "AssociatedTargets", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Source, RolePlayer = typeof(PersistentObject), PropertyName = "AssociatedTargets", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 #pragma warning disable 1591
 		[global::Microsoft.VisualStudio.Modeling.Design.DescriptionResource("dratenix.Dsl.Association/Source.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[global::Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("dratenix.Dsl.Association/Source.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
@@ -123,7 +123,7 @@ namespace dratenix.Dsl
 		/// Strongly typed wrapper around the base role player
 		/// </summary>
 		[DomainObjectId("a69e4e66-7253-4627-a809-f7f7febd5f08")]
-		[DomainRole(DomainRoleOrder.Target, RolePlayer = typeof(PersistentObject), PropertyName = "AssociatedSources", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Target, RolePlayer = typeof(PersistentObject), PropertyName = "AssociatedSources", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 #pragma warning disable 1591
 		[global::Microsoft.VisualStudio.Modeling.Design.DescriptionResource("dratenix.Dsl.Association/Target.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[global::Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("dratenix.Dsl.Association/Target.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]

@@ -160,7 +160,7 @@ namespace dratenix.Dsl
 			// The four labels differ only in name and position: all start empty, can take focus,
 			// size to their text with at least one line and one character, and are hidden from
 			// accessibility clients.
-			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField fromMultiplicityDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("FromMultiplicityDecorator");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField fromMultiplicityDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("SourceMultiplicityDecorator");
 			fromMultiplicityDecorator.DefaultText = "";
 			fromMultiplicityDecorator.DefaultFocusable = true;
 			fromMultiplicityDecorator.DefaultAutoSize = true;
@@ -170,7 +170,7 @@ namespace dratenix.Dsl
 			// The two multiplicity labels sit above and below the line at the source end.
 			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator1 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator(fromMultiplicityDecorator, global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecoratorPosition.SourceTop, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
 			decorators.Add(decorator1);
-			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField toMultiplicityDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("ToMultiplicityDecorator");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField toMultiplicityDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("TargetMultiplicityDecorator");
 			toMultiplicityDecorator.DefaultText = "";
 			toMultiplicityDecorator.DefaultFocusable = true;
 			toMultiplicityDecorator.DefaultAutoSize = true;
@@ -179,7 +179,7 @@ namespace dratenix.Dsl
 			toMultiplicityDecorator.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
 			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator2 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator(toMultiplicityDecorator, global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecoratorPosition.SourceBottom, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
 			decorators.Add(decorator2);
-			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField fromDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("FromDecorator");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField fromDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("SourceRoleNameDecorator");
 			fromDecorator.DefaultText = "";
 			fromDecorator.DefaultFocusable = true;
 			fromDecorator.DefaultAutoSize = true;
@@ -190,7 +190,7 @@ namespace dratenix.Dsl
 			// offset.
 			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator3 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator(fromDecorator, global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecoratorPosition.CenterBottom, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
 			decorators.Add(decorator3);
-			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField toDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("ToDecorator");
+			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField toDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("TargetRoleNameDecorator");
 			toDecorator.DefaultText = "";
 			toDecorator.DefaultFocusable = true;
 			toDecorator.DefaultAutoSize = true;

@@ -86,7 +86,7 @@ namespace dratenix.Dsl
 		[DomainObjectId("f4d1975d-49d8-4a17-9a50-b98775a2884f")]
 		[DisplayNameResource(@"dratenix.Dsl.CommentsReferencePersistentObjectBases/MyComment.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), @"dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[DescriptionResource(@"dratenix.Dsl.CommentsReferencePersistentObjectBases/MyComment.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), @"dratenix.Dsl.GeneratedCode.DomainModelResx")]
-		[DomainRole(DomainRoleOrder.Source, PropertyName="Subjects", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Source, PropertyName="Subjects", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		public virtual global::dratenix.Dsl.Comment MyComment
 		{
 			// DebuggerStepThrough keeps the debugger from stepping into these thin accessors.
@@ -131,7 +131,7 @@ namespace dratenix.Dsl
 		[DomainObjectId("a6ebe205-de7b-4b7d-b8fd-7be73d5e35e8")]
 		[DisplayNameResource(@"dratenix.Dsl.CommentsReferencePersistentObjectBases/Subject.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), @"dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[DescriptionResource(@"dratenix.Dsl.CommentsReferencePersistentObjectBases/Subject.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), @"dratenix.Dsl.GeneratedCode.DomainModelResx")]
-		[DomainRole(DomainRoleOrder.Target, PropertyName="MyComments", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName="MyComments", PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		public virtual global::dratenix.Dsl.PersistentObjectBase Subject
 		{
 			// Same step-through behaviour as the MyComment accessors.

@@ -14,7 +14,7 @@ namespace dratenix.Dsl
 	[global::Microsoft.VisualStudio.Modeling.Design.DisplayNameResourceAttribute("dratenix.Dsl.Containment.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 	[global::Microsoft.VisualStudio.Modeling.Design.DescriptionResourceAttribute("dratenix.Dsl.Containment.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 	[global::Microsoft.VisualStudio.Modeling.DomainModelOwnerAttribute(typeof(global::dratenix.Dsl.dratenixDomainModel))]
-	public class Containment : global::Microsoft.VisualStudio.Modeling.PersistentRelation, global::dratenix.Dsl.IExtensiblePropertiesObject
+	public class Containment : global::dratenix.Dsl.PersistentRelation, global::dratenix.Dsl.IExtensiblePropertiesObject
 	{
 		#region Constructor, domain class Id
 

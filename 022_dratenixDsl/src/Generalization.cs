@@ -88,7 +88,7 @@ namespace dratenix.Dsl
 		/// <para>This link's <see cref="Generalization.Superclass">Superclass</see> role must always be filled because DomainRelationship.AllowsDuplicates is false.</para>
 		/// </summary>
 		[DomainObjectId("74c60f0e-e6c9-45dc-8414-6b38709d4b10")]
-		[DomainRole(DomainRoleOrder.Source, PropertyName = "Subclasses", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Source, PropertyName = "Subclasses", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("dratenix.Dsl.Generalization/Superclass.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[Microsoft.VisualStudio.Modeling.Design.DescriptionResource("dratenix.Dsl.Generalization/Superclass.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		public virtual PersistentObject Superclass
@@ -141,7 +141,7 @@ namespace dratenix.Dsl
 		///  Class: <see cref="dratenix.Dsl.PersistentObject">PersistentObject</see>.</para>
 		/// <para>This link's <see cref="Generalization.Subclass">Subclass</see> role must always be filled because DomainRelationship.AllowsDuplicates is false.</para>
 		/// </summary>
-		[DomainRole(DomainRoleOrder.Target, PropertyName = "Superclass", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = Multiplicity.One)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName = "Superclass", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		[DomainObjectId("8df71faf-51df-4004-8200-27b8bfc379ee")]
 		[Microsoft.VisualStudio.Modeling.Design.DisplayNameResource("dratenix.Dsl.Generalization/Subclass.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[Microsoft.VisualStudio.Modeling.Design.DescriptionResource("dratenix.Dsl.Generalization/Subclass.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]

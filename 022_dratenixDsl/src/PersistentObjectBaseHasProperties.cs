@@ -39,7 +39,7 @@ namespace dratenix.Dsl
 		[DomainObjectId("fb92dafd-aca3-4ccb-bfb2-8ee0d92a8893")]
 		[DisplayNameResource("dratenix.Dsl.PersistentObjectBaseHasProperties/PersistentObjectBase.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[DescriptionResource("dratenix.Dsl.PersistentObjectBaseHasProperties/PersistentObjectBase.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
-		[DomainRole(DomainRoleOrder.Source, PropertyDisplayNameKey = "dratenix.Dsl.PersistentObjectBaseHasProperties/PersistentObjectBase.PropertyDisplayName", Multiplicity = Multiplicity.ZeroMany, PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, PropertyName = "Properties")]
+		[DomainRole(DomainRoleOrder.Source, PropertyDisplayNameKey = "dratenix.Dsl.PersistentObjectBaseHasProperties/PersistentObjectBase.PropertyDisplayName", Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany, PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, PropertyName = "Properties")]
 		public virtual global::dratenix.Dsl.PersistentObjectBase PersistentObjectBase
 		{
 			// DebuggerStepThrough keeps step-into from entering these one-line accessors.
@@ -88,7 +88,7 @@ namespace dratenix.Dsl
 		[DomainObjectId("6a378763-0bdd-422a-bee5-c48e81762b0b")]
 		[DisplayNameResource("dratenix.Dsl.PersistentObjectBaseHasProperties/Property.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[DescriptionResource("dratenix.Dsl.PersistentObjectBaseHasProperties/Property.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
-		[DomainRole(DomainRoleOrder.Target, PropertyDisplayNameKey = "dratenix.Dsl.PersistentObjectBaseHasProperties/Property.PropertyDisplayName", Multiplicity = Multiplicity.One, PropagatesDelete = true, PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, PropertyName = "PersistentObjectBase")]
+		[DomainRole(DomainRoleOrder.Target, PropertyDisplayNameKey = "dratenix.Dsl.PersistentObjectBaseHasProperties/Property.PropertyDisplayName", Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.One, PropagatesDelete = true, PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, PropertyName = "PersistentObjectBase")]
 		public virtual global::dratenix.Dsl.Property Property
 		{
 			// Property is the target role; PropagatesDelete on it means deleting the owner deletes

@@ -259,8 +259,8 @@ namespace dratenix.Dsl
 			// has been read. The Property end is filled in later by ReadTargetRolePlayer through
 			// SetRolePlayer, once its XML has produced an element.
 			return new PersistentObjectBaseHasProperties(partition,
-				new RoleAssignment(PersistentObjectBaseHasProperties.PersistentObjectBaseDomainRoleId, Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(PersistentObjectBaseHasProperties.PersistentObjectBaseDomainRoleId)),
-				new RoleAssignment(PersistentObjectBaseHasProperties.PropertyDomainRoleId, Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(PersistentObjectBaseHasProperties.PropertyDomainRoleId))
+				Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(PersistentObjectBaseHasProperties.PersistentObjectBaseDomainRoleId),
+				Microsoft.VisualStudio.Modeling.RoleAssignment.CreatePlaceholderRoleAssignment(PersistentObjectBaseHasProperties.PropertyDomainRoleId)
 			);
 		}
 	

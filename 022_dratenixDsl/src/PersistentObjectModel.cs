@@ -26,6 +26,8 @@ namespace dratenix.Dsl
 		/// </summary>
 		public static readonly global::System.Guid DomainClassId = new global::System.Guid(0xd6ebfe4c, 0x76d2, 0x42ac, 0xbe, 0xe6, 0x2d, 0x0b, 0x0c, 0xaf, 0x36, 0xa1);
 
+		public const string XmlTag = "persistentObjectModel";
+
 		/// <summary>
 		/// Constructor.
 		/// </summary>
@@ -679,7 +681,7 @@ namespace dratenix.Dsl
                                    // error. Each relation is checked as outgoing from its source
                                    // and as incoming at its target, so one with both ends in the
                                    // model is logged twice.
-                                   if ((relation is dratenix.Dsl.Containment) && (relation.SourceMultiplicity == global::dratenix.Dsl.PersistentRelationMultiplicity.ZeroMany))
+                                   if ((relation is dratenix.Dsl.Containment) && (relation.SourceMultiplicity == global::dratenix.Dsl.Multiplicity.ZeroMany))
                                    {
                                       string message = string.Format(System.Globalization.CultureInfo.CurrentUICulture, dratenix.Dsl.a.u.cv(1971), new object[] { relation.Name });
                                       context.LogError(
@@ -692,7 +694,7 @@ namespace dratenix.Dsl
 		        	// and incoming relations 
         			foreach (global::dratenix.Dsl.PersistentRelation  relation in global::dratenix.Dsl.PersistentRelation.GetLinksToSources(persistentObject))
         			{
-                                   if ((relation is dratenix.Dsl.Containment) && (relation.SourceMultiplicity == global::dratenix.Dsl.PersistentRelationMultiplicity.ZeroMany))
+                                   if ((relation is dratenix.Dsl.Containment) && (relation.SourceMultiplicity == global::dratenix.Dsl.Multiplicity.ZeroMany))
                                    {
                                       string message = string.Format(System.Globalization.CultureInfo.CurrentUICulture, dratenix.Dsl.a.u.cv(1971), new object[] { relation.Name });
                                       context.LogError(
@@ -711,7 +713,7 @@ namespace dratenix.Dsl
 	              // with the same rule.
 	              foreach (global::dratenix.Dsl.PersistentRelation  relation in global::dratenix.Dsl.PersistentRelation.GetLinksToTargets(this.PersistentRootObject))
         		{
-                           if ((relation is dratenix.Dsl.Containment) && (relation.SourceMultiplicity == global::dratenix.Dsl.PersistentRelationMultiplicity.ZeroMany))
+                           if ((relation is dratenix.Dsl.Containment) && (relation.SourceMultiplicity == global::dratenix.Dsl.Multiplicity.ZeroMany))
                            {
                               string message = string.Format(System.Globalization.CultureInfo.CurrentUICulture, dratenix.Dsl.a.u.cv(1971), new object[] { relation.Name });
                               context.LogError(
@@ -724,7 +726,7 @@ namespace dratenix.Dsl
         		// and incoming relations 
         		foreach (global::dratenix.Dsl.PersistentRelation  relation in global::dratenix.Dsl.PersistentRelation.GetLinksToSources(this.PersistentRootObject))
         		{
-                           if ((relation is dratenix.Dsl.Containment) && (relation.SourceMultiplicity == global::dratenix.Dsl.PersistentRelationMultiplicity.ZeroMany))
+                           if ((relation is dratenix.Dsl.Containment) && (relation.SourceMultiplicity == global::dratenix.Dsl.Multiplicity.ZeroMany))
                            {
                               string message = string.Format(System.Globalization.CultureInfo.CurrentUICulture, dratenix.Dsl.a.u.cv(1971), new object[] { relation.Name });
                               context.LogError(

@@ -73,7 +73,7 @@ namespace dratenix.Dsl
 		/// DomainRole PersistentObjectModel
 		/// </summary>
 #if !SUPPRESSDOMMODELEDIT
-		[DomainRole(DomainRoleOrder.Source, PropertyName = "PersistentObjects", PropertyDisplayNameKey = "dratenix.Dsl.PersistentObjectModelHasPersistentObjects/PersistentObjectModel.PropertyDisplayName", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = Multiplicity.ZeroMany)]
+		[DomainRole(DomainRoleOrder.Source, PropertyName = "PersistentObjects", PropertyDisplayNameKey = "dratenix.Dsl.PersistentObjectModelHasPersistentObjects/PersistentObjectModel.PropertyDisplayName", PropagatesCopy = PropagatesCopyOption.DoNotPropagateCopy, Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.ZeroMany)]
 		[DisplayNameResource("dratenix.Dsl.PersistentObjectModelHasPersistentObjects/PersistentObjectModel.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[DescriptionResource("dratenix.Dsl.PersistentObjectModelHasPersistentObjects/PersistentObjectModel.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 #endif // !SUPPRESSDOMMODELEDIT
@@ -117,7 +117,7 @@ namespace dratenix.Dsl
 		/// DomainRole PersistentObject
 		/// </summary>
 #if !SUPPRESSDOMMODELEDIT
-		[DomainRole(DomainRoleOrder.Target, PropertyName = "PersistentObjectModel", PropertyDisplayNameKey = "dratenix.Dsl.PersistentObjectModelHasPersistentObjects/PersistentObject.PropertyDisplayName", PropagatesDelete = true, PropagatesCopy = PropagatesCopyOption.PropagatesCopyToLinkAndOppositeRolePlayer, Multiplicity = Multiplicity.One)]
+		[DomainRole(DomainRoleOrder.Target, PropertyName = "PersistentObjectModel", PropertyDisplayNameKey = "dratenix.Dsl.PersistentObjectModelHasPersistentObjects/PersistentObject.PropertyDisplayName", PropagatesDelete = true, PropagatesCopy = PropagatesCopyOption.PropagatesCopyToLinkAndOppositeRolePlayer, Multiplicity = global::Microsoft.VisualStudio.Modeling.Multiplicity.One)]
 		[DisplayNameResource("dratenix.Dsl.PersistentObjectModelHasPersistentObjects/PersistentObject.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[DescriptionResource("dratenix.Dsl.PersistentObjectModelHasPersistentObjects/PersistentObject.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 #endif // !SUPPRESSDOMMODELEDIT

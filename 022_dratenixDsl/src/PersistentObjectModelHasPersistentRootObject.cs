@@ -99,7 +99,7 @@ namespace dratenix.Dsl
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly", Justification="Generated code.")]
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1710:IdentifiersShouldHaveCorrectSuffix", Justification="Generated code.")]
 		[DomainObjectId("c76c6595-a208-471e-8105-43824f276091")]
-		[DomainRole(DomainRoleOrder.Source, Multiplicity=Multiplicity.One, PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, PropertyName="PersistentRootObject", PropertyDisplayNameKey="dratenix.Dsl.PersistentObjectModelHasPersistentRootObject/PersistentObjectModel.PropertyDisplayName")]
+		[DomainRole(DomainRoleOrder.Source, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.One, PropagatesCopy=PropagatesCopyOption.DoNotPropagateCopy, PropertyName="PersistentRootObject", PropertyDisplayNameKey="dratenix.Dsl.PersistentObjectModelHasPersistentRootObject/PersistentObjectModel.PropertyDisplayName")]
 		[DisplayNameResource("dratenix.Dsl.PersistentObjectModelHasPersistentRootObject/PersistentObjectModel.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[DescriptionResource("dratenix.Dsl.PersistentObjectModelHasPersistentRootObject/PersistentObjectModel.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		public virtual PersistentObjectModel PersistentObjectModel
@@ -156,7 +156,7 @@ namespace dratenix.Dsl
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly", Justification="Generated code.")]
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1710:IdentifiersShouldHaveCorrectSuffix", Justification="Generated code.")]
 		[DomainObjectId("2f487e42-84ca-4de0-a0e5-6ab9541c0f97")]
-		[DomainRole(DomainRoleOrder.Target, Multiplicity=Multiplicity.One, PropagatesCopy=PropagatesCopyOption.PropagateCopyToLinkAndOppositeRolePlayer, PropagatesDelete=true, PropertyName="PersistentObjectModel", PropertyDisplayNameKey="dratenix.Dsl.PersistentObjectModelHasPersistentRootObject/PersistentRootObject.PropertyDisplayName")]
+		[DomainRole(DomainRoleOrder.Target, Multiplicity=global::Microsoft.VisualStudio.Modeling.Multiplicity.One, PropagatesCopy=PropagatesCopyOption.PropagateCopyToLinkAndOppositeRolePlayer, PropagatesDelete=true, PropertyName="PersistentObjectModel", PropertyDisplayNameKey="dratenix.Dsl.PersistentObjectModelHasPersistentRootObject/PersistentRootObject.PropertyDisplayName")]
 		[DisplayNameResource("dratenix.Dsl.PersistentObjectModelHasPersistentRootObject/PersistentRootObject.DisplayName", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		[DescriptionResource("dratenix.Dsl.PersistentObjectModelHasPersistentRootObject/PersistentRootObject.Description", typeof(global::dratenix.Dsl.dratenixDomainModel), "dratenix.Dsl.GeneratedCode.DomainModelResx")]
 		public virtual PersistentRootObject PersistentRootObject

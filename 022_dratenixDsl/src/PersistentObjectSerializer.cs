@@ -84,6 +84,11 @@ namespace dratenix.Dsl
 			this.derivedClassMonikers = null;
 		}
 
+		public override void Read(SerializationContext serializationContext, ModelElement element, XmlReader reader)
+		{
+			ReadWithExtensiblePropertyValues(serializationContext, element, reader, ReadExtensiblePropertyValues);
+		}
+
 		public override string XmlTagName
 		{
 			[global::System.Diagnostics.DebuggerStepThrough]

@@ -96,6 +96,11 @@ namespace dratenix.Dsl
 		}
 	
 		#region ModelChildSerializer Implementation
+		public override void Read(SerializationContext serializationContext, ModelElement element, XmlReader reader)
+		{
+			ReadWithExtensiblePropertyValues(serializationContext, element, reader, ReadExtensiblePropertyValues);
+		}
+
 		/// <summary>
 		/// Gets the Xml tag name suggestion for the specified element.
 		/// </summary>

@@ -301,6 +301,40 @@ namespace dratenix.Dsl
 		}
 		#region Mouse action handling
 
+		public override void OnViewMouseEnter(DiagramPointEventArgs pointArgs)
+		{
+			if (pointArgs == null) throw new ArgumentNullException("pointArgs");
+			DiagramView activeView = this.ActiveDiagramView;
+			if (activeView == null) return;
+			MouseAction action = null;
+			if (SelectedToolboxItemSupportsFilterString(activeView, dratenixToolboxHelper.AssociationFilterString))
+				action = this.associationConnectAction ?? (this.associationConnectAction = Activated(new AssociationConnectAction(this)));
+			else if (SelectedToolboxItemSupportsFilterString(activeView, dratenixToolboxHelper.ContainmentFilterString))
+				action = this.containmentConnectAction ?? (this.containmentConnectAction = Activated(new ContainmentConnectAction(this)));
+			else if (SelectedToolboxItemSupportsFilterString(activeView, dratenixToolboxHelper.GeneralizationFilterString))
+				action = this.generalizationConnectAction ?? (this.generalizationConnectAction = Activated(new GeneralizationConnectAction(this)));
+			else if (SelectedToolboxItemSupportsFilterString(activeView, dratenixToolboxHelper.CommentLinkFilterString))
+				action = this.commentLinkConnectAction ?? (this.commentLinkConnectAction = Activated(new CommentLinkConnectAction(this)));
+			if (pointArgs.DiagramClientView.ActiveMouseAction != action)
+			{
+				try
+				{
+					this.changingMouseAction = true;
+					pointArgs.DiagramClientView.ActiveMouseAction = action;
+				}
+				finally
+				{
+					this.changingMouseAction = false;
+				}
+			}
+		}
+
+		private T Activated<T>(T action) where T : MouseAction
+		{
+			action.MouseActionDeactivated += this.OnConnectActionDeactivated;
+			return action;
+		}
+
 		private void OnConnectActionDeactivated(object sender, DiagramEventArgs e)
 		{
 			this.OnMouseActionDeactivated();

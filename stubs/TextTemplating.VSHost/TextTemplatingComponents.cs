@@ -12,6 +12,8 @@ namespace Microsoft.VisualStudio.TextTemplating.VSHost
     {
         ITextTemplatingEngineHost Host { get; }
 
+        ITextTemplatingEngine Engine { get; }
+
         string InputFile { get; set; }
 
         object Hierarchy { get; set; }

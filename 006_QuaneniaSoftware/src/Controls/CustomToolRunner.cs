@@ -23,7 +23,7 @@ namespace Controls
                 // wait cursor once that check passes.
                 IVsUIShell shell = (IVsUIShell)Package.GetGlobalService(typeof(SVsUIShell));
 
-                if (!LicenseChecker.ayo())
+                if (!LicenseChecker.IsLicensed())
                 {
                     MessageBox.Show(StringResolver.ResolveString(102209), StringResolver.ResolveString(22474), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -104,7 +104,7 @@ namespace Controls
             {
                 // Any failure is logged with its full exception text and also reported to the
                 // user.
-                AppDataLocation.bdy(StringResolver.ResolveString(116938) + Environment.NewLine + exception.ToString(), new object[0]);
+                AppDataLocation.Log(StringResolver.ResolveString(116938) + Environment.NewLine + exception.ToString(), new object[0]);
                 MessageBox.Show(exception.Message, StringResolver.ResolveString(116987), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }

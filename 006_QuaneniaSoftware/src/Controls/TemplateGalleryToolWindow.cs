@@ -6,7 +6,6 @@ using Microsoft.VisualStudio;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
 using QuaneniaSoftware.Text;
-using QuaneniaSoftware.Text.Ast;
 using QuaneniaSoftware.Text.Implementation;
 using dorbevo.TemplateGallery.Client.WPF;
 using EnvDTE;

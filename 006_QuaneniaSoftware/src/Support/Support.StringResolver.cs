@@ -107,6 +107,8 @@ namespace Support
 			offset = Convert.ToInt32(offsetText);
 			Assembly assembly = Assembly.GetExecutingAssembly();
 			Stream stream = assembly.GetManifestResourceStream("{0f50f663-1b3f-4931-b3a3-11452a25c547}");
+			if (stream == null)
+				throw new NotSupportedException("The string table is not part of the project.");
 			try
 			{
 				int size = Convert.ToInt32(stream.Length);

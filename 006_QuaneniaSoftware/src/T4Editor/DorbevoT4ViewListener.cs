@@ -50,7 +50,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                AppDataLocation.doShowException(StringResolver.ResolveString(15179), ex.Message);
+                AppDataLocation.Log(StringResolver.ResolveString(15179), ex.Message);
             }
         }
 

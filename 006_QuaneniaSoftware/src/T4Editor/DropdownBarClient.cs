@@ -98,7 +98,7 @@ namespace T4Editor
 								// the parsed document, and nothing is selected this round.
 								TextSnapshotOffset? TSSO = DocumentUtilities.ToSnapshotOffset (_currentCursorPosition);  // where the cursor is located, for determining where to make the selection in the dropdown bar
 								if (TSSO != null) {
-									var theContext = new CSharpContextFactory ().CreateContext (TSSO.Value, DotNetContextKind.Default);
+									var theContext = new CSharpContextFactory ().CreateContext (TSSO.Value, DotNetContextKind.Self);
 									if (theContext.ContainingAstTypeDeclaration != null) {
 										// The dropdown bar and the type and member lists are
 										// touched only on the GUI thread; this call blocks the
@@ -447,7 +447,7 @@ namespace T4Editor
 				if ( container != null && parseData != null && newIndex > 0 ) {
 					// The found offset belongs to the parsed snapshot, so it is mapped onto the
 					// current snapshot in case the text changed since parsing.
-					int leftOffset = PositionMapper.MapOffset (parseData.Snapshot, newIndex, container.TextBuffer.CurrentSnapshot);
+					int leftOffset = PositionMapper.TranslateOffset (parseData.Snapshot, newIndex, container.TextBuffer.CurrentSnapshot);
 					if (_outliningService != null) {
 						IOutliningManager outlineManager = _outliningService.GetOutliningManager (container);
 						if (outlineManager != null) {

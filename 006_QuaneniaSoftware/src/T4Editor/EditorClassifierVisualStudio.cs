@@ -67,7 +67,7 @@ namespace T4Editor
 
             // The brush is read once here and again only on format-map changes, so layout passes
             // reuse the cached value.
-            this.backgroundBrush = ((TextRunProperties)this.formatMap.GetTextProperties(ClassificationTypeCache.jr(this.classificationTypeRegistry).jt(Support.StringResolver.ResolveString(1596)))).BackgroundBrush;
+            this.backgroundBrush = ((TextRunProperties)this.formatMap.GetTextProperties(ClassificationTypeCache.DataCache(this.classificationTypeRegistry).GetClassificationType(Support.StringResolver.ResolveString(1596)))).BackgroundBrush;
 
             this.formatMap.ClassificationFormatMappingChanged += ClassificationFormatMapping_Changed;
             this.textView.LayoutChanged += OnTextViewLayoutChanged;
@@ -85,7 +85,7 @@ namespace T4Editor
         /// <param name="e">Event args</param>
         private void ClassificationFormatMapping_Changed(object sender, EventArgs e)
         {
-            this.backgroundBrush = ((TextRunProperties)this.formatMap.GetTextProperties(ClassificationTypeCache.jr(this.classificationTypeRegistry).jt(Support.StringResolver.ResolveString(1596)))).BackgroundBrush;
+            this.backgroundBrush = ((TextRunProperties)this.formatMap.GetTextProperties(ClassificationTypeCache.DataCache(this.classificationTypeRegistry).GetClassificationType(Support.StringResolver.ResolveString(1596)))).BackgroundBrush;
 
             // Replays a layout pass over all current lines so already drawn rectangles pick up the
             // new brush.
@@ -148,7 +148,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                Controls.AppDataLocation.bdy(Support.StringResolver.ResolveString(24084), ex.Message);
+                Controls.AppDataLocation.Log(Support.StringResolver.ResolveString(24084), ex.Message);
             }
         }
 

@@ -29,7 +29,7 @@ namespace T4Editor
                         // Each stored range is mapped from the snapshot it was taken on to the
                         // current one; only the start offset is mapped, so the length stays as it
                         // was recorded.
-                        return this.sourceEntries.Select(entry => new TagSpan<ErrorTag>(new SnapshotSpan(new SnapshotPoint(this.buffer.CurrentSnapshot, PositionMapper.MapOffset(entry.TextSnapshotRange.Snapshot, entry.TextSnapshotRange.StartOffset, this.buffer.CurrentSnapshot)), entry.TextSnapshotRange.Length),
+                        return this.sourceEntries.Select(entry => new TagSpan<ErrorTag>(new SnapshotSpan(new SnapshotPoint(this.buffer.CurrentSnapshot, PositionMapper.TranslateOffset(entry.TextSnapshotRange.Snapshot, entry.TextSnapshotRange.StartOffset, this.buffer.CurrentSnapshot)), entry.TextSnapshotRange.Length),
                                     new ErrorTag(entry.ErrorType, entry.QuickInfo))).ToList();
                     }
                 }
@@ -38,7 +38,7 @@ namespace T4Editor
             {
                 // Any failure while mapping is logged and the method returns null instead of
                 // throwing into the editor.
-                AppDataLocation.WriteLog(StringResolver.ResolveString(22025), new object[] { ex.Message });
+                AppDataLocation.Log(StringResolver.ResolveString(22025), new object[] { ex.Message });
             }
             return null;
         }

@@ -162,7 +162,7 @@ namespace T4Editor
             var currentSnapshot = textBuffer.CurrentSnapshot;
             // Each error holds its start from the snapshot it was parsed against; the start is
             // mapped forward to the current snapshot so underlines follow edits made since then.
-            var snapshotPoint = new SnapshotPoint(currentSnapshot, global::PositionMapper.GetTextSnapshotOffset(textSnapshotRange.Snapshot, textSnapshotRange.StartOffset, this.textBuffer.CurrentSnapshot));
+            var snapshotPoint = new SnapshotPoint(currentSnapshot, global::PositionMapper.TranslateOffset(textSnapshotRange.Snapshot, textSnapshotRange.StartOffset, this.textBuffer.CurrentSnapshot));
             // Only the start is mapped; the length is the original range length, so an edit inside
             // the error does not resize the underline.
             var snapshotSpan = new SnapshotSpan(snapshotPoint, error.TextSnapshotRange.Length);

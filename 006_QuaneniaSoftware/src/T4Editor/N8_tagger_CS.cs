@@ -45,7 +45,7 @@ namespace T4Editor
                     // mapped onto the current snapshot and the original length is reused, so an
                     // edit inside the range can stretch or shrink the underline.
                     res = _tagInformation.Select(q => new Microsoft.VisualStudio.Text.Tagging.TagSpan<ErrorTag>(
-                        new SnapshotSpan(new SnapshotPoint(_buffer.CurrentSnapshot, PositionMapper.ConvertQuaneniaOffset(q.TextSnapshotRange.Snapshot, q.TextSnapshotRange.StartOffset, _buffer.CurrentSnapshot)), q.TextSnapshotRange.Length),
+                        new SnapshotSpan(new SnapshotPoint(_buffer.CurrentSnapshot, PositionMapper.TranslateOffset(q.TextSnapshotRange.Snapshot, q.TextSnapshotRange.StartOffset, _buffer.CurrentSnapshot)), q.TextSnapshotRange.Length),
                           new ErrorTag(q.ErrorType, q.QuickInfo))).ToList();
                 }
 
@@ -55,7 +55,7 @@ namespace T4Editor
             {
                 // Any mapping failure is reported and swallowed, so the editor gets no tags
                 // instead of an exception.
-                AppDataLocation.HandleException("tagger failing", ex.Message);
+                AppDataLocation.Log("tagger failing", ex.Message);
             }
             return null;
         }

@@ -125,11 +125,11 @@ namespace T4Editor
             {
                 // Any exception ends the worker loop, and outlining regions from parses stop
                 // updating after that.
-                AppDataLocation.ShowErr("Exception in T4Editor OutliningTagger.parserThreadProc:", new object[] { ex.Message });
+                AppDataLocation.Log("Exception in T4Editor OutliningTagger.parserThreadProc:", new object[] { ex.Message });
             }
         }
 
-        private void codeDocument_ParseDataChanged(object sender, ParseDataPropertyChangedEventArgs e)
+        private void codeDocument_ParseDataChanged(object sender, QuaneniaSoftware.Text.ParseDataPropertyChangedEventArgs e)
         {
             try
             {
@@ -153,7 +153,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                AppDataLocation.ShowErr("Exception in T4Editor OutliningTagger.codeDocument_ParseDataChanged:", new object[] { ex.Message });
+                AppDataLocation.Log("Exception in T4Editor OutliningTagger.codeDocument_ParseDataChanged:", new object[] { ex.Message });
             }
         }
 
@@ -193,8 +193,8 @@ namespace T4Editor
                                 break;
 
                             var outliningNodeDefinitionKeyValuePair = outliningNodeDefinitionStack.Pop();
-                            var start = PositionMapper.MapFromSourceSnapshot(textSnapshot, outliningNodeDefinitionKeyValuePair.Key, currentSnapshot);
-                            var end = PositionMapper.MapFromSourceSnapshot(textSnapshot, nodeOffset, currentSnapshot);
+                            var start = PositionMapper.TranslateOffset(textSnapshot, outliningNodeDefinitionKeyValuePair.Key, currentSnapshot);
+                            var end = PositionMapper.TranslateOffset(textSnapshot, nodeOffset, currentSnapshot);
                             string labelText = null;
                             if (nodeDefinition.Key == TemplateLanguage.Key)
                             {
@@ -284,8 +284,8 @@ namespace T4Editor
                         // in knownPositions.
                         bool isDefaultCollapsed = true;
                         var span = new SnapshotSpan(
-                            new SnapshotPoint(ss, PositionMapper.TranslateOffsetTo(ssT4, t4Region.Item3, ss)),
-                            new SnapshotPoint(ss, PositionMapper.TranslateOffsetTo(ssT4, t4Region.Item3 + t4Region.Item4, ss)));
+                            new SnapshotPoint(ss, PositionMapper.TranslateOffset(ssT4, t4Region.Item3, ss)),
+                            new SnapshotPoint(ss, PositionMapper.TranslateOffset(ssT4, t4Region.Item3 + t4Region.Item4, ss)));
 
                         if (knownPositions != null && knownPositions.Contains(span.Start.Position)) isDefaultCollapsed = false;
 
@@ -356,7 +356,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                AppDataLocation.ShowErr("Exception in T4Editor OutliningTagger.GetTags:", new object[] { ex.Message });
+                AppDataLocation.Log("Exception in T4Editor OutliningTagger.GetTags:", new object[] { ex.Message });
                 // Returning null after an error means no regions are reported for this request.
                 return null;
             }

@@ -42,11 +42,11 @@ namespace T4Editor
 
                 // The singleton property keeps a second DropdownBarClient from being created for a
                 // view that already has one.
-                textView.Properties.GetOrCreateSingletonProperty(() => new DropdownBarClient(textView));
+                textView.Properties.GetOrCreateSingletonProperty(() => new DropdownBarClient((IVsDropdownBarManager)GetCodeWindow(editorAdapterFactory.GetViewAdapter(textView)), textView, outlineManager, editorAdapterFactory));
             }
             catch (Exception ex)
             {
-                Controls.AppDataLocation.bdy(Support.StringResolver.ResolveString(23948), ex.Message);
+                Controls.AppDataLocation.Log(Support.StringResolver.ResolveString(23948), ex.Message);
             }
         }
 

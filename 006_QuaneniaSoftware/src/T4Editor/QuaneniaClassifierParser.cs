@@ -12,7 +12,7 @@ using Controls;
 
 namespace T4Editor
 {
-    internal class SnapshotParser : IParser
+    internal class SnapshotParser : IParser, IKeyedObject
     {
         public IParseData Parse(IParseRequest e)
         {
@@ -36,7 +36,7 @@ namespace T4Editor
             ICodeDocument cDoc = DocumentUtilities.FindLinkedDocument(snapshot.Document as ICodeDocument);
 
             var textChange = cDoc.CreateTextChange(change.Type);
-            var operation = (ITextChangeRangedOperation)change.Operations[0];
+            var operation = (ITextChangeOperation)change.Operations[0];
             var start = change.Snapshot.OffsetToPosition(operation.StartOffset);
             // The generated document starts with a header, so the template position is shifted by
             // the header's line and column counts. For example, line 2 column 4 with a 10-line,
@@ -106,7 +106,7 @@ namespace T4Editor
                     List<string> errors = null;
                     Dictionary<string, List<LabelList>> hostContexts = null;
 
-                    var processedTxt = CacheUpdater.BuildHeaderText(cDoc, snapshot, out hostContexts, out errors);
+                    var processedTxt = TemplateHeaderBuilder.BuildHeaderText(cDoc, snapshot, out hostContexts, out errors);
 
                     ProjectReferenceUpdater.UpdateReferenceTags(snapshot, cDoc, hostContexts, errors);
 
@@ -206,7 +206,7 @@ namespace T4Editor
                 if (request.Snapshot != null && request.Snapshot.Document != null)
                 {
                     if (request.Snapshot.Document == document || request.Snapshot.Document == linkedDocument)
-                        dispatcher.RemovePendingRequests(request.ParseHashKey);
+                        dispatcher.RemovePendingRequests(request.SourceKey);
                 }
             }
         }

@@ -148,7 +148,7 @@ namespace T4Editor
         public string DefaultLabel = StringResolver.ResolveString(107);
     }
 
-    internal class IncludeData
+    internal partial class IncludeData
     {
         private Dictionary<string, string> includeeFullPathIncludeOriginalString;
         private string templateFileName;
@@ -163,7 +163,7 @@ namespace T4Editor
         }
     }
 
-    internal class PropertyCreators
+    internal partial class PropertyCreators
     {
     }
 }

@@ -89,7 +89,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                Controls.AppDataLocation.bdy(Support.StringResolver.ResolveString(15914), ex.Message);
+                Controls.AppDataLocation.Log(Support.StringResolver.ResolveString(15914), ex.Message);
                 // Exceptions are logged and never propagate into the editor.
                 return VSConstants.S_FALSE;
             }
@@ -105,7 +105,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                Controls.AppDataLocation.bdy(Support.StringResolver.ResolveString(15967), ex.Message);
+                Controls.AppDataLocation.Log(Support.StringResolver.ResolveString(15967), ex.Message);
                 return VSConstants.S_FALSE;
             }
         }

@@ -41,7 +41,7 @@ namespace T4Editor
             }
             catch (Exception e)
             {
-                AppDataLocation.WriteLog(StringResolver.ResolveString(15702), new object[] { e.Message });
+                AppDataLocation.Log(StringResolver.ResolveString(15702), new object[] { e.Message });
             }
         }
 
@@ -158,8 +158,8 @@ namespace T4Editor
                     {
                         results = parameterInfoProvider.RequestSessionResults(
                             offset.Value,
-                            ref initialSelectedIndex,
-                            ref finalSelectedIndex);
+                            out initialSelectedIndex,
+                            out finalSelectedIndex);
                     }
                 }
                 else if (language.Key == "cs")
@@ -169,8 +169,8 @@ namespace T4Editor
                     {
                         results = parameterInfoProvider.RequestSessionResults(
                             offset.Value,
-                            ref initialSelectedIndex,
-                            ref finalSelectedIndex);
+                            out initialSelectedIndex,
+                            out finalSelectedIndex);
                     }
                 }
 
@@ -184,8 +184,8 @@ namespace T4Editor
                     // set both indexes together.
                     if (finalSelectedIndex.HasValue)
                     {
-                        int startOffset = PositionMapper.MapTextOffsetToView(document.CurrentSnapshot, initialSelectedIndex.Value, trigger.Snapshot);
-                        int endOffset = PositionMapper.MapTextOffsetToView(document.CurrentSnapshot, finalSelectedIndex.Value, trigger.Snapshot);
+                        int startOffset = PositionMapper.TranslateOffset(document.CurrentSnapshot, initialSelectedIndex.Value, trigger.Snapshot);
+                        int endOffset = PositionMapper.TranslateOffset(document.CurrentSnapshot, finalSelectedIndex.Value, trigger.Snapshot);
 
                         // Both offsets are mapped into the trigger snapshot, so the span length is
                         // their difference there.
@@ -309,7 +309,7 @@ namespace T4Editor
             }}
             catch (Exception ex)
             {
-                AppDataLocation.WriteLog(StringResolver.ResolveString(15804), new object[] { ex.Message });
+                AppDataLocation.Log(StringResolver.ResolveString(15804), new object[] { ex.Message });
             }
 
             return null;

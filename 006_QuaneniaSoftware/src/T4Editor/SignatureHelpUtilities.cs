@@ -7,6 +7,8 @@ namespace T4Editor
     using System.Linq;
     using System.Text.RegularExpressions;
     using System.Web;
+    using ITextSnapshot = Microsoft.VisualStudio.Text.ITextSnapshot;
+    using ITextSnapshotLine = Microsoft.VisualStudio.Text.ITextSnapshotLine;
 
     internal class SignatureHelpUtilities
     {

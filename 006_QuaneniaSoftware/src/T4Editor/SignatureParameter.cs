@@ -45,6 +45,11 @@ namespace T4Editor
             get { return locus; }
         }
 
+        Span IParameter.PrettyPrintedLocus
+        {
+            get { return locus; }
+        }
+
         private void SetLocus(Span value)
         {
             locus = value;

@@ -100,7 +100,7 @@ namespace T4Editor
 			{
 				// A failure is logged and the loop stops there. Lines already re-indented stay
 				// changed.
-				AppDataLocation.Warn("IndentLines Failed", x.Message);
+				AppDataLocation.Log("IndentLines Failed", x.Message);
 			}
 		}
 
@@ -215,7 +215,7 @@ namespace Controls
 								// its "[_file_]" placeholder replaced by the relative path, and
 								// the method returns. Any other choice falls through to the
 								// gallery window.
-								if (winDropActions.ChosenOption == dorbevo.T4Editor.VSPackage.eDropOptions.LinkToFile)
+								if (winDropActions.ChosenOption == dorbevo.T4Editor.VSPackage.WindowDropActions.Choice.Directive)
 								{
 									var scriptPath = GalleryActions.GetRelativePath(Path.GetDirectoryName(document.FilePath), NewURL);
 
@@ -248,7 +248,7 @@ namespace Controls
 			}
 			catch (Exception x)
 			{
-				AppDataLocation.Warn("Drop Event Failed", x.Message);
+				AppDataLocation.Log("Drop Event Failed", x.Message);
 			}
 
 			return DragDropPointerEffects.None;
@@ -295,7 +295,7 @@ namespace Controls
 			}
 			catch (Exception x)
 			{
-				AppDataLocation.Warn("Get Dropped Item File Properties Failed", x.Message);
+				AppDataLocation.Log("Get Dropped Item File Properties Failed", x.Message);
 			}
 
 			// Null means the drop has no usable item, which also makes IsDropEnabled return false.
@@ -314,7 +314,7 @@ namespace Controls
 			var extension = T4Patterns.GetExtension(active);
 
 			var categories = new Dictionary<string, List<LabelList>>();
-			T4Patterns.GetCategoryList(path, active, categories);
+			T4Patterns.ParseDirectives(path, active, categories);
 
 			var anySelected = false;
 			List<LabelList> scripts;

@@ -283,13 +283,13 @@ namespace T4Editor
                 {
                     // For C# keywords, a fixed suffix is appended after the upper-cased keyword
                     // text.
-                    helpService.ALinkSearch(tagSpan.Span.GetText().ToUpper() + StringResolver.ResolveString(22565), 0, 0);
+                    helpService.ALinkSearch(tagSpan.Span.GetText().ToUpper() + StringResolver.ResolveString(22565), IntPtr.Zero, IntPtr.Zero);
                     return;
                 }
                 string keyword = GetHelpKeyword(tagSpan);
                 if (!string.IsNullOrEmpty(keyword))
                 {
-                    helpService.ALinkSearch(keyword.ToUpper(), 0, 0);
+                    helpService.ALinkSearch(keyword.ToUpper(), IntPtr.Zero, IntPtr.Zero);
                     return;
                 }
             }
@@ -298,13 +298,13 @@ namespace T4Editor
                 if (VBTokenId.IsKeywordClassificationType(tagSpan.Tag.token.Id))
                 {
                     // For VB keywords, a fixed prefix is put before the upper-cased keyword text.
-                    helpService.ALinkSearch(StringResolver.ResolveString(22586) + tagSpan.Span.GetText().ToUpper(), 0, 0);
+                    helpService.ALinkSearch(StringResolver.ResolveString(22586) + tagSpan.Span.GetText().ToUpper(), IntPtr.Zero, IntPtr.Zero);
                     return;
                 }
                 string keyword = GetHelpKeyword(tagSpan);
                 if (!string.IsNullOrEmpty(keyword))
                 {
-                    helpService.ALinkSearch(keyword.ToUpper(), 0, 0);
+                    helpService.ALinkSearch(keyword.ToUpper(), IntPtr.Zero, IntPtr.Zero);
                     return;
                 }
             }
@@ -319,16 +319,16 @@ namespace T4Editor
                     T4CompletionEntry entry = null;
                     if (T4CompletionEntry.Entries.TryGetValue(name, out entry) && !string.IsNullOrEmpty(entry.HelpLink))
                     {
-                        helpService.DisplayTopicFromURL(entry.HelpLink, 0);
+                        helpService.DisplayTopicFromURL(entry.HelpLink, IntPtr.Zero);
                         return;
                     }
                 }
-                helpService.DisplayTopicFromURL(StringResolver.ResolveString(22591), 0);
+                helpService.DisplayTopicFromURL(StringResolver.ResolveString(22591), IntPtr.Zero);
                 return;
             }
             else if (token.ClassificationType != null && token.ClassificationType.Key == StringResolver.ResolveString(1326))
             {
-                helpService.DisplayTopicFromURL(StringResolver.ResolveString(22591), 0);
+                helpService.DisplayTopicFromURL(StringResolver.ResolveString(22591), IntPtr.Zero);
             }
         }
 

@@ -140,7 +140,7 @@ namespace T4Editor {
             // The word search runs off the UI thread; RequestedPoint is what it reads.
             ThreadPool.QueueUserWorkItem(UpdateWordAdornments);
            } catch (Exception ex) {
-                 AppDataLocation.LogErrorMessage("FindTagger.OnCaretPositionChanged(CaretPosition) failed: {0}", ex.Message);
+                 AppDataLocation.Log("FindTagger.OnCaretPositionChanged(CaretPosition) failed: {0}", ex.Message);
            }
         }
 

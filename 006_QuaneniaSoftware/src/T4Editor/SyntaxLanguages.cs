@@ -551,7 +551,7 @@ namespace T4Editor
         {
             QuaneniaSoftware.Text.Languages.T4Pragma.T4PragmaSyntaxLanguage t4Language = new QuaneniaSoftware.Text.Languages.T4Pragma.T4PragmaSyntaxLanguage();
             IHighlightingStyleRegistry registry = QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting.AmbientHighlightingStyleRegistry.Instance;
-            IClassificationType classificationType = registry[StringResolver.ResolveString(1326)];
+            IClassificationType classificationType = registry.GetClassificationType(StringResolver.ResolveString(1326));
 
             // The classification type is registered once in the ambient registry and shared by all
             // combined languages. Later calls find it and reuse the existing style.

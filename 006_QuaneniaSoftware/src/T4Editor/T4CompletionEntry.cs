@@ -1,7 +1,7 @@
 namespace T4Editor
 {
+    using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
     using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
-    using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Providers;
     using System.Collections.Generic;
     using System.ComponentModel;
 

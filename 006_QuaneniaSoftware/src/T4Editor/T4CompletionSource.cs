@@ -154,7 +154,7 @@ namespace T4Editor
                 }
                 catch (Exception ex)
                 {
-                    AppDataLocation.doShowException(StringResolver.ResolveString(117670), ex.Message);
+                    AppDataLocation.Log(StringResolver.ResolveString(117670), ex.Message);
                 }
             }
 
@@ -196,7 +196,7 @@ namespace T4Editor
                 }
                 catch (Exception ex)
                 {
-                    AppDataLocation.doShowException(StringResolver.ResolveString(117735), ex.Message);
+                    AppDataLocation.Log(StringResolver.ResolveString(117735), ex.Message);
                 }
             }
         }

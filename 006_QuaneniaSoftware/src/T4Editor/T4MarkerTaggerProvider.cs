@@ -28,7 +28,7 @@ namespace T4Editor
                 return null;
 
             // Only the view's own top-level buffer gets markers; other buffers are skipped.
-            if (buffer != view.TextBuffer || buffer.ContentType.TypeName != T4EditorPackage.DorbevoT4ContentTypeDefinition.TypeName)
+            if (buffer != view.TextBuffer || buffer.ContentType.TypeName != Constants.T4ContentTypeName)
                 return null;
             
             if((bool)EditorPackage.Dte.get_Properties("TextEditor", "dorbevoT4").Item("DisableAsyncMode").Value)

@@ -16,6 +16,7 @@ namespace T4Editor
         [Import]
         private ISignatureHelpBroker signatureHelpBroker;
 
+        [Import]
         private ITextStructureNavigatorSelectorService navigatorSelectorService;
 
         /// <summary>
@@ -34,7 +35,7 @@ namespace T4Editor
             {
                 // Errors are logged rather than thrown into the editor's focus handling, and the
                 // view then has no filter.
-                Controls.AppDataLocation.bdy(Support.StringResolver.ResolveString(16061), ex.Message);
+                Controls.AppDataLocation.Log(Support.StringResolver.ResolveString(16061), ex.Message);
             }
         }
     }

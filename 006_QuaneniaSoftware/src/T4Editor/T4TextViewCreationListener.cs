@@ -36,9 +36,9 @@ namespace T4Editor
                 view.GotAggregateFocus -= GotFocus;
                 // GetOrCreateSingletonProperty keys on the client type, so repeated focus events
                 // never attach a second snippet client to the same view.
-                view.Properties.GetOrCreateSingletonProperty(() => new SnippetExpansionClient(OutliningManager));
+                view.Properties.GetOrCreateSingletonProperty(() => new SnippetExpansionClient(view, EditorAdaptersFactory, SmartIndentation, OutliningManager));
             }
-            catch (Exception e2) { AppDataLocation.ShowMsg("BF633C5B-8FA7-4CAA-A005-2AC3D3A0E607", new object[] { e2.Message }); }
+            catch (Exception e2) { AppDataLocation.Log("BF633C5B-8FA7-4CAA-A005-2AC3D3A0E607", new object[] { e2.Message }); }
         }
     }  //T4TextViewCreationListener
 }

@@ -92,7 +92,7 @@ namespace T4Editor
         this.trackingTagSpans = new List<TrackingTagSpan<IErrorTag>>();
       } 
       catch (Exception e) {
-        AppDataLocation.bdy("Error: {0}", new object[] { e.Message });
+        AppDataLocation.Log("Error: {0}", new object[] { e.Message });
       }
     }
     #endregion TemplateErrorManager
@@ -231,8 +231,8 @@ namespace T4Editor
 
               // Positions are converted to offsets in the given snapshot, then mapped onto the
               // buffer's current snapshot so they match what the view shows.
-              var startOffset = PositionMapper.gg(snapshot, snapshot.PositionToOffset(startPos), textBuffer.CurrentSnapshot);
-              var endOffset = PositionMapper.gg(snapshot, snapshot.PositionToOffset(endPos), textBuffer.CurrentSnapshot);
+              var startOffset = PositionMapper.TranslateOffset(snapshot, snapshot.PositionToOffset(startPos), textBuffer.CurrentSnapshot);
+              var endOffset = PositionMapper.TranslateOffset(snapshot, snapshot.PositionToOffset(endPos), textBuffer.CurrentSnapshot);
               if (startOffset >= textBuffer.CurrentSnapshot.Length) {
                 // Offsets past the end are clamped, start one before end, so the span stays inside
                 // the buffer; a buffer shorter than two characters still gives negative offsets,

@@ -33,13 +33,13 @@ namespace T4Editor
             List<Tuple<string, string, int, int>> t4Regions = null;
             // The T4 regions found here are stored on the snapshot before any directive parsing so
             // later lookups on this snapshot can use them.
-            string templateCode = og(documentText, out startPos, true, out t4Regions);
+            string templateCode = StripDirectives(documentText, out startPos, true, out t4Regions);
             (snapshot as QuaneniaSoftware.Text.Implementation.TextSnapshot).T4Regions = t4Regions;
             directives = new Dictionary<string, List<LabelList>>();
-            T4Patterns.jg(filePath, documentText, directives);
+            T4Patterns.ParseDirectives(filePath, documentText, directives);
             Dictionary<string, IncludeData> includeFiles = new Dictionary<string, IncludeData>();
             List<ErrorEntry> t4Errors = new List<ErrorEntry>();
-            PropertyCreators.ne(filePath, documentText, includeFiles, document, t4Errors, snapshot);
+            PropertyCreators.CollectIncludes(filePath, documentText, includeFiles, document, t4Errors, snapshot);
             ErrorTagger2 tagger = DocumentUtilities.GetTagger<ErrorTagger2>(DocumentUtilities.GetTextBuffer(snapshot.Document as ICodeDocument));
             if (tagger != null)
             {
@@ -69,7 +69,7 @@ namespace T4Editor
             }
             assemblyReferences = new List<string>();
             StringBuilder classCode = new StringBuilder();
-            foreach (TemplateOutput output in TemplateProcessor.po(directives, document, snapshot))
+            foreach (TemplateOutput output in TemplateProcessor.RunDirectiveProcessors(directives, document, snapshot))
             {
                 if (output.Imports != null)
                 {
@@ -136,7 +136,7 @@ namespace T4Editor
             header.Append((includeHeader.Length > 0) ? (includeHeader.ToString() + StringResolver.ResolveString(5736)) : StringResolver.ResolveString(107));
             document.HeaderText = header.ToString();
             document.FooterText = StringResolver.ResolveString(6654);
-            ISourceFileCollection sourceFiles = PropertyCreators.nc(document);
+            ISourceFileCollection sourceFiles = PropertyCreators.GetSourceFiles(document);
             // The host source file is parsed and registered only once per document; it is added
             // only when the template text contains this marker and no file with the host key is
             // registered yet.
@@ -154,7 +154,7 @@ namespace T4Editor
                 }
                 if (!hostFileFound)
                 {
-                    IDotNetParseData parseData = PropertyCreators.nd(LocalizedResources.mvctexttemplatehost_4_0_vb, StringResolver.ResolveString(6671), document.Language, document);
+                    IDotNetParseData parseData = PropertyCreators.ParseSourceCode(LocalizedResources.mvctexttemplatehost_4_0_vb, StringResolver.ResolveString(6671), document.Language, document);
                     (sourceFiles.Add(StringResolver.ResolveString(6671), (parseData as ILLParseData).Ast as QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.CompilationUnit) as QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.SourceFile).ParseData = parseData;
                 }
             }
@@ -189,7 +189,7 @@ namespace T4Editor
                         if (!isKnown && (sourceFile.Key != StringResolver.ResolveString(6671)))
                         {
                             staleKeys.Add(sourceFile.Key);
-                            PropertyCreators.mz(document).Remove(sourceFile.Key);
+                            PropertyCreators.GetIncludeCache(document).Remove(sourceFile.Key);
                         }
                     }
                     foreach (string key in staleKeys)
@@ -207,7 +207,7 @@ namespace T4Editor
                         StringBuilder sourceText = new StringBuilder(StringResolver.ResolveString(6704));
                         sourceText.Append(segment.Code);
                         sourceText.Append(StringResolver.ResolveString(6765));
-                        IDotNetParseData segmentParseData = PropertyCreators.nd(sourceText.ToString(), segment.FilePath, document.Language, document);
+                        IDotNetParseData segmentParseData = PropertyCreators.ParseSourceCode(sourceText.ToString(), segment.FilePath, document.Language, document);
                         (sourceFiles.Add(segment.FilePath, (segmentParseData as ILLParseData).Ast as QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.CompilationUnit) as QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation.SourceFile).ParseData = segmentParseData;
                     }
                 }
@@ -230,7 +230,7 @@ namespace T4Editor
                     IncludeData include = null;
                     // An include already tracked for this document is reread only when its last
                     // write time differs; a new include is added and counts as a change.
-                    if (PropertyCreators.mz(document).TryGetValue(path, out include))
+                    if (PropertyCreators.GetIncludeCache(document).TryGetValue(path, out include))
                     {
                         DateTime lastWriteTime = new FileInfo(path).LastWriteTime;
                         if (lastWriteTime != include.LastModified)
@@ -244,11 +244,11 @@ namespace T4Editor
                                 include.FileContent = content;
                                 changed = true;
                             }
-                            PropertyCreators.mz(document)[path] = include;
+                            PropertyCreators.GetIncludeCache(document)[path] = include;
                         }
                         continue;
                     }
-                    PropertyCreators.mz(document).Add(path, includeFiles[path]);
+                    PropertyCreators.GetIncludeCache(document).Add(path, includeFiles[path]);
                     changed = true;
                 }
                 catch (Exception exception)
@@ -269,14 +269,14 @@ namespace T4Editor
                 if (changed)
                 {
                     List<Tuple<string, string, int, int>> t4Regions = null;
-                    extracted = og(fileContent, out startPos, false, out t4Regions);
-                    PropertyCreators.na(document)[path] = extracted;
-                    PropertyCreators.nb(document)[path] = startPos;
+                    extracted = StripDirectives(fileContent, out startPos, false, out t4Regions);
+                    PropertyCreators.GetStrippedContents(document)[path] = extracted;
+                    PropertyCreators.GetStripIndexes(document)[path] = startPos;
                 }
                 else
                 {
-                    extracted = PropertyCreators.na(document)[path];
-                    startPos = PropertyCreators.nb(document)[path];
+                    extracted = PropertyCreators.GetStrippedContents(document)[path];
+                    startPos = PropertyCreators.GetStripIndexes(document)[path];
                 }
                 // A positive startPos splits the extracted text: the part before it goes into the
                 // shared include header, the rest becomes a separate source segment below.
@@ -300,19 +300,19 @@ namespace T4Editor
                 // are reused, so the segment added below carries no code in that case.
                 if (changed)
                 {
-                    T4Patterns.jg(path, fileContent, includeDirectives);
-                    PropertyCreators.mz(document)[path].Directives = includeDirectives;
+                    T4Patterns.ParseDirectives(path, fileContent, includeDirectives);
+                    PropertyCreators.GetIncludeCache(document)[path].Directives = includeDirectives;
                     List<Tuple<string, string, int, int>> t4Regions = null;
-                    extracted = og(fileContent, out index, false, out t4Regions);
+                    extracted = StripDirectives(fileContent, out index, false, out t4Regions);
                 }
                 else
                 {
                     extracted = StringResolver.ResolveString(107);
-                    includeDirectives = PropertyCreators.mz(document)[path].Directives;
+                    includeDirectives = PropertyCreators.GetIncludeCache(document)[path].Directives;
                 }
                 // Include directives are merged into the template's directive map, so later steps
                 // see directives from included files as well as from the template itself.
-                T4Patterns.jh(directives, includeDirectives);
+                T4Patterns.MergeDirectives(directives, includeDirectives);
                 if (index > 0)
                 {
                     // The segment offset is the length of the template code plus all earlier

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace T4Editor
 {
-    internal static class TextViewRegistry
+    internal static partial class TextViewRegistry
     {
         /// <summary>
         /// Shared mutable set of open editor views; a HashSet ignores a view added twice, and

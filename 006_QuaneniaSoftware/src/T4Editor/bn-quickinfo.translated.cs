@@ -130,7 +130,7 @@ namespace T4Editor
             }
             catch (Exception e)
             {
-                AppDataLocation.LogError(StringResolver.ResolveString(15637), new object[] { e.Message });
+                AppDataLocation.Log(StringResolver.ResolveString(15637), new object[] { e.Message });
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.Composition;
 using System.Linq;
 using System.Runtime.InteropServices;
+using CommonImage = QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.CommonImage;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
 using Controls;
 using EnvDTE;
@@ -96,7 +97,7 @@ namespace T4Editor
             {
                 // If the settings cannot be read, commitChars stays null and the error is only
                 // logged.
-                AppDataLocation.WriteLog(StringResolver.ResolveString(15344), ex.Message);
+                AppDataLocation.Log(StringResolver.ResolveString(15344), ex.Message);
             }
         }
 
@@ -132,7 +133,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                AppDataLocation.WriteLog(StringResolver.ResolveString(15393), ex.Message);
+                AppDataLocation.Log(StringResolver.ResolveString(15393), ex.Message);
                 return VSConstants.S_FALSE;
             }
         }
@@ -338,7 +339,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                AppDataLocation.WriteLog(StringResolver.ResolveString(15481), ex.Message);
+                AppDataLocation.Log(StringResolver.ResolveString(15481), ex.Message);
                 return VSConstants.S_FALSE;
             }
         }
@@ -404,7 +405,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                AppDataLocation.WriteLog(StringResolver.ResolveString(15530), ex.Message);
+                AppDataLocation.Log(StringResolver.ResolveString(15530), ex.Message);
             }
         }
 
@@ -421,7 +422,7 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                AppDataLocation.WriteLog(StringResolver.ResolveString(15530), ex.Message);
+                AppDataLocation.Log(StringResolver.ResolveString(15530), ex.Message);
             }
         }
 

@@ -112,7 +112,7 @@ namespace T4Editor
             }
             catch (Exception e)
             {
-                AppDataLocation.Warning(StringResolver.ResolveString(1613), new object[] { e.Message });
+                AppDataLocation.Log(StringResolver.ResolveString(1613), new object[] { e.Message });
             }
         }
 
@@ -243,7 +243,7 @@ namespace T4Editor
         /// <summary>
         /// The Quanenia token associated with the tag.
         /// </summary>
-        private IToken token;
+        internal IToken token;
         /// <summary>
         /// Initializes a new instance of the <see cref="T4Tag"/> class.
         /// </summary>

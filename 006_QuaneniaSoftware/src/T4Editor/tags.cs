@@ -12,7 +12,7 @@ namespace T4Editor
     /// Contains regular expressions that will be used to find something in
     ///     template text.
     /// </summary>
-    internal static class T4Patterns
+    internal static partial class T4Patterns
     {
         internal static Regex TagRegex;
         internal static Regex LanguageRegex;
@@ -112,7 +112,7 @@ namespace T4Editor
     /// <summary>
     /// Caches the known classification types in a single shared instance.
     /// </summary>
-    class ClassificationTypeCache
+    partial class ClassificationTypeCache
     {
         /// <summary>
         /// The object locked on while the shared instance is created.

@@ -3,6 +3,7 @@ using System.IO;
 using System.Management;
 using System.Reflection;
 using System.Xml;
+using dratenix.Dsl;
 using System.Runtime.InteropServices; //The DllImport attribute is inside the System.Runtime.InteropServices namespace
 
 namespace EncryptableLicenseToolLib
@@ -12,9 +13,14 @@ namespace EncryptableLicenseToolLib
     /// build time, into one XML licence record. Every reader falls back to the same default string
     /// on failure, so a missing identifier never stops the record from being built.
     /// </summary>
-    internal static class LicenseHardwareInfo
+    public static class LicenseHardwareInfo
     {
         static System.Nullable<bool> activated = default(System.Nullable<bool>);
+
+        public static bool IsLicensed()
+        {
+            return activated == true;
+        }
 
         private static readonly string issuedToLabel = a.u.cv(558);
         private static readonly string activationStatusLabel = a.u.cv(639);

@@ -52,7 +52,7 @@ namespace QuaneniaSoftware.Text {
 	/// <summary>
 	/// Provides the registration helpers of the common language services.
 	/// </summary>
-	public static class SyntaxLanguageExtensions {
+	public static partial class SyntaxLanguageExtensions {
 		public static ILexer GetLexer(this ISyntaxLanguage language) { return language.GetService<ILexer>(); }
 		public static void RegisterLexer(this ISyntaxLanguage language, ILexer value) { language.RegisterService<ILexer>(value); }
 		public static IParser GetParser(this ISyntaxLanguage language) { return language.GetService<IParser>(); }

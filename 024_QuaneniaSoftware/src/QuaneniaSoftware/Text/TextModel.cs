@@ -80,7 +80,7 @@ namespace QuaneniaSoftware.Text {
 		event EventHandler<TextSnapshotChangedEventArgs> TextChanged;
 	}
 
-	public interface ICodeDocument : ITextDocument {
+	public partial interface ICodeDocument : ITextDocument {
 		string FileName { get; set; }
 		ISyntaxLanguage Language { get; set; }
 		IParseData ParseData { get; set; }

@@ -30,6 +30,7 @@ namespace dorbevo.T4Editor.VSPackage
     using Microsoft.VisualStudio.TextTemplating;
     using Microsoft.VisualStudio.TextTemplating.VSHost;
     using Microsoft.VisualStudio.OLE.Interop;
+    using DefGuidList = Microsoft.VisualStudio.Editor.DefGuidList;
 
     [PackageRegistrationAttribute(UseManagedResourcesOnly = true), //This attribute tells the registration utility (regpkg.exe) that this class needs to be registered as package.
 DefaultRegistryRootAttribute("Software\\Microsoft\\VisualStudio\\10.0"),
@@ -112,7 +113,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
                     }
                     catch (Exception ex)
                     {
-                        AppDataLocation.ReportError(StringResolver.ResolveString(99881), new object[] { ex.Message });
+                        AppDataLocation.Log(StringResolver.ResolveString(99881), new object[] { ex.Message });
                     }
                 }
             }
@@ -277,7 +278,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
                 }
                 else
                 {
-                    AppDataLocation.ReportError(StringResolver.ResolveString(100736), new object[0]);
+                    AppDataLocation.Log(StringResolver.ResolveString(100736), new object[0]);
                 }
             }
             else
@@ -408,7 +409,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
                 }
                 catch (Exception ex)
                 {
-                    AppDataLocation.ReportError(StringResolver.ResolveString(100777), new object[] { ex.Message });
+                    AppDataLocation.Log(StringResolver.ResolveString(100777), new object[] { ex.Message });
                 }
             }
             return null;
@@ -594,7 +595,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
             }
             catch (Exception ex)
             {
-                AppDataLocation.ReportError(StringResolver.ResolveString(101140), new object[] { ex.Message });
+                AppDataLocation.Log(StringResolver.ResolveString(101140), new object[] { ex.Message });
             }
         }
 
@@ -1027,7 +1028,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
                 }
                 catch (Exception ex)
                 {
-                    AppDataLocation.ReportError(StringResolver.ResolveString(101314), new object[] { ex.Message });
+                    AppDataLocation.Log(StringResolver.ResolveString(101314), new object[] { ex.Message });
                 }
                 //in case there was an error loading
                 if (handledProjects == null)
@@ -1046,7 +1047,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
                     }
                     catch (Exception ex)
                     {
-                        AppDataLocation.ReportError(StringResolver.ResolveString(101355), new object[] { solution, ex.Message });
+                        AppDataLocation.Log(StringResolver.ResolveString(101355), new object[] { solution, ex.Message });
                     }
                     // Add throws if two stored keys resolve to the same absolute path, and the
                     // outer catch does not cover this loop.
@@ -1081,7 +1082,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
                         }
                         catch (Exception ex)
                         {
-                            AppDataLocation.ReportError(StringResolver.ResolveString(101420), new object[] { solution, ex.Message });
+                            AppDataLocation.Log(StringResolver.ResolveString(101420), new object[] { solution, ex.Message });
                         }
                         // The indexer is used, so two paths that become the same relative path
                         // keep only the later list.
@@ -1113,7 +1114,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
                 }
                 catch (Exception ex)
                 {
-                    AppDataLocation.ReportError(StringResolver.ResolveString(101477), new object[] { ex.Message });
+                    AppDataLocation.Log(StringResolver.ResolveString(101477), new object[] { ex.Message });
                 }
             }
             return VSConstants.S_OK;

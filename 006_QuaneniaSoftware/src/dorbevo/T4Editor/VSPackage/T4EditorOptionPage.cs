@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Runtime.InteropServices;
+using FontsAndColorsCategory = Microsoft.VisualStudio.Editor.FontsAndColorsCategory;
 
 namespace dorbevo.T4Editor.VSPackage
 {

@@ -84,7 +84,7 @@ namespace QuaneniaSoftware.Text.Implementation {
 	/// <summary>
 	/// Represents a document of code: its text snapshots, language and the latest parse data.
 	/// </summary>
-	public class CodeDocument : ICodeDocument, IParseTarget {
+	public partial class CodeDocument : ICodeDocument, IParseTarget {
 		private TextSnapshot currentSnapshot;
 		private ISyntaxLanguage language = SyntaxLanguage.PlainText;
 		private IParseData parseData;
@@ -143,6 +143,8 @@ namespace QuaneniaSoftware.Text.Implementation {
 				parseData = value;
 				foreach (ICodeDocumentPropertyChangeEventSink sink in GetSinks<ICodeDocumentPropertyChangeEventSink>(language))
 					sink.NotifyParseDataChanged(this, e);
+				if (this.ParseDataChanged != null)
+					this.ParseDataChanged(this, e);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace QuaneniaSoftware.Text.Implementation {
 	/// Represents an immutable version of a document's text; each snapshot knows the change that
 	/// made the next one, so offsets can be translated between versions.
 	/// </summary>
-	internal class TextSnapshot : ITextSnapshot {
+	public partial class TextSnapshot : ITextSnapshot {
 		private string text;
 		private List<int> lineStarts;
 		private List<IToken> tokens;

@@ -145,7 +145,7 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 		public ILexicalScopeMatch EndLexicalScopeMatch { get; private set; }
 	}
 
-	public class DynamicLexicalState : LexicalStateBase {
+	public partial class DynamicLexicalState : LexicalStateBase {
 		public DynamicLexicalState(int id, string key) : base(id, key) {
 			this.LexicalPatternGroups = new List<DynamicLexicalPatternGroup>();
 		}
@@ -158,7 +158,7 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 	/// Represents a lexer whose states, scopes and pattern groups are given as data; its regular
 	/// expressions are .NET ones in which <c>{Name}</c> stands for a lexical macro.
 	/// </summary>
-	public class DynamicLexer : MergableLexerBase {
+	public partial class DynamicLexer : MergableLexerBase {
 		private KeyedSynchronizedCollection<DynamicLexicalState> lexicalStates = new KeyedSynchronizedCollection<DynamicLexicalState>();
 		private KeyedSynchronizedCollection<DynamicLexicalMacro> lexicalMacros = new KeyedSynchronizedCollection<DynamicLexicalMacro>();
 		private ITextBufferReader textReader;

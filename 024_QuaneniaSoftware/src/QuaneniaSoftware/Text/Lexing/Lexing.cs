@@ -27,6 +27,7 @@ namespace QuaneniaSoftware.Text.Lexing {
 		IClassificationType ClassificationType { get; }
 		MergableLexerFlags Flags { get; }
 		ILexicalState LexicalState { get; }
+		IMergableLexer Lexer { get; }
 		bool HasFlag(MergableLexerFlags flag);
 	}
 
@@ -239,7 +240,7 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 	/// <summary>
 	/// Represents a token read by the <see cref="MergableLexerCoordinator"/>.
 	/// </summary>
-	public class MergableToken : IMergableToken {
+	public partial class MergableToken : IMergableToken {
 		public MergableToken(int id, string key, int startOffset, int length, TextPositionRange positionRange, ILexicalState lexicalState) {
 			this.Id = id;
 			this.Key = key;
@@ -309,7 +310,7 @@ namespace QuaneniaSoftware.Text.Lexing.Implementation {
 		public IToken GetNextToken() {
 			int startOffset = reader.Offset;
 			TextPosition startPosition = reader.Position;
-			ILexicalState state = this.CurrentLexicalState;
+			ILexicalState state = DynamicLexicalState.GetEffectiveState(this.CurrentLexicalState);
 			if (reader.IsAtEnd)
 				return new MergableToken(-1, null, startOffset, 0, new TextPositionRange(startPosition), state);
 

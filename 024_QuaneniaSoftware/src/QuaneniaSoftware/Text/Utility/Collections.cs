@@ -214,7 +214,7 @@ namespace QuaneniaSoftware.Text.Utility {
 	/// <summary>
 	/// Represents a dictionary of properties, such as the per-document singletons.
 	/// </summary>
-	public class PropertyDictionary : Dictionary<object, object> {
+	public partial class PropertyDictionary : Dictionary<object, object> {
 		public delegate T Creator<T>();
 
 		public T GetOrCreateSingleton<T>(object key, Creator<T> creator) {

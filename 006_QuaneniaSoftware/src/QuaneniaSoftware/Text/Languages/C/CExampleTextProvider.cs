@@ -1,4 +1,3 @@
-using QuaneniaSoftware.Utility;
 
 using Support;
 

@@ -4,7 +4,6 @@ namespace QuaneniaSoftware.Text.Languages.CSharp {
     using System;
     using QuaneniaSoftware.Text.Implementation;
     using QuaneniaSoftware.Text.Lexing.Implementation;
-    using QuaneniaSoftware.Text.RegularExpressions.Implementation;
     using QuaneniaSoftware.Text.Utility;
     using Support;
 

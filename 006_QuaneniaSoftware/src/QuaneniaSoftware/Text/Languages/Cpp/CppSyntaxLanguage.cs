@@ -7,7 +7,6 @@ namespace QuaneniaSoftware.Text.Languages.Cpp
 	using QuaneniaSoftware.Text.Languages.Xml;
 	using QuaneniaSoftware.Text.Parsing;
 	using QuaneniaSoftware.Text.Parsing.LLParser;
-	using QuaneniaSoftware.Text.Parsing.LLParser.Syntax;
 	using QuaneniaSoftware.Text.Implementation;
 
 	[GeneratedCode("LanguageDesigner", "11.2.550.0")]

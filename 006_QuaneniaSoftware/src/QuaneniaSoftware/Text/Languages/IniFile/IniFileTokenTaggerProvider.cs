@@ -2,8 +2,6 @@ using System;
 using System.Reflection;
 using QuaneniaSoftware.Text.Languages.IniFile;
 using QuaneniaSoftware.Text.Parsing.LLParser;
-using QuaneniaSoftware.Text.Parsing.LLParser.SyntaxTreeBuilders;
-using QuaneniaSoftware.Text.Profiling;
 using QuaneniaSoftware.Text.Tagging;
 using QuaneniaSoftware.Text.Tagging.Implementation;
 using QuaneniaSoftware.Text.Utility;

@@ -5,7 +5,6 @@ using QuaneniaSoftware.Text;
 using QuaneniaSoftware.Text.Implementation;
 using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Lexing.Implementation;
-using QuaneniaSoftware.Text.RegularExpressions.Implementation;
 using QuaneniaSoftware.Text.Utility;
 
 namespace QuaneniaSoftware.Text.Languages.Javascript

@@ -1,9 +1,6 @@
 using System.CodeDom.Compiler;
 using QuaneniaSoftware.Text;
-using QuaneniaSoftware.Text.Collections.Specialized;
 using QuaneniaSoftware.Text.RegularExpressions;
-using QuaneniaSoftware.Text.RegularExpressions.Implementation;
-using QuaneniaSoftware.Text.Languages.Shared;
 using QuaneniaSoftware.Text.Implementation;
 using QuaneniaSoftware.Text.Lexing.Implementation;
 using QuaneniaSoftware.Text.Lexing;

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.ComponentModel.Composition;
 using System.Windows.Threading;
 using QuaneniaSoftware.Text;
-using QuaneniaSoftware.Text.Collections.Specialized;
 using QuaneniaSoftware.Text.Implementation;
 using QuaneniaSoftware.Text.Tagging;
 using QuaneniaSoftware.Text.Tagging.Implementation;

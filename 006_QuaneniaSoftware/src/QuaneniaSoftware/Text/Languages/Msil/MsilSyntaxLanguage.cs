@@ -5,8 +5,6 @@ namespace QuaneniaSoftware.Text.Languages.Msil {
     using QuaneniaSoftware.Text;
     using QuaneniaSoftware.Text.Implementation;
     using QuaneniaSoftware.Text.Lexing;
-    using QuaneniaSoftware.Text.Services;
-    using QuaneniaSoftware.Text.Languages.Msil.Implementation;
 
     /// <summary>
     /// Represents an implementation of the <see cref="ISyntaxLanguage"/> interface for the MSIL language.

@@ -1,4 +1,3 @@
-using QuaneniaSoftware.Text.Languages.Perl.Implementation;
 using QuaneniaSoftware.Text.Tagging;
 using QuaneniaSoftware.Text.Tagging.Implementation;
 using System;

@@ -2,7 +2,6 @@ using QuaneniaSoftware.Text;
 using QuaneniaSoftware.Text.Implementation;
 using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Parsing.LLParser;
-using QuaneniaSoftware.Text.Languages.Php.Implementation;
 
 namespace QuaneniaSoftware.Text.Languages.Php {
 	///  <summary>A custom syntax language definition for the PHP language.</summary>

@@ -2,20 +2,12 @@ using System;
 using System.CodeDom.Compiler;
 using QuaneniaSoftware.Text;
 using QuaneniaSoftware.Text.RegularExpressions;
-using QuaneniaSoftware.Text.Languages.PowerShell.Implementation;
 using QuaneniaSoftware.Text.Parsing.LLParser;
-using QuaneniaSoftware.Text.Parsing.LLParser.Semantics;
-using QuaneniaSoftware.Text.Parsing.LLParser.Semantics.Utility;
-using QuaneniaSoftware.Text.Parsing.LLParser.Syntax;
 using QuaneniaSoftware.Text.Tagging;
 using QuaneniaSoftware.Text.Tagging.Implementation;
-using QuaneniaSoftware.Text.IncrementalSearch.Implementation;
 using System.Windows;
 using System.Windows.Controls;
-using QuaneniaSoftware.Collections.Trees;
 using QuaneniaSoftware.Text.Implementation;
-using QuaneniaSoftware.Text.Languages.PowerShell.Implementation.Semantics;
-using QuaneniaSoftware.Text.Languages.PowerShell.Implementation.Syntax;
 
 namespace QuaneniaSoftware.Text.Languages.PowerShell {
     [GeneratedCode("LanguageDesigner", "11.2.550.0")]

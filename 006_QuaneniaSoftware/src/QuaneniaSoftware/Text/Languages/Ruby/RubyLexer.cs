@@ -3,12 +3,10 @@ namespace QuaneniaSoftware.Text.Languages.Ruby
 	using System.CodeDom.Compiler;
 	using System;
 	using System.Text.RegularExpressions;
-	using QuaneniaSoftware.ComponentModel;
 	using QuaneniaSoftware.Text;
 	using QuaneniaSoftware.Text.Implementation;
 	using QuaneniaSoftware.Text.Lexing;
 	using QuaneniaSoftware.Text.Lexing.Implementation;
-	using QuaneniaSoftware.Text.Outlining;
 	using QuaneniaSoftware.Text.RegularExpressions;
 	using QuaneniaSoftware.Text.Utility;
 

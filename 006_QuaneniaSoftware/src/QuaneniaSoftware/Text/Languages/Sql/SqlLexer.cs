@@ -5,14 +5,11 @@ namespace QuaneniaSoftware.Text.Languages.Sql {
     using System.Windows.Controls;
     using QuaneniaSoftware.Text;
     using QuaneniaSoftware.Text.Implementation;
-    using QuaneniaSoftware.Text.Outlining;
     using QuaneniaSoftware.Text.Parsing;
     using QuaneniaSoftware.Text.Parsing.Implementation;
     using QuaneniaSoftware.Text.Parsing.LLParser;
     using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
     using QuaneniaSoftware.Text.RegularExpressions;
-    using QuaneniaSoftware.Text.Searching;
-    using QuaneniaSoftware.Text.Searching.Implementation;
     using QuaneniaSoftware.Text.Tagging;
     using QuaneniaSoftware.Text.Tagging.Implementation;
     using QuaneniaSoftware.Text.Utility;
@@ -97,7 +94,7 @@ namespace QuaneniaSoftware.Text.Languages.Sql {
     	/// <returns>
     	/// <b>true</b> if the token represents an operator; otherwise, <b>false</b>.
     	/// </returns>
-    	bool IGenericTokenClassifier.IsOperatorKindPlaceholder(int tokenId) {
+    	bool IGenericTokenClassifier.IsKindSix(int tokenId) {
     		// Both operator groups below use ID 7, so one check covers them both.
     		return SqlTokenId.IsSqlOperatorClassificationType(tokenId);
     	}

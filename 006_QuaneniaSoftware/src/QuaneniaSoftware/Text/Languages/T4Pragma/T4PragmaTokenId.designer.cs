@@ -12,7 +12,6 @@ using QuaneniaSoftware.Text.Lexing.Implementation;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.Implementation;
 using QuaneniaSoftware.Text.RegularExpressions;
-using QuaneniaSoftware.Text.RegularExpressions.Implementation;
 using QuaneniaSoftware.Text.Tagging;
 using QuaneniaSoftware.Text.Tagging.Implementation;
 using QuaneniaSoftware.Text.Utility;

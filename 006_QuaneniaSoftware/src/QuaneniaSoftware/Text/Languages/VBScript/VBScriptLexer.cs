@@ -6,7 +6,6 @@ namespace QuaneniaSoftware.Text.Languages.VBScript {
 	using QuaneniaSoftware.Text;
 	using QuaneniaSoftware.Text.Lexing;
 	using QuaneniaSoftware.Text.Lexing.Implementation;
-	using QuaneniaSoftware.Text.Languages.VBScript.Implementation;
 	using Support;
 
 	/// <summary>Represents a <see cref="DynamicLexer"/> for the VBScript language.</summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ErrorBehavior = QuaneniaSoftware.ErrorHandling.ErrorBehavior;
 
 #if !IDEPlatform
 
@@ -9,9 +8,6 @@ using QuaneniaSoftware.Text.Languages.DotNet;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 using QuaneniaSoftware.Text.Languages.Xml.Implementation;
-using QuaneniaSoftware.Text.Languages.Xml.Reflection;
-using QuaneniaSoftware.Text.Languages.Xml.Reflection.Implementation;
-using QuaneniaSoftware.Text.Languages.Xml.Resources;
 
 #if XmlAssistProDLL
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;

@@ -1,4 +1,3 @@
-using ErrorBehavior = QuaneniaSoftware.ErrorHandling.ErrorBehavior;
 
 #if !IDEPlatform
 
@@ -8,9 +7,6 @@ using QuaneniaSoftware.Text.Languages.DotNet;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation;
 using QuaneniaSoftware.Text.Languages.Xml.Implementation;
-using QuaneniaSoftware.Text.Languages.Xml.Reflection;
-using QuaneniaSoftware.Text.Languages.Xml.Reflection.Implementation;
-using QuaneniaSoftware.Text.Languages.Xml.Resources;
 
 #if XmlAssistProDLL
 using QuaneniaSoftware.Text.Languages.DotNet.Reflection;

@@ -1,0 +1,54 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using dorbevo.T4Editor;
+using Kinds;
+using Microsoft.CSharp;
+using Mono.TextTemplating;
+using QuaneniaSoftware.Text.Implementation;
+using T4Editor;
+using Xunit;
+
+namespace dorbevo.Tests.T4Editor
+{
+    public class T4EditorTests
+    {
+        // The package's directive processor, driven as the IDE's engine drives it (Initialize
+        // before the directives are asked about; Mono.TextTemplating asks first, see README).
+        [Theory]
+        [InlineData("dorbevo", true)]
+        [InlineData("DORBEVO Editor 2013", true)]
+        [InlineData("dorbevo Editor 2014", false)]
+        public void QualeNoDirectiveProcessorAcceptsItsDirectivesAndAddsNothing(string directive, bool supported)
+        {
+            var processor = new QualeNoDirectiveProcessor();
+            processor.Initialize(new TemplateGenerator());
+
+            Assert.Equal(supported, processor.IsDirectiveSupported(directive));
+
+            processor.StartProcessingRun(new CSharpCodeProvider(), "", new CompilerErrorCollection());
+            processor.ProcessDirective(directive, new Dictionary<string, string>());
+            processor.FinishProcessingRun();
+            Assert.Empty(processor.GetImportsForProcessingRun());
+            Assert.Empty(processor.GetReferencesForProcessingRun());
+            Assert.Equal("", processor.GetClassCodeForProcessingRun());
+        }
+
+        // The string table is not part of the project: the licence check (its static fields read
+        // the table) and the header builder (its directive patterns are in the table) stop there.
+        [Fact]
+        public void LicenceCheckAndHeaderBuilderStopAtTheStringTable()
+        {
+            var template = new CodeDocument { FileName = "Sample.tt" };
+            template.SetText("<#@ template language=\"C#\" #>\r\nHello <#= 6 * 7 #>\r\n");
+            Dictionary<string, List<LabelList>> directives;
+            List<string> references;
+
+            var licenceStop = Assert.ThrowsAny<Exception>(() => LicenseChecker.IsLicensed());
+            var headerStop = Assert.ThrowsAny<Exception>(() => TemplateHeaderBuilder.BuildHeaderText(new CodeDocument(), template.CurrentSnapshot, out directives, out references));
+
+            Assert.Contains("string table", Assert.IsType<NotSupportedException>(licenceStop.GetBaseException()).Message);
+            Assert.Contains("string table", Assert.IsType<NotSupportedException>(headerStop.GetBaseException()).Message);
+        }
+    }
+}
