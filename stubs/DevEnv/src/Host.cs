@@ -25,7 +25,7 @@ using IOleServiceProvider = Microsoft.VisualStudio.OLE.Interop.IServiceProvider;
 
 namespace DevEnv
 {
-	public class Host : IOleServiceProvider, IServiceProvider, IVsRegisterEditors, IMonitorSelectionService
+	public partial class Host : IOleServiceProvider, IServiceProvider, IVsRegisterEditors, IMonitorSelectionService
 	{
 		// The labels the command table (.vsct, not in the project) gives the menu commands, and the CommandID each names.
 		private static readonly Dictionary<string, string> MenuLabels = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
@@ -96,7 +96,8 @@ namespace DevEnv
 					ErrorHandler.ThrowOnFailure(((IVsPersistDocData)DocData).LoadDocData(fileName));
 					return;
 				}
-			throw new InvalidOperationException("No package registers an editor for " + extension);
+			if (!OpenInTextEditor(fileName))
+				throw new InvalidOperationException("No package registers an editor for " + extension);
 		}
 
 		public void Execute(string line)
