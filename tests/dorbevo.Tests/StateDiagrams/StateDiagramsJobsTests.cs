@@ -188,6 +188,21 @@ namespace dorbevo.Tests.StateDiagrams
 		}
 
 		[Fact]
+		public void LayoutShowsItsMessageAndLeavesTheShapesBecauseThereIsNoLicence()
+		{
+			string model = NewFile();
+			SaveANote(Open(model));
+
+			string[] lines = DevEnv(model, "list", "run Layout", "list").Replace("\r", "").Split('\n');
+
+			int message = Array.FindIndex(lines, l => l.StartsWith("message box: "));
+			Assert.True(message > 0);
+			string[] before = lines.Take(message).Where(l => l.StartsWith("shape")).ToArray();
+			Assert.NotEmpty(before);
+			Assert.Equal(before, lines.Skip(message + 1).Where(l => l.StartsWith("shape")).ToArray());
+		}
+
+		[Fact]
 		public void ExportImageWritesAWatermarkedPngBecauseThereIsNoLicence()
 		{
 			string model = NewFile(), image = Path.Combine(Path.GetDirectoryName(model), "door.png");
