@@ -49,7 +49,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 
 				// The watermark is drawn onto the bitmap before saving, so an unlicensed copy can
 				// never write an image without it.
-				if(!AutoDetectLicenceInfo.IsLicensedInformation)
+				if(!Licensing.LicenseValidator.IsLicensedInformation)
 				{
 					Graphics graphics = Graphics.FromImage(image);
 					// The text is tiled every 300 pixels across and 80 pixels down, starting at

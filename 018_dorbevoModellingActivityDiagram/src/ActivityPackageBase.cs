@@ -30,7 +30,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 	[ProvideToolWindow(typeof(ActivityExplorerToolWindow), MultiInstances = false,
 		Style = VsDockStyle.Tabbed, Orientation = ToolWindowOrientation.Right,
 		Window = "{3AE79031-E1BC-11D0-8F78-00A0C9110057}")]
-	[Microsoft.VisualStudio.Modeling.Shell.ProvideBindingPath]
+	[Microsoft.VisualStudio.Shell.ProvideBindingPath]
     [ProvideStaticToolboxGroup("@ActivityToolboxTab;dorbevo.Modelling.ActivityDiagram.Dsl.10.dll", "dorbevo.Modelling.ActivityDiagram.ActivityToolboxTab")]
     [ProvideStaticToolboxItem("dorbevo.Modelling.ActivityDiagram.ActivityToolboxTab", "@TaskToolboxItem;dorbevo.Modelling.ActivityDiagram.Dsl.10.dll", "dorbevo.Modelling.ActivityDiagram.TaskToolboxItem", "CF_TOOLBOXITEMCONTAINER,CF_TOOLBOXITEMCONTAINER_HASH,CF_TOOLBOXITEMCONTAINER_CONTENTS", "CreateTaskF1Keyword", "@TaskToolboxBitmap;dorbevo.Modelling.ActivityDiagram.Dsl.10.dll", 16711935)]
     [ProvideStaticToolboxItem("dorbevo.Modelling.ActivityDiagram.ActivityToolboxTab", "@ActorToolboxItem;dorbevo.Modelling.ActivityDiagram.Dsl.10.dll", "dorbevo.Modelling.ActivityDiagram.ActorToolboxItem", "CF_TOOLBOXITEMCONTAINER,CF_TOOLBOXITEMCONTAINER_HASH,CF_TOOLBOXITEMCONTAINER_CONTENTS", "Actor", "@ActorToolboxBitmap;dorbevo.Modelling.ActivityDiagram.Dsl.10.dll", 16711935)]

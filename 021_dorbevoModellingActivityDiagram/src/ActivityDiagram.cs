@@ -90,21 +90,17 @@ namespace dorbevo.Modelling.ActivityDiagram {
 		}
 
 		internal static class TaskShapeDecoratorMap {
-			/// <summary>
-			/// Decorator names must match those defined on the shape; FindDecorator's result is
-			/// used without a null check here.
-			/// </summary>
 			public static void OnDecoratorsInitialized(object sender, EventArgs e) {
 				ShapeElement shape = (ShapeElement)sender;
 				Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo info = new Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo(global::dorbevo.Modelling.ActivityDiagram.NamedElement.NameDomainPropertyId);
-				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "formattedText1");
+				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "NameTextField");
 				forDec.AssociateValueWith(shape.Store, info);
 
 				info = new Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo(global::dorbevo.Modelling.ActivityDiagram.Task.SortDomainPropertyId);
-				// The sort decorator is shown only while Sort holds the SubActivity value; for any
+				// The sort decorator is shown only while Sort holds the SuperTask value; for any
 				// other value it stays hidden.
-				info.FilteringValues.Add("SubActivity");
-				ShapeElement.FindDecorator(shape.Decorators, "dorbevo_Modelling_ActivityDiagram_TaskShape_SortValue").AssociateVisibilityWith(shape.Store, info);
+				info.FilteringValues.Add("SuperTask");
+				ShapeElement.FindDecorator(shape.Decorators, "PrimaryIcon").AssociateVisibilityWith(shape.Store, info);
 			}
 		}
 
@@ -114,7 +110,7 @@ namespace dorbevo.Modelling.ActivityDiagram {
 				// Comment boxes display the Description, not the Name, even though they use the
 				// same decorator name as the other shapes.
 				Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo info = new Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo(global::dorbevo.Modelling.ActivityDiagram.NamedElement.DescriptionDomainPropertyId);
-				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "formattedText1");
+				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "textField");
 				forDec.AssociateValueWith(shape.Store, info);
 			}
 		}
@@ -123,7 +119,7 @@ namespace dorbevo.Modelling.ActivityDiagram {
 			public static void OnDecoratorsInitialized(object sender, EventArgs e) {
 				ShapeElement shape = (ShapeElement)sender;
 				Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo info = new Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo(global::dorbevo.Modelling.ActivityDiagram.NamedElement.NameDomainPropertyId);
-				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "formattedText1");
+				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, ActorSwimLane.ActorLabelTextFieldPropertyName);
 				forDec.AssociateValueWith(shape.Store, info);
 			}
 		}
@@ -132,13 +128,13 @@ namespace dorbevo.Modelling.ActivityDiagram {
 			public static void OnDecoratorsInitialized(object sender, EventArgs e) {
 				ShapeElement shape = (ShapeElement)sender;
 				Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo info = new Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo(global::dorbevo.Modelling.ActivityDiagram.NamedElement.NameDomainPropertyId);
-				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "formattedText1");
+				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "textField");
 				forDec.AssociateValueWith(shape.Store, info);
 
 				// The second text shows the object's State, so an ObjectShape carries two bound
 				// labels, name first and state second.
 				info = new Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo(global::dorbevo.Modelling.ActivityDiagram.ObjectInState.StateDomainPropertyId);
-				ShapeElement.FindDecorator(shape.Decorators, "formattedText2").AssociateValueWith(shape.Store, info);
+				ShapeElement.FindDecorator(shape.Decorators, "textFieldKeywordBoundProperty").AssociateValueWith(shape.Store, info);
 			}
 		}
 
@@ -146,7 +142,7 @@ namespace dorbevo.Modelling.ActivityDiagram {
 			public static void OnDecoratorsInitialized(object sender, EventArgs e) {
 				ShapeElement shape = (ShapeElement)sender;
 				Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo info = new Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo(global::dorbevo.Modelling.ActivityDiagram.Flow.GuardDomainPropertyId);
-				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "formattedText1");
+				Decorator forDec = ShapeElement.FindDecorator(shape.Decorators, "6OB4N1dT8");
 				forDec.AssociateValueWith(shape.Store, info);
 			}
 		}

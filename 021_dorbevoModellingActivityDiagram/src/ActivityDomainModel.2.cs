@@ -112,8 +112,8 @@ namespace dorbevo.Modelling.ActivityDiagram
 		protected sealed override DomainRolePlayerInfo[] GetGeneratedDomainRoles()
 		{
 			DomainRolePlayerInfo[] rolePlayerCollection = new DomainRolePlayerInfo[12];
-			rolePlayerCollection[0] = new DomainRolePlayerInfo(typeof(Flow), "From", Flow.FlowFromDomainRoleId);
-			rolePlayerCollection[1] = new DomainRolePlayerInfo(typeof(Flow), "To", Flow.FlowToDomainRoleId);
+			rolePlayerCollection[0] = new DomainRolePlayerInfo(typeof(Flow), "FlowFrom", Flow.FlowFromDomainRoleId);
+			rolePlayerCollection[1] = new DomainRolePlayerInfo(typeof(Flow), "FlowTo", Flow.FlowToDomainRoleId);
 			rolePlayerCollection[2] = new DomainRolePlayerInfo(typeof(FlowGraphHasComments), "FlowGraph", FlowGraphHasComments.FlowGraphDomainRoleId);
 			rolePlayerCollection[3] = new DomainRolePlayerInfo(typeof(FlowGraphHasComments), "Comment", FlowGraphHasComments.CommentDomainRoleId);
 			rolePlayerCollection[4] = new DomainRolePlayerInfo(typeof(FlowGraphHasActors), "FlowGraph", FlowGraphHasActors.FlowGraphDomainRoleId);

@@ -54,7 +54,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		{
 			// Only the first FlowGraph in the store is consulted, so the store must hold at least
 			// one or indexing throws; stereotypes in other graphs are ignored.
-			FlowGraph flowGraph = ((IElementDirectory)base.Store.ElementDirectory).FindElements<FlowGraph>()[0];
+			FlowGraph flowGraph = base.Store.ElementDirectory.FindElements<FlowGraph>()[0];
 			// The match is on the exact runtime type, so a stereotype defined for a base class
 			// does not apply to a subclass. If no stereotype matches, the next line dereferences
 			// null.
@@ -81,7 +81,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 	
 		private object FindExtensiblePropertyDefaultValue(string name)
 		{
-			FlowGraph flowGraphs = ((IElementDirectory)base.Store.ElementDirectory).FindElements<FlowGraph>()[0];
+			FlowGraph flowGraphs = base.Store.ElementDirectory.FindElements<FlowGraph>()[0];
 			foreach (StereoType definedStereoType in flowGraphs.DefinedStereoTypes)
 			{
 				if (this.GetType() == definedStereoType.BaseModelElementType)
@@ -132,7 +132,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// </summary>
 		private Type FindExtensiblePropertyType(string name)
 		{
-			FlowGraph flowGraphs = ((IElementDirectory)base.Store.ElementDirectory).FindElements<FlowGraph>()[0];
+			FlowGraph flowGraphs = base.Store.ElementDirectory.FindElements<FlowGraph>()[0];
 			foreach (StereoType definedStereoType in flowGraphs.DefinedStereoTypes)
 			{
 				if (this.GetType() == definedStereoType.BaseModelElementType)

@@ -102,7 +102,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         {
             if (elementGroupPrototype == null)
             {
-                throw new ArgumentNullException(ResourceStrings.ExceptionArgumentIsNull);
+                throw new ArgumentNullException(Resources.ExceptionArgumentIsNull);
             }
 
             // A comment dropped onto a step is always accepted, whatever the base rules say. Every
@@ -127,7 +127,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         {
             if (sourceElement == null)
             {
-                throw new ArgumentNullException(ResourceStrings.ExceptionArgumentIsNull);
+                throw new ArgumentNullException(Resources.ExceptionArgumentIsNull);
             }
             if (sourceElement is Comment)
             {
@@ -139,12 +139,12 @@ namespace dorbevo.Modelling.ActivityDiagram
                 // graph.
                 if (sourceParent == null)
                 {
-                    throw new InvalidOperationException(ResourceStrings.ExceptionProcessIsNull);
+                    throw new InvalidOperationException(Resources.ExceptionProcessIsNull);
                 }
                 FlowGraph sourceProcess = sourceParent.FlowGraph;
                 if (sourceProcess == null)
                 {
-                    throw new InvalidOperationException(ResourceStrings.ExceptionProcessIsNull);
+                    throw new InvalidOperationException(Resources.ExceptionProcessIsNull);
                 }
                 // Both link loops call the two-role Delete overload; each call names the two role
                 // ids of the link being deleted.

@@ -38,9 +38,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         //---------------------------------------------------
         public override void Read(SerializationContext serializationContext, ModelElement element, XmlReader reader)
         {
-            // Reading and writing a whole step go through derived serializers; this class only
-            // adds the nested flow content.
-            throw new NotSupportedException();
+            base.Read(serializationContext, element, reader);
         }
         /// <summary>
         /// Reads FlowElement element child instances and relinquish links
@@ -144,6 +142,25 @@ namespace dorbevo.Modelling.ActivityDiagram
         {
             // Instances are always created through a derived serializer, never by this class.
             throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Creates the element of the concrete FlowElement class whose serializer owns the reader's tag.
+        /// </summary>
+        public override ModelElement TryCreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
+        {
+            DomainClassInfo derivedClass;
+            if (serializationContext.Result.Failed || reader.EOF || reader.NodeType != XmlNodeType.Element)
+            {
+                return null;
+            }
+            if (this.derivedClasses == null)
+            {
+                this.ConstructDerivedClassesLookupTable(serializationContext, partition.DomainDataDirectory);
+            }
+            return this.derivedClasses.TryGetValue(reader.LocalName, out derivedClass)
+                ? serializationContext.Directory.GetSerializer(derivedClass.Id).TryCreateInstance(serializationContext, reader, partition)
+                : null;
         }
         /// <summary>
         /// Constructs a lookup table mapping derived class xml tag names to derived class infos.
@@ -314,7 +331,7 @@ namespace dorbevo.Modelling.ActivityDiagram
             // serialization. For this element, we only support moniker 
             // serialization throug serialization behavior.
 
-            string serializationMessage = ActivitySerializationResources.UnexpectedMonikerSerializationMessage;
+            string serializationMessage = Resources.UnexpectedMonikerSerializationMessage;
             // Only a message is recorded here; nothing is written to the writer, so the
             // surrounding output holds no reference for this element.
             ActivitySerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, serializationMessage);
@@ -401,7 +418,7 @@ namespace dorbevo.Modelling.ActivityDiagram
             if (string.IsNullOrEmpty(qualifier))
             {
                 return string.Format(CultureInfo.CurrentCulture,
-                    ActivitySerializationResources.ElementNameFormatString, elementName);
+                    Resources.ElementNameFormatString, elementName);
             }
             else
             {
@@ -412,12 +429,12 @@ namespace dorbevo.Modelling.ActivityDiagram
                 {
                     // if it starts with alias it itself is qualified name
                     return string.Format(CultureInfo.CurrentCulture,
-                        ActivitySerializationResources.RelativePathCompleteNameFormatString, qualifier, elementName);
+                        Resources.RelativePathCompleteNameFormatString, qualifier, elementName);
                 }
                 else
                 {
                     return string.Format(CultureInfo.CurrentCulture,
-                       ActivitySerializationResources.RelativePathNameFormatString, qualifier, elementName);
+                       Resources.RelativePathNameFormatString, qualifier, elementName);
                 }
             }
         }

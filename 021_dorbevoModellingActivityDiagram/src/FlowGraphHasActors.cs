@@ -54,7 +54,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// <param name="store">Store where the relationship is to be created.</param>
 		/// <param name="roleAssignments">Relationship role assignments.</param>
 		public FlowGraphHasActors(Store store, params RoleAssignment[] roleAssignments) : 
-				base((store != null) ? store.DefaultPartitionForClass(DomainClassId) : null, roleAssignments)
+				base((store != null) ? store.DefaultPartitionForClass(DomainClassId) : null, roleAssignments, null)
 		{
 		}
 
@@ -75,7 +75,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// <param name="partition">Partition where the relationship is to be created.</param>
 		/// <param name="roleAssignments">Relationship role assignments.</param>
 		public FlowGraphHasActors(Partition partition, params RoleAssignment[] roleAssignments) : 
-				base(partition, roleAssignments)
+				base(partition, roleAssignments, null)
 		{
 		}
 

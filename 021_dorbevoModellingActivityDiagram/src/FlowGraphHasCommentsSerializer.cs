@@ -41,7 +41,7 @@ namespace dorbevo.Modelling.ActivityDiagram
             [System.Diagnostics.DebuggerStepThrough]
             get
             {
-                return Properties.Resources.FlowGraphHasCommentsXmlTag;
+                return Resources.FlowGraphHasCommentsXmlTag;
             }
         }
 
@@ -130,7 +130,7 @@ namespace dorbevo.Modelling.ActivityDiagram
             // such case the link is reported as dangling, with no comment role player.
             if (nestedModelElement == null)
             {
-                ActivitySerializationBehaviorSerializationMessages.DanglingRelationship(serializationContext, reader, Properties.Resources.ElementComment);
+                ActivitySerializationBehaviorSerializationMessages.DanglingRelationship(serializationContext, reader, Resources.ElementComment);
             }
         }
 
@@ -364,7 +364,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         {
             // No moniker is written at all. The context only receives a message naming the comment
             // role, and the writer is left untouched.
-            string monikerUniqueString = Properties.Resources.ElementComment;
+            string monikerUniqueString = Resources.ElementComment;
             ActivitySerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, monikerUniqueString);
         }
 

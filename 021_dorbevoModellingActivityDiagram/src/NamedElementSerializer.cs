@@ -74,9 +74,8 @@ namespace dorbevo.Modelling.ActivityDiagram
 		[global::System.Diagnostics.DebuggerStepThrough]
 		public override void Read(global::Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, global::Microsoft.VisualStudio.Modeling.ModelElement element, global::System.Xml.XmlReader reader)
 		{
-			// NamedElement is read only through its derived serializers. Direct reading, creation
-			// and writing are rejected.
-			throw new global::System.NotSupportedException();
+			// Derived serializers read through here: attributes, then the child elements.
+			base.Read(serializationContext, element, reader);
 		}
 
 		/// <summary>

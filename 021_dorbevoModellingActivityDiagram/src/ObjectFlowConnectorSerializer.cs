@@ -38,7 +38,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			[System.Diagnostics.DebuggerStepThrough]
 			get 
 			{ 
-				return Model_ActivityDiagram_Dsl.ActivityDiagramResourceProvider.GetString("dspSerializerXmlTag_ObjectFlowConnector"); 
+				return Resources.GetString("dspSerializerXmlTag_ObjectFlowConnector"); 
 			}
 		}
 
@@ -259,7 +259,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// <param name="relSerializer"></param>
 		public override void WriteMoniker(SerializationContext serializationContext, ModelElement element, XmlWriter writer, ModelElement sourceRolePlayer, DomainRelationshipXmlSerializer relSerializer)
 		{
-			string name = Model_ActivityDiagram_Dsl.ActivityDiagramResourceProvider.GetString("dspSerializerElement_ObjectFlowConnector");
+			string name = Resources.GetString("dspSerializerElement_ObjectFlowConnector");
 			// An error is recorded in the context instead of writing anything, so a relationship
 			// that refers to this shape by moniker ends the save as failed.
 			ActivitySerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, name);

@@ -92,9 +92,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// <param name="reader">XML reader.</param>
 		public override void Read(SerializationContext serializationContext, ModelElement element, XmlReader reader)
 		{
-			// Elements are read through the serializer of their concrete derived class. This
-			// override is reached only if a caller asks this class directly.
-			throw new NotSupportedException();
+			base.Read(serializationContext, element, reader);
 		}
 
 		/// <summary>
@@ -260,13 +258,13 @@ namespace dorbevo.Modelling.ActivityDiagram
 		public override Moniker TryCreateMonikerInstance(SerializationContext serializationContext, XmlReader reader, ModelElement sourceRolePlayer, Guid relDomainClassId, Partition partition)
 		{
 			if (serializationContext == null)
-				throw new ArgumentNullException(ActivitySerializationBehaviorResource.CannotCreateMonikerNullSerializationContext);
+				throw new ArgumentNullException(Resources.CannotCreateMonikerNullSerializationContext);
 			if (reader == null)
-				throw new ArgumentNullException(ActivitySerializationBehaviorResource.CannotCreateMonikerNullReader);
+				throw new ArgumentNullException(Resources.CannotCreateMonikerNullReader);
 			if (sourceRolePlayer == null)
-				throw new ArgumentNullException(ActivitySerializationBehaviorResource.CannotCreateMonikerNullSourceRolePlayer);
+				throw new ArgumentNullException(Resources.CannotCreateMonikerNullSourceRolePlayer);
 			if (partition == null)
-				throw new ArgumentNullException(ActivitySerializationBehaviorResource.CannotCreateMonikerNullParition);
+				throw new ArgumentNullException(Resources.CannotCreateMonikerNullParition);
 
 			Moniker moniker = null;
 			if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == XmlNodeType.Element)
@@ -437,9 +435,9 @@ namespace dorbevo.Modelling.ActivityDiagram
 		public override string CalculateQualifiedName(DomainXmlSerializerDirectory directory, ModelElement element)
 		{
 			if (directory == null)
-				throw new ArgumentNullException(ActivitySerializationBehaviorResource.CannotQualifyNameNullDirectory);
+				throw new ArgumentNullException(Resources.CannotQualifyNameNullDirectory);
 			if (element == null)
-				throw new ArgumentNullException(ActivitySerializationBehaviorResource.CannotQualifyNameNullElement);
+				throw new ArgumentNullException(Resources.CannotQualifyNameNullElement);
 
 			ObjectFlowElement currentElement = element as ObjectFlowElement;
 			string name = currentElement.Name;
@@ -486,9 +484,9 @@ namespace dorbevo.Modelling.ActivityDiagram
 		public override string GetMonikerQualifier(DomainXmlSerializerDirectory directory, ModelElement element)
 		{
 			if (directory == null)
-				throw new ArgumentNullException(ActivitySerializationBehaviorResource.CannotQualifyNameNullDirectory);
+				throw new ArgumentNullException(Resources.CannotQualifyNameNullDirectory);
 			if (element == null)
-				throw new ArgumentNullException(ActivitySerializationBehaviorResource.CannotQualifyNameNullElement);
+				throw new ArgumentNullException(Resources.CannotQualifyNameNullElement);
 
 			ObjectFlowElement currentElement = element as ObjectFlowElement;
 			

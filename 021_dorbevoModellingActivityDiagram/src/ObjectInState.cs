@@ -13,7 +13,6 @@ namespace dorbevo.Modelling.ActivityDiagram
 	using Microsoft.VisualStudio.Modeling;
 	using Microsoft.VisualStudio.Modeling.Design;
 	using Microsoft.VisualStudio.Modeling.Diagrams;
-	using DomainModelResx = dorbevo.Modelling.ActivityDiagram.GeneratedCode.DomainModelResx;
 
 	#region Element ObjectInState
 	/// <summary>
@@ -25,7 +24,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 	[global::Microsoft.VisualStudio.Modeling.DomainModelOwner(typeof(global::dorbevo.Modelling.ActivityDiagram.ActivityDomainModel))]
 	[CLSCompliant(true)]
 	[DomainObjectId("f1e5b13c-5cd7-4060-9328-fdd6e0c99c85")]
-	public class ObjectInState : global::dorbevo.Modelling.ActivityDiagram.ObjectFlowElement, global::Microsoft.VisualStudio.Modeling.Design.IExtensiblePropertiesObject
+	public class ObjectInState : global::dorbevo.Modelling.ActivityDiagram.ObjectFlowElement, IExtensiblePropertiesObject
 	{
 		// Implements IExtensiblePropertiesObject
 		#region IExtensiblePropertiesObject

@@ -177,5 +177,13 @@ namespace dorbevo.Modelling.ActivityDiagram.Licensing
 		static LicenseValidator()
 		{
 		}
+
+		/// <summary>
+		/// Whether a validated licence is present. Nothing here validates one, so this answers not licensed.
+		/// </summary>
+		internal static bool IsLicensedInformation
+		{
+			get { return isValidated == true; }
+		}
 	}
 }
