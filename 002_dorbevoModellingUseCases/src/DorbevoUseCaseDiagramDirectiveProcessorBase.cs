@@ -200,7 +200,7 @@ namespace dorbevo.Modelling.UseCases
       {
         if (languageProvider != null)
         {
-          // Each assembly location is emitted as a typeof expression passed to RegisterAssembly in
+          // Each assembly location is emitted as a string passed to RegisterAssembly in
           // the template's constructor code.
           string[] requiredAssemblies = new string[] { typeof(Microsoft.VisualStudio.Modeling.Diagrams.Diagram).Assembly.Location, typeof(Microsoft.VisualStudio.Modeling.Store).Assembly.Location, typeof(UseCasesDomainModel).Assembly.Location };
           using (StringWriter writer = new StringWriter(codeBuffer, CultureInfo.InvariantCulture))

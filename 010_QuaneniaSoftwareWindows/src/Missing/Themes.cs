@@ -38,8 +38,6 @@ namespace QuaneniaSoftware.Windows.Themes {
 		public static string SystemTheme { get; set; }
 
 		public static void RegisterThemeCatalog(ThemeCatalogBase catalog) {
-			if (catalog == null)
-				throw new ArgumentNullException("catalog");
 			if (!catalogs.Contains(catalog))
 				catalogs.Add(catalog);
 		}

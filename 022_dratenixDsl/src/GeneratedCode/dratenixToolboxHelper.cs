@@ -52,7 +52,10 @@ namespace dratenix.Dsl
 
 		public virtual IList<ModelingToolboxItem> CreateToolboxItems()
 		{
-			return new List<ModelingToolboxItem>();
+			List<ModelingToolboxItem> items = new List<ModelingToolboxItem>();
+			foreach (string name in new[] { "PersistentRootObjectTool", "PersistentObjectTool", "Property", "Method", "Association", "Containment", "Generalization", "Comment", "CommentLink" })
+				items.Add(GetToolboxItem("dratenix.DslPackage." + name + "ToolboxItem"));
+			return items;
 		}
 
 		protected virtual ElementGroupPrototype CreateElementToolPrototype(Store store, Guid domainClassId)

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -69,8 +68,6 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Adornments {
 		private static ConditionalWeakTable<TView, object> managers = new ConditionalWeakTable<TView, object>();
 
 		protected IntraTextAdornmentManagerBase(TView view, AdornmentLayerDefinition layerDefinition, bool isForInteractiveAdornments) {
-			if (view == null)
-				throw new ArgumentNullException("view");
 			this.View = view;
 			this.AdornmentLayer = new AdornmentLayer(layerDefinition);
 		}
@@ -90,11 +87,6 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Adornments {
 		}
 
 		protected abstract void AddAdornment(ITextViewLine line, TagSnapshotRange<TTag> tagRange, TextBounds lineTextBounds);
-
-		public void AddAdornments(ITextViewLine line, IEnumerable<TagSnapshotRange<TTag>> tagRanges) {
-			foreach (TagSnapshotRange<TTag> tagRange in tagRanges)
-				this.AddAdornment(line, tagRange, line.GetOverallBounds(tagRange.SnapshotRange.StartOffset, tagRange.SnapshotRange.Length));
-		}
 
 		public void Close() {
 			SetInternal(this.View, null);

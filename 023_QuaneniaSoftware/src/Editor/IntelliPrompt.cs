@@ -166,21 +166,9 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt {
 		public IntelliPromptSessionCollection Sessions { get; private set; }
 
 		public bool RequestCompletionSession() {
-			return this.RequestCompletionSession(false);
-		}
-
-		public bool RequestCompletionSession(bool canCommitWithoutPopup) {
 			IEditorView view = this.syntaxEditor.ActiveView;
 			foreach (ICompletionProvider provider in this.syntaxEditor.Document.GetServices<ICompletionProvider>())
-				if (provider.RequestSession(view, canCommitWithoutPopup))
-					return true;
-			return false;
-		}
-
-		public bool RequestParameterInfoSession() {
-			IEditorView view = this.syntaxEditor.ActiveView;
-			foreach (IParameterInfoProvider provider in this.syntaxEditor.Document.GetServices<IParameterInfoProvider>())
-				if (provider.RequestSession(view))
+				if (provider.RequestSession(view, false))
 					return true;
 			return false;
 		}

@@ -24,8 +24,6 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implement
 		}
 
 		public virtual void Open(IEditorView view, TextRange textRange) {
-			if (view == null)
-				throw new ArgumentNullException("view");
 			IntelliPromptSessionCollection sessions = view.SyntaxEditor.IntelliPrompt.Sessions;
 			IIntelliPromptSession existing = (this.SessionType != null) ? sessions[this.SessionType] : null;
 			if ((existing != null) && (existing != this))

@@ -10,8 +10,6 @@ namespace QuaneniaSoftware.Text.Implementation {
 	// explicit and regex pattern groups of a dynamic lexer's default state.
 	public partial class SyntaxLanguageDefinitionSerializer {
 		public ISyntaxLanguage LoadFromStream(Stream stream) {
-			if (stream == null)
-				throw new ArgumentNullException("stream");
 			XElement root = XDocument.Load(stream).Root;
 			SyntaxLanguage language = new SyntaxLanguage((string)root.Attribute("LanguageKey") ?? (string)root.Attribute("Key"));
 			IHighlightingStyleRegistry registry = AmbientHighlightingStyleRegistry.Instance;

@@ -137,12 +137,8 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 	{
 		public ProvideRelatedFileAttribute(string primaryFileExtension, string relatedFileExtension)
 		{
-			PrimaryFileExtension = primaryFileExtension;
-			RelatedFileExtension = relatedFileExtension;
 		}
 
-		public string PrimaryFileExtension { get; private set; }
-		public string RelatedFileExtension { get; private set; }
 		public string ProjectSystem { get; set; }
 		public RelatedFileType FileOptions { get; set; }
 

@@ -13,8 +13,7 @@ namespace Microsoft.VisualStudio.Modeling
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class DomainModelOwnerAttribute : Attribute
 	{
-		public DomainModelOwnerAttribute(Type domainModelType) { DomainModelType = domainModelType; }
-		public Type DomainModelType { get; }
+		public DomainModelOwnerAttribute(Type domainModelType) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -27,9 +26,7 @@ namespace Microsoft.VisualStudio.Modeling
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class DomainModelSerializerAttribute : Attribute
 	{
-		public DomainModelSerializerAttribute(Type domainModelType, string xmlNamespace, string schemaName) { DomainModelType = domainModelType; XmlNamespace = xmlNamespace; }
-		public Type DomainModelType { get; }
-		public string XmlNamespace { get; }
+		public DomainModelSerializerAttribute(Type domainModelType, string xmlNamespace, string schemaName) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]

@@ -167,7 +167,6 @@ namespace Microsoft.VisualStudio.Modeling
 
 		public Store Store { get { return store; } }
 		public ReadOnlyCollection<ProtoElementBase> RootProtoElements { get { return roots.Select(i => protoElements[i]).ToList().AsReadOnly(); } }
-		public ReadOnlyCollection<ProtoElementBase> ProtoElements { get { return protoElements.AsReadOnly(); } }
 	}
 
 	public class ElementGroup

@@ -67,11 +67,8 @@ namespace Microsoft.VisualStudio.Modeling.Design
 		public ModelingToolboxItem(string id, int position, string displayName, Bitmap bitmap, string tabNameId, string tabName, string f1Keyword, string toolTip, ElementGroupPrototype prototype, ICollection filters)
 		{
 			Id = id;
-			Position = position;
 			DisplayName = displayName;
 			if (bitmap != null) Bitmap = bitmap;
-			TabNameId = tabNameId;
-			TabName = tabName;
 			Description = toolTip;
 			Prototype = prototype;
 			Filter = filters;
@@ -80,9 +77,6 @@ namespace Microsoft.VisualStudio.Modeling.Design
 		protected ModelingToolboxItem(SerializationInfo info, StreamingContext context) { Deserialize(info, context); }
 
 		public string Id { get { return (string)Properties["Id"]; } private set { Properties["Id"] = value; } }
-		public int Position { get { return (int)Properties["Position"]; } private set { Properties["Position"] = value; } }
-		public string TabNameId { get { return (string)Properties["TabNameId"]; } private set { Properties["TabNameId"] = value; } }
-		public string TabName { get { return (string)Properties["TabName"]; } private set { Properties["TabName"] = value; } }
 		public ElementGroupPrototype Prototype { get { return (ElementGroupPrototype)Properties["Prototype"]; } private set { Properties["Prototype"] = value; } }
 	}
 }

@@ -45,8 +45,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
 	public class DiagramPointEventArgs : DiagramEventArgs
 	{
-		public DiagramPointEventArgs(DiagramClientView clientView, PointD mousePosition) : base(clientView) { MousePosition = mousePosition; }
-		public PointD MousePosition { get; }
+		public DiagramPointEventArgs(DiagramClientView clientView, PointD mousePosition) : base(clientView) { }
 	}
 
 	public class DiagramDragEventArgs : DiagramPointEventArgs

@@ -122,8 +122,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
 	public sealed class AssociatedPropertyInfo
 	{
-		public AssociatedPropertyInfo(Guid propertyId) { PropertyId = propertyId; }
-		public Guid PropertyId { get; }
+		public AssociatedPropertyInfo(Guid propertyId) { }
 		public IList<object> FilteringValues { get; } = new List<object>();
 	}
 
@@ -131,12 +130,10 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 	{
 		protected Decorator(ShapeField field) { Field = field; }
 		public ShapeField Field { get; }
-		public AssociatedPropertyInfo AssociatedProperty { get; private set; }
 		public virtual bool RequiresHost { get { return false; } }
-		public void AssociateValueWith(Store store, AssociatedPropertyInfo propertyInfo) { AssociatedProperty = propertyInfo; }
+		public void AssociateValueWith(Store store, AssociatedPropertyInfo propertyInfo) { }
 		public void AssociateValueWith(Store store, Guid propertyId) { AssociateValueWith(store, new AssociatedPropertyInfo(propertyId)); }
-		public void AssociateVisibilityWith(Store store, AssociatedPropertyInfo propertyInfo) { VisibilityProperty = propertyInfo; }
-		public AssociatedPropertyInfo VisibilityProperty { get; private set; }
+		public void AssociateVisibilityWith(Store store, AssociatedPropertyInfo propertyInfo) { }
 		public virtual void ConfigureHostShape(ShapeElement parentShape) { }
 		public virtual ShapeElement GetHostShape(ShapeElement parentShape) { return parentShape; }
 		public virtual void RepositionHostShape(ShapeElement hostShape) { }
@@ -146,16 +143,12 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 
 	public class ShapeDecorator : Decorator
 	{
-		public ShapeDecorator(ShapeField field, ShapeDecoratorPosition position, PointD offset) : base(field) { Position = position; Offset = offset; }
-		public ShapeDecoratorPosition Position { get; }
-		public PointD Offset { get; }
+		public ShapeDecorator(ShapeField field, ShapeDecoratorPosition position, PointD offset) : base(field) { }
 	}
 
 	public class ConnectorDecorator : Decorator
 	{
-		public ConnectorDecorator(ShapeField field, ConnectorDecoratorPosition position, PointD offset) : base(field) { Position = position; Offset = offset; }
-		public ConnectorDecoratorPosition Position { get; }
-		public PointD Offset { get; }
+		public ConnectorDecorator(ShapeField field, ConnectorDecoratorPosition position, PointD offset) : base(field) { }
 	}
 
 	public class ExpandCollapseDecorator : ShapeDecorator
@@ -505,8 +498,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 	public class ElementListCompartmentMapping : CompartmentMapping
 	{
 		public ElementListCompartmentMapping(string compartmentId, Guid displayPropertyId, Guid domainClassId, ElementListGetter elementListGetter, object propertyFilter, object displayStringGetter, object isItemFiltered)
-			: base(compartmentId) { DisplayPropertyId = displayPropertyId; DomainClassId = domainClassId; ElementListGetter = elementListGetter; }
-		public Guid DisplayPropertyId { get; }
+			: base(compartmentId) { DomainClassId = domainClassId; ElementListGetter = elementListGetter; }
 		public Guid DomainClassId { get; }
 		public ElementListGetter ElementListGetter { get; }
 	}

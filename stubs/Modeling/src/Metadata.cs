@@ -129,8 +129,6 @@ namespace Microsoft.VisualStudio.Modeling
 			return null;
 		}
 
-		public bool IsDerivedFrom(DomainClassInfo domainClass) { return IsDerivedFrom(domainClass.Id); }
-
 		public bool IsDerivedFrom(Guid domainClassId)
 		{
 			for (var c = this; c != null; c = c.BaseDomainClass)
@@ -291,7 +289,6 @@ namespace Microsoft.VisualStudio.Modeling
 		}
 		public DomainClassInfo GetDomainClass(Guid id) { return FindDomainClass(id) ?? throw new ArgumentException("Unknown domain class " + id); }
 		public DomainClassInfo GetDomainClass(Type type) { return FindDomainClass(type) ?? throw new ArgumentException("Unknown domain class " + type); }
-		public DomainRelationshipInfo GetDomainRelationship(Guid id) { return (DomainRelationshipInfo)GetDomainClass(id); }
 		public DomainRoleInfo GetDomainRole(Guid id) { return byId.TryGetValue(id, out var o) ? o as DomainRoleInfo : throw new ArgumentException("Unknown domain role " + id); }
 		public DomainPropertyInfo FindDomainProperty(Guid id) { return byId.TryGetValue(id, out var o) ? o as DomainPropertyInfo : null; }
 		public DomainPropertyInfo GetDomainProperty(Guid id) { return FindDomainProperty(id) ?? throw new ArgumentException("Unknown domain property " + id); }

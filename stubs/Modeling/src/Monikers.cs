@@ -15,9 +15,8 @@ namespace Microsoft.VisualStudio.Modeling
 	public sealed class MonikerKey
 	{
 		public MonikerKey(string monikerName, Guid domainRelationshipId, Guid domainClassId, Store store)
-		{ MonikerName = monikerName; DomainRelationshipId = domainRelationshipId; DomainClassId = domainClassId; Store = store; }
+		{ MonikerName = monikerName; DomainClassId = domainClassId; Store = store; }
 		public string MonikerName { get; }
-		public Guid DomainRelationshipId { get; }
 		public Guid DomainClassId { get; }
 		public Store Store { get; }
 	}

@@ -94,9 +94,8 @@ namespace Microsoft.VisualStudio.Modeling
 
 	public sealed class DomainXmlSerializerNamespaceEntry
 	{
-		public DomainXmlSerializerNamespaceEntry(string targetNamespace, Type domainModelType) { TargetNamespace = targetNamespace; DomainModelType = domainModelType; }
+		public DomainXmlSerializerNamespaceEntry(string targetNamespace, Type domainModelType) { TargetNamespace = targetNamespace; }
 		public string TargetNamespace { get; }
-		public Type DomainModelType { get; }
 	}
 
 	public abstract class DomainXmlSerializationBehavior

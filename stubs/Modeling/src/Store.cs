@@ -244,17 +244,12 @@ namespace Microsoft.VisualStudio.Modeling
 
 		public ReadOnlyCollection<ModelElement> AllElements { get { return All.ToList().AsReadOnly(); } }
 		public ModelElement FindElement(Guid id) { return All.FirstOrDefault(e => e.Id == id); }
-		public ModelElement GetElement(Guid id) { return FindElement(id) ?? throw new ArgumentException("No element " + id); }
 		public ReadOnlyCollection<ModelElement> FindElements(Guid domainClassId) { return FindElements(domainClassId, true); }
 		public ReadOnlyCollection<ModelElement> FindElements(Guid domainClassId, bool includeDerivedTypes)
 		{
 			return All.Where(e => includeDerivedTypes ? e.GetDomainClass().IsDerivedFrom(domainClassId) : e.GetDomainClass().Id == domainClassId).ToList().AsReadOnly();
 		}
 		public ReadOnlyCollection<T> FindElements<T>() where T : ModelElement { return All.OfType<T>().ToList().AsReadOnly(); }
-		public ReadOnlyCollection<T> FindElements<T>(bool includeDerivedTypes) where T : ModelElement
-		{
-			return All.OfType<T>().Where(e => includeDerivedTypes || e.GetType() == typeof(T)).ToList().AsReadOnly();
-		}
 	}
 
 	public sealed class ElementFactory
@@ -402,26 +397,22 @@ namespace Microsoft.VisualStudio.Modeling
 	public sealed class RolePlayerChangedEventArgs : ElementEventArgs
 	{
 		public RolePlayerChangedEventArgs(ElementLink link, DomainRoleInfo role, ModelElement oldRolePlayer, ModelElement newRolePlayer) : base(link)
-		{ DomainRole = role; OldRolePlayer = oldRolePlayer; NewRolePlayer = newRolePlayer; }
+		{ DomainRole = role; NewRolePlayer = newRolePlayer; }
 		public ElementLink ElementLink { get { return (ElementLink)ModelElement; } }
 		public DomainRoleInfo DomainRole { get; }
 		public DomainRelationshipInfo DomainRelationship { get { return DomainRole.DomainRelationship; } }
-		public ModelElement OldRolePlayer { get; }
 		public ModelElement NewRolePlayer { get; }
 	}
 
 	public sealed class RolePlayerOrderChangedEventArgs : ElementEventArgs
 	{
 		public RolePlayerOrderChangedEventArgs(ElementLink link, DomainRoleInfo sourceRole, int oldOrdinal, int newOrdinal) : base(link)
-		{ SourceDomainRole = sourceRole; OldOrdinal = oldOrdinal; NewOrdinal = newOrdinal; }
+		{ SourceDomainRole = sourceRole; }
 		public ElementLink Link { get { return (ElementLink)ModelElement; } }
 		public DomainRoleInfo SourceDomainRole { get; }
 		public DomainRoleInfo CounterpartDomainRole { get { return SourceDomainRole.OppositeDomainRole; } }
-		public ModelElement SourceElement { get { return Link.players[SourceDomainRole.Index]; } }
 		public ModelElement CounterpartRolePlayer { get { return Link.players[CounterpartDomainRole.Index]; } }
 		public DomainRelationshipInfo DomainRelationship { get { return SourceDomainRole.DomainRelationship; } }
-		public int OldOrdinal { get; }
-		public int NewOrdinal { get; }
 	}
 
 	public abstract class Rule

@@ -25,8 +25,6 @@ namespace Microsoft.VisualStudio.TextTemplating.Modeling
 			domainModels.AddRange(types.Where(t => typeof(DomainModel).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(new[] { typeof(Store) }) != null));
 		}
 
-		protected void AddDomainModel(Type domainModelType) { domainModels.Add(domainModelType); }
-
 		public override void Initialize()
 		{
 			base.Initialize();

@@ -32,12 +32,11 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 
 	public class ValidationMessage
 	{
-		internal ValidationMessage(string description, string code, ViolationType type, IList<ModelElement> elements)
-		{ Description = description; Code = code; Type = type; ReferencedModelElements = new ReadOnlyCollection<ModelElement>(elements); }
+		internal ValidationMessage(string description, string code, ViolationType type)
+		{ Description = description; Code = code; Type = type; }
 		public string Description { get; }
 		public string Code { get; }
 		public ViolationType Type { get; }
-		public ReadOnlyCollection<ModelElement> ReferencedModelElements { get; }
 		public string File { get; set; }
 		public int Line { get; set; }
 		public int Column { get; set; }
@@ -47,9 +46,7 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 	public abstract class ValidationMessageObserver
 	{
 		protected virtual void OnValidationMessageAdded(ValidationMessage addedMessage) { }
-		protected virtual void OnValidationMessagesCleared() { }
 		internal void Added(ValidationMessage message) { OnValidationMessageAdded(message); }
-		internal void Cleared() { OnValidationMessagesCleared(); }
 	}
 
 	public class ValidationContext
@@ -59,10 +56,9 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 		public ValidationCategories Categories { get; }
 		public void LogError(string description, string code, params ModelElement[] elements) { LogViolation(ViolationType.Error, description, code, elements); }
 		public void LogWarning(string description, string code, params ModelElement[] elements) { LogViolation(ViolationType.Warning, description, code, elements); }
-		public void LogMessage(string description, string code, params ModelElement[] elements) { LogViolation(ViolationType.Message, description, code, elements); }
 		public void LogViolation(ViolationType type, string description, string code, params ModelElement[] elements)
 		{
-			controller.Add(new ValidationMessage(description, code, type, elements ?? new ModelElement[0]));
+			controller.Add(new ValidationMessage(description, code, type));
 		}
 	}
 
@@ -80,7 +76,6 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 		public virtual void ClearMessages()
 		{
 			messages.Clear();
-			foreach (var o in observers.ToList()) o.Cleared();
 		}
 
 		internal void Add(ValidationMessage message)

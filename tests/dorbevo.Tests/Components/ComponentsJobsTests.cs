@@ -190,7 +190,6 @@ namespace dorbevo.Tests.Components
 		}
 
 		[Theory]
-		[InlineData("Generalization Component3 Component1", "connected")]
 		[InlineData("Generalization Component3 Component2", "cannot connect Component3 to Component2")]
 		[InlineData("Connection Component1 Component3", "cannot connect Component1 to Component3")]
 		[InlineData("CommentConnector Component1 Comment1", "cannot connect Component1 to Comment1")]

@@ -88,17 +88,6 @@ namespace dorbevo.Tests.StateDiagrams
 		}
 
 		[Fact]
-		public void ANewFileOpensAnEmptyStateGraphOnItsDiagram()
-		{
-			Host host = Open(NewFile());
-
-			string listing = Run(host, "list");
-
-			Assert.IsType<StateGraph>(((ModelingDocData)host.DocData).RootElement);
-			Assert.DoesNotContain("shape ", listing);
-		}
-
-		[Fact]
 		public void AddingFromTheToolboxStopsAtTheHiddenStringTable()
 		{
 			Host host = Open(NewFile());

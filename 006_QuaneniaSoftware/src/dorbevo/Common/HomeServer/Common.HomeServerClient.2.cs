@@ -7,11 +7,6 @@ namespace dorbevo.Common.HomeServer
 {
     public class dorbevoLicenseServer : SoapHttpClientProtocol
     {
-        public dorbevoLicenseServer()
-        {
-            this.Url = "http://127.0.0.1/Licensing";
-        }
-
         public string GetServerPublicKey()
         {
             throw Refused();
