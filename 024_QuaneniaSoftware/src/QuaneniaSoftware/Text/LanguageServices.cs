@@ -59,9 +59,7 @@ namespace QuaneniaSoftware.Text {
 		public static void RegisterParser(this ISyntaxLanguage language, IParser value) { language.RegisterService<IParser>(value); }
 		public static IIndentProvider GetIndentProvider(this ISyntaxLanguage language) { return language.GetService<IIndentProvider>(); }
 		public static void RegisterIndentProvider(this ISyntaxLanguage language, IIndentProvider value) { language.RegisterService<IIndentProvider>(value); }
-		public static ICodeBlockFinder GetCodeBlockFinder(this ISyntaxLanguage language) { return language.GetService<ICodeBlockFinder>(); }
 		public static void RegisterCodeBlockFinder(this ISyntaxLanguage language, ICodeBlockFinder value) { language.RegisterService<ICodeBlockFinder>(value); }
-		public static ITextFormatter GetTextFormatter(this ISyntaxLanguage language) { return language.GetService<ITextFormatter>(); }
 		public static void RegisterTextFormatter(this ISyntaxLanguage language, ITextFormatter value) { language.RegisterService<ITextFormatter>(value); }
 		public static void RegisterStructureMatcher(this ISyntaxLanguage language, IStructureMatcher value) { language.RegisterService<IStructureMatcher>(value); }
 		public static void RegisterAutoCorrector(this ISyntaxLanguage language, IAutoCorrector value) { language.RegisterService<IAutoCorrector>(value); }

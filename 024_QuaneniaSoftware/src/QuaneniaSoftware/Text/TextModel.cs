@@ -105,7 +105,6 @@ namespace QuaneniaSoftware.Text {
 		int DeletionLength { get; }
 		int InsertionEndOffset { get; }
 		string InsertedText { get; }
-		string DeletedText { get; }
 		TextPosition StartPosition { get; }
 	}
 
@@ -224,7 +223,6 @@ namespace QuaneniaSoftware.Text {
 		public TextPosition EndPosition { get { return snapshot.OffsetToPosition(textRange.EndOffset); } }
 		public TextPositionRange PositionRange { get { return new TextPositionRange(StartPosition, EndPosition); } }
 		public ITextSnapshotLine StartLine { get { return snapshot.Lines[snapshot.Lines.IndexOf(textRange.StartOffset)]; } }
-		public ITextSnapshotLine EndLine { get { return snapshot.Lines[snapshot.Lines.IndexOf(textRange.EndOffset)]; } }
 		public string Text { get { return IsDeleted ? null : snapshot.GetSubstring(new TextRange(textRange.FirstOffset, textRange.LastOffset)); } }
 
 		public bool Contains(int offset) { return textRange.Contains(offset); }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Text;
 using QuaneniaSoftware.Text.Lexing;
 using QuaneniaSoftware.Text.Lexing.Implementation;
 using QuaneniaSoftware.Text.Utility;
@@ -265,7 +264,7 @@ namespace QuaneniaSoftware.Text.Implementation {
 		public void InsertText(int offset, string text) { this.ReplaceText(new TextRange(offset), text); }
 
 		public void ReplaceText(TextRange textRange, string text) {
-			operations.Add(new TextChangeOperation(textRange.FirstOffset, textRange.AbsoluteLength, text ?? string.Empty, null));
+			operations.Add(new TextChangeOperation(textRange.FirstOffset, textRange.AbsoluteLength, text ?? string.Empty));
 		}
 
 		/// <summary>
@@ -279,13 +278,10 @@ namespace QuaneniaSoftware.Text.Implementation {
 				ordered.Insert(index < 0 ? ordered.Count : index, operation);
 			}
 			List<ITextChangeOperation> result = new List<ITextChangeOperation>();
-			StringBuilder text = new StringBuilder(this.Snapshot.Text);
 			int delta = 0;
 			foreach (TextChangeOperation operation in ordered) {
 				int start = operation.StartOffset + delta;
-				string deleted = text.ToString(start, operation.DeletionLength);
-				text.Remove(start, operation.DeletionLength).Insert(start, operation.InsertedText);
-				result.Add(new TextChangeOperation(start, operation.DeletionLength, operation.InsertedText, deleted));
+				result.Add(new TextChangeOperation(start, operation.DeletionLength, operation.InsertedText));
 				delta += operation.InsertedText.Length - operation.DeletionLength;
 			}
 			return result;
@@ -300,17 +296,15 @@ namespace QuaneniaSoftware.Text.Implementation {
 	}
 
 	internal class TextChangeOperation : ITextChangeOperation {
-		public TextChangeOperation(int startOffset, int deletionLength, string insertedText, string deletedText) {
+		public TextChangeOperation(int startOffset, int deletionLength, string insertedText) {
 			this.StartOffset = startOffset;
 			this.DeletionLength = deletionLength;
 			this.InsertedText = insertedText;
-			this.DeletedText = deletedText;
 		}
 		public int StartOffset { get; private set; }
 		public int DeletionLength { get; private set; }
 		public int InsertionEndOffset { get { return this.StartOffset + this.InsertedText.Length; } }
 		public string InsertedText { get; private set; }
-		public string DeletedText { get; private set; }
 		public TextPosition StartPosition { get; internal set; }
 	}
 }

@@ -116,7 +116,6 @@ namespace QuaneniaSoftware.Text.Utility {
 			if (this.ItemAdded != null)
 				this.ItemAdded(this, new CollectionChangeEventArgs<T>(index, item));
 		}
-		protected virtual void OnItemRemoving(int index, T item) { }
 		protected virtual void OnItemRemoved(int index, T item) {
 			if (this.ItemRemoved != null)
 				this.ItemRemoved(this, new CollectionChangeEventArgs<T>(index, item));
@@ -145,7 +144,6 @@ namespace QuaneniaSoftware.Text.Utility {
 		public virtual void RemoveAt(int index) {
 			this.CheckReadOnly();
 			T item = items[index];
-			this.OnItemRemoving(index, item);
 			lock (syncRoot)
 				items.RemoveAt(index);
 			this.OnItemRemoved(index, item);

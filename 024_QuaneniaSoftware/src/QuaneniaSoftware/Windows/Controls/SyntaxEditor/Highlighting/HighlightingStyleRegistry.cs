@@ -9,7 +9,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting {
 
 	[Flags]
 	public enum HighlightingStyleLineStyle {
-		Default = 0, None = 1, Solid = 2, Dot = 4, Dotted = Dot, Dash = 8, Squiggle = 16, Straight = 32, Normal = 64, RoundedRectangle = 128, Underline = 256, Double = 512
+		Default = 0, None = 1, Solid = 2, Dot = 4, Dotted = Dot, Squiggle = 16, Straight = 32, Normal = 64, RoundedRectangle = 128, Underline = 256, Double = 512
 	}
 
 	/// <summary>
@@ -43,7 +43,6 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting {
 		HighlightingBrush Foreground { get; }
 		bool HasDefaultFormatting { get; }
 		bool? Italic { get; }
-		HighlightingStyleLineStyle UnderlineStyle { get; }
 	}
 
 	public interface IHighlightingStyleRegistry {
@@ -140,7 +139,6 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementa
 			this.background = background;
 			this.Bold = bold;
 			this.Italic = italic;
-			this.UnderlineStyle = underlineStyle;
 		}
 
 		public Brush Foreground { get { return (Brush)foreground; } set { foreground = value; } }
@@ -153,7 +151,6 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Highlighting.Implementa
 		public bool? Bold { get; set; }
 		public bool? Italic { get; set; }
 		public HighlightingStyleLineStyle BorderStyle { get; set; }
-		public HighlightingStyleLineStyle UnderlineStyle { get; set; }
 		public string FontFamilyName { get; set; }
 		public double FontSize { get; set; }
 		public bool HasDefaultFormatting {
