@@ -1,5 +1,6 @@
 // Stand-in for the template gallery's server (the WCF service behind IGalleryManager), which is not
-// part of the project: users, templates, categories and files are kept in memory.
+// part of the project: users, templates, categories and files are kept in memory, one object per Id,
+// with both ends of each relation paired as 011's EF model pairs them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,8 +16,9 @@ namespace GalleryServer
         private readonly object gate = new object();
         private readonly Dictionary<string, User> users = new Dictionary<string, User>();
         private readonly Dictionary<string, string> passwords = new Dictionary<string, string>();
-        // Each submitted template with its author and category chain, as sent, and when it arrived.
+        // Each submitted template, linked to the stored users, categories and templates, and when it arrived.
         private readonly Dictionary<Guid, Tuple<Template, DateTime>> templates = new Dictionary<Guid, Tuple<Template, DateTime>>();
+        private readonly Dictionary<Guid, Category> categories = new Dictionary<Guid, Category>();
         private readonly Dictionary<Guid, ZippedData> files = new Dictionary<Guid, ZippedData>();
 
         public Guid GalleryId = Guid.NewGuid();
@@ -35,7 +37,37 @@ namespace GalleryServer
 
         public void DeleteTemplate(Guid id)
         {
-            lock (gate) templates.Remove(id);
+            lock (gate)
+            {
+                Unlink(templates[id].Item1);
+                templates.Remove(id);
+            }
+        }
+
+        // Takes a stored template out of its author, its category and its include relations.
+        private static void Unlink(Template template)
+        {
+            template.Author.Templates.Remove(template);
+            template.Category.Templates.Remove(template);
+            foreach (var include in template.Includes) include.UsedBy.Remove(template);
+            foreach (var user in template.UsedBy) user.Includes.Remove(template);
+        }
+
+        // The stored category of a sent one, stored with its parents on first sight and paired with them.
+        private Category Store(Category sent, User author)
+        {
+            Category stored;
+            if (!categories.TryGetValue(sent.Id, out stored))
+            {
+                categories[sent.Id] = stored = new Category { Id = sent.Id, Name = sent.Name, Creator = author };
+                author.CreatedCategories.Add(stored);
+                if (sent.ParentCategory != null)
+                {
+                    stored.ParentCategory = Store(sent.ParentCategory, author);
+                    stored.ParentCategory.SubCategories.Add(stored);
+                }
+            }
+            return stored;
         }
 
         public string ValidateUser(string login, string passwordEncrypted)
@@ -55,11 +87,28 @@ namespace GalleryServer
             {
                 if (template.Author == null || ValidateUser(template.Author.Login, passwordEncrypted) != template.Author.Id.ToString())
                     throw new FaultException("The template's author is not the signed-in user.");
-                template.Author.FullName = users[template.Author.Login].FullName;
                 foreach (var file in template.Files.Where(f => f.ZippedData != null))
                 {
                     files[file.Id] = new ZippedData { Id = file.Id, Data = file.ZippedData.Data };
                     file.ZippedData = null;
+                }
+                // An edited template replaces the stored one and keeps the templates that include it.
+                Tuple<Template, DateTime> old;
+                if (templates.TryGetValue(template.Id, out old))
+                {
+                    Unlink(old.Item1);
+                    foreach (var user in old.Item1.UsedBy) { user.Includes.Add(template); template.UsedBy.Add(user); }
+                }
+                template.Author = users[template.Author.Login];
+                template.Author.Templates.Add(template);
+                template.Category = Store(template.Category, template.Author);
+                template.Category.Templates.Add(template);
+                // Includes arrive as bare objects carrying only the Id.
+                foreach (var include in template.Includes.ToList())
+                {
+                    template.Includes.Remove(include);
+                    template.Includes.Add(templates[include.Id].Item1);
+                    templates[include.Id].Item1.UsedBy.Add(template);
                 }
                 templates[template.Id] = Tuple.Create(template, DateTime.UtcNow);
             }
@@ -70,11 +119,13 @@ namespace GalleryServer
             lock (gate)
             {
                 var gallery = new Gallery { Id = GalleryId, Name = "Gallery", LastUpdated = DateTime.UtcNow };
-                foreach (var entry in templates.Values.Where(t => t.Item2 > lastUpdate.ToUniversalTime()))
-                {
-                    entry.Item1.Author.Gallery = gallery;
-                    gallery.Users.Add(entry.Item1.Author);
-                }
+                // The stored objects are one connected graph, so a change sends every user with all it holds.
+                if (templates.Values.Any(t => t.Item2 > lastUpdate.ToUniversalTime()))
+                    foreach (var user in users.Values)
+                    {
+                        user.Gallery = gallery;
+                        gallery.Users.Add(user);
+                    }
                 return gallery;
             }
         }

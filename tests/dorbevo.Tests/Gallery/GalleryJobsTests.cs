@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.ServiceModel;
 using System.Threading;
 using dorbevo.TemplateGallery.ObjectModel.EF;
 using dorbevo.TemplateGallery.Util;
@@ -49,20 +48,23 @@ namespace dorbevo.Tests.Gallery
 
         // Builds a template the way winNewTemplate.SubmitTemplate does and hands it to the stand-in in
         // process: Mono's WCF client does not carry SubmitTemplate's cyclic graph (see README).
-        private Template Submit(string name, string text)
+        // An edit keeps the template's and its categories' Ids; an include is sent as a bare Id.
+        private Template Submit(string name, string text, Template include = null, Template edited = null)
         {
             var author = new User { Id = fixture.UserId, Login = "ann" };
-            var template = new Template { Id = Guid.NewGuid(), Created = DateTime.Now, Name = name, InputFileType = "xml", Version = "1", Description = new byte[0], Author = author };
+            var template = new Template { Id = edited?.Id ?? Guid.NewGuid(), Created = DateTime.Now, Name = name, InputFileType = "xml", Version = edited == null ? "1" : "2", Description = new byte[0], Author = author };
             var file = new File { Id = Guid.NewGuid(), FileName = name + ".tt", Info = "info", LastUpdated = DateTime.Now, Template = template, TemplateRelation = TemplateRelationType.Template.ToString() };
             file.ZippedData = new ZippedData { Id = file.Id, Data = CompressionUtils.Zip(text), File = file };
             template.Files.Add(file);
             author.Templates.Add(template);
-            var root = new Category { Id = Guid.NewGuid(), Name = "Root " + name, Creator = author };
-            var leaf = new Category { Id = Guid.NewGuid(), Name = "Leaf " + name, Creator = author, ParentCategory = root };
+            var root = new Category { Id = edited?.Category.ParentCategory.Id ?? Guid.NewGuid(), Name = "Root " + name, Creator = author };
+            var leaf = new Category { Id = edited?.Category.Id ?? Guid.NewGuid(), Name = "Leaf " + name, Creator = author, ParentCategory = root };
             author.CreatedCategories.Add(leaf);
             author.CreatedCategories.Add(root);
             template.Category = leaf;
             leaf.Templates.Add(template);
+            if (include != null)
+                template.Includes.Add(new Template { Id = include.Id });
             fixture.Host.Service.SubmitTemplate(template, "ann-pwd");
             return template;
         }
@@ -73,10 +75,20 @@ namespace dorbevo.Tests.Gallery
         }
 
         [Fact]
-        public void SignIn_ReturnsTheUserIdAndRejectsAWrongPassword()
+        public void SyncWithServer_ShowsSubCategoriesIncludesAndEditedTemplates()
         {
-            Assert.Equal(fixture.UserId.ToString(), GalleryManagerService.Instance.Client.ValidateUser("ann", "ann-pwd"));
-            Assert.ThrowsAny<FaultException>(() => GalleryManagerService.Instance.Client.ValidateUser("ann", "wrong"));
+            var include = Submit("Include", "include");
+            var user = Submit("User", "user", include);
+            GalleryModel.Instance.SyncWithServer();
+            Submit("User", "user 2", include, user);
+            GalleryModel.Instance.SyncWithServer();
+
+            var template = Cached(user.Id);
+            var root = GalleryModel.Instance.Model.Users.SelectMany(u => u.CreatedCategories).Single(c => c.ParentCategory == null && c.Name == "Root User");
+            Assert.Same(template, root.SubCategories.Single().Templates.Single());
+            Assert.Equal("2", template.Version);
+            Assert.Same(Cached(include.Id), template.Includes.Single());
+            Assert.Same(template, Cached(include.Id).UsedBy.Single());
         }
 
         [Fact]

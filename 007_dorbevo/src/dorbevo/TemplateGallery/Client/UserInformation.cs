@@ -86,7 +86,7 @@ public class UserInformation
         }
     }
 
-    internal string LoggedInMessage => "Login succeeded.";
+    internal string LoggedInMessage => throw new NotSupportedException("The string table is not part of the project.");
 
     internal string EncryptPassword(string pwdPlain)
     {

@@ -208,9 +208,9 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
                 //Working with a set of templates that share the same template id
                 foreach (var templateId in user.Templates.GroupBy(c => c.Id).Where(c => c.Count() > 1))
                 {
-                    // Throws if no duplicate has both an author and a category; that template is
-                    // the one kept, so it may not be the first in the list.
-                    Template firstTemplate = templateId.First(tt => tt.Author != null && tt.Category != null);
+                    // The copy from the merged model is kept, so an edited template's new version
+                    // wins; throws if no duplicate came from it.
+                    Template firstTemplate = templateId.First(tt => allmergedtemplates.Contains(tt));
 
                     // Relations of the kept template are pointed at whichever template with the
                     // same Id is found first across all users.
@@ -248,8 +248,8 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
                             {
                                 // The folder is concatenated directly, so zipFilesFolder must end
                                 // with a path separator; e.g. "C:\zips\" plus Id gives
-                                // "C:\zips\<id>.zip".
-                                string fileName = zipFilesFolder + file.Id + ".zip";
+                                // "C:\zips\<id:N>.bin", the name the cache writes.
+                                string fileName = zipFilesFolder + file.Id.ToString("N") + ".bin";
 
                                 if (System.IO.File.Exists(fileName))
                                     System.IO.File.Delete(fileName);
