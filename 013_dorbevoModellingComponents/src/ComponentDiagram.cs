@@ -38,11 +38,6 @@ namespace dorbevo.Modelling.Components
 
 		public override bool ShouldAutoPlaceChildShapes { get { return true; } }
 
-		protected override Microsoft.VisualStudio.Modeling.Diagrams.ExtensionEnablement.IGestureExtensionController CreateGestureExtensionController()
-		{
-			return new ExtensionEnablement.ComponentsDesignerGestureExtensionController();
-		}
-
 		protected override ShapeElement CreateChildShape(ModelElement element)
 		{
 			NodeShape shape = null;

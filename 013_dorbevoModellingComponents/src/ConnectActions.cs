@@ -14,7 +14,7 @@ namespace dorbevo.Modelling.Components
 		public static bool CanAcceptTarget(ModelElement candidate) { return candidate is ComponentPort; }
 		public static bool CanAcceptSourceAndTarget(ModelElement candidateSource, ModelElement candidateTarget)
 		{
-			return CanAcceptSource(candidateSource) && (candidateTarget == null || CanAcceptTarget(candidateTarget));
+			return CanAcceptSource(candidateSource) && (candidateTarget == null || CanAcceptTarget(candidateTarget) && Connection.GetLinks((ComponentPort)candidateSource, (ComponentPort)candidateTarget).Count <= 0);
 		}
 		public static ElementLink Connect(ModelElement source, ModelElement target)
 		{
@@ -52,7 +52,7 @@ namespace dorbevo.Modelling.Components
 		public static bool CanAcceptTarget(ModelElement candidate) { return candidate is Commentable; }
 		public static bool CanAcceptSourceAndTarget(ModelElement candidateSource, ModelElement candidateTarget)
 		{
-			return CanAcceptSource(candidateSource) && (candidateTarget == null || CanAcceptTarget(candidateTarget));
+			return CanAcceptSource(candidateSource) && (candidateTarget == null || CanAcceptTarget(candidateTarget) && CommentReferencesSubjects.GetLinks((Comment)candidateSource, (Commentable)candidateTarget).Count <= 0);
 		}
 		public static ElementLink Connect(ModelElement source, ModelElement target)
 		{

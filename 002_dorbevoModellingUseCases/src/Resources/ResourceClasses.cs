@@ -133,7 +133,7 @@ namespace dorbevo.Modelling.UseCases
 	{
 		public static bool CanAcceptSourceAndTarget(ModelElement candidateSource, ModelElement candidateTarget)
 		{
-			return CanAcceptSource(candidateSource) && (candidateTarget == null || CanAcceptTarget(candidateTarget));
+			return CanAcceptSource(candidateSource) && (candidateTarget == null || CanAcceptTarget(candidateTarget) && Association.GetLinks((UseCaseElement)candidateSource, (UseCaseElement)candidateTarget).Count <= 0);
 		}
 	}
 
@@ -141,7 +141,7 @@ namespace dorbevo.Modelling.UseCases
 	{
 		public static bool CanAcceptSourceAndTarget(ModelElement candidateSource, ModelElement candidateTarget)
 		{
-			return CanAcceptSource(candidateSource) && (candidateTarget == null || CanAcceptTarget(candidateTarget));
+			return CanAcceptSource(candidateSource) && (candidateTarget == null || CanAcceptTarget(candidateTarget) && Generalization.GetLinks((UseCaseElement)candidateSource, (UseCaseElement)candidateTarget).Count <= 0);
 		}
 	}
 }

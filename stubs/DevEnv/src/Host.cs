@@ -171,7 +171,7 @@ namespace DevEnv
 		}
 
 		/// <summary>Drops a toolbox item on the diagram, or with "on &lt;shape&gt;" on a shape: its prototype is merged into
-		/// that element.</summary>
+		/// that element if the element accepts it (the IDE asks first).</summary>
 		private void Add(string command)
 		{
 			string[] words = command.Split(new[] { " on " }, StringSplitOptions.None);
@@ -183,9 +183,15 @@ namespace DevEnv
 				return;
 			}
 			ModelElement target = words.Length > 1 ? Shape(words[1]).ModelElement : Diagram.ModelElement;
+			ElementOperations operations = new ElementOperations(this, target.Partition);
+			if (!operations.CanMergeElementGroupPrototype(target, item.Prototype))
+			{
+				Out.WriteLine("cannot add " + command);
+				return;
+			}
 			using (Transaction t = target.Store.TransactionManager.BeginTransaction("Drop " + itemId))
 			{
-				ElementGroup group = new ElementOperations(this, target.Partition).MergeElementGroupPrototype(target, item.Prototype);
+				ElementGroup group = operations.MergeElementGroupPrototype(target, item.Prototype);
 				t.Commit();
 				Out.WriteLine("added " + string.Join(", ", group.RootElements.Select(Name)));
 			}

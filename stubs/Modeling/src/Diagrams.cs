@@ -1,6 +1,7 @@
 // Stands in for the DSL Tools runtime (Microsoft.VisualStudio.Modeling.Diagrams). A plain stand-in: shapes are model
 // elements with bounds, nested in their parent shape and linked to their subject; diagrams create shapes for new model
-// elements (view fixup), lay them out on a grid and save/load them; nothing is drawn (CreateBitmap gives a blank image).
+// elements (view fixup), lay them out on a grid (a swimlane's inside the lane, which grows to hold them and carries them
+// when it moves) and save/load them; nothing is drawn (CreateBitmap gives a blank image).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -338,6 +339,10 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 				ValueChanging(element, old, newValue);
 				element.absoluteBounds = newValue;
 				ValueChanged(element, old, newValue);
+				// A lane's nested shapes keep their place in it when it moves, and a lane grows to hold its shapes.
+				if (element is SwimlaneShape && old.Size.Equals(newValue.Size))
+					foreach (var child in element.NestedChildShapes.OfType<NodeShape>()) child.AbsoluteBounds = new RectangleD(PointD.Add(child.AbsoluteBounds.Location, new SizeD(newValue.X - old.X, newValue.Y - old.Y)), child.AbsoluteBounds.Size);
+				if (element is NodeShape && element.ParentShape is SwimlaneShape lane) lane.AbsoluteBounds = RectangleD.Union(lane.AbsoluteBounds, newValue);
 			}
 		}
 
@@ -629,13 +634,14 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 			shape.OnInitialize();
 			if (shape is NodeShape node)
 			{
+				var lane = parentShape as SwimlaneShape;
+				if (lane?.ShouldAutoPlaceChildShapes ?? ShouldAutoPlaceChildShapes) node.Location = GridPosition(lane?.Location ?? PointD.Empty, parentShape.NestedChildShapes.OfType<NodeShape>().Count() - 1);
 				if (node.Size.Width == 0) node.Size = node.DefaultSize;
-				if (ShouldAutoPlaceChildShapes) node.Location = GridPosition(parentShape.NestedChildShapes.OfType<NodeShape>().Count() - 1, node.Size);
 				node.OnBoundsFixup(BoundsFixupState.ViewFixup, 0, true);
 			}
 		}
 
-		static PointD GridPosition(int index, SizeD size) { return new PointD(0.5 + index % 5 * 2.5, 0.5 + index / 5 * 2.0); }
+		static PointD GridPosition(PointD origin, int index) { return new PointD(origin.X + 0.5 + index % 5 * 2.5, origin.Y + 0.5 + index / 5 * 2.0); }
 
 		public void PostDeserialization(bool successful)
 		{

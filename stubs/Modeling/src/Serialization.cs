@@ -268,7 +268,8 @@ namespace Microsoft.VisualStudio.Modeling
 
 		static void Advance(XmlReader reader)
 		{
-			while (!reader.EOF && reader.NodeType != XmlNodeType.Element && reader.NodeType != XmlNodeType.EndElement) reader.Read();
+			while (!reader.EOF && reader.NodeType != XmlNodeType.Element && reader.NodeType != XmlNodeType.EndElement && reader.Read()) { }
+			if (reader.ReadState == ReadState.Error) throw new XmlException("Nothing more can be read before the end of the file.");
 		}
 
 		public static void Skip(XmlReader reader) { reader.Skip(); Advance(reader); }

@@ -129,7 +129,7 @@ namespace dorbevo.Tests.Activity
 		public void ExportImageWritesAWatermarkedPngBecauseTheDesignerIsNotLicensed()
 		{
 			string model = NewFile("export.taact"), image = Path.Combine(Path.GetDirectoryName(model), "export.png");
-			Run(Build(model), "run Layout", "save");
+			Run(Build(model), "save");
 			ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a mono \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DevEnv.exe") + "\" \"" + model + "\"")
 			{
 				UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true

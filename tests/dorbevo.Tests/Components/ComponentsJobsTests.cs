@@ -193,10 +193,12 @@ namespace dorbevo.Tests.Components
 		[InlineData("Generalization Component3 Component2", "cannot connect Component3 to Component2")]
 		[InlineData("Connection Component1 Component3", "cannot connect Component1 to Component3")]
 		[InlineData("CommentConnector Component1 Comment1", "cannot connect Component1 to Comment1")]
+		[InlineData("Connection OutPort1 InPort1", "cannot connect OutPort1 to InPort1")]
 		public void ConnectionToolsJoinOnlyWhatTheirRelationshipAllows(string connect, string expected)
 		{
 			Host host = Open(Path.Combine(NewFolder(), "tools.tacmpt"));
-			Run(host, "add Component", "add Component", "add Component", "add Comment", "connect Generalization Component1 Component2");
+			Run(host, "add Component", "add Component", "add Component", "add Comment", "connect Generalization Component1 Component2",
+				"add OutPort on Component1", "add InPort on Component2", "connect Connection OutPort1 InPort1");
 
 			string output = Run(host, "connect " + connect);
 

@@ -74,7 +74,7 @@ namespace dorbevo.Tests.Dratenix
 		/// <summary>Drags a connection tool from one shape to another.</summary>
 		private static bool Connect(dratenixDiagram diagram, dratenixToolboxHelper toolbox, string tool, string source, string target)
 		{
-			System.Drawing.Design.IToolboxService toolboxService = (System.Drawing.Design.IToolboxService)Activator.CreateInstance(typeof(Host).Assembly.GetType("DevEnv.Toolbox"), true);
+			System.Drawing.Design.IToolboxService toolboxService = (System.Drawing.Design.IToolboxService)new Host(new StringWriter()).GetService(typeof(System.Drawing.Design.IToolboxService));
 			toolboxService.SetSelectedToolboxItem(Item(toolbox, tool));
 			DiagramView view = new DiagramView { Diagram = diagram, Toolbox = toolboxService };
 			diagram.OnViewMouseEnter(new DiagramPointEventArgs(view.DiagramClientView, new PointD(0, 0)));

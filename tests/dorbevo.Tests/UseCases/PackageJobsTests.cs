@@ -66,6 +66,20 @@ namespace dorbevo.Tests.UseCases
 				Assert.Contains("connector " + connector, listing);
 		}
 
+		[Theory]
+		[InlineData("Association")]
+		[InlineData("Generalization")]
+		public void ASecondIdenticalLinkIsRefused(string tool)
+		{
+			Host host = Open(Path.Combine(NewFolder(), "twice.tauc"));
+			Run(host, "add Actor", "add UseCase", "connect " + tool + " Actor1 UseCase1");
+
+			string output = Run(host, "connect " + tool + " Actor1 UseCase1", "list");
+
+			Assert.StartsWith("cannot connect Actor1 to UseCase1", output);
+			Assert.Single(output.Split('\n'), l => l.StartsWith("connector "));
+		}
+
 		[Fact]
 		public void SavingStopsAtTheHiddenStringTable()
 		{
