@@ -100,7 +100,7 @@ namespace dorbevo.Modelling.UseCases
       {
         // With the default, the template gets a property named UseCaseModel backed by the field
         // "usecasemodelPrivateGeneratedLazy".
-        providesDictionary[providesModelParameter] = defaultProvidesModelParameter;
+        if (!providesDictionary.ContainsKey(providesModelParameter)) providesDictionary[providesModelParameter] = defaultProvidesModelParameter;
       }
     }
 
@@ -378,6 +378,8 @@ namespace dorbevo.Modelling.UseCases
         // The file argument is resolved by the host here, so the later code generation steps
         // receive the resolved path, such as a path relative to the template.
         requiresArguments[requiresFileParameter] = Host.ResolvePath(requiresArguments[requiresFileParameter].TrimStart('=').Trim('\''));
+        requiresArguments[requiresValidationParameter] = requiresArguments[requiresValidationParameter].TrimStart('=').Trim('\'');
+        providesArguments[providesModelParameter] = providesArguments[providesModelParameter].TrimStart('=').Trim('\'');
       }
     }
 

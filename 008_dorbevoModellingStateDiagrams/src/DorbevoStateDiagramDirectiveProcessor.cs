@@ -75,6 +75,8 @@ namespace dorbevo.Modelling.StateDiagrams
 			if (IsSupported(directiveName))
 			{
 				requiresArguments[requiresFileParameter] = this.Host.ResolvePath(requiresArguments[requiresFileParameter].TrimStart('=').Trim('\''));
+				requiresArguments[requiresValidationParameter] = requiresArguments[requiresValidationParameter].TrimStart('=').Trim('\'');
+				providesArguments[providesModelParameter] = providesArguments[providesModelParameter].TrimStart('=').Trim('\'');
 			}
 		}
 

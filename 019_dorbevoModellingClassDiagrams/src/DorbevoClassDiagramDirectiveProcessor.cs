@@ -46,7 +46,11 @@ namespace dorbevo.Modelling.ClassDiagrams
 		protected override void PostProcessArguments(string directiveName, IDictionary<string, string> requiresArguments, IDictionary<string, string> providesArguments)
 		{
 			if (IsDirectiveSupported(directiveName))
+			{
 				requiresArguments[requiresFileParameter] = Host.ResolvePath(requiresArguments[requiresFileParameter].TrimStart('=').Trim('\''));
+				requiresArguments[requiresValidationParameter] = requiresArguments[requiresValidationParameter].TrimStart('=').Trim('\'');
+				providesArguments[providesModelParameter] = providesArguments[providesModelParameter].TrimStart('=').Trim('\'');
+			}
 		}
 
 		private static string FieldName(IDictionary<string, string> providesArguments)

@@ -47,6 +47,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		{
 			// The value is written FileName='x.taact'; the engine may hand it on with the '=' and the quotes.
 			requiresArguments[requiresFileParameter] = this.Host.ResolvePath(requiresArguments[requiresFileParameter].TrimStart('=').Trim('\''));
+			providesArguments[providesModelParameter] = providesArguments[providesModelParameter].TrimStart('=').Trim('\'');
 		}
 
 		protected override void GenerateTransformCode(string directiveName, StringBuilder codeBuffer, CodeDomProvider languageProvider, IDictionary<string, string> requiresArguments, IDictionary<string, string> providesArguments)

@@ -133,33 +133,27 @@ namespace T4Editor
         }
 
         /// <summary>
-        /// Adds every file the text includes, and the files those include, with its content and
+        /// Adds every file the text includes (the first group of each match of
+        /// <see cref="T4Patterns.IncludeRegex"/>), and the files those include, with its content and
         /// write time. A path is taken relative to the including file and may name the project's
         /// build macros as $(Name); a file that does not exist is reported as an error at its name.
         /// </summary>
         internal static void CollectIncludes(string filePath, string text, Dictionary<string, IncludeData> includeFiles, ICodeDocument document, List<ErrorEntry> errors, ITextSnapshot snapshot)
         {
-            var directives = new Dictionary<string, List<LabelList>>();
-            T4Patterns.ParseDirectives(filePath, text, directives);
-            List<LabelList> includes;
-            if (!directives.TryGetValue("include", out includes))
-                return;
             var macros = (snapshot.Document as ICodeDocument).Properties.ContainsKey(typeof(Dictionary<string, string>))
                 ? (Dictionary<string, string>)(snapshot.Document as ICodeDocument).Properties[typeof(Dictionary<string, string>)] : new Dictionary<string, string>();
-            foreach (LabelList include in includes)
+            foreach (Match include in T4Patterns.IncludeRegex.Matches(text))
             {
-                TextSegment file = include.FirstOrDefault(e => e.Key == "file").Value;
-                if (file == null)
-                    continue;
-                string name = Regex.Replace(file.Text, @"\$\((\w+)\)", m => macros.ContainsKey(m.Groups[1].Value) ? macros[m.Groups[1].Value] : m.Value);
+                Group file = include.Groups[1];
+                string name = Regex.Replace(file.Value, @"\$\((\w+)\)", m => macros.ContainsKey(m.Groups[1].Value) ? macros[m.Groups[1].Value] : m.Value);
                 string path = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(filePath) ?? string.Empty, name));
                 if (includeFiles.ContainsKey(path))
                     continue;
                 if (!File.Exists(path))
                 {
                     // Only a missing file of the template itself has a place in the snapshot.
-                    if (include.Label == (snapshot.Document as ICodeDocument).FileName)
-                        errors.Add(new ErrorEntry { TextSnapshotRange = new TextSnapshotRange(snapshot, file.Offset, file.Offset + file.Length), ErrorType = PredefinedErrorTypeNames.CompilerError, QuickInfo = "The include file " + path + " does not exist." });
+                    if (filePath == (snapshot.Document as ICodeDocument).FileName)
+                        errors.Add(new ErrorEntry { TextSnapshotRange = new TextSnapshotRange(snapshot, file.Index, file.Index + file.Length), ErrorType = PredefinedErrorTypeNames.CompilerError, QuickInfo = "The include file " + path + " does not exist." });
                     continue;
                 }
                 var data = new IncludeData { FileContent = File.ReadAllText(path), LastModified = File.GetLastWriteTime(path) };

@@ -5,6 +5,7 @@ namespace T4Editor
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
+    using System.Text.RegularExpressions;
     using Microsoft.VisualStudio.TextTemplating;
     using Microsoft.VisualStudio.TextTemplating.VSHost;
     using QuaneniaSoftware.Text;
@@ -13,7 +14,9 @@ namespace T4Editor
     {
         /// <summary>
         /// Turns template text into host code that keeps every line and column: directives, text
-        /// blocks and the block delimiters become spaces (line ends stay), statement and class
+        /// blocks and the block delimiters become spaces (line ends stay; a block starts at a match
+        /// of <see cref="T4Patterns.BlockStartRegex"/> and runs to the end of the match of
+        /// <see cref="T4Patterns.BlockRegex"/> there, else to the end of the text), statement and class
         /// feature code stays, and an expression block becomes a parenthesised statement
         /// ("&lt;#= x #&gt;" gives "  ( x );"). startPosition is the offset of the first class
         /// feature block, or 0. With regions, every block spanning more than one line is listed
@@ -27,14 +30,15 @@ namespace T4Editor
             int offset = 0;
             while (offset < text.Length)
             {
-                int start = text.IndexOf("<#", offset, StringComparison.Ordinal);
-                if (start < 0)
-                    start = text.Length;
+                Match blockStart = T4Patterns.BlockStartRegex.Match(text, offset);
+                int start = blockStart.Success ? blockStart.Index : text.Length;
                 Blank(code, text, offset, start);
                 if (start == text.Length)
                     break;
-                int end = text.IndexOf("#>", start + 2, StringComparison.Ordinal);
-                int close = end < 0 ? text.Length : end + 2;
+                Match block = T4Patterns.BlockRegex.Match(text, start);
+                bool closed = block.Success && block.Index == start;
+                int close = closed ? start + block.Length : text.Length;
+                int end = closed ? close - 2 : -1;
                 char kind = start + 2 < text.Length ? text[start + 2] : ' ';
                 int bodyStart = (kind == '@' || kind == '=' || kind == '+') ? start + 3 : start + 2;
                 int bodyEnd = end < 0 ? text.Length : end;
@@ -52,7 +56,7 @@ namespace T4Editor
                         code.Append(kind == '=' ? ");" : "  ");
                 }
                 if (regions != null && text.IndexOf('\n', start, close - start) >= 0)
-                    regions.Add(Tuple.Create(text.Substring(start, bodyStart - start) + "..." + (end >= 0 ? "#>" : string.Empty), text.Substring(start, close - start), start, close - start));
+                    regions.Add(Tuple.Create(text.Substring(start, bodyStart - start) + "..." + (end >= 0 ? text.Substring(end, close - end) : string.Empty), text.Substring(start, close - start), start, close - start));
                 offset = close;
             }
             return code.ToString();

@@ -44,7 +44,7 @@ namespace dratenix.Dsl
 
 		protected override void InitializeProvidesDictionary(string directiveName, IDictionary<string, string> providesDictionary)
 		{
-			if (IsDirectiveSupported(directiveName))
+			if (IsDirectiveSupported(directiveName) && !providesDictionary.ContainsKey(providesModelParameter))
 				providesDictionary[providesModelParameter] = providesModelParameter;
 		}
 
@@ -117,7 +117,11 @@ namespace dratenix.Dsl
 		protected override void PostProcessArguments(string directiveName, IDictionary<string, string> requiresArguments, IDictionary<string, string> providesArguments)
 		{
 			if (IsDirectiveSupported(directiveName))
+			{
 				requiresArguments[requiresFileParameter] = Host.ResolvePath(requiresArguments[requiresFileParameter].TrimStart('=').Trim('\''));
+				requiresArguments[requiresValidationParameter] = requiresArguments[requiresValidationParameter].TrimStart('=').Trim('\'');
+				providesArguments[providesModelParameter] = providesArguments[providesModelParameter].TrimStart('=').Trim('\'');
+			}
 		}
 
 		public override string[] GetImportsForProcessingRun()

@@ -59,7 +59,20 @@ namespace DevEnv
 
 		private IEnumerable<Type> PackageTypes
 		{
-			get { return packageAssemblies.SelectMany(a => a.GetTypes()).Where(t => typeof(Package).IsAssignableFrom(t) && !t.IsAbstract); }
+			get { return packageAssemblies.SelectMany(LoadableTypes).Where(IsPackage); }
+		}
+
+		/// <summary>Whether a type is a package; a type whose base class Mono cannot set up (it needs WPF) is none.</summary>
+		private static bool IsPackage(Type type)
+		{
+			try
+			{
+				return typeof(Package).IsAssignableFrom(type) && !type.IsAbstract;
+			}
+			catch (TypeLoadException)
+			{
+				return false;
+			}
 		}
 
 		private static IEnumerable<CustomAttributeData> Attributes(Type type, string attributeName)

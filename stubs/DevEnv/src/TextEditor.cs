@@ -27,18 +27,22 @@ namespace DevEnv
 				.Select(a => a.ConstructorArguments.Count > 0 ? a.ConstructorArguments[0].Value : a).FirstOrDefault();
 		}
 
-		private bool OpenInTextEditor(string fileName)
+		/// <summary>The types of an assembly that Mono can load (some of the editor's need WPF, which Mono lacks).</summary>
+		private static Type[] LoadableTypes(Assembly assembly)
 		{
-			Assembly assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, EditorExtensions));
-			Type[] types;
 			try
 			{
-				types = assembly.GetTypes();
+				return assembly.GetTypes();
 			}
 			catch (ReflectionTypeLoadException e)
 			{
-				types = e.Types.Where(t => t != null).ToArray();
+				return e.Types.Where(t => t != null).ToArray();
 			}
+		}
+
+		private bool OpenInTextEditor(string fileName)
+		{
+			Type[] types = LoadableTypes(Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, EditorExtensions)));
 			string contentType = types.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				.Where(f => f.FieldType == typeof(FileExtensionToContentTypeDefinition)
 					&& string.Equals((string)Attribute(f, "FileExtensionAttribute"), Path.GetExtension(fileName), StringComparison.OrdinalIgnoreCase))

@@ -8,6 +8,31 @@ namespace dorbevo.Tests.Install
 {
     public class InstallHelperTests
     {
+        private static void RunInstallHelper(string arguments)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(InstallHelperTests).Assembly.Location), "InstallHelper.exe") + "\" " + arguments) { UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(60000));
+                Assert.Equal(0, p.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void InstallAsksTheIdeToInstallTheTemplates()
+        {
+            string vs = Path.Combine(Path.GetTempPath(), "ih-" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(vs + "Common7/IDE");
+            File.WriteAllText(vs + "Common7/IDE/devenv.exe", "#!/bin/sh\necho \"$@\" > \"$(dirname \"$0\")/asked\"\n");
+            Process.Start("chmod", "+x " + vs + "Common7/IDE/devenv.exe").WaitForExit();
+
+            RunInstallHelper("install \"" + vs + " | /x | true | false | Pro\"");
+
+            Assert.Equal("/InstallVSTemplates\n", File.ReadAllText(vs + "Common7/IDE/asked"));
+            Directory.Delete(vs, true);
+        }
+
         [Fact]
         public void UninstallDeletesTheProductsItemTemplateFoldersAndKeepsOthers()
         {
@@ -21,13 +46,7 @@ namespace dorbevo.Tests.Install
                 key.SetValue("InstallDir", vs);
             try
             {
-                var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(InstallHelperTests).Assembly.Location), "InstallHelper.exe") + "\" uninstall \"" + vs + " | /x\"") { UseShellExecute = false };
-                psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-                using (Process p = Process.Start(psi))
-                {
-                    Assert.True(p.WaitForExit(60000));
-                    Assert.Equal(0, p.ExitCode);
-                }
+                RunInstallHelper("uninstall \"" + vs + " | /x\"");
                 foreach (string dir in removed) Assert.False(Directory.Exists(vs + dir), dir);
                 foreach (string dir in kept) Assert.True(Directory.Exists(vs + dir), dir);
             }

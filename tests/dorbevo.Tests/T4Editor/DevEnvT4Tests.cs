@@ -24,5 +24,19 @@ namespace dorbevo.Tests.T4Editor
 				.Select(p => "T4Editor." + p + ":").ToHashSet());
 			Assert.All(lines.Where((l, i) => i % 2 == 1), l => Assert.Equal("  stops: The string table is not part of the project.", l));
 		}
+
+		// The engine asks the package's QualeNo processor about the directive before it initialises it.
+		[Fact]
+		public void TransformRunsATemplateWithTheDorbevoDirective()
+		{
+			string template = Path.Combine(Path.GetTempPath(), "t4-" + Guid.NewGuid().ToString("N") + ".tt");
+			File.WriteAllText(template, "<#@ dorbevo processor=\"QualeNo\" #>\nHello <#= 6 * 7 #>");
+			StringWriter output = new StringWriter();
+
+			new Host(output).Execute("transform " + template);
+
+			Assert.Equal("wrote " + Path.ChangeExtension(template, ".txt"), output.ToString().Trim());
+			Assert.Equal("Hello 42", File.ReadAllText(Path.ChangeExtension(template, ".txt")));
+		}
 	}
 }

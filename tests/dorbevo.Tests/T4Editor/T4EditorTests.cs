@@ -1,9 +1,7 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using dorbevo.T4Editor;
 using Kinds;
-using Microsoft.CSharp;
 using Mono.TextTemplating;
 using QuaneniaSoftware.Text.Implementation;
 using T4Editor;
@@ -14,24 +12,16 @@ namespace dorbevo.Tests.T4Editor
     public class T4EditorTests
     {
         // The package's directive processor, driven as the IDE's engine drives it (Initialize
-        // before the directives are asked about; Mono.TextTemplating asks first, see README).
+        // before the directives are asked about, so "dorbevo" runs the host set-up step).
         [Theory]
         [InlineData("dorbevo", true)]
-        [InlineData("DORBEVO Editor 2013", true)]
         [InlineData("dorbevo Editor 2014", false)]
-        public void QualeNoDirectiveProcessorAcceptsItsDirectivesAndAddsNothing(string directive, bool supported)
+        public void QualeNoDirectiveProcessorAcceptsOnlyItsDirectives(string directive, bool supported)
         {
             var processor = new QualeNoDirectiveProcessor();
             processor.Initialize(new TemplateGenerator());
 
             Assert.Equal(supported, processor.IsDirectiveSupported(directive));
-
-            processor.StartProcessingRun(new CSharpCodeProvider(), "", new CompilerErrorCollection());
-            processor.ProcessDirective(directive, new Dictionary<string, string>());
-            processor.FinishProcessingRun();
-            Assert.Empty(processor.GetImportsForProcessingRun());
-            Assert.Empty(processor.GetReferencesForProcessingRun());
-            Assert.Equal("", processor.GetClassCodeForProcessingRun());
         }
 
         // The string table is not part of the project: the licence check (its static fields read

@@ -68,8 +68,9 @@ namespace dorbevo.T4Editor
                 if (string.Compare(d, directiveName, true) == 0)
                 {
                     // Lower-casing lets "Dorbevo" or "DORBEVO" trigger the set-up too. This runs
-                    // on every support check, so it may run more than once per template.
-                    if (directiveName.ToLower() == "dorbevo")
+                    // on every support check after Initialize, so it may run more than once per
+                    // template; a check before Initialize answers without it.
+                    if (host != null && directiveName.ToLower() == "dorbevo")
                     {
                         InitTemplateProcessor();
                     }
@@ -83,8 +84,9 @@ namespace dorbevo.T4Editor
         {
             base.Initialize(host);
 
-            // Stored for InitTemplateProcessor, so Initialize must run before IsDirectiveSupported
-            // is asked about "dorbevo".
+            // Stored for InitTemplateProcessor. The IDE's engine initialises a processor before
+            // asking IsDirectiveSupported, Mono.TextTemplating asks first; only a check after
+            // Initialize runs the host set-up step.
             this.host = host;
         }
 
