@@ -27,7 +27,9 @@ namespace TreeConstruction
 			}
 			else if (symbolTerm != null)
 				this.BuildTree(map, symbolTerm.Symbol);
-			else if (!(node is Symbol))
+			// A property node (GrammarNodeBase) whose Children is null, as from SetProperty with a
+			// constant, has no children and is not walked.
+			else if (!(node is Symbol) && (node is ITreeConstructionNode || node is EbnfTerm || node.GetType().GetProperty("Children").GetValue(node, null) != null))
 				foreach (IGrammarNode child in node.Children)
 					this.BuildTree(map, child);
 			this.OnNodeEntered(node);

@@ -19,12 +19,6 @@ namespace dorbevo.Tests.DotNet
 		}
 
 		[Fact]
-		public void ParsingStopsAtTheMissingGrammarRules()
-		{
-			Assert.Contains("grammar", Assert.Throws<NotSupportedException>(() => CSharpParser.ParseExpression("a.b(1)")).Message);
-		}
-
-		[Fact]
 		public void LoadingAssemblyMetadataStopsAtTheStringTable()
 		{
 			var project = new CSharpProjectAssembly("Test");

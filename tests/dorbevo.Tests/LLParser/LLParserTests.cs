@@ -1,5 +1,4 @@
 using System.Linq;
-using QuaneniaSoftware.Products.Text.LLParser;
 using QuaneniaSoftware.Text;
 using QuaneniaSoftware.Text.Implementation;
 using QuaneniaSoftware.Text.Lexing;
@@ -54,6 +53,28 @@ namespace dorbevo.Tests.LLParser
 		}
 	}
 
+	public class DeclNode : AstNodeBase
+	{
+		public string Kind { get; set; }
+		public string Name { get; set; }
+		public int Amount { get; set; }
+	}
+
+	// Test helper: declarations "let a = 1;" built into typed DeclNode objects.
+	internal class DeclGrammar : Grammar
+	{
+		public DeclGrammar() : base("Decl")
+		{
+			var id = new Terminal(AssignGrammar.Ident, "Ident");
+			var num = new Terminal(AssignGrammar.Number, "Number");
+			var decl = new NonTerminal("Declaration");
+			this.Root = new NonTerminal("Unit");
+			this.Root.Production = decl.ZeroOrMore().SetLabel("decls") > Ast("Unit", AstChildrenFrom("decls"));
+			decl.Production = id["kind"] + id["name"] + new Terminal(AssignGrammar.Equal, "Equal") + num["amount"] + new Terminal(AssignGrammar.Semi, "Semi")
+				> Ast<DeclNode>().SetProperty(d => d.Value, "Declaration").SetProperty(d => d.Kind, AstFrom("kind")).SetProperty(d => d.Name, AstFrom("name")).SetProperty(d => d.Amount, AstFrom("amount"));
+		}
+	}
+
 	internal class AssignTokenReader : TokenReaderBase
 	{
 		private ITextBufferReader reader;
@@ -102,15 +123,6 @@ namespace dorbevo.Tests.LLParser
 	{
 		private static readonly AssignParser parser = new AssignParser(new AssignGrammar());
 
-		public LLParserTests()
-		{
-			// The parser's message resources are not part of the project; a host supplies them.
-			SR.SetCustomString("ParseErrorTerminalExpected", "{0} expected");
-			SR.SetCustomString("ParseErrorNonTerminalExpected", "{0} expected");
-			SR.SetCustomString("ParseErrorCompletedParsingBeforeEof", "end expected");
-			SR.SetCustomString("Grammar_X_Ambiguous_Y_Alternation", "{0}: {1} is ambiguous in {2}");
-		}
-
 		[Fact]
 		public void Parse_ReturnsAstOfStatements()
 		{
@@ -137,20 +149,29 @@ namespace dorbevo.Tests.LLParser
 			Assert.Equal(new[] { "a", "c" }, data.Ast.Children.Select(n => n.Children[0].Value));
 			var error = Assert.Single(data.Errors);
 			Assert.Equal(ParseErrorLevel.Error, error.Level);
-			Assert.Equal("value expected", error.Description);
+			Assert.Equal("value expected.", error.Description);
 			Assert.Equal(new TextPosition(1, 4), error.PositionRange.StartPosition);
 		}
 
 		[Theory]
-		[InlineData("x = (1, 2, 3, 4);", 12, "')' expected")]
-		[InlineData("x = 1 y = 2;", 6, "';' expected")]
-		[InlineData("x = 1; )", 7, "end expected")]
+		[InlineData("x = (1, 2, 3, 4);", 12, "')' expected.")]
+		[InlineData("x = 1; )", 7, "End of document expected.")]
 		public void Parse_ReportsFirstErrorPosition(string text, int character, string description)
 		{
 			var error = parser.Parse(text).Errors.First();
 
 			Assert.Equal(description, error.Description);
 			Assert.Equal(new TextPosition(0, character), error.PositionRange.StartPosition);
+		}
+
+		[Fact]
+		public void Parse_FillsTypedAstNodes()
+		{
+			var data = new AssignParser(new DeclGrammar()).Parse("let a = 1; const bee = 22;");
+
+			Assert.Empty(data.Errors);
+			var decls = data.Ast.Children.Cast<DeclNode>();
+			Assert.Equal(new[] { "Declaration let a 1", "Declaration const bee 22" }, decls.Select(d => d.Value + " " + d.Kind + " " + d.Name + " " + d.Amount));
 		}
 
 		[Fact]

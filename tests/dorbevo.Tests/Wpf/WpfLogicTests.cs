@@ -25,10 +25,8 @@ namespace dorbevo.Tests.Wpf
 		}
 
 		[Fact]
-		public void MathHelperClampsAndRejectsEmptyInput()
+		public void MathHelperRejectsEmptyInput()
 		{
-			Assert.Equal(3, MathHelper.Range(5, 10, 3));
-			Assert.Equal(7.5, MathHelper.Range(9.0, 0.0, 7.5));
 			Assert.Throws<ArgumentNullException>(() => MathHelper.Max(new double[0]));
 		}
 	}

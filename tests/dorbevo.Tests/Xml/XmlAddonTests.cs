@@ -8,6 +8,7 @@ using QuaneniaSoftware.Text.Languages.Xml;
 using QuaneniaSoftware.Text.Languages.Xml.Implementation;
 using QuaneniaSoftware.Text.Parsing;
 using QuaneniaSoftware.Text.Parsing.Implementation;
+using QuaneniaSoftware.Text.Tagging;
 using Xunit;
 
 namespace dorbevo.Tests.Xml
@@ -20,6 +21,20 @@ namespace dorbevo.Tests.Xml
 		class NoParser : IParser
 		{
 			public IParseData Parse(IParseRequest request) { return null; }
+		}
+
+		// Classifies nothing; the tagger provider only hands it on to its taggers.
+		class NoClassifications : IXmlClassificationTypeProvider
+		{
+			public IClassificationType XmlCDataSection { get { return null; } }
+			public IClassificationType XmlComment { get { return null; } }
+			public IClassificationType XmlDeclaration { get { return null; } }
+			public IClassificationType XmlDelimiter { get { return null; } }
+			public IClassificationType XmlEntity { get { return null; } }
+			public IClassificationType XmlAttribute { get { return null; } }
+			public IClassificationType XmlAttributeValue { get { return null; } }
+			public IClassificationType XmlName { get { return null; } }
+			public IClassificationType XmlProcessingInstruction { get { return null; } }
 		}
 
 		static XmlSchemaResolver CreateResolver()
@@ -63,6 +78,18 @@ namespace dorbevo.Tests.Xml
 			var error = Assert.Single(errors);
 			Assert.Equal(ParseErrorLevel.Error, error.Level);
 			Assert.Equal(new TextPositionRange(new TextPosition(2, 3), new TextPosition(2, 10)), error.PositionRange);
+		}
+
+		[Fact]
+		public void TokenTaggerProviderKeepsOneTaggerPerDocument()
+		{
+			var provider = new XmlTokenTaggerProvider(new NoClassifications());
+			var document = new CodeDocument();
+
+			var tagger = provider.GetTagger<ITokenTag>(document);
+
+			Assert.IsType<XmlTokenTagger>(tagger);
+			Assert.Same(tagger, provider.GetTagger<ITokenTag>(document));
 		}
 
 		[Fact]

@@ -8,7 +8,7 @@ namespace QuaneniaSoftware.Text.Utility {
 		/// </summary>
 		public bool TryGetValue<T>(object key, out T value) {
 			object found;
-			if (this.TryGetValue(key, out found) && found is T) {
+			if (base.TryGetValue(key, out found) && found is T) {
 				value = (T)found;
 				return true;
 			}

@@ -108,7 +108,122 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		private static bool IsShiftOperator(BinaryOperatorExpression expression, BinaryOperatorExpression childExpression) {
 			return IsOperatorInSet(expression, childExpression, new OperatorKind[] { OperatorKind.LeftShift, OperatorKind.RightShift });
 		}
+		
+		/// <summary>
+		/// Children go to the base in declaration, then parameters-or-type order.
+		/// </summary>
+		private abstract class DeclarationParametersNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.ParentTreeConstructionNodeBase {
+			private ITreeConstructionNode declaration;
+			private ITreeConstructionNode parametersOrType;
 
+			public DeclarationParametersNode(ITreeConstructionNode declarationNode, ITreeConstructionNode parametersOrTypeNode) : 
+					base(new ITreeConstructionNode[] { declarationNode, parametersOrTypeNode }) {
+				// These checks run after the base constructor has already received the child
+				// array.
+				if (declarationNode == null)
+					throw new ArgumentNullException("declarationNode");
+				if (parametersOrTypeNode == null)
+					throw new ArgumentNullException("parametersOrTypeNode");
+				
+				this.declaration = declarationNode;
+				this.parametersOrType = parametersOrTypeNode;
+			}
+			
+		}
+				
+		/// <summary>
+		/// Children go to the base in expression, then statement order, and both must be non-null.
+		/// </summary>
+		private abstract class ExpressionStatementNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.ParentTreeConstructionNodeBase {
+			private ITreeConstructionNode expression;
+			private ITreeConstructionNode statement;
+
+			public ExpressionStatementNode(ITreeConstructionNode expressionNode, ITreeConstructionNode statementNode) : 
+					base(new ITreeConstructionNode[] { expressionNode, statementNode }) {
+				if (expressionNode == null)
+					throw new ArgumentNullException("expressionNode");
+				if (statementNode == null)
+					throw new ArgumentNullException("statementNode");
+				
+				this.expression = expressionNode;
+				this.statement = statementNode;
+			}
+			
+		}
+		
+		/// <summary>
+		/// Children go to the base in declaration, then character set order, and both must be
+		/// non-null.
+		/// </summary>
+		private abstract class DeclarationCharSetNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.ParentTreeConstructionNodeBase {
+			private ITreeConstructionNode declaration;
+			private ITreeConstructionNode charSet;
+
+			public DeclarationCharSetNode(ITreeConstructionNode declarationNode, ITreeConstructionNode charSetNode) : 
+					base(new ITreeConstructionNode[] { declarationNode, charSetNode }) {
+				if (declarationNode == null)
+					throw new ArgumentNullException("declarationNode");
+				if (charSetNode == null)
+					throw new ArgumentNullException("charSetNode");
+				
+				this.declaration = declarationNode;
+				this.charSet = charSetNode;
+			}
+			
+		}
+		
+		/// <summary>
+		/// This node wraps exactly one child, which must be non-null.
+		/// </summary>
+		private abstract class IfStatementNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.ParentTreeConstructionNodeBase {
+			private ITreeConstructionNode ifStatement;
+
+			public IfStatementNode(ITreeConstructionNode ifStatementNode) : 
+					base(new ITreeConstructionNode[] { ifStatementNode }) {
+				if (ifStatementNode == null)
+					throw new ArgumentNullException("ifStatementNode");
+				
+				this.ifStatement = ifStatementNode;
+			}
+			
+		}
+		
+		/// <summary>
+		/// Children go to the base in the same order as DeclarationParametersNode: declaration,
+		/// then parameters-or-type.
+		/// </summary>
+		private abstract class TypedDeclarationNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.ParentTreeConstructionNodeBase {
+			private ITreeConstructionNode declaration;
+			private ITreeConstructionNode parametersOrType;
+
+			public TypedDeclarationNode(ITreeConstructionNode declarationNode, ITreeConstructionNode parametersOrTypeNode) : 
+					base(new ITreeConstructionNode[] { declarationNode, parametersOrTypeNode }) {
+				if (declarationNode == null)
+					throw new ArgumentNullException("declarationNode");
+				if (parametersOrTypeNode == null)
+					throw new ArgumentNullException("parametersOrTypeNode");
+				
+				this.declaration = declarationNode;
+				this.parametersOrType = parametersOrTypeNode;
+			}
+			
+		}
+		
+		private abstract partial class LabelMatchNode : QuaneniaSoftware.Text.Parsing.LLParser.Implementation.ParentTreeConstructionNodeBase {
+			/// <summary>
+			/// This static field is one value shared by every LabelMatchNode instance.
+			/// </summary>
+			private static Func<IAstNodeMatch, bool> matchPredicate;
+
+			public LabelMatchNode(ITreeConstructionNode node) : 
+					base(new ITreeConstructionNode[] { node }) {
+				if (node == null)
+					throw new ArgumentNullException("node");
+				
+			}
+			
+		}
+		
 	}
 	
 }

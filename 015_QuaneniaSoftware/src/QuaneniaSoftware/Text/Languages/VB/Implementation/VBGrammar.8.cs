@@ -15,6 +15,100 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
         
         #region Inner Types...
 
+        #region LabelMatchNode Class
+
+        /// <summary>Represents a node that matches AST nodes by their label.</summary>
+        private abstract partial class LabelMatchNode : ParentTreeConstructionNodeBase {
+
+            /// <summary>Gets whether the specified AST node is assigned to the label.</summary>
+            /// <param name="node">The AST node to test.</param>
+            /// <returns>
+            /// <b>true</b> if the AST node is assigned to the label; otherwise, <b>false</b>.
+            /// </returns>
+            private static bool MatchesLabel(IAstNodeMatch node) { return node.Label == ResourceStrings.GetResourceString(34097); }
+        }
+
+        #endregion
+
+        #region DeclaratorInitializerNode Class
+        
+        /// <summary>Represents a declarators node with an initializer.</summary>
+        private abstract class DeclaratorInitializerNode : ParentTreeConstructionNodeBase {
+            private ITreeConstructionNode declaratorsNode;
+            private ITreeConstructionNode initializerNode;
+
+            /// <summary>Initializes a new instance of the DeclaratorInitializerNode class.</summary>
+            /// <param name="declaratorsNode">The node containing the declarators.</param>
+            /// <param name="initializerNode">The node containing the initializer.</param>
+            public DeclaratorInitializerNode(ITreeConstructionNode declaratorsNode, ITreeConstructionNode initializerNode) : 
+            base(new ITreeConstructionNode[] { declaratorsNode, initializerNode }) {
+                // As in TypeExpressionNode, the base gets the child array before these checks run.
+                if (declaratorsNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34498));
+                if (initializerNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34519));
+
+                // Children are ordered declarators, then initializer, matching the parameter
+                // order.
+                this.declaratorsNode = declaratorsNode;
+                this.initializerNode = initializerNode;
+            }
+        }
+        
+        #endregion
+        
+        #region DeclaratorModifierNode Class
+        
+        /// <summary>Represents a declarator node with modifiers.</summary>
+        private abstract class DeclaratorModifierNode : ParentTreeConstructionNodeBase {
+            private ITreeConstructionNode declaratorNode;
+            private ITreeConstructionNode modifierNode;
+
+            /// <summary>Initializes a new instance of the DeclaratorModifierNode class.</summary>
+            /// <param name="declaratorNode">The node containing the declarator.</param>
+            /// <param name="modifierNode">The node containing the modifiers.</param>
+            public DeclaratorModifierNode(ITreeConstructionNode declaratorNode, ITreeConstructionNode modifierNode) : 
+            base(new ITreeConstructionNode[] { declaratorNode, modifierNode }) {
+                // The base has already received the child array, with declarator first and
+                // modifiers second.
+                if (declaratorNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34313));
+                if (modifierNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34334));
+
+                this.declaratorNode = declaratorNode;
+                this.modifierNode = modifierNode;
+            }
+        }
+        
+        #endregion
+        
+        #region MethodClauseNode Class
+        
+        /// <summary>Represents a method declarator node with an optional clause.</summary>
+        private abstract class MethodClauseNode : ParentTreeConstructionNodeBase {
+            private ITreeConstructionNode clauseNode;
+            private ITreeConstructionNode methodDeclNode;
+
+            /// <summary>Initializes a new instance of the MethodClauseNode class.</summary>
+            /// <param name="methodDeclNode">The node containing the method declarator.</param>
+            /// <param name="clauseNode">The node containing the optional clause.</param>
+            public MethodClauseNode(ITreeConstructionNode methodDeclNode, ITreeConstructionNode clauseNode) : 
+            base(new ITreeConstructionNode[] { methodDeclNode, clauseNode }) {
+                // The clause is optional in the grammar, but a node for it must still be supplied;
+                // only the node itself must be non-null.
+                if (methodDeclNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34351));
+                if (clauseNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34372));
+
+                this.methodDeclNode = methodDeclNode;
+                this.clauseNode = clauseNode;
+            }
+        }
+        
+        #endregion
+        
         #region QualifiedNameNode Class
         
         /// <summary>Represents a node extension that must be a global namespace qualified name.</summary>
@@ -137,7 +231,118 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
         }
         
         #endregion
+        
+        #region EmptyNode Class
+        
+        /// <summary>Represents an empty tree construction node.</summary>
+        private abstract class EmptyNode : TreeConstructionNodeBase {
+        }
+        
+        #endregion
 
+        #region KeywordFilterNode Class
+
+        /// <summary>Represents a node that filters AST nodes by their label.</summary>
+        private abstract class KeywordFilterNode : TreeConstructionNodeBase {
+
+            /// <summary>Gets whether the specified AST node is assigned to the label.</summary>
+            /// <param name="node">The AST node to test.</param>
+            /// <returns>
+            /// <b>true</b> if the AST node is assigned to the label; otherwise, <b>false</b>.
+            /// </returns>
+            private static bool IsKeywordMatch(IAstNodeMatch node) { return node.Label == ResourceStrings.GetResourceString(13605); }
+        }
+
+        #endregion
+        
+        #region TypeParameterNode Class
+        
+        /// <summary>Represents a type parameter node.</summary>
+        private abstract class TypeParameterNode : ParentTreeConstructionNodeBase {
+            /// <summary>
+            /// These are constants so that rules inside the grammar can assign exactly these labels
+            /// to matches.
+            /// </summary>
+            public const string ClassLabel = "__class";
+            public const string NewLabel = "__new";
+            public const string StructureLabel = "__structure";
+
+            private ITreeConstructionNode typeParameterNode;
+                
+            /// <summary>Initializes a new instance of the TypeParameterNode class.</summary>
+            /// <param name="typeParameterNode">The node containing the type parameter.</param>
+            public TypeParameterNode(ITreeConstructionNode typeParameterNode) : 
+            base(new ITreeConstructionNode[] { typeParameterNode }) {
+                // The base already holds this node as its only child when this check runs.
+                if (typeParameterNode == null)
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34473));
+
+                this.typeParameterNode = typeParameterNode;
+            }
+
+            /// <summary>Gets whether the specified AST node is assigned to the label.</summary>
+            /// <param name="node">The AST node to test.</param>
+            /// <returns>
+            /// <b>true</b> if the AST node is assigned to the label; otherwise, <b>false</b>.
+            /// </returns>
+            private static bool IsTypeParameterMatch(IAstNodeMatch node) { return node.Label == ResourceStrings.GetResourceString(14316); }
+        }
+        
+        #endregion
+        
+        #region ParameterIdentifierNode Class
+        
+        /// <summary>Represents a parameter declaration node.</summary>
+        private abstract class ParameterIdentifierNode : ParentTreeConstructionNodeBase {
+            private ITreeConstructionNode parameterDeclNode;
+            private ITreeConstructionNode identifierNode;
+
+            /// <summary>Initializes a new instance of the ParameterIdentifierNode class.</summary>
+            /// <param name="parameterDeclNode">The node containing the parameter declarator.</param>
+            /// <param name="identifierNode">The node containing the identifier.</param>
+            public ParameterIdentifierNode(ITreeConstructionNode parameterDeclNode, ITreeConstructionNode identifierNode) : 
+            base(new ITreeConstructionNode[] { parameterDeclNode, identifierNode }) {
+                // Children are ordered parameter declarator, then identifier; the base receives
+                // them before this check.
+                if (parameterDeclNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34402));
+                if (identifierNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34427));
+
+                this.parameterDeclNode = parameterDeclNode;
+                this.identifierNode = identifierNode;
+            }
+        }
+        
+        #endregion
+
+
+        #region VariableModifierNode Class
+        
+        /// <summary>Represents a variable name node with modifiers.</summary>
+        private abstract class VariableModifierNode : ParentTreeConstructionNodeBase {
+            private ITreeConstructionNode variableNameNode;
+            private ITreeConstructionNode modifierNode;
+
+            /// <summary>Initializes a new instance of the VariableModifierNode class.</summary>
+            /// <param name="variableNameNode">The node containing the variable name.</param>
+            /// <param name="modifierNode">The node containing the modifiers.</param>
+            public VariableModifierNode(ITreeConstructionNode variableNameNode, ITreeConstructionNode modifierNode) : 
+            base(new ITreeConstructionNode[] { variableNameNode, modifierNode }) {
+                // Children are ordered variable name, then modifiers, as in
+                // DeclaratorModifierNode.
+                if (variableNameNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34448));
+                if (modifierNode == null) 
+                    throw new ArgumentNullException(ResourceStrings.GetResourceString(34334));
+
+                this.variableNameNode = variableNameNode;
+                this.modifierNode = modifierNode;
+            }
+        }
+        
+        #endregion
+        
         #endregion
     }
 }

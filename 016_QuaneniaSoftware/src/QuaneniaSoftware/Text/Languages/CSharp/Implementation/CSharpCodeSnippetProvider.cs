@@ -34,6 +34,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						// kept.
 						switch (reader.Token?.Id) {
 							case CSharpTokenId.KeywordTrue:
+							case CSharpTokenId.KeywordFalse:
 							case CSharpTokenId.LiteralCharacter:
 							case CSharpTokenId.LiteralHexadecimalInteger:
 							case CSharpTokenId.Identifier:

@@ -174,7 +174,6 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 									}
 									break;
 								}
-									break;
 								// Any token outside the XML documentation set ends the backward
 								// walk, so the search never crosses into ordinary code.
 								default:
@@ -194,7 +193,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			// Add all valid xml member names as completions
 			StringBuilder sb = new StringBuilder();
 			// Collects the text of consecutive data and element-name tokens after the caret into
-			// sb, skipping CDATA and comment delimiters. The scan stops at the first other token,
+			// sb. The scan stops at the first other token,
 			// and the collected text is passed on as the text that follows.
 			reader.ReadToken();
 			token = reader.ReadToken();
@@ -204,7 +203,6 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					case (int)VBTokenId.DocumentationCommentText:
 					case (int)VBTokenId.DocumentationCommentTag:
 						sb.Append(reader.Snapshot.GetSubstring(token.TextRange));
-						break;
 						break;
 					default:
 						endTagsDone = true;
