@@ -1,4 +1,4 @@
-using Hardware;
+using Machine.Identity;
 using Microsoft.VisualStudio.Modeling.Shell;
 using System;
 using System.Collections.Generic;
@@ -40,7 +40,7 @@ namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 			const string watermarkText = "DorbevoEngineering";
 			// The watermark is drawn into the bitmap before the save dialog, so any file saved
 			// from this branch carries it.
-			if (!SystemIdentity.o())
+			if (!MachineIdentity.o())
 			{
 				var graphics = System.Drawing.Graphics.FromImage(image);
 				// Tiles the text every 300 px across and 80 px down, starting at 20 px; a 650 x

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Windows.Forms;
 using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 using Microsoft.VisualStudio.Modeling.Shell;
+using Microsoft.VisualStudio.Modeling.Validation;
+using Microsoft.VisualStudio.Shell.Interop;
 
 namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 {
@@ -31,11 +34,16 @@ namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 			{
 				if (this.validationController == null)
 				{
-					this.validationController = new VsValidationController(this.ServiceProvider, typeof(ClassDiagramsExplorerToolWindow));
+					this.validationController = this.CreateValidationController();
 					this.validationController.AddObserver(new ErrorListObserver(this.ServiceProvider));
 				}
 				return this.validationController;
 			}
+		}
+
+		protected virtual VsValidationController CreateValidationController()
+		{
+			return new VsValidationController(this.ServiceProvider, typeof(ClassDiagramsExplorerToolWindow));
 		}
 
 		protected override IList<Type> GetDomainModels()
@@ -51,11 +59,53 @@ namespace dorbevo.Modelling.ClassDiagrams.DslPackage
 			SerializationResult serializationResult = new SerializationResult();
 			this.SetRootElement(null);
 			ClassDiagramsDomainModel.EnableDiagramRules(this.Store);
-			ModelRoot rootElement = ClassDiagramsSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store.DefaultPartition, fileName, GetDiagramPartition(), fileName + DiagramExtension, new ModelingSchemaResolver(this.ServiceProvider), null, null);
+			ModelRoot rootElement = ClassDiagramsSerializationHelper.Instance.LoadModelAndDiagram(serializationResult, this.Store.DefaultPartition, fileName, GetDiagramPartition(), fileName + DiagramExtension, new ModelingSchemaResolver(this.ServiceProvider), this.ValidationController, null);
 			ReportMessages(serializationResult);
 			if (serializationResult.Failed)
 				throw new InvalidOperationException(string.Join(Environment.NewLine, serializationResult));
 			this.SetRootElement(rootElement);
+		}
+
+		protected override void OnDocumentLoaded(EventArgs e)
+		{
+			base.OnDocumentLoaded(e);
+			this.OnDocumentLoaded();
+		}
+
+		protected override void OnDocumentReloaded(EventArgs e)
+		{
+			base.OnDocumentReloaded(e);
+			this.OnDocumentLoaded();
+		}
+
+		/// <summary>
+		/// Invoked any time the document is loaded or reloaded.
+		/// </summary>
+		protected virtual void OnDocumentLoaded()
+		{
+			this.ValidationController.Validate(this.GetAllElementsForValidation(), ValidationCategories.Open);
+		}
+
+		/// <summary>
+		/// Whether the document may be saved: not with errors of the Save category; with errors of the Menu category the
+		/// user is asked.
+		/// </summary>
+		protected override bool CanSave(bool allowUserInterface)
+		{
+			VsValidationController controller = allowUserInterface ? this.ValidationController : this.CreateValidationController();
+			if (controller == null)
+				return true;
+			bool hasErrors = !controller.Validate(this.GetAllElementsForValidation(), ValidationCategories.Save) && controller.ErrorMessages.Count != 0;
+			if (allowUserInterface)
+			{
+				controller.Validate(this.GetAllElementsForValidation(), ValidationCategories.Menu);
+				if (controller.ErrorMessages.Count != 0)
+				{
+					string messageKey = hasErrors ? "ModelValidationErrorsOnSavePrompt" : "ModelValidationErrorsOnSaveCancelPrompt";
+					return PackageUtility.ShowMessageBox(this.ServiceProvider, ClassDiagramsDomainModel.SingletonResourceManager.GetString(messageKey), OLEMSGBUTTON.OLEMSGBUTTON_YESNO, OLEMSGDEFBUTTON.OLEMSGDEFBUTTON_SECOND, OLEMSGICON.OLEMSGICON_WARNING) == DialogResult.Yes;
+				}
+			}
+			return !hasErrors;
 		}
 
 		/// <summary>

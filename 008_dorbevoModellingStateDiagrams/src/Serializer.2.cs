@@ -106,13 +106,13 @@ namespace dorbevo.Modelling.StateDiagrams
 		public override string MonikerTagName
 		{
 			[DebuggerStepThrough]
-			get { return ""; }
+			get { return "commentMoniker"; }
 		}
 		// The XML Attribute name used when serializing a moniker to this element.
 		public override string MonikerAttributeName
 		{
 			[DebuggerStepThrough]
-			get { return ""; }
+			get { return "Id"; }
 		}
 
 		// read the properties from the attributes

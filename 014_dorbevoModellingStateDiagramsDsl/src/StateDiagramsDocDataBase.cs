@@ -45,11 +45,6 @@ namespace dorbevo.Modelling.StateDiagrams.DslPackage
 			return StateDiagramsDomainModel.SingletonResourceManager.GetString(name);
 		}
 
-		protected override string FormatList
-		{
-			get { return GetString("StateDiagramsDocumentFileFormat"); }
-		}
-
 		protected override Store CreateStore()
 		{
 			Store store = base.CreateStore();
@@ -383,15 +378,6 @@ namespace dorbevo.Modelling.StateDiagrams.DslPackage
 		protected virtual string DiagramExtension
 		{
 			get { return GetString("DiagramExtension"); }
-		}
-
-		protected override string SerializedModel
-		{
-			get
-			{
-				StateGraph rootElement = this.RootElement as StateGraph;
-				return rootElement == null ? string.Empty : StateDiagramsSerializationHelper.Instance.GetSerializedModelString(rootElement, this.Encoding);
-			}
 		}
 
 		protected internal virtual Partition GetModelPartition()

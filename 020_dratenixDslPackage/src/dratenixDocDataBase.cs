@@ -36,11 +36,6 @@ namespace dratenix.DslPackage
 		{
 		}
 
-		protected override string FormatList
-		{
-			get { return dratenixDomainModel.SingletonResourceManager.GetString("dratenixDocumentFileFormat"); }
-		}
-
 		protected override Store CreateStore()
 		{
 			Store store = base.CreateStore();
@@ -297,15 +292,6 @@ namespace dratenix.DslPackage
 		protected virtual string DiagramExtension
 		{
 			get { return dratenixDomainModel.SingletonResourceManager.GetString("DiagramExtension"); }
-		}
-
-		protected override string SerializedModel
-		{
-			get
-			{
-				PersistentObjectModel rootElement = RootElement as PersistentObjectModel;
-				return rootElement == null ? string.Empty : dratenixSerializationHelper.Instance.GetSerializedModelString(rootElement, Encoding);
-			}
 		}
 
 		protected internal virtual Partition GetModelPartition()

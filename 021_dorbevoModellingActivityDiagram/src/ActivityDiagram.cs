@@ -90,6 +90,10 @@ namespace dorbevo.Modelling.ActivityDiagram {
 		}
 
 		internal static class TaskShapeDecoratorMap {
+			/// <summary>
+			/// Decorator names must match those defined on the shape; FindDecorator's result is
+			/// used without a null check here.
+			/// </summary>
 			public static void OnDecoratorsInitialized(object sender, EventArgs e) {
 				ShapeElement shape = (ShapeElement)sender;
 				Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo info = new Microsoft.VisualStudio.Modeling.Diagrams.AssociatedPropertyInfo(global::dorbevo.Modelling.ActivityDiagram.NamedElement.NameDomainPropertyId);

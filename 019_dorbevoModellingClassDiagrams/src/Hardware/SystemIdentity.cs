@@ -199,15 +199,6 @@ namespace Hardware
         }
 
         /// <summary>
-        /// Whether a validated licence is present. The licence check is not part of the project and nothing validates
-        /// one, so this answers not licensed.
-        /// </summary>
-        internal static bool o()
-        {
-            return cachedState == true;
-        }
-
-        /// <summary>
         /// Runs once per AppDomain before first use. It is the only place the readonly fields are
         /// assigned.
         /// </summary>

@@ -316,19 +316,6 @@ namespace dratenix.Dsl
 			using (BinaryWriter writer = new BinaryWriter(fileStream, encoding))
 				writer.Write(content.ToArray());
 		}
-
-		public virtual string GetSerializedModelString(PersistentObjectModel modelRoot, Encoding encoding)
-		{
-			SerializationResult serializationResult = new SerializationResult();
-			using (MemoryStream modelStream = InternalSaveModel(serializationResult, modelRoot, string.Empty, encoding, false))
-			{
-				if (serializationResult.Failed)
-					return string.Empty;
-				string result = encoding.GetString(modelStream.ToArray());
-				int start = result.IndexOf('<');
-				return start > 0 ? result.Substring(start) : result;
-			}
-		}
 		#endregion
 
 		#region Root element

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevEnv;
@@ -6,6 +7,7 @@ using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Shell;
 using dorbevo.Modelling.ClassDiagrams;
 using Xunit;
+using Multiplicity = dorbevo.Modelling.ClassDiagrams.Multiplicity;
 
 namespace dorbevo.Tests.ClassDiagrams
 {
@@ -70,18 +72,49 @@ namespace dorbevo.Tests.ClassDiagrams
 		}
 
 		[Fact]
-		public void ASavedModelReopensWithTheSameElementsShapesAndConnectors()
+		public void ASavedModelReopensWithTheSameElementsShapesConnectorsAndProperties()
 		{
 			string file = NewFile();
 			Host host = Open(file);
 			string built = Build(host);
+			ModelingDocData docData = (ModelingDocData)host.DocData;
+			ModelClass first = (ModelClass)((ModelRoot)docData.RootElement).Types[0];
+			using (Transaction t = docData.Store.TransactionManager.BeginTransaction("Edit"))
+			{
+				first.Attributes[0].Type = "decimal";
+				first.Attributes[0].Multiplicity = "0..1";
+				Association.GetLinksToTargets(first)[0].Sort = AssociationSort.Composition;
+				Association.GetLinksToTargets(first)[0].TargetMultiplicity = Multiplicity.OneMany;
+				t.Commit();
+			}
 			Run(host, "save");
 
-			string reopened = Run(Open(file), "list");
+			Host reopenedHost = Open(file);
+			string reopened = Run(reopenedHost, "list");
 
 			Assert.True(File.Exists(file + ".diagram"));
 			string[] lines = built.Split('\n').Where(l => l.StartsWith(" ") || l.StartsWith("ModelRoot") || l.StartsWith("shape") || l.StartsWith("connector")).ToArray();
 			Assert.Equal(lines.OrderBy(l => l), reopened.Split('\n').Where(l => l.Length > 0).OrderBy(l => l));
+			ModelClass read = ((ModelRoot)((ModelingDocData)reopenedHost.DocData).RootElement).Types.OfType<ModelClass>().Single(c => c.Name == first.Name);
+			Assert.Equal(new[] { "decimal", "0..1" }, new[] { read.Attributes[0].Type, read.Attributes[0].Multiplicity });
+			Association association = Association.GetLinksToTargets(read).Single();
+			Assert.Equal(AssociationSort.Composition, association.Sort);
+			Assert.Equal(Multiplicity.OneMany, association.TargetMultiplicity);
+			Assert.Equal("ModelClass2", association.Target.Name);
+		}
+
+		[Fact]
+		public void SavingAModelWithAGeneralizationLoopWarnsAndIsRefused()
+		{
+			string file = NewFile();
+			Host host = Open(file);
+			Build(host);
+
+			string output = Run(host, "connect " + Tool + "GeneralizationToolboxItem ModelClass2 ModelClass1", "save");
+
+			Assert.Contains("save canceled", output);
+			Assert.Contains("Error There is a Generalization loop through ModelClass1.", Messages(host));
+			Assert.Equal(0, new FileInfo(file).Length);
 		}
 
 		[Fact]
@@ -121,17 +154,19 @@ namespace dorbevo.Tests.ClassDiagrams
 		}
 
 		[Fact]
-		public void ExportImageStopsAtTheHiddenStringTableOfTheLicenceCheck()
+		public void ExportImageWritesAWatermarkedPngBecauseTheDesignerIsNotLicensed()
 		{
-			string file = NewFile();
+			string file = NewFile(), image = Path.Combine(Path.GetDirectoryName(file), "shop.png");
 			Host host = Open(file);
 			Build(host);
 
-			Exception stop = Assert.ThrowsAny<Exception>(() => host.Execute("run Export Image"));
+			Run(host, "answer " + image, "run Export Image");
 
-			Assert.Equal("Hardware.SystemIdentity", ((TypeInitializationException)stop).TypeName);
-			Assert.Equal("The string table is not part of the project.", stop.InnerException.Message);
-			Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(file), "*.png"));
+			using (Bitmap png = new Bitmap(image))
+			{
+				Color watermark = Enumerable.Range(0, png.Width).Select(x => png.GetPixel(x, 40)).FirstOrDefault(c => c.B > c.R + 30);
+				Assert.NotEqual(0, watermark.A);
+			}
 		}
 
 		[Fact]

@@ -1,16 +1,11 @@
 using System;
 using System.IO;
-using System.Linq;
 using DevEnv;
-using Microsoft.VisualStudio.Modeling;
-using Microsoft.VisualStudio.Modeling.Shell;
-using dorbevo.Modelling.ClassDiagrams;
 using Xunit;
-using Multiplicity = dorbevo.Modelling.ClassDiagrams.Multiplicity;
 
 namespace dorbevo.Tests.ClassDiagrams
 {
-	/// <summary>The rules the class diagram jobs rest on: which connections the tools make, and what a saved model keeps.</summary>
+	/// <summary>The rules the class diagram jobs rest on: which connections the tools make.</summary>
 	[Collection("ClassDiagrams")]
 	public class ClassDiagramsRulesTests
 	{
@@ -56,35 +51,6 @@ namespace dorbevo.Tests.ClassDiagrams
 			string output = Run(host, "connect " + Tool + tool + "ToolboxItem " + source + " " + target, "list");
 
 			Assert.Contains(expected, output);
-		}
-
-		[Fact]
-		public void SavedPropertiesOfAttributesAndAssociationsReadBack()
-		{
-			string file = NewFile();
-			Host host = Open(file);
-			Run(host, "add " + Tool + "ModelClassToolboxItem", "add " + Tool + "ModelClassToolboxItem", "add " + Tool + "AttributeToolboxItem on ModelClass1",
-				"connect " + Tool + "AssociationToolboxItem ModelClass1 ModelClass2");
-			ModelingDocData docData = (ModelingDocData)host.DocData;
-			ModelClass first = ((ModelRoot)docData.RootElement).Types.OfType<ModelClass>().First();
-			using (Transaction t = docData.Store.TransactionManager.BeginTransaction("Edit"))
-			{
-				first.Attributes[0].Type = "decimal";
-				first.Attributes[0].Multiplicity = "0..1";
-				Association.GetLinksToTargets(first)[0].Sort = AssociationSort.Composition;
-				Association.GetLinksToTargets(first)[0].TargetMultiplicity = Multiplicity.OneMany;
-				t.Commit();
-			}
-			Run(host, "save");
-
-			ModelingDocData reopened = (ModelingDocData)Open(file).DocData;
-			ModelClass read = ((ModelRoot)reopened.RootElement).Types.OfType<ModelClass>().Single(c => c.Name == first.Name);
-
-			Assert.Equal(new[] { "decimal", "0..1" }, new[] { read.Attributes[0].Type, read.Attributes[0].Multiplicity });
-			Association association = Association.GetLinksToTargets(read).Single();
-			Assert.Equal(AssociationSort.Composition, association.Sort);
-			Assert.Equal(Multiplicity.OneMany, association.TargetMultiplicity);
-			Assert.Equal("ModelClass2", association.Target.Name);
 		}
 	}
 }

@@ -75,7 +75,10 @@ namespace dorbevo.Tests.StateDiagrams
 			}
 		}
 
-		/// <summary>A diagram holding only a comment, the one kind of diagram that reads back without the hidden string table.</summary>
+		/// <summary>
+		/// A model holding only a comment, saved without its diagram file: the one kind of model that reads back without
+		/// the hidden string table (reading a shape's subject reaches StartPointSerializer).
+		/// </summary>
 		private static void SaveANote(Host host)
 		{
 			ModelingDocData docData = (ModelingDocData)host.DocData;
@@ -85,6 +88,7 @@ namespace dorbevo.Tests.StateDiagrams
 				t.Commit();
 			}
 			Run(host, "save");
+			File.Delete(docData.FileName + ".diagram");
 		}
 
 		[Fact]
@@ -126,6 +130,28 @@ namespace dorbevo.Tests.StateDiagrams
 			Exception stop = Assert.ThrowsAny<Exception>(() => Open(file));
 
 			Assert.Equal("The string table is not part of the project.", stop.GetBaseException().Message);
+		}
+
+		[Fact]
+		public void ASavedCommentKeepsItsIdAndItsShapeNamesIt()
+		{
+			string file = NewFile();
+			Host host = Open(file);
+			ModelingDocData docData = (ModelingDocData)host.DocData;
+			Comment comment;
+			using (Transaction t = docData.Store.TransactionManager.BeginTransaction("Drop"))
+			{
+				((StateGraph)docData.RootElement).Comments.Add(comment = new Comment(docData.Store) { Text = "Doors close by themselves." });
+				t.Commit();
+			}
+			Run(host, "save");
+			string diagram = File.ReadAllText(file + ".diagram");
+			File.Delete(file + ".diagram");
+
+			Host reopened = Open(file);
+
+			Assert.Contains("<commentMoniker Id=\"" + comment.Id.ToString("D") + "\" />", diagram);
+			Assert.Equal(comment.Id, ((StateGraph)((ModelingDocData)reopened.DocData).RootElement).Comments.Single().Id);
 		}
 
 		[Fact]

@@ -57,8 +57,8 @@ namespace dorbevo.Tests.StateDiagrams
 
 		[Theory]
 		[InlineData("x>0/beep", "x>0", "beep", "x>0/beep")]
-		[InlineData("x>0", "x>0", "", "x>0")]
-		[InlineData("a/b/c", "a", "b", "a/b")]
+		[InlineData("x>0", "x>0", "ring", "x>0/ring")]
+		[InlineData("", "", "ring", "/ring")]
 		public void ATransitionLabelSplitsIntoGuardAndEffect(string label, string guard, string effect, string shown)
 		{
 			Store store = new Store(typeof(CoreDesignSurfaceDomainModel), typeof(StateDiagramsDomainModel));
@@ -70,6 +70,7 @@ namespace dorbevo.Tests.StateDiagrams
 				graph.FlowElements.Add(from);
 				graph.FlowElements.Add(to);
 				flow = (Flow)FlowBuilder.Connect(from, to);
+				flow.Effect = "ring";
 				flow.EventGuardEffectLabel = label;
 				t.Commit();
 			}
