@@ -139,9 +139,11 @@ namespace Microsoft.VisualStudio.Modeling
 			return serializers[domainClassId] = s;
 		}
 
+		/// <summary>The serializers of the classes that pass the filter, those already made (e.g. that read the model) first:
+		/// the others are made only when none of those fits.</summary>
 		internal IEnumerable<DomainClassXmlSerializer> Of(Partition partition, Func<DomainClassInfo, bool> classFilter)
 		{
-			return types.Keys.ToList().Where(id => classFilter(partition.DomainDataDirectory.GetDomainClass(id))).Select(GetSerializer);
+			return types.Keys.OrderBy(id => !serializers.ContainsKey(id)).ToList().Where(id => classFilter(partition.DomainDataDirectory.GetDomainClass(id))).Select(GetSerializer);
 		}
 	}
 

@@ -75,10 +75,7 @@ namespace dorbevo.Tests.StateDiagrams
 			}
 		}
 
-		/// <summary>
-		/// A model holding only a comment, saved without its diagram file: the one kind of model that reads back without
-		/// the hidden string table (reading a shape's subject reaches StartPointSerializer).
-		/// </summary>
+		/// <summary>A diagram holding only a comment, the one kind of diagram that reads back without the hidden string table.</summary>
 		private static void SaveANote(Host host)
 		{
 			ModelingDocData docData = (ModelingDocData)host.DocData;
@@ -88,7 +85,6 @@ namespace dorbevo.Tests.StateDiagrams
 				t.Commit();
 			}
 			Run(host, "save");
-			File.Delete(docData.FileName + ".diagram");
 		}
 
 		[Fact]
@@ -144,14 +140,12 @@ namespace dorbevo.Tests.StateDiagrams
 				((StateGraph)docData.RootElement).Comments.Add(comment = new Comment(docData.Store) { Text = "Doors close by themselves." });
 				t.Commit();
 			}
-			Run(host, "save");
-			string diagram = File.ReadAllText(file + ".diagram");
-			File.Delete(file + ".diagram");
+			string shapes = Run(host, "save", "list").Split('\n').Single(l => l.StartsWith("shape "));
 
 			Host reopened = Open(file);
 
-			Assert.Contains("<commentMoniker Id=\"" + comment.Id.ToString("D") + "\" />", diagram);
 			Assert.Equal(comment.Id, ((StateGraph)((ModelingDocData)reopened.DocData).RootElement).Comments.Single().Id);
+			Assert.Equal(shapes, Run(reopened, "list").Split('\n').Single(l => l.StartsWith("shape ")));
 		}
 
 		[Fact]
