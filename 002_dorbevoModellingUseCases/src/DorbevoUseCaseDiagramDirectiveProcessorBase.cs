@@ -158,8 +158,7 @@ namespace dorbevo.Modelling.UseCases
             CodeMethodInvokeExpression mergeMethodInvocation =
               new CodeMethodInvokeExpression(
                 new CodeMethodReferenceExpression(new CodeTypeReferenceExpression(typeof(Path).FullName), "Combine"),
-                new CodeVariableReferenceExpression("requestedFile"),
-                new CodeVariableReferenceExpression("templateFile"),
+                new CodeMethodInvokeExpression(new CodeMethodReferenceExpression(new CodeTypeReferenceExpression(typeof(Path).FullName), "GetDirectoryName"), new CodeVariableReferenceExpression("templateFile")),
                 new CodeVariableReferenceExpression("requestedFileRelativeToTemplate"));
 
             CodeMethodReturnStatement returnStatement = new CodeMethodReturnStatement(mergeMethodInvocation);
