@@ -100,10 +100,9 @@ namespace dorbevo.Modelling.UseCases
 			try
 			{
 				values = (List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
-				// Deserialize leaves the reader on the end of the property list, so one more Read
-				// is needed to reach the next sibling. Otherwise ReadExtensions and
-				// ReadTargetRolePlayer would start on the wrong node.
-				reader.Read();
+				// Deserialize stops past the property list; MoveToContent skips whitespace so
+				// ReadExtensions and ReadTargetRolePlayer start on the next element.
+				reader.MoveToContent();
 			}
 			catch
 			{
