@@ -18,7 +18,7 @@ namespace dorbevo.Modelling.UseCases.ExtensionEnablement
 			// Gesture extensions are matched to this controller by this metadata string. An
 			// extension that exports a different value is not picked up.
 			[System.Diagnostics.DebuggerStepThrough]
-			get { return "dorbevo.Modelling.UseCases"; }
+			get { return "UseCasesExtensionFilter"; }
 		}
 	}
 
