@@ -30,7 +30,6 @@ namespace dorbevo.Modelling.UseCases
 	[global::Microsoft.VisualStudio.Modeling.DomainModelOwner(typeof(global::dorbevo.Modelling.UseCases.UseCasesDomainModel))]
 	[global::System.CLSCompliant(true)]
 	[ValidationState(ValidationState.Enabled)]
-	[ValidationState(ValidationState.Enabled)]
 	[TypeDescriptionProvider(typeof(AdditionalPropertiesProvider))]
 	public class UseCaseModel : NamedElement, IExtensiblePropertiesObject, IExtensiblePropertiesProvider
 	{
@@ -318,9 +317,13 @@ namespace dorbevo.Modelling.UseCases
 		public void SaveModel()
 		{
 			SerializationResult serializationResult = new SerializationResult();
-			// The result object is created but never inspected, so errors and warnings reported
-			// through it do not reach the caller. ModelFile must already be set.
+			// A failure reported through the result is thrown to the caller. ModelFile must
+			// already be set.
 			UseCasesSerializationHelper.Instance.SaveModel(serializationResult, this, this.ModelFile);
+			if (serializationResult.Failed)
+			{
+				throw new InvalidOperationException("The model could not be saved to " + ModelFile + ".");
+			}
 		}
 
 		#endregion
