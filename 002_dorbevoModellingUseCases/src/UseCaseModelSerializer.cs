@@ -63,12 +63,12 @@ namespace dorbevo.Modelling.UseCases
             List<ExtensiblePropertyInstance> extensiblePropertyInstances = null;
             try
             {
-                // Deserialize leaves the reader on the node after the list; this extra Read moves
-                // past one more node so the child-element loop below starts on the next element.
+                // Deserialize leaves the reader on the node after the list; MoveToContent skips
+                // whitespace so the child-element loop below starts on the next element.
                 // It runs only when deserialization did not throw, so a failed read leaves the
                 // reader where the exception left it.
                 extensiblePropertyInstances = (List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
-                reader.Read();
+                reader.MoveToContent();
             }
             catch { }
             if (extensiblePropertyInstances != null)
@@ -193,7 +193,10 @@ namespace dorbevo.Modelling.UseCases
                     // Move to first child
                     SerializationUtilities.SkipToFirstChild(reader);
                     // Read the child elements
-                    ReadModelHasElementsInstances(serializationContext, element, reader);
+                    if (!reader.EOF && reader.NodeType == XmlNodeType.Element)
+                    {
+                        ReadModelHasElementsInstances(serializationContext, element, reader);
+                    }
 
                     // We expect it to move to the next element for us
                     SerializationUtilities.Skip(reader);
@@ -209,7 +212,10 @@ namespace dorbevo.Modelling.UseCases
                     // Move to first child
                     SerializationUtilities.SkipToFirstChild(reader);
                     // Read the child elements
-                    ReadModelHasCommentsInstances(serializationContext, element, reader);
+                    if (!reader.EOF && reader.NodeType == XmlNodeType.Element)
+                    {
+                        ReadModelHasCommentsInstances(serializationContext, element, reader);
+                    }
 
                     // We expect it to move to the next element for us
                     SerializationUtilities.Skip(reader);
