@@ -129,7 +129,9 @@ namespace dorbevo.Modelling.UseCases
 			ModelElement element = store.ElementFactory.CreateElement(domainClassId);
 			// Passing true to AddGraph pulls in the element's embedded children too, so the
 			// prototype carries the whole subtree that a drop will recreate.
-			return new ElementGroup(store.DefaultPartition).AddGraph(element, true).CreatePrototype();
+			ElementGroup elementGroup = new ElementGroup(store.DefaultPartition);
+			elementGroup.AddGraph(element, true);
+			return elementGroup.CreatePrototype();
 		}
 		
 		///
