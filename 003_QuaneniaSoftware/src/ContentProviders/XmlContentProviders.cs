@@ -331,13 +331,12 @@ namespace ContentProviders {
 			builder.Append(":</b> <font transform=\"Escape\">");
 			builder.Append(HtmlContentProvider.Escape(this.schemaAttribute.QualifiedName.Name));
 			builder.Append("</font>");
-			// The namespace shown is that of the attribute's schema type, not of the attribute's
-			// own qualified name; built-in types therefore show the XML Schema namespace.
-			if ((this.schemaAttribute.AttributeSchemaType != null) && (!string.IsNullOrEmpty(this.schemaAttribute.AttributeSchemaType.QualifiedName.Namespace))) {
+			// The namespace shown is that of the attribute's own qualified name.
+			if (!string.IsNullOrEmpty(this.schemaAttribute.QualifiedName.Namespace)) {
 				builder.Append("<br /><b>");
 				builder.Append(SR.GetString(SRName.IntelliPromptPopupContentNamespace));
 				builder.Append(":</b> <font transform=\"Escape\">");
-				builder.Append(HtmlContentProvider.Escape(this.schemaAttribute.AttributeSchemaType.QualifiedName.Namespace));
+				builder.Append(HtmlContentProvider.Escape(this.schemaAttribute.QualifiedName.Namespace));
 				builder.Append("</font>");
 			}
 
