@@ -53,13 +53,15 @@ namespace QuaneniaSoftware.Text.Analysis.Implementation {
 					if ((parseData !=  null) && (parseData.Ast !=  null)) {
 						// A negative start is clamped to zero before the descendant lookup.
 						IAstNode node = this.GetAstNode(parseData,  new TextSnapshotOffset(snapshotRange.Snapshot,  Math.Max(0, snapshotRange.StartOffset)));
+						int rangeStartOffset = this.TranslateToParseDataSnapshot(parseData, new TextSnapshotOffset(snapshotRange.Snapshot, Math.Max(0, snapshotRange.StartOffset))).Offset;
+						int rangeEndOffset = this.TranslateToParseDataSnapshot(parseData, new TextSnapshotOffset(snapshotRange.Snapshot, Math.Max(0, snapshotRange.EndOffset))).Offset;
 						while (node !=  null) {
 							if (node.StartOffset.HasValue && node.EndOffset.HasValue) {
 								// A node qualifies when it strictly contains the range: it starts
 								// before the range and ends at or after it, or it starts at the
 								// same place and ends after it. A node equal to the range is
 								// skipped, so repeated calls keep widening the selection.
-								if ((((node.StartOffset.Value < snapshotRange.StartOffset) && (node.EndOffset.Value >= snapshotRange.EndOffset)) || ((node.StartOffset.Value == snapshotRange.StartOffset) && (node.EndOffset.Value > snapshotRange.EndOffset))) && ((this.filter == null) || this.filter(node))) {
+								if ((((node.StartOffset.Value < rangeStartOffset) && (node.EndOffset.Value >= rangeEndOffset)) || ((node.StartOffset.Value == rangeStartOffset) && (node.EndOffset.Value > rangeEndOffset))) && ((this.filter == null) || this.filter(node))) {
 									// Return the translated range
 									return new TextSnapshotRange(parseData.Snapshot ?? snapshotRange.Snapshot, node.StartOffset.Value, node.EndOffset.Value);
 								}
