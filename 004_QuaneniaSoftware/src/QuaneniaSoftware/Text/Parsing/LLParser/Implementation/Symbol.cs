@@ -178,10 +178,10 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Implementation
 		/// </returns>
 		public bool CanMatch(IParserState state)
 		{
-			// A symbol with no match condition never counts as eligible, so this returns false
+			// A symbol with no match condition is always eligible, so this returns true
 			// rather than passing a null condition on.
 			if (this.MatchCondition == null)
-				return false;
+				return true;
 			return MatchCondition.IsMatch(state);
 		}
 
