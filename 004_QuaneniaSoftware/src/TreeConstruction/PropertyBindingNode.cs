@@ -147,8 +147,8 @@ namespace TreeConstruction
 		}
 
 		/// <summary>
-		/// Walks the chain through the right property, building the list so the last link reached
-		/// ends up first. In the first pass each left node takes its right neighbour's left
+		/// Walks the chain through the right property, building the list in the order links are
+		/// reached. In the first pass each left node takes its right neighbour's left
 		/// property and its end offset. In the second pass each right node's left property points
 		/// to the previous result. The last link's right node becomes the root.
 		/// </summary>
@@ -160,16 +160,15 @@ namespace TreeConstruction
 			{
 				chainList.Add(chain);
 				this.SetRightPropValue(chain);
-				// Following chain.left after the first link assumes a link whose right node leads
-				// back to its left node.
-				chain = this.GetNextInChain(chain.left);
+				// The walk continues from each link's right node.
+				chain = this.GetNextInChain(chain.right);
 				while (chain != null)
 				{
-					// Inserting at the front reverses the order of discovery, so the second pass
-					// starts from the link found last.
-					chainList.Insert(0, chain);
+					// Appending keeps the order of discovery, so the second pass
+					// starts from the link found first.
+					chainList.Add(chain);
 					this.SetRightPropValue(chain);
-					chain = this.GetNextInChain(chain.left);
+					chain = this.GetNextInChain(chain.right);
 				}
 				chain = chainList[0];
 				T1 left = chain.left;
