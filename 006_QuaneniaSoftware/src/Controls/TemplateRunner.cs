@@ -60,9 +60,6 @@ namespace Controls
                 {
                     Directory.CreateDirectory(outputDirectory);
                 }
-                // The helper assembly is copied next to the executable, because the container runs
-                // with outputDirectory as its working directory and references it.
-                File.Copy(typeof(DTEHelper).Assembly.Location, Path.Combine(outputDirectory, Path.GetFileName(typeof(DTEHelper).Assembly.Location)), true);
 
                 // The name includes this process id, so two editor instances never overwrite or
                 // kill each other's container.
@@ -257,7 +254,12 @@ namespace Controls
                     foreach (var process in processes)
                     {
                         process.Kill();
+                        process.WaitForExit();
                     }
+
+                    // The helper assembly is copied next to the executable, because the container runs
+                    // with outputDirectory as its working directory and references it.
+                    File.Copy(typeof(DTEHelper).Assembly.Location, Path.Combine(outputDirectory, Path.GetFileName(typeof(DTEHelper).Assembly.Location)), true);
 
                     // The three sources compile into one assembly; backupId and the snippet stay
                     // empty strings unless the language branch above filled them.
