@@ -173,13 +173,12 @@ namespace QuaneniaSoftware.Text.Languages.C
 			lexicalPatternGroup.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(StringResolver.ResolveString(35221)));
 			lexicalPatternGroup.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(StringResolver.ResolveString(35234)));
 			lexicalState.LexicalPatternGroups.Add(lexicalPatternGroup);
-			// The pattern allows letters, digits, underscores and dash punctuation (\p{Pd}).
-			// Because \p{Pd} is included, "a-b" is taken as one identifier and not as an operator
-			// between two identifiers. A run that starts with a digit also matches here, but only
-			// if none of the earlier groups in this state took it first.
+			// The pattern takes a letter or underscore, then letters, digits and underscores.
+			// A dash is not included, so "a-b" is two identifiers with an operator between them.
+			// A run that starts with a digit does not match here and is left for the number groups.
 			lexicalPatternGroup = new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternGroup(QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternType.Regex, StringResolver.ResolveString(25729), classificationTypeProvider.Identifier);
 			lexicalPatternGroup.TokenId = 14;
-			lexicalPatternGroup.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(@"[_\p{L}\p{N}\p{Pd}]+"));
+			lexicalPatternGroup.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(@"[_\p{L}][_\p{L}\p{N}]*"));
 			lexicalState.LexicalPatternGroups.Add(lexicalPatternGroup);
 			// Operators are plain strings. With explicit patterns, a longer operator has to win
 			// over its own prefix, so a compound operator is not split into single characters.
@@ -348,11 +347,11 @@ namespace QuaneniaSoftware.Text.Languages.C
 			lexicalPatternGroup.TokenId = 28;
 			lexicalPatternGroup.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(@"/*"));
 			lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
-			// The scope ends at the first run of vertical whitespace, so a comment started here
-			// does not carry its state onto the next line.
+			// The scope ends at the closing "*/", so a comment started here carries its state
+			// across line breaks until it is closed.
 			lexicalPatternGroup = new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternGroup(QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternType.Regex, StringResolver.ResolveString(36033), (IClassificationType)null);
 			lexicalPatternGroup.TokenId = 29;
-			lexicalPatternGroup.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(@"\v+"));
+			lexicalPatternGroup.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(@"\*/"));
 			lexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
 			lexicalPatternGroup = new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternGroup(QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternType.Regex, StringResolver.ResolveString(36062), (IClassificationType)null);
 			lexicalPatternGroup.TokenId = 30;
