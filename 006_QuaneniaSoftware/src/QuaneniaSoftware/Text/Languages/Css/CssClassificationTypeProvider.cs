@@ -53,7 +53,7 @@ namespace QuaneniaSoftware.Text.Languages.Css
             this._classificationType1 = (IClassificationType) new ClassificationType(key, "CSS Selector");
             // Only the foreground is set. The background stays null and the bold and italic flags
             // are left unset, so only the colour comes from here.
-            this.mobjTargetRegistry.Register(this._classificationType1, (IHighlightingStyle) new HighlightingStyle((Brush) new SolidColorBrush(Colors.Maroon), (Brush) null, new bool?(), new bool?(), HighlightingStyleLineStyle.Dotted));
+            this.mobjTargetRegistry.Register(this._classificationType1, (IHighlightingStyle) new HighlightingStyle((Brush) new SolidColorBrush(Colors.Maroon), (Brush) null, new bool?(), new bool?(), default(HighlightingStyleLineStyle)));
           }
         }
         return this._classificationType1;
@@ -74,7 +74,7 @@ namespace QuaneniaSoftware.Text.Languages.Css
           if (this._classificationType2 == null)
           {
             this._classificationType2 = (IClassificationType) new ClassificationType(key, "CSS Property Name");
-            this.mobjTargetRegistry.Register(this._classificationType2, (IHighlightingStyle) new HighlightingStyle((Brush) new SolidColorBrush(Colors.Red), (Brush) null, new bool?(), new bool?(), HighlightingStyleLineStyle.Dotted));
+            this.mobjTargetRegistry.Register(this._classificationType2, (IHighlightingStyle) new HighlightingStyle((Brush) new SolidColorBrush(Colors.Red), (Brush) null, new bool?(), new bool?(), default(HighlightingStyleLineStyle)));
           }
         }
         return this._classificationType2;
@@ -94,7 +94,7 @@ namespace QuaneniaSoftware.Text.Languages.Css
           if (this._classificationType3 == null)
           {
             this._classificationType3 = (IClassificationType) new ClassificationType(key, "CSS Property Value");
-            this.mobjTargetRegistry.Register(this._classificationType3, (IHighlightingStyle) new HighlightingStyle((Brush) new SolidColorBrush(Colors.Blue), (Brush) null, new bool?(), new bool?(), HighlightingStyleLineStyle.Dotted));
+            this.mobjTargetRegistry.Register(this._classificationType3, (IHighlightingStyle) new HighlightingStyle((Brush) new SolidColorBrush(Colors.Blue), (Brush) null, new bool?(), new bool?(), default(HighlightingStyleLineStyle)));
           }
         }
         return this._classificationType3;
@@ -114,7 +114,7 @@ namespace QuaneniaSoftware.Text.Languages.Css
           if (this._classificationType4 == null)
           {
             this._classificationType4 = (IClassificationType) new ClassificationType(key, "CSS Comment");
-            this.mobjTargetRegistry.Register(this._classificationType4, (IHighlightingStyle) new HighlightingStyle((Brush) new SolidColorBrush(Colors.Green), (Brush) null, new bool?(), new bool?(), HighlightingStyleLineStyle.Dotted));
+            this.mobjTargetRegistry.Register(this._classificationType4, (IHighlightingStyle) new HighlightingStyle((Brush) new SolidColorBrush(Colors.Green), (Brush) null, new bool?(), new bool?(), default(HighlightingStyleLineStyle)));
           }
         }
         return this._classificationType4;
