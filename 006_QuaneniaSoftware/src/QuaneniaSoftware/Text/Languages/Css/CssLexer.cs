@@ -115,13 +115,13 @@ namespace QuaneniaSoftware.Text.Languages.Css
 
         lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, "ScopeStart", (IClassificationType) null);
         lexicalPatternGroup.TokenId = 11;
-        // The value state is opened and closed by square brackets, not by a colon or semicolon.
-        lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("["));
+        // The value state is opened by a colon and closed by a semicolon.
+        lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(":"));
         dynamicLexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
 
         lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, "ScopeEnd", (IClassificationType) null);
         lexicalPatternGroup.TokenId = 12;
-        lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("]"));
+        lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(";"));
         dynamicLexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
 
         lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, "WhiteSpace", (IClassificationType) null);
@@ -160,12 +160,12 @@ namespace QuaneniaSoftware.Text.Languages.Css
         lexicalPatternGroup.TokenId = 17;
         // Comment scope runs from a slash-star to a star-slash. It can be entered from every other
         // state because each lists Comment as a child.
-        lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("/\\*"));
+        lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("/*"));
         dynamicLexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
 
         lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, "ScopeEnd", (IClassificationType) null);
         lexicalPatternGroup.TokenId = 18;
-        lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("\\*/"));
+        lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("*/"));
         dynamicLexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
 
         lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, "Comment", (IClassificationType) null);
