@@ -149,9 +149,8 @@ namespace QuaneniaSoftware.Text.Languages.Css {
 		/// </summary>
 		/// <param name="id">The id.</param>
 		public static bool IsCssPropertyValueClassificationType(int id) {
-			// Only PropertyValueText is treated as a property value, and PropertyValueWord returns
-			// false.
-			return ((id == PropertyValueText));
+			// PropertyValueText and PropertyValueWord are treated as property values.
+			return ((id == PropertyValueText) || (id == PropertyValueWord));
 		}
 
 		/// <summary>
