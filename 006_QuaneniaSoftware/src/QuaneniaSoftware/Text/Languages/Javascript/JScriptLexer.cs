@@ -249,7 +249,7 @@ namespace QuaneniaSoftware.Text.Languages.Javascript {
 			// Lexical scope start pattern group
 			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, "LexicalScopeStart", null);
 			lexicalPatternGroup.TokenId = 20;
-			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("(\\'\\')|\\\\(?s:\\\\(?s:\\x3F|\\\\|[\\\"ntb/r'])|\\/|\"|`|u[0-9a-fA-F][0-9a-fA-F][0-9a-fA-F][0-9a-fA-F]|x[0-9a-fA-F][0-9a-fA-F])"));
+			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("'('')?"));
 			lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
 			
 			// Lexical scope end pattern group
@@ -317,7 +317,7 @@ namespace QuaneniaSoftware.Text.Languages.Javascript {
 			// Lexical scope start pattern group
 			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, "LexicalScopeStart", null);
 			lexicalPatternGroup.TokenId = 28;
-			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("/"));
+			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("//"));
 			lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
 			
 			// Lexical scope end pattern group
@@ -345,7 +345,7 @@ namespace QuaneniaSoftware.Text.Languages.Javascript {
 			// Lexical scope start pattern group
 			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, "LexicalScopeStart", null);
 			lexicalPatternGroup.TokenId = 31;
-			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("\\*"));
+			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("/\\*"));
 			lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
 			
 			// Lexical scope end pattern group
@@ -363,7 +363,7 @@ namespace QuaneniaSoftware.Text.Languages.Javascript {
 			// Pattern group: CommentBody (ID 30)
 			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, "CommentBody", null);
 			lexicalPatternGroup.TokenId = 30;
-			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("(?!(?s:\\*/)).*"));
+			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("((?!\\*/).)+"));
 			lexicalState.LexicalPatternGroups.Add(lexicalPatternGroup);
 			
 			// Lexical state: LexicalState5
