@@ -58,7 +58,7 @@ namespace QuaneniaSoftware.Text.Languages.Lua {
 						this.keyword = new ClassificationType(key, "Keyword");
 						
 						// Provide a default highlighting style in case one isn't mapped
-						this.registry.Register(this.keyword, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0x00, (byte)0x00, (byte)0xFF)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+						this.registry.Register(this.keyword, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0x00, (byte)0x00, (byte)0xFF)), null, null, null, HighlightingStyleLineStyle.Default));
 					}
 				}
 				return this.keyword;
@@ -82,7 +82,7 @@ namespace QuaneniaSoftware.Text.Languages.Lua {
 						this.luaFunction = new ClassificationType(key, "Lua Function");
 						
 						// Provide a default highlighting style in case one isn't mapped
-						this.registry.Register(this.luaFunction, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0xFF, (byte)0x00, (byte)0xFF)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+						this.registry.Register(this.luaFunction, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0xFF, (byte)0x00, (byte)0xFF)), null, null, null, HighlightingStyleLineStyle.Default));
 					}
 				}
 				return this.luaFunction;
@@ -106,7 +106,7 @@ namespace QuaneniaSoftware.Text.Languages.Lua {
 						this.luaGlobalVariable = new ClassificationType(key, "Lua Global Variable");
 						
 						// Provide a default highlighting style in case one isn't mapped
-						this.registry.Register(this.luaGlobalVariable, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0x00, (byte)0x80, (byte)0x80)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+						this.registry.Register(this.luaGlobalVariable, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0x00, (byte)0x80, (byte)0x80)), null, null, null, HighlightingStyleLineStyle.Default));
 					}
 				}
 				return this.luaGlobalVariable;
@@ -176,7 +176,7 @@ namespace QuaneniaSoftware.Text.Languages.Lua {
 						this.@string = new ClassificationType(key, "String");
 						
 						// Provide a default highlighting style in case one isn't mapped
-						this.registry.Register(this.@string, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0x80, (byte)0x00, (byte)0x00)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+						this.registry.Register(this.@string, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0x80, (byte)0x00, (byte)0x00)), null, null, null, HighlightingStyleLineStyle.Default));
 					}
 				}
 				return this.@string;
@@ -198,7 +198,7 @@ namespace QuaneniaSoftware.Text.Languages.Lua {
 						this.comment = new ClassificationType(key, "Comment");
 						
 						// Provide a default highlighting style in case one isn't mapped
-						this.registry.Register(this.comment, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0x00, (byte)0x80, (byte)0x00)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+						this.registry.Register(this.comment, new HighlightingStyle(new SolidColorBrush(Color.FromArgb(255, (byte)0x00, (byte)0x80, (byte)0x00)), null, null, null, HighlightingStyleLineStyle.Default));
 					}
 				}
 				return this.comment;
