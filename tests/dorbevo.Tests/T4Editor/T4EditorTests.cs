@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using dorbevo.T4Editor;
 using Kinds;
 using Mono.TextTemplating;
+using QuaneniaSoftware.Text;
 using QuaneniaSoftware.Text.Implementation;
+using QuaneniaSoftware.Text.Languages.Pascal;
+using QuaneniaSoftware.Text.Lexing.Implementation;
 using T4Editor;
 using Xunit;
 
@@ -39,6 +43,31 @@ namespace dorbevo.Tests.T4Editor
 
             Assert.Contains("string table", Assert.IsType<NotSupportedException>(licenceStop.GetBaseException()).Message);
             Assert.Contains("string table", Assert.IsType<NotSupportedException>(headerStop.GetBaseException()).Message);
+        }
+
+        // The Pascal lexer on plain input: keywords in any casing, and a quoted string literal.
+        [Fact]
+        public void PascalLexerTakesKeywordsInAnyCasingAndQuotedStrings()
+        {
+            var text = "BEGIN s := 'ab' end";
+            var document = new CodeDocument();
+            document.SetText(text);
+            var lexer = MergableLexerCoordinator.Create(document.CurrentSnapshot.GetReader(0).BufferReader, new PascalLexer(new PascalTypes()));
+            var tokens = new List<string>();
+            for (var token = (MergableToken)lexer.GetNextToken(); token.Id != -1; token = (MergableToken)lexer.GetNextToken())
+                tokens.Add(text.Substring(token.StartOffset, token.Length) + "=" + token.ClassificationType);
+
+            Assert.Equal(new[] { "BEGIN=keyword", "'=string", "ab=string", "'=string", "end=keyword" }, tokens.Where(t => t.EndsWith("=keyword") || t.EndsWith("=string")));
+        }
+
+        private class PascalTypes : IPascalClassificationTypeProvider
+        {
+            public IClassificationType Comment { get { return new ClassificationType("comment", null); } }
+            public IClassificationType Identifier { get { return new ClassificationType("identifier", null); } }
+            public IClassificationType Keyword { get { return new ClassificationType("keyword", null); } }
+            public IClassificationType Number { get { return new ClassificationType("number", null); } }
+            public IClassificationType Operator { get { return new ClassificationType("operator", null); } }
+            public IClassificationType String { get { return new ClassificationType("string", null); } }
         }
     }
 }

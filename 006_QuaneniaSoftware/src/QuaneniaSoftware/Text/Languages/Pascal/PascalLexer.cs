@@ -115,9 +115,9 @@ namespace QuaneniaSoftware.Text.Languages.Pascal {
             state.LexicalPatternGroups.Add(group);
             group = new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternGroup(QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternType.Explicit, "Keyword", classificationTypeProvider.Keyword);
             group.TokenId = 8;
-            // Matching is case sensitive, so only the lower-case spellings listed here are
-            // classified as keywords. Other casings fall through to the identifier group.
-            group.CaseSensitivity = CaseSensitivity.Sensitive;
+            // Matching is case insensitive, so the spellings listed here are classified as
+            // keywords in any casing.
+            group.CaseSensitivity = CaseSensitivity.Insensitive;
             // The look-ahead requires a character that is neither a word character nor a dot after
             // the keyword. Without it, "beginning" would lex as "begin" plus "ning", because this
             // group is added before the identifier group.
@@ -209,7 +209,7 @@ namespace QuaneniaSoftware.Text.Languages.Pascal {
             group.TokenId = 14;
             // Within this scope, the String state is entered on the start group and left on the
             // end group matching a single quote.
-            group.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(@"\'\'"));
+            group.Patterns.Add(new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPattern(@"\'"));
             scope.StartLexicalPatternGroup = group;
             group = new QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternGroup(QuaneniaSoftware.Text.Lexing.Implementation.DynamicLexicalPatternType.Regex, "\'", null);
             group.TokenId = 15;
