@@ -50,7 +50,7 @@ namespace QuaneniaSoftware.Text.Languages.Ruby {
 					// Create a new ClassificationType and store it in the local field
 					this.keyword = new QuaneniaSoftware.Text.Implementation.ClassificationType(classificationTypeKey, QuaneniaSoftware.Properties.Resources.ClassificationType_Keyword);
 					// Create a HighlightingStyle and register it along with the ClassificationType instance
-					this.registry.Register(this.keyword, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 0, 255)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+					this.registry.Register(this.keyword, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 0, 255)), null, null, null, HighlightingStyleLineStyle.Default));
 				}
 				return this.keyword;
 			}
@@ -70,7 +70,7 @@ namespace QuaneniaSoftware.Text.Languages.Ruby {
 					// Create a new ClassificationType and store it in the local field
 					this.rubyVariable = new QuaneniaSoftware.Text.Implementation.ClassificationType(classificationTypeKey, QuaneniaSoftware.Properties.Resources.ClassificationType_RubyVariable);
 					// Create a HighlightingStyle and register it along with the ClassificationType instance
-					this.registry.Register(this.rubyVariable, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 128, 128)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+					this.registry.Register(this.rubyVariable, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 128, 128)), null, null, null, HighlightingStyleLineStyle.Default));
 				}
 				return this.rubyVariable;
 			}
@@ -90,7 +90,7 @@ namespace QuaneniaSoftware.Text.Languages.Ruby {
 					// Create a new ClassificationType and store it in the local field
 					this.rubyIgnored = new QuaneniaSoftware.Text.Implementation.ClassificationType(classificationTypeKey, QuaneniaSoftware.Properties.Resources.ClassificationType_RubyIgnored);
 					// Create a HighlightingStyle and register it along with the ClassificationType instance
-					this.registry.Register(this.rubyIgnored, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 160, 160, 160)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+					this.registry.Register(this.rubyIgnored, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 160, 160, 160)), null, null, null, HighlightingStyleLineStyle.Default));
 				}
 				return this.rubyIgnored;
 			}
@@ -150,7 +150,7 @@ namespace QuaneniaSoftware.Text.Languages.Ruby {
 					// Create a new ClassificationType and store it in the local field
 					this.@string = new QuaneniaSoftware.Text.Implementation.ClassificationType(classificationTypeKey, QuaneniaSoftware.Properties.Resources.ClassificationType_String);
 					// Create a HighlightingStyle and register it along with the ClassificationType instance
-					this.registry.Register(this.@string, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 128, 0, 0)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+					this.registry.Register(this.@string, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 128, 0, 0)), null, null, null, HighlightingStyleLineStyle.Default));
 				}
 				return this.@string;
 			}
@@ -170,7 +170,7 @@ namespace QuaneniaSoftware.Text.Languages.Ruby {
 					// Create a new ClassificationType and store it in the local field
 					this.comment = new QuaneniaSoftware.Text.Implementation.ClassificationType(classificationTypeKey, QuaneniaSoftware.Properties.Resources.ClassificationType_Comment);
 					// Create a HighlightingStyle and register it along with the ClassificationType instance
-					this.registry.Register(this.comment, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 128, 0)), null, null, null, HighlightingStyleLineStyle.Squiggle));
+					this.registry.Register(this.comment, new HighlightingStyle(new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 0, 128, 0)), null, null, null, HighlightingStyleLineStyle.Default));
 				}
 				return this.comment;
 			}
