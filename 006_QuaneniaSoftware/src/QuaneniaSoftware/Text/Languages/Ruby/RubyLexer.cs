@@ -243,7 +243,7 @@ namespace QuaneniaSoftware.Text.Languages.Ruby
 			// End Lexical Pattern Group
 			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, "String", null);
 			lexicalPatternGroup.TokenId = 24;
-			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"[^\\]'"));
+			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"(?<!\\)(\\\\)*?'"));
 			lexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
 			// Lexical Scope
 			lexicalScope = new DynamicLexicalScope();
@@ -256,7 +256,7 @@ namespace QuaneniaSoftware.Text.Languages.Ruby
 			// End Lexical Pattern Group
 			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, "String", null);
 			lexicalPatternGroup.TokenId = 24;
-			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"[^\\]"""));
+			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"(?<!\\)(\\\\)*?"""));
 			lexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
 			// Escape Character1
 			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, "String", null);
@@ -349,7 +349,7 @@ namespace QuaneniaSoftware.Text.Languages.Ruby
 			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"\A/"));
 			lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
 			// End Lexical Pattern Group
-			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, null, null);
+			lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, null, null);
 			lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"(\A.|\w[,<>+-.*^=&%*!?:])/[iomxneus]?"));
 			lexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
 			// Jump To Default
