@@ -164,10 +164,10 @@ namespace QuaneniaSoftware.Text.Languages.Sql {
     		// classification.
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"\b(?:True)\b"));
     		lexicalState.LexicalPatternGroups.Add(lexicalPatternGroup);
-    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, @"Based on MySql, http://www.codeproject.com/KB/recipes/RegexSQLSyntax.aspx", null) { TokenId = 3 };
+    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"Based on MySql, http://www.codeproject.com/KB/recipes/RegexSQLSyntax.aspx", classificationTypeProvider.SqlComment) { TokenId = 3 };
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("\\s+--.*"));
     		lexicalState.LexicalPatternGroups.Add(lexicalPatternGroup);
-    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, @"Line Comment with # Start", null) { TokenId = 4 };
+    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"Line Comment with # Start", classificationTypeProvider.SqlComment) { TokenId = 4 };
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("\\s+#.*"));
     		lexicalState.LexicalPatternGroups.Add(lexicalPatternGroup);
     		// The lookahead forbids a letter, digit, or any of # _ ~ : . $ @ right after a match.
@@ -588,12 +588,12 @@ namespace QuaneniaSoftware.Text.Languages.Sql {
     		lexicalState.DefaultTokenKey = "SqlString";
     		lexicalScope = new DynamicLexicalScope();
     		lexicalState.LexicalScopes.Add(lexicalScope);
-    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, @"Start sequence", null) { TokenId = 15 };
+    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"Start sequence", null) { TokenId = 15 };
     		// The look-behind keeps a quote that follows a backslash from opening a string. So
     		// "\'" in the default state does not start one.
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"(?<![\\])'"));
     		lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
-    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, @"End sequence", null) { TokenId = 16 };
+    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"End sequence", null) { TokenId = 16 };
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"(?<![\\])'"));
     		lexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
     		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"SqlString", null) { TokenId = 14 };
@@ -610,12 +610,12 @@ namespace QuaneniaSoftware.Text.Languages.Sql {
     		lexicalState.DefaultTokenKey = "SqlUnicodeString";
     		lexicalScope = new DynamicLexicalScope();
     		lexicalState.LexicalScopes.Add(lexicalScope);
-    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, @"Start sequence", null) { TokenId = 18 };
+    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"Start sequence", null) { TokenId = 18 };
     		// The \b in front of "u" means only a standalone "u'" opens a Unicode string. In
     		// "menu'" there is no word boundary before "u", so this scope does not start.
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern("\\bu'"));
     		lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
-    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, @"End sequence", null) { TokenId = 19 };
+    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"End sequence", null) { TokenId = 19 };
     		// A quote closes the string only when it is preceded by an even number of backslashes,
     		// counting zero as even. In "ab\\'" the quote closes the string. In "ab\'" it does
     		// not, and the string continues.
@@ -640,7 +640,7 @@ namespace QuaneniaSoftware.Text.Languages.Sql {
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"/\*"));
     		lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
     		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"End sequence", null) { TokenId = 22 };
-    		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"\b(?:True)\b"));
+    		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"\*/"));
     		lexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
     		// This state holds three scopes, with start IDs 21, 23 and 24. All three share end ID
     		// 22, so every scope in this state ends through the same token ID.
@@ -658,7 +658,7 @@ namespace QuaneniaSoftware.Text.Languages.Sql {
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"(?<!//.*)/\*"));
     		lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
     		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"End sequence", null) { TokenId = 22 };
-    		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"\b(?:True)\b"));
+    		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"\*/"));
     		lexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
     		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"SqlBlockComment", null) { TokenId = 20 };
     		// Runs of comment text stop at "/", "*", "{" and "}", so those characters are left for
@@ -673,10 +673,10 @@ namespace QuaneniaSoftware.Text.Languages.Sql {
     		lexicalState.DefaultTokenKey = "SqlBlockDocComment";
     		lexicalScope = new DynamicLexicalScope();
     		lexicalState.LexicalScopes.Add(lexicalScope);
-    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, @"Start sequence", null) { TokenId = 26 };
+    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"Start sequence", null) { TokenId = 26 };
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"/\*\*"));
     		lexicalScope.StartLexicalPatternGroup = lexicalPatternGroup;
-    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, @"End sequence", null) { TokenId = 27 };
+    		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"End sequence", null) { TokenId = 27 };
     		lexicalPatternGroup.Patterns.Add(new DynamicLexicalPattern(@"\*/"));
     		lexicalScope.EndLexicalPatternGroup = lexicalPatternGroup;
     		lexicalPatternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Regex, @"SqlBlockDocComment", null) { TokenId = 25 };
