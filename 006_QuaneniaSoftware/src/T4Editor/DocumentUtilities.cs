@@ -27,10 +27,11 @@ namespace T4Editor
             // Every later edit reaches SynchronizeDocument through this handler. DetachDocument
             // must unhook this same static method, or the buffer keeps calling back after it
             // closes.
+            textBuffer.Changed -= new EventHandler<TextContentChangedEventArgs>(OnTextBufferChanged);
             textBuffer.Changed += new EventHandler<TextContentChangedEventArgs>(OnTextBufferChanged);
 
-            // A buffer that already has a document keeps it. A new mirror is still added below,
-            // and Properties.Add fails if that key is already present.
+            // A buffer that already has a document keeps it, and its existing mirror is kept
+            // as well.
             ICodeDocument codeDocument = textBuffer.Properties.GetOrCreateSingletonProperty<ICodeDocument>(StringResolver.ResolveString(35), () => new CodeDocument());
 
             codeDocument.FileName = textBuffer.Properties.GetProperty<ITextDocument>(typeof(ITextDocument)).FilePath;
@@ -38,8 +39,8 @@ namespace T4Editor
             // lookup would search with a stale or empty path.
             StoreBuildMacroInfo(codeDocument);
 
-            CodeDocument documentMirror = new CodeDocument();
-            codeDocument.Properties.Add(StringResolver.ResolveString(56), documentMirror);
+            ICodeDocument documentMirror = FindLinkedDocument(codeDocument) ?? new CodeDocument();
+            codeDocument.Properties[StringResolver.ResolveString(56)] = documentMirror;
             codeDocument.Properties[StringResolver.ResolveString(77)] = textBuffer;
 
             AssignHierarchy(codeDocument, documentMirror);
@@ -204,7 +205,7 @@ namespace T4Editor
                 {
                     return null;
                 }
-                var currentOffset = textSnapShot.PositionToOffset(new TextPosition(lineNumber + icodedocuemnt.HeaderTextLines, columnNumber + icodedocuemnt.HeaderTextColumns));
+                var currentOffset = textSnapShot.PositionToOffset(new TextPosition(lineNumber + icodedocuemnt.HeaderTextLines, columnNumber + (lineNumber == 0 ? icodedocuemnt.HeaderTextColumns : 0)));
                 return new TextSnapshotOffset(textSnapShot, currentOffset);
             }
             catch
