@@ -131,10 +131,9 @@ namespace T4Editor
 													string memberName = GetInfo (Element as TypeMemberDeclaration, out parameters, out indexPosition1);
 													if (!System.String.IsNullOrEmpty (memberName)) 
 														memberPosition1 = _members.FindIndex (delegate (ITypeMemberDefinition definition) {
-															// Methods are matched by the name of their return
-															// type rather than their own name, the same rule
-															// FindDeclarationOffset uses.
-															return (definition.Kind == TypeMemberDefinitionKind.Method ? ((ITypeDefinition)definition.ReturnType).Name : definition.Name) == memberName; });
+															// Members are matched by their own name, the same
+															// rule FindDeclarationOffset uses.
+															return definition.Name == memberName; });
 												}
 												if (memberPosition1 >= 0)
 													OnItemSelected (1, memberPosition1);
@@ -282,9 +281,9 @@ namespace T4Editor
 				IList<ParameterDeclaration> parameters = null;
 				int indexPosition = -1;
 				string name = GetInfo (someSpecification as TypeMemberDeclaration, out parameters , out indexPosition );
-				// Methods are compared by their return type's name on both sides, mirroring the
-				// member lookup in _CursorCheck.
-				if (name == (M.Kind == TypeMemberDefinitionKind.Method ? ((ITypeDefinition)M.ReturnType).Name : M.Name))
+				// Members are compared by their own name, mirroring the member lookup in
+				// _CursorCheck.
+				if (name == M.Name)
 				{
 					// The parameter count is the only overload check, so overloads with the same
 					// number of parameters resolve to whichever matches last in the walk.
