@@ -163,9 +163,9 @@ namespace T4Editor
             // Each error holds its start from the snapshot it was parsed against; the start is
             // mapped forward to the current snapshot so underlines follow edits made since then.
             var snapshotPoint = new SnapshotPoint(currentSnapshot, global::PositionMapper.TranslateOffset(textSnapshotRange.Snapshot, textSnapshotRange.StartOffset, this.textBuffer.CurrentSnapshot));
-            // Only the start is mapped; the length is the original range length, so an edit inside
-            // the error does not resize the underline.
-            var snapshotSpan = new SnapshotSpan(snapshotPoint, error.TextSnapshotRange.Length);
+            // Only the start is mapped; the length is the original range length, cut at the end of
+            // the snapshot, so an edit inside the error does not resize the underline.
+            var snapshotSpan = new SnapshotSpan(snapshotPoint, Math.Min(error.TextSnapshotRange.Length, currentSnapshot.Length - snapshotPoint.Position));
             var errorTag = new ErrorTag(error.ErrorType, error.QuickInfo);
             return new TagSpan<ErrorTag>(snapshotSpan, errorTag);
         }
