@@ -237,6 +237,7 @@ namespace T4Editor
 
             // Template layout regions are appended after the parse regions in the same list.
             addT4OutliningTags(currentTaggingSpans);
+            this.currentTaggingSpans = currentTaggingSpans;
         }
 
         private void addT4OutliningTags(List<ITagSpan<OutliningRegionTag>> currentTaggingSpans)
