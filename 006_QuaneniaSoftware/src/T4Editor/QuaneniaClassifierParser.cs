@@ -39,9 +39,9 @@ namespace T4Editor
             var operation = (ITextChangeOperation)change.Operations[0];
             var start = change.Snapshot.OffsetToPosition(operation.StartOffset);
             // The generated document starts with a header, so the template position is shifted by
-            // the header's line and column counts. For example, line 2 column 4 with a 10-line,
+            // the header's line count, and on the first line also by its column count. For example, line 2 column 4 with a 10-line,
             // 0-column header maps to line 12 column 4.
-            var position = new TextPosition(start.Line + cDoc.HeaderTextLines, start.Character + cDoc.HeaderTextColumns);
+            var position = new TextPosition(start.Line + cDoc.HeaderTextLines, start.Character + (start.Line == 0 ? cDoc.HeaderTextColumns : 0));
 
             textChange.ReplaceText(cDoc.CurrentSnapshot.PositionToOffset(position), operation.DeletionLength, change.Operations[0].InsertedText);
             textChange.Apply();
