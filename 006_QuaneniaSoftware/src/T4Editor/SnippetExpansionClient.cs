@@ -346,9 +346,10 @@ namespace T4Editor
             QuaneniaSoftware.Text.ITextSnapshot snapshot = DocumentUtilities.ResolveDocumentForSnapshot(_textView.TextSnapshot).CurrentSnapshot;
             int line = point.GetContainingLine().LineNumber;
             int column = point.Position - point.GetContainingLine().Start.Position;
-            // Line and column come from the editor snapshot. Both are shifted by the document's
-            // header line and column counts to reach the matching offset in the parsed document.
-            int offset = snapshot.PositionToOffset(new QuaneniaSoftware.Text.TextPosition(line + document.HeaderTextLines, column + document.HeaderTextColumns));
+            // Line and column come from the editor snapshot. The line is shifted by the document's
+            // header line count, and on the first line the column by its column count, to reach
+            // the matching offset in the parsed document.
+            int offset = snapshot.PositionToOffset(new QuaneniaSoftware.Text.TextPosition(line + document.HeaderTextLines, column + (line == 0 ? document.HeaderTextColumns : 0)));
             var snapshotOffset = new QuaneniaSoftware.Text.TextSnapshotOffset(snapshot, offset);
             IDotNetContext context = new CSharpContextFactory().CreateContext(snapshotOffset, DotNetContextKind.Self);
 
@@ -489,7 +490,7 @@ namespace T4Editor
             // 0, an offset of 0 is also treated as not found.
             int declarationOffset = -1;
             DropdownBarClient.FindDeclarationOffset(parseData.Ast, ref declarationOffset, typeDefinition, memberDefinition, variableDefinition, parameterDefinition);
-            if (declarationOffset > 0)
+            if (declarationOffset > 0 && targetView != null)
             {
                 // The declaration offset refers to the snapshot that was parsed. It is translated
                 // to the current snapshot because the text may have changed since parsing.
