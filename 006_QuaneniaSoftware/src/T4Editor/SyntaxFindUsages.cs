@@ -35,8 +35,8 @@ namespace T4Editor {
                 return null;
             }
 
-            // When the EnableMarker setting is true, no tagger is created.
-            if ((bool)EditorPackage.Dte.get_Properties("T4Editor2010/Search", "Search").Item("EnableMarker").Value) {
+            // When the EnableMarker setting is false, no tagger is created.
+            if (!(bool)EditorPackage.Dte.get_Properties("T4Editor2010/Search", "Search").Item("EnableMarker").Value) {
                 return null;
             }
 
