@@ -165,10 +165,16 @@ namespace T4Editor
       }
 
       // Retrieve the errors from the current code document
+      var viewSnapshot = ((ITextView)this.textView).TextBuffer.CurrentSnapshot;
       IList<ParseErrorInfo> errors = this.GetErrors(((ITextView)this.textView).TextBuffer, snapshot);
-      // Tasks are rebuilt only when the error count changes; an edit that keeps the count but
-      // moves or rewords errors leaves the old entries in place.
-      if (errors.Count != this.errorTasks.Count) {
+      // Offsets are only valid for the snapshot they were mapped onto; a newer edit brings its
+      // own parse update.
+      if (((ITextView)this.textView).TextBuffer.CurrentSnapshot != viewSnapshot) {
+        return;
+      }
+      // Tasks are rebuilt whenever there are old or new errors, so moved or reworded errors
+      // replace the old entries.
+      if (errors.Count > 0 || this.errorTasks.Count > 0) {
         this.ClearTasks();
         // Without an ITextDocument there is no file path, so the old tasks are cleared and nothing
         // new is added.
@@ -181,17 +187,17 @@ namespace T4Editor
             newTask.Document = fileName;
             newTask.ErrorCategory = this.ConvertErrorLevel(error.Severity);
             newTask.Text = error.Description;
-            // Line and column are zero-based and taken from the view's current snapshot; for
-            // example, offset 57 on a line starting at 50 gives column 7.
-            newTask.Line = this.textView.TextSnapshot.GetLineNumberFromPosition(error.Span.Start);
-            newTask.Column = error.Span.Start - this.textView.TextSnapshot.GetLineFromLineNumber(newTask.Line).Start;
+            // Line and column are zero-based and taken from the snapshot the errors were mapped
+            // onto; for example, offset 57 on a line starting at 50 gives column 7.
+            newTask.Line = viewSnapshot.GetLineNumberFromPosition(error.Span.Start);
+            newTask.Column = error.Span.Start - viewSnapshot.GetLineFromLineNumber(newTask.Line).Start;
             newTask.Navigate += this.WeakOnErrorTaskNavigate;
             this.errorListProvider.Tasks.Add(newTask);
             this.errorTasks.Add(newTask);
 
             // EdgeNegative keeps text typed at the start of the error out of the squiggle while
             // the span follows edits.
-            ITrackingSpan trackingSpan = this.textView.TextSnapshot.CreateTrackingSpan(error.Span, SpanTrackingMode.EdgeNegative);
+            ITrackingSpan trackingSpan = viewSnapshot.CreateTrackingSpan(error.Span, SpanTrackingMode.EdgeNegative);
             this.errorTagger.CreateTagSpan(trackingSpan, new ErrorTag("syntax error", error.Description));
             // The same span is recorded here so ClearTasks can later find and remove this
             // squiggle.
