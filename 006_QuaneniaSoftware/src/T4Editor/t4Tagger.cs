@@ -118,7 +118,7 @@ namespace T4Editor
 
         #region Parsing Members
         /// <summary>
-        /// The parse state from the previous call is passed in and then replaced, so results depend
+        /// Lexing starts at the document start with no carried parse state, so results do not depend
         /// on the order in which ranges are requested.
         /// </summary>
         private IEnumerable<IToken> GetTokens(int startOffset, int endOffset)
@@ -147,8 +147,8 @@ namespace T4Editor
 
                 // Parse the range and get the state value
                 ITokenSet lineTokens = this.lexicalContext.GetTokens(this.syntaxHighlightingLexer,
-                    new QuaneniaSoftware.Text.TextSnapshotRange(codeDocument.CurrentSnapshot, new QuaneniaSoftware.Text.TextRange(startOffset, endOffset)),
-                    this.initialState, true, ref initialState);
+                    new QuaneniaSoftware.Text.TextSnapshotRange(codeDocument.CurrentSnapshot, new QuaneniaSoftware.Text.TextRange(0, endOffset)),
+                    null, true, ref initialState);
 
                 // Keep the new initial state
                 this.initialState = lineTokens.ParseContext;
