@@ -52,25 +52,35 @@ namespace dorbevo.TemplateGallery.Client.WPF
 
                 if ( IsEnabled )
                 {
-                    // When re-enabled, Source must still be the FormatConvertedBitmap set on
-                    // disable, or this cast throws.
-                    current.Source = ( ( FormatConvertedBitmap ) current.Source ).Source;
-                    // Removes the mask so the colour image is drawn in full again.
-                    current.OpacityMask = null;
+                    // When re-enabled, the colour image is restored only if Source is still the
+                    // FormatConvertedBitmap set on disable.
+                    FormatConvertedBitmap grey = current.Source as FormatConvertedBitmap;
+                    if ( grey != null )
+                    {
+                        current.Source = grey.Source;
+                        // Removes the mask so the colour image is drawn in full again.
+                        current.OpacityMask = null;
+                    }
                     
                 }
                 else
                 {
                     ImageSource currentImage = current.Source;
 
-                    // Reloads the image from its source's string form, which must be an absolute
-                    // URI for this constructor.
-                    BitmapImage img = new BitmapImage( new Uri(currentImage.ToString()) );
-                    // Gray32Float carries no alpha channel. The original bitmap is therefore
-                    // applied below as an opacity mask, so transparent pixels stay transparent.
-                    current.Source = new FormatConvertedBitmap( img, System.Windows.Media.PixelFormats.Gray32Float, null, 0);
+                    // Reloads the image from its source's string form when that is an absolute
+                    // URI; otherwise the current bitmap itself is used.
+                    BitmapSource img = currentImage as BitmapSource;
+                    Uri uri;
+                    if ( currentImage != null && Uri.TryCreate( currentImage.ToString(), UriKind.Absolute, out uri ) )
+                        img = new BitmapImage( uri );
+                    if ( img != null )
+                    {
+                        // Gray32Float carries no alpha channel. The original bitmap is therefore
+                        // applied below as an opacity mask, so transparent pixels stay transparent.
+                        current.Source = new FormatConvertedBitmap( img, System.Windows.Media.PixelFormats.Gray32Float, null, 0);
 
-                    current.OpacityMask = new ImageBrush( img );
+                        current.OpacityMask = new ImageBrush( img );
+                    }
                 }
             }
         }
