@@ -540,13 +540,17 @@ namespace dorbevo.TemplateGallery.Client.WPF
                                 }
                                 else
                                 {
-                                    GalleryManagerService.Instance.Client.GetFileContentAsync(file.Id,   
-                                        zippedData => 
+                                    var zippedData = GalleryManagerService.Instance.Client.GetFileContent(file.Id);
+                                    if (zippedData != null)
                                     {
                                         GalleryModel.Instance.SaveZippedData(zippedData, true);
-                                        var content = GalleryModel.Instance.GetUnzippedBytes(file.Id);
-                                        System.IO.File.WriteAllBytes(filePath, content);
-                                    });
+                                    }
+                                    var content = GalleryModel.Instance.GetUnzippedBytes(file.Id);
+                                    if (content == null)
+                                    {
+                                        return;
+                                    }
+                                    System.IO.File.WriteAllBytes(filePath, content);
                                 }
                             }
 
@@ -599,8 +603,15 @@ namespace dorbevo.TemplateGallery.Client.WPF
                         else
                         {
                             var zippedData = GalleryManagerService.Instance.Client.GetFileContent(fileFolderCouple.Key.Id);
-                            GalleryModel.Instance.SaveZippedData(zippedData, true);
+                            if (zippedData != null)
+                            {
+                                GalleryModel.Instance.SaveZippedData(zippedData, true);
+                            }
                             fileContent = GalleryModel.Instance.GetUnzippedBytes(fileFolderCouple.Key.Id);
+                            if (fileContent == null)
+                            {
+                                continue;
+                            }
                             System.IO.File.WriteAllBytes(filePath, fileContent);
                         }
                     }
