@@ -165,7 +165,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
                 Version = tbxVersion.Text,
                 InputFileType = tbxInputFileType.Text,
                 OutputExtension = tbxOutputExtension.Text,
-                T4Language = (cbT4Language.SelectedItem as ComboBoxItem).Content.ToString(),
+                T4Language = cbT4Language.SelectedItem is ComboBoxItem ? (cbT4Language.SelectedItem as ComboBoxItem).Content.ToString() : (ExistingTemplate == null ? null : ExistingTemplate.T4Language),
                 IsHostSpecific = chkHostSpecific.IsChecked == true,
                 RequiresPro = chkRequiresPro.IsChecked == true,
                 IsInclude = chkIsInclude.IsChecked == true,
