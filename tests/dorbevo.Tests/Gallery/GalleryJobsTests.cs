@@ -115,6 +115,29 @@ namespace dorbevo.Tests.Gallery
         }
 
         [Fact]
+        public void DeleteTemplates_RemovesACategoryAndItsParentThatBothBecomeEmpty()
+        {
+            var author = new User { Id = Guid.NewGuid(), Login = "bob" };
+            var root = new Category { Id = Guid.NewGuid(), Name = "Root", Creator = author };
+            var leaf = new Category { Id = Guid.NewGuid(), Name = "Leaf", Creator = author, ParentCategory = root };
+            root.SubCategories.Add(leaf);
+            foreach (var category in new[] { leaf, root })
+            {
+                var template = new Template { Id = Guid.NewGuid(), Author = author, Category = category };
+                category.Templates.Add(template);
+                author.Templates.Add(template);
+                author.CreatedCategories.Add(category);
+            }
+            var gallery = new dorbevo.TemplateGallery.ObjectModel.EF.Gallery();
+            gallery.Users.Add(author);
+
+            ObjectModelHelper.DeleteTemplates(gallery, fixture.CacheRoot, author.Templates.Select(t => t.Id).ToList());
+
+            Assert.Empty(author.Templates);
+            Assert.Empty(author.CreatedCategories);
+        }
+
+        [Fact]
         public void Cache_IsWrittenToDiskAndReadBack()
         {
             var sent = Submit("OnDisk", "disk");

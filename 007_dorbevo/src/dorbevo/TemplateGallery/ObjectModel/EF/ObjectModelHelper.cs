@@ -372,7 +372,9 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 
                 foreach (Category cat in categories.Values)
                 {
-                    RemoveCategoryIfNoTemplates(cat);
+                    // A category already removed while walking up from a child has no Creator.
+                    if (cat.Creator != null)
+                        RemoveCategoryIfNoTemplates(cat);
                 }
             }
         }
