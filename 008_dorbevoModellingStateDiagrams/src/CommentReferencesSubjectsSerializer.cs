@@ -524,9 +524,9 @@ namespace dorbevo.Modelling.StateDiagrams
 				Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(sourceElement.GetDomainClass().Id);
 				string qualifier = serializer.GetMonikerQualifier(serializationContext.Directory, sourceElement);
 				// A reference without qualification is prefixed with the source element's
-				// qualifier and a dot. For example, qualifier "Q" and reference "Name" become the
-				// key "Q.Name". If the qualifier is empty, the key starts with a dot.
-				key = new Microsoft.VisualStudio.Modeling.MonikerKey(System.String.Format(System.Globalization.CultureInfo.CurrentCulture, "{0}.{1}", qualifier, monikerString), CommentReferencesSubjects.DomainClassId, domainClassId, store);
+				// qualifier and a slash. For example, qualifier "Q" and reference "Name" become the
+				// key "Q/Name". If the qualifier is empty, the key starts with a slash.
+				key = new Microsoft.VisualStudio.Modeling.MonikerKey(System.String.Format(System.Globalization.CultureInfo.CurrentCulture, "{0}/{1}", qualifier, monikerString), CommentReferencesSubjects.DomainClassId, domainClassId, store);
 			}
 
 			return new Microsoft.VisualStudio.Modeling.Moniker(key, store);
