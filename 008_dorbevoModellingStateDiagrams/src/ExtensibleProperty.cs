@@ -48,6 +48,7 @@ namespace dorbevo.Modelling.StateDiagrams
 
         public string PropertyTypeFullName
         {
+            get { return PropertyType == null ? null : PropertyType.FullName; }
             set
             {
                 if (value != null)
@@ -106,7 +107,7 @@ namespace dorbevo.Modelling.StateDiagrams
                 {
                     if (PropertyType != null)
                     {
-                        var defaultValue = Convert.ChangeType(value, PropertyType);
+                        var defaultValue = (PropertyType.IsEnum || PropertyType == typeof(Guid)) ? TypeDescriptor.GetConverter(PropertyType).ConvertFromInvariantString(value) : Convert.ChangeType(value, PropertyType);
                         DefaultValueAsObject = defaultValue;
                     }
                 }
