@@ -449,7 +449,7 @@ namespace dorbevo.Modelling.StateDiagrams
 				// that shapes and property grids refresh. The lookup by name includes base classes
 				// through the true flag.
 				base.OnValueChanged(element, oldValue, newValue);
-				element.GetDomainClass().FindDomainProperty("HasEventOrGuard", true).NotifyValueChange(element);
+				element.GetDomainClass().FindDomainProperty("HasEffect", true).NotifyValueChange(element);
 				element.GetDomainClass().FindDomainProperty("Effect", true).NotifyValueChange(element);
 				element.GetDomainClass().FindDomainProperty("EventGuardEffectLabel", true).NotifyValueChange(element);
 			}
@@ -925,13 +925,13 @@ namespace dorbevo.Modelling.StateDiagrams
 		}
 
 		/// <summary>
-		/// Setting the label writes the text straight into Guard, with no "[]" removed. Setting "a"
-		/// therefore makes the label read back as "a[]".
+		/// Setting the label writes the text into Guard, with one trailing "[]" removed. Setting "a"
+		/// or "a[]" makes the label read back as "a[]".
 		/// </summary>
 		public void SetEventAndGuardLabelValue(string newValue)
 		{
 			// Set the value of the property directly
-			Guard = newValue;
+			Guard = (newValue != null && newValue.EndsWith("[]", StringComparison.Ordinal)) ? newValue.Substring(0, newValue.Length - 2) : newValue;
 
 			// Create changes to the UI
 			this.GetDomainClass().FindDomainProperty("Guard", true)
@@ -1233,7 +1233,7 @@ namespace dorbevo.Modelling.StateDiagrams
 				{
 					// The value is converted to the declared type. With typeof(object) for unknown
 					// names, the value is stored as given.
-					this._extensibleProperties[propname] = System.Convert.ChangeType(value, extensiblePropertyType);
+					this._extensibleProperties[propname] = (value is string && (extensiblePropertyType.IsEnum || extensiblePropertyType == typeof(Guid))) ? TypeDescriptor.GetConverter(extensiblePropertyType).ConvertFromInvariantString((string)value) : System.Convert.ChangeType(value, extensiblePropertyType);
 				}
 			}
 			else
