@@ -63,11 +63,11 @@ namespace dorbevo.Modelling.StateDiagrams
 			System.Collections.Generic.List<ExtensiblePropertyInstance> list = null;
 			try
 			{
-				// After the property list, the reader is advanced one more node so the following
-				// child element reading starts on the next node; if deserialization throws, this
-				// Read is skipped too.
+				// Deserialize already leaves the reader after the property list; only whitespace is
+				// skipped so the following child element reading starts on the next element; if
+				// deserialization throws, this is skipped too.
 				list = ((System.Collections.Generic.List<ExtensiblePropertyInstance>)(customExtensiblePropertySerializer.Deserialize(reader)));
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch (System.Exception)
 			{
@@ -162,6 +162,7 @@ namespace dorbevo.Modelling.StateDiagrams
 		/// </summary>
 		protected override void ReadElements(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, Microsoft.VisualStudio.Modeling.ModelElement element, System.Xml.XmlReader reader)
 		{
+			this.ReadExtensiblePropertyValues(serializationContext, element, reader);
 			base.ReadElements(serializationContext, element, reader);
 			StateGraph uiObj = ((StateGraph)(element));
 			{

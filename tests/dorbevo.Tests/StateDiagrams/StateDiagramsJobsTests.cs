@@ -149,6 +149,27 @@ namespace dorbevo.Tests.StateDiagrams
 		}
 
 		[Fact]
+		public void AStereotypePropertyAndItsTypedValueComeBackWhenASavedDiagramIsReopened()
+		{
+			string file = NewFile();
+			Host host = Open(file);
+			ModelingDocData docData = (ModelingDocData)host.DocData;
+			using (Transaction t = docData.Store.TransactionManager.BeginTransaction("Drop"))
+			{
+				Comment comment = new Comment(docData.Store) { Text = "Doors close by themselves." };
+				((StateGraph)docData.RootElement).Comments.Add(comment);
+				comment.EnsureExtensiblePropertyDefined("Seconds", typeof(int), 5);
+				((IExtensiblePropertiesObject)comment).SetValue(comment, "Seconds", "30");
+				t.Commit();
+			}
+			Run(host, "save");
+
+			Comment reopened = ((StateGraph)((ModelingDocData)Open(file).DocData).RootElement).Comments.Single();
+
+			Assert.Equal(30, reopened.GetExtensiblePropertyValue("Seconds"));
+		}
+
+		[Fact]
 		public void ValidateAllReportsStatesSharingANameAndNothingOnACleanModel()
 		{
 			Host clean = Open(NewFile()), twice = Open(NewFile());
