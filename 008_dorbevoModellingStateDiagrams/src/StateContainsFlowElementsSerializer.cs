@@ -401,7 +401,7 @@ namespace dorbevo.Modelling.StateDiagrams
 			MonikerKey monikerKey = null;
 			// A fully qualified moniker is used unchanged. Otherwise it is prefixed with the
 			// source element's qualifier. For example, qualifier "A" and moniker "b" give the key
-			// "A.b".
+			// "A/b".
 			if (SimpleMonikerResolver.IsFullyQualified(monikerString))
 			{
 				monikerKey = new MonikerKey(monikerString, StateContainsFlowElements.DomainClassId, domainClassId, store);
@@ -411,8 +411,8 @@ namespace dorbevo.Modelling.StateDiagrams
 				DomainClassXmlSerializer sourceElementSerializer = serializationContext.Directory.GetSerializer(sourceElement.GetDomainClass().Id);
 				string qualifier = sourceElementSerializer.GetMonikerQualifier(serializationContext.Directory, sourceElement);
 				// The format string is culture-formatted, but with two string arguments the result
-				// is just the two joined by a dot.
-				monikerKey = new MonikerKey(string.Format(CultureInfo.CurrentCulture, "{0}.{1}", qualifier, monikerString), StateContainsFlowElements.DomainClassId, domainClassId, store);
+				// is just the two joined by a slash.
+				monikerKey = new MonikerKey(string.Format(CultureInfo.CurrentCulture, "{0}/{1}", qualifier, monikerString), StateContainsFlowElements.DomainClassId, domainClassId, store);
 			}
 			return new Moniker(monikerKey, store);
 		}
