@@ -142,7 +142,7 @@ namespace dorbevo.Modelling.StateDiagrams
 			  // Stored values are converted to the property type defined by the stereotype. Names
 			  // with no definition fall back to typeof(object), so the value is kept as given.
 			  // Conversion throws if the value cannot be changed to that type.
-			  _extensibleProperties[propname] = Convert.ChangeType(value,ptype);
+			  _extensibleProperties[propname] = (value is string && (ptype.IsEnum || ptype == typeof(Guid))) ? TypeDescriptor.GetConverter(ptype).ConvertFromInvariantString((string)value) : Convert.ChangeType(value,ptype);
 			}
 		  }
 		#endregion
@@ -277,9 +277,13 @@ namespace dorbevo.Modelling.StateDiagrams
 		public void SaveModel()
 		{
 			Microsoft.VisualStudio.Modeling.SerializationResult serializationResult = new Microsoft.VisualStudio.Modeling.SerializationResult();
-			// The result is discarded, so save errors reported through it are not passed to the
-			// caller. ModelFile must be set first.
+			// Save errors reported through the result are passed to the caller as an exception.
+			// ModelFile must be set first.
 			StateDiagramsSerializationHelper.Instance.SaveModel(serializationResult, this, ModelFile);
+			if (serializationResult.Failed)
+			{
+				throw new InvalidOperationException(string.Join(Environment.NewLine, serializationResult.Select(m => m.Message).ToArray()));
+			}
 		}
 
 		#region TargetClass domain property
