@@ -51,9 +51,9 @@ namespace dorbevo.Modelling.StateDiagrams
                     = customExtensiblePropertySerializer;
                 extensiblePropertyInstanceValues =
                     (List<ExtensiblePropertyInstance>)serializer.Deserialize(reader);
-                // Advances past the end of the property list so the caller resumes at the next
-                // sibling element; without it the next read would start inside the consumed list.
-                reader.Read();
+                // Deserialize already leaves the reader after the end of the property list; this
+                // only skips any whitespace so the caller resumes at the next sibling element.
+                reader.MoveToContent();
             }
             catch
             {
