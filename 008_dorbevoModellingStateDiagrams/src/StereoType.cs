@@ -77,7 +77,8 @@ namespace dorbevo.Modelling.StateDiagrams
         /// </summary>
         public string BaseModelElementTypeFullName
         {
-            // Write-only; a null name or one Type.GetType cannot resolve leaves
+            get { return BaseModelElementType != null ? BaseModelElementType.AssemblyQualifiedName : null; }
+            // A null name or one Type.GetType cannot resolve leaves
             // BaseModelElementType null.
             set
             {
