@@ -66,11 +66,12 @@ namespace App.Windowing
 				var allowMaximize = (state != WindowState.Maximized) && actions.CanMaximize;
 				var allowClose = actions.CanClose;
 
-				// ResizeMode overrides the caller's options: CanMinimize still removes maximize,
+				// ResizeMode overrides the caller's options: CanMinimize still removes size and maximize,
 				// and NoResize removes size, minimize and maximize even when the caller allows
 				// them.
 				switch (window.ResizeMode) {
 					case ResizeMode.CanMinimize:
+						allowSize = false;
 						allowMaximize = false;
 						break;
 					case ResizeMode.NoResize:
