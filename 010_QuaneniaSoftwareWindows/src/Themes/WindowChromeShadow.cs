@@ -414,10 +414,10 @@ namespace QuaneniaSoftware.Windows.Themes {
 				//
 				////
 				case NativeWindowMessages.WM_ACTIVATE:
-					// WM_ACTIVATE with a zero wParam means the shadow is losing activation. The
-					// primary window is reactivated only when it is visible and the window taking
-					// activation (lParam) is not disabled.
-					if (wParam.ToInt32() == 0) {
+					// WM_ACTIVATE with a non-zero wParam means the shadow is gaining activation. The
+					// activation is passed on to the primary window only when it is visible and the
+					// window losing activation (lParam) is not disabled.
+					if (wParam.ToInt32() != 0) {
 						if (
 							(this.primaryWindow != null) && 
 							(this.primaryWindow.IsVisible) && 
