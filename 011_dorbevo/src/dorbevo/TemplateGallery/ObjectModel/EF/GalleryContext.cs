@@ -40,7 +40,9 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
             // context type per app domain, so later instances reuse it. With the default
             // constructor the connection name is null here, and the migrator then targets the
             // default connection rather than this instance's database.
-            var dbSetInitializer = new b.MigrateDatabaseToLatestVersion<GalleryContext, Migrations.Configuration>(dbSetInitializerConnection);
+            var dbSetInitializer = dbSetInitializerConnection == null
+                ? new b.MigrateDatabaseToLatestVersion<GalleryContext, Migrations.Configuration>()
+                : new b.MigrateDatabaseToLatestVersion<GalleryContext, Migrations.Configuration>(dbSetInitializerConnection);
             b.Database.SetInitializer(dbSetInitializer);
         }
 
