@@ -302,7 +302,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 								reader.GoToNextTokenWithId(AttributeNameTokenId, TagCloserTokenId);
 							if ((reader.Token != null) && (reader.Token.Id == AttributeNameTokenId)) {
 								reader.GoToNextTokenWithId(TagCloserTokenId, AttributeValueTokenId);
-								if (reader.Token.Id == AttributeValueTokenId)
+								if ((reader.Token != null) && (reader.Token.Id == AttributeValueTokenId))
 									tagNameLength = reader.Token.EndOffset - currentOffset2;
 								reader.Offset = currentOffset2;
 							}
