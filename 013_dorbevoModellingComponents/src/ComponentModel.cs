@@ -509,9 +509,13 @@ namespace dorbevo.Modelling.Components
 
         public void SaveModel()
         {
-            // The serialization result is created locally and is not examined after the save.
+            // The serialization result is created locally and checked for failure after the save.
             SerializationResult result = new SerializationResult();
             ComponentsDesignerSerializationHelper.Instance.SaveModel(result, this, ModelFile);
+            if (result.Failed)
+            {
+                throw new InvalidOperationException("The model could not be saved to " + ModelFile + ".");
+            }
         }
     }
 }
