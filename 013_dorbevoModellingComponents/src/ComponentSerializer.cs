@@ -43,10 +43,10 @@ namespace dorbevo.Modelling.Components
 				// current extensible property values.
 				System.Collections.Generic.List<ExtensiblePropertyInstance> v = (System.Collections.Generic.List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
 				values = v;
-				// Deserialize leaves the reader on the end of the list element, so one more Read
-				// moves it to the next sibling, which the following element readers expect to
-				// find.
-				bool Skipping = reader.Read();
+				// Deserialize already moves the reader past the end of the list element, so only
+				// whitespace is skipped to reach the next sibling, which the following element
+				// readers expect to find.
+				reader.MoveToContent();
 			}
 			catch {}
 			// Values are applied only after a complete deserialization, so an element is never
