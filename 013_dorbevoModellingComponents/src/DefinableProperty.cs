@@ -84,8 +84,12 @@ namespace dorbevo.Modelling.Components
     /// </summary>
     public string BaseModelElementTypeFullName
     {
-      // Write-only: the name is resolved with Type.GetType, which gives null for a type it cannot
-      // find.
+      // The name is resolved with Type.GetType, which gives null for a type it cannot
+      // find; the assembly-qualified name is written so the type can be found again on load.
+      get
+      {
+        return BaseModelElementType != null ? BaseModelElementType.AssemblyQualifiedName : null;
+      }
       set
       {
         if (value != null)
