@@ -387,8 +387,9 @@ namespace dorbevo.Modelling.Components
 				// current values.
 				object tmp = this.customExtensiblePropertySerializer.Deserialize(reader);
 				valueList = (List<ExtensiblePropertyInstance>)tmp;
-				// Read moves the reader past the node that follows the deserialized list.
-				reader.Read();
+				// MoveToContent skips whitespace so the reader rests on the node that follows the
+				// deserialized list.
+				reader.MoveToContent();
 			}
 			catch
 			{
