@@ -180,8 +180,8 @@ namespace dorbevo.Modelling.Components
 		public override void OnBoundsFixup(BoundsFixupState fixupState, int iteration, bool createdDuringViewFixup)
 		{
 			base.OnBoundsFixup(fixupState, iteration, createdDuringViewFixup);
-			// Host shapes are repositioned only on later fixup passes, not on iteration 0.
-			if (iteration != 0)
+			// Host shapes are repositioned on the first fixup pass, iteration 0.
+			if (iteration == 0)
 			{
 				foreach (Decorator decorator in this.Decorators)
 				{
