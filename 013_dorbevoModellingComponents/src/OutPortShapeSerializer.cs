@@ -199,7 +199,7 @@ namespace dorbevo.Modelling.Components
 		/// <remarks>This should be overridden in derived classes with a call to the respective sibblings partial method.</remarks>
 		protected override ModelElement CreateInstance(SerializationContext serializationContext, XmlReader reader, Partition partition)
 		{
-			string idString = reader.GetAttribute(this.MonikerAttributeName);
+			string idString = reader.GetAttribute("Id");
 			try
 			{
 				Guid idValue;
