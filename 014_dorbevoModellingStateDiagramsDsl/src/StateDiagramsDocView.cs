@@ -20,6 +20,7 @@ namespace dorbevo.Modelling.StateDiagrams.DslPackage
 		private DTE dte;
 		private OutputWindowEvents outputpaneevents;
 		private DTEEvents dteEvents;
+		private DebuggerEvents debuggerEvents;
 		private string lastSignaledStateName;
 		private ShapeElement lastDebuggingShape;
 
@@ -46,7 +47,7 @@ namespace dorbevo.Modelling.StateDiagrams.DslPackage
 			if (DocData.RootElement is StateGraph graph)
 			{
 				dte = (DTE)GetService(typeof(DTE));
-				var debuggerEvents = dte.Events.DebuggerEvents;
+				debuggerEvents = dte.Events.DebuggerEvents;
 				debuggerEvents.OnEnterDesignMode += DebuggerEvents_OnEnterDesignMode;
 				debuggerEvents.OnEnterRunMode += DebuggerEvents_OnEnterRunMode;
 
