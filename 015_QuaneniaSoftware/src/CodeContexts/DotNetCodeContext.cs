@@ -124,8 +124,7 @@ namespace CodeContexts
 			if (typed == null)
 				return false;
 
-			// Equality compares only InitializationSnapshotRange, while GetHashCode uses
-			// SnapshotOffset.
+			// Equality compares only InitializationSnapshotRange, which GetHashCode also uses.
 			return (
 				(typed.InitializationSnapshotRange == this.InitializationSnapshotRange)
 			);
@@ -133,8 +132,8 @@ namespace CodeContexts
 
 		public override int GetHashCode()
 		{
-			// Hashes SnapshotOffset, a different member from the one Equals compares.
-			return this.SnapshotOffset.GetHashCode();
+			// Hashes InitializationSnapshotRange, the same member that Equals compares.
+			return this.InitializationSnapshotRange.GetHashCode();
 		}
 
 		public TextSnapshotRange? InitializationSnapshotRange
