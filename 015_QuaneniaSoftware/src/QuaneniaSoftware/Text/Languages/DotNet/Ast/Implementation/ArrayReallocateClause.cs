@@ -80,6 +80,11 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 				}
 			}
 
+			if (this.variableName != null)
+			{
+				yield return this.variableName;
+			}
+
 			if (this.arguments != null)
 			{
 				foreach (Text.Parsing.IAstNode childNode in this.arguments)
