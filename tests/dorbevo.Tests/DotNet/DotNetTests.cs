@@ -46,5 +46,18 @@ namespace dorbevo.Tests.DotNet
 
 			Assert.Equal(expected, result?.Name);
 		}
+
+		// A method body as the parser would build it for "x = a + b;": the node at the offset of "b" is found through the child nodes.
+		[Fact]
+		public void FindsTheNodeAtAnOffsetThroughTheChildNodes()
+		{
+			var b = new SimpleName { Text = "b", StartOffset = 8, EndOffset = 9 };
+			var sum = new BinaryOperatorExpression { LeftExpression = new SimpleName { Text = "a", StartOffset = 4, EndOffset = 5 }, RightExpression = b, StartOffset = 4, EndOffset = 9 };
+			var assignment = new AssignmentExpression { LeftExpression = new SimpleName { Text = "x", StartOffset = 0, EndOffset = 1 }, RightExpression = sum, StartOffset = 0, EndOffset = 9 };
+			var body = new MethodBody();
+			body.Statements.Add(new ExpressionStatement { Expression = assignment, StartOffset = 0, EndOffset = 10 });
+
+			Assert.Same(b, body.FindDescendantNode(8));
+		}
 	}
 }

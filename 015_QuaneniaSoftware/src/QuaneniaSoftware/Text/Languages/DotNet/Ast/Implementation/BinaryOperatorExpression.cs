@@ -60,6 +60,10 @@ this.rightExpression = value;
 		protected override IEnumerator<IAstNode> GetChildrenEnumerator() {
 			foreach (IAstNode child in base.GetChildrenEnumerator())
 				yield return child;
+			if (this.leftExpression != null)
+				yield return this.leftExpression;
+			if (this.rightExpression != null)
+				yield return this.rightExpression;
 			yield break;
 		}
 	}
