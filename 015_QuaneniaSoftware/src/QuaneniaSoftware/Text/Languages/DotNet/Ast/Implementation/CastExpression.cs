@@ -49,6 +49,10 @@ this.typeField = value;
 		protected override IEnumerator<IAstNode> GetChildrenEnumerator() {
 			foreach (IAstNode child in base.GetChildrenEnumerator())
 				yield return child;
+			if (this.ChildExpression != null)
+				yield return this.ChildExpression;
+			if (this.Type != null)
+				yield return this.Type;
 			yield break;
 		}
 	}
