@@ -60,6 +60,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 			{
 				yield return baseEnumerator.Current;
 			}
+			if (ivar_VariableDeclarator != null)
+				yield return ivar_VariableDeclarator;
+			if (ivar_ConditionExpression != null)
+				yield return ivar_ConditionExpression;
+			if (ivar_CatchBlock != null)
+				yield return ivar_CatchBlock;
 		}
 
 	}
