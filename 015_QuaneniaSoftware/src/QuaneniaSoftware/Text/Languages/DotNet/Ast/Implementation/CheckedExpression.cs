@@ -40,6 +40,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 			{
 				yield return baseEnumerator.Current;
 			}
+			if (ivar_ChildExpression != null)
+				yield return ivar_ChildExpression;
 		}
 
 	}
