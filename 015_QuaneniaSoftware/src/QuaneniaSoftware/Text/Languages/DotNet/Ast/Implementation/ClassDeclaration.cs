@@ -26,7 +26,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 												&& ((tempAttribute.Type != null) 
 												&& ((tempAttribute.Type.HasIdentifiers == true) 
 												&& (tempAttribute.Type.Identifiers.Count > 0))))) {
-										return (tempAttribute.Type.Identifiers[(tempAttribute.Type.Identifiers.Count - 1)].Text == Resources2.ResourceStrings.GetStringAt(19551));
+										if ((tempAttribute.Type.Identifiers[(tempAttribute.Type.Identifiers.Count - 1)].Text == Resources2.ResourceStrings.GetStringAt(19551))) {
+											return true;
+										}
 									}
 								}
 							}
