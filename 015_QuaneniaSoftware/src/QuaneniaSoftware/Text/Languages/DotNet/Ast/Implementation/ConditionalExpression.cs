@@ -60,6 +60,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 			{
 				yield return baseEnumerator.Current;
 			}
+			if (ivar_ConditionExpression != null)
+				yield return ivar_ConditionExpression;
+			if (ivar_TrueExpression != null)
+				yield return ivar_TrueExpression;
+			if (ivar_FalseExpression != null)
+				yield return ivar_FalseExpression;
 		}
 
 	}
