@@ -41,6 +41,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 			{
 				yield return baseEnumerator.Current;
 			}
+			if (ivar_Type != null)
+				yield return ivar_Type;
 		}
 
 	}
