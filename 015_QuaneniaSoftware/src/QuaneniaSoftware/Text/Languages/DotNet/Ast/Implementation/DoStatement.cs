@@ -50,6 +50,10 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 			{
 				yield return baseEnumerator.Current;
 			}
+			if (ivar_ChildStatement != null)
+				yield return ivar_ChildStatement;
+			if (ivar_ConditionExpression != null)
+				yield return ivar_ConditionExpression;
 		}
 
 	}
