@@ -111,6 +111,10 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 					yield return baseEnumerator.Current;
 				}
 			}
+			if (this.Name != null)
+				yield return this.Name;
+			if (this.Initializer != null)
+				yield return this.Initializer;
 		}
         
 		#endregion
