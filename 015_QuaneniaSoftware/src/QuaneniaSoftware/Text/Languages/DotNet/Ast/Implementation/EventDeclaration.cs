@@ -204,6 +204,10 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 					yield return baseEnumerator.Current;
 				}
 			}
+			if (this.body != null)
+			{
+				yield return this.body;
+			}
 			if (this.declarators != null)
 			{
 				foreach (Parsing.IAstNode child in this.declarators)
