@@ -40,6 +40,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 			{
 				yield return baseEnumerator.Current;
 			}
+			if (ivar_Expression != null)
+				yield return ivar_Expression;
 		}
 
 	}
