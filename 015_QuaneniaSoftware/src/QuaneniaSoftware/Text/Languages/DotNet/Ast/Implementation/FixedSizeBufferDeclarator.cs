@@ -42,6 +42,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
 		/// </summary>
 		/// <returns>An enumerator that can iterate through the node's children.</returns>
 		protected override IEnumerator<IAstNode> GetChildrenEnumerator() {
+			if (this.identifier != null)
+				yield return this.identifier;
+			if (this.sizeExpression != null)
+				yield return this.sizeExpression;
+			if (this.type != null)
+				yield return this.type;
 			
 			using (IEnumerator<IAstNode> baseChildren = base.GetChildrenEnumerator()) {
 				while (baseChildren.MoveNext()) {
