@@ -61,6 +61,15 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
             while (e.MoveNext()) {
                 yield return e.Current;
             }
+            if ((this.variableDeclarators != null)) {
+                IEnumerator<VariableDeclarator> e1 = this.variableDeclarators.GetEnumerator();
+                while (e1.MoveNext()) {
+                    yield return e1.Current;
+                }
+            }
+            if ((this.childStatement != null)) {
+                yield return this.childStatement;
+            }
         }
     }
 }
