@@ -51,6 +51,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
             while (e.MoveNext()) {
                 yield return e.Current;
             }
+            if ((this.members != null)) {
+                IEnumerator<IAstNode> m = this.members.GetEnumerator();
+                while (m.MoveNext()) {
+                    yield return m.Current;
+                }
+            }
         }
     }
 }
