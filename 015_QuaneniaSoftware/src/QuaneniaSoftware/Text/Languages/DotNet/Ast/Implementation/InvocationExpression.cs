@@ -49,6 +49,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 			while (baseEnumerator.MoveNext()) {
 				yield return baseEnumerator.Current;
 			}
+			if (this.targetExpression != null) {
+				yield return this.targetExpression;
+			}
 			if (this.arguments != null) {
 				foreach (IAstNode currentNode in this.arguments) {
 					yield return currentNode;
