@@ -42,6 +42,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 			while (baseEnumerator.MoveNext()) {
 				yield return baseEnumerator.Current;
 			}
+			if ((this.childExpression != null)) {
+				yield return this.childExpression;
+			}
+			if ((this.type != null)) {
+				yield return this.type;
+			}
 		}
 	}
 }
