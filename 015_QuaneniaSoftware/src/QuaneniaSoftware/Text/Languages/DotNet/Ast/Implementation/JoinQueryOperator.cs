@@ -74,6 +74,16 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 			while (baseEnumerator.MoveNext()) {
 				yield return baseEnumerator.Current;
 			}
+			if (this.declarator != null)
+				yield return this.declarator;
+			if (this.childJoin != null)
+				yield return this.childJoin;
+			if (this.leftKeyExpression != null)
+				yield return this.leftKeyExpression;
+			if (this.rightKeyExpression != null)
+				yield return this.rightKeyExpression;
+			if (this.projection != null)
+				yield return this.projection;
 		}
 	}
 }
