@@ -41,6 +41,10 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
 			while (baseEnumerator.MoveNext()) {
 				yield return baseEnumerator.Current;
 			}
+			if (this.label != null)
+				yield return this.label;
+			if (this.childStatement != null)
+				yield return this.childStatement;
 		}
 	}
 }
