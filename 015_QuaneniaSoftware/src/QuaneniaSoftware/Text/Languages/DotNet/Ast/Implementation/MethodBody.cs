@@ -51,6 +51,11 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
             while (e.MoveNext()) {
                 yield return e.Current;
             }
+            if ((this.statements != null)) {
+                foreach (Statement statement in this.statements) {
+                    yield return statement;
+                }
+            }
         }
     }
 }
