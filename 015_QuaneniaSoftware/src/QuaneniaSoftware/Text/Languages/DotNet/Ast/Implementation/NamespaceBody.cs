@@ -51,6 +51,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
             while (e.MoveNext()) {
                 yield return e.Current;
             }
+            if ((this.members != null)) {
+                IEnumerator<IAstNode> membersEnumerator = this.members.GetEnumerator();
+                while (membersEnumerator.MoveNext()) {
+                    yield return membersEnumerator.Current;
+                }
+            }
         }
     }
 }
