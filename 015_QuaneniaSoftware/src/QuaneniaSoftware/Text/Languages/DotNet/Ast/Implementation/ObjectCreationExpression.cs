@@ -65,11 +65,17 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
                 QuaneniaSoftware.Text.Parsing.IAstNode child = baseEnumerator.Current;
                 yield return child;
             }
+            if ((this.type != null)) {
+                yield return this.type;
+            }
             if ((this.arguments != null)) {
                 IEnumerator<Argument> argumentEnumerator = this.arguments.GetEnumerator();
                 while (argumentEnumerator.MoveNext()) {
                     yield return argumentEnumerator.Current;
                 }
+            }
+            if ((this.initializer != null)) {
+                yield return this.initializer;
             }
             yield break;
         }
