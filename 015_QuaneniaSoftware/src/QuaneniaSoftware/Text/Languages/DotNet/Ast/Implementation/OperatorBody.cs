@@ -51,6 +51,11 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
             while (e.MoveNext()) {
                 yield return e.Current;
             }
+            if ((this.statements != null)) {
+                for (int i = 0; (i < this.statements.Count); i++) {
+                    yield return this.statements[i];
+                }
+            }
         }
     }
 }
