@@ -93,6 +93,15 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
                     yield return attributeSectionEnumerator.Current;
                 }
             }
+            if ((this.type != null)) {
+                yield return this.type;
+            }
+            if ((this.name != null)) {
+                yield return this.name;
+            }
+            if ((this.initializer != null)) {
+                yield return this.initializer;
+            }
             yield break;
         }
     }
