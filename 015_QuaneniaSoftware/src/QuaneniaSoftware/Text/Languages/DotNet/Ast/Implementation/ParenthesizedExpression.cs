@@ -29,6 +29,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation {
             while (baseEnumerator.MoveNext()) {
                 yield return baseEnumerator.Current;
             }
+            if ((this.childExpression != null)) {
+                yield return this.childExpression;
+            }
             yield break;
         }
     }
