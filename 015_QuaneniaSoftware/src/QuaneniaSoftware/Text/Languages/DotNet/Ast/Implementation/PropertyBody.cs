@@ -51,6 +51,11 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
             while (e.MoveNext()) {
                 yield return e.Current;
             }
+            if ((this.accessors != null)) {
+                foreach (AccessorDeclaration accessor in this.accessors) {
+                    yield return accessor;
+                }
+            }
         }
     }
 }
