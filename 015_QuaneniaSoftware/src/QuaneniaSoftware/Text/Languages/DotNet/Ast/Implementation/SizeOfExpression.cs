@@ -40,6 +40,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation
             while (e.MoveNext()) {
                 yield return e.Current;
             }
+            if ((this.Type != null)) {
+                yield return this.Type;
+            }
         }
     }
 }
