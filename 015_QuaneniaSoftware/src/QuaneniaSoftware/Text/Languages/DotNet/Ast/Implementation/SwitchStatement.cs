@@ -65,6 +65,7 @@ public class SwitchStatement : Statement {
 	protected override IEnumerator<IAstNode> GetChildrenEnumerator() {
 		IEnumerator<IAstNode> baseEnumerator = base.GetChildrenEnumerator();
 		while (baseEnumerator.MoveNext()) yield return baseEnumerator.Current;
+		if (this.expression != null) yield return this.expression;
 		if (this.HasSections) {
 			foreach (IAstNode item in this.Sections) yield return item;
 		}
