@@ -25,6 +25,14 @@ namespace dorbevo.Tests.DotNet
 			Assert.Contains("string table", Assert.Throws<NotSupportedException>(() => project.AssemblyReferences.AddMsCorLib()).Message);
 		}
 
+		// A walk of the tree (children, the node at an offset) reaches the expression a statement holds.
+		[Fact]
+		public void AStatementListsItsExpressionAsAChild()
+		{
+			var expression = new SimpleName { Text = "error" };
+			Assert.Contains(expression, new ThrowStatement { Expression = expression }.Children);
+		}
+
 		// A compilation unit as the parser would build it for "namespace Shapes { interface Circle { } }".
 		[Theory]
 		[InlineData("Circle", "Circle")]

@@ -43,6 +43,7 @@ public class ThrowStatement : Statement {
 	protected override IEnumerator<IAstNode> GetChildrenEnumerator() {
 		IEnumerator<IAstNode> baseEnumerator = base.GetChildrenEnumerator();
 		while (baseEnumerator.MoveNext()) yield return baseEnumerator.Current;
+		if (this.expression != null) yield return this.expression;
 	}
 
 }
