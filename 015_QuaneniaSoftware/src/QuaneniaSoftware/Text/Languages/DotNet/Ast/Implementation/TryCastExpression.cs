@@ -54,6 +54,8 @@ public class TryCastExpression : Expression {
 	protected override IEnumerator<IAstNode> GetChildrenEnumerator() {
 		IEnumerator<IAstNode> baseEnumerator = base.GetChildrenEnumerator();
 		while (baseEnumerator.MoveNext()) yield return baseEnumerator.Current;
+		if (this.expression != null) yield return this.expression;
+		if (this.type != null) yield return this.type;
 	}
 
 }
