@@ -16,8 +16,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation
     {
         protected DotNetSyntaxLanguageBase(string key) : base(key)
         {
-            // Registering this service is what routes file name and parse data changes to the
-            // handlers below.
+            // Registering these services is what routes document lifecycle, file name and parse
+            // data changes to the handlers below.
+            this.RegisterService<ICodeDocumentLifecycleEventSink>(this);
             this.RegisterService<ICodeDocumentPropertyChangeEventSink>(this);
         }
 
