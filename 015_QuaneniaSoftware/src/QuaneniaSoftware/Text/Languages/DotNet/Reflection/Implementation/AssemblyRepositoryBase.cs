@@ -94,6 +94,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 			catch(System.IO.FileLoadException) {}
 			catch(System.IO.FileNotFoundException) {}
 			catch(System.IO.PathTooLongException) {}
+			catch(System.IO.DirectoryNotFoundException) {}
+			catch(UnauthorizedAccessException) {}
 
 			// A file that is missing, unreadable or not a valid assembly yields null instead of an
 			// exception.
