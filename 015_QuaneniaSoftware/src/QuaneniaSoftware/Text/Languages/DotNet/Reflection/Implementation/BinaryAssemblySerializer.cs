@@ -691,9 +691,8 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 		/// <param name="parameter">The parameter to serialize.</param>
 		private static void WriteParameter(BinaryWriter writer, ReferenceTable resolver, IParameterDefinition parameter) {
 
-			// The name is written as is. A null name makes BinaryWriter.Write(string) throw
-			// ArgumentNullException, which the IOException handler in SaveToStream does not catch.
-			writer.Write(parameter.Name);
+			// A null name is written as an empty string, like the other names in the file.
+			writer.Write(parameter.Name ?? String.Empty);
 
 			var parameterFlags = (ReflectionModel.ParameterDefinition.ParameterModifiers2) 0;
 			if (parameter.IsByReference)
