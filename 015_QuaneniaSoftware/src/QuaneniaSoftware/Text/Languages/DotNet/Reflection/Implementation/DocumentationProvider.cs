@@ -255,7 +255,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation
 						AppendTypeReferenceVersion(sb, typeParamDictionary, parameterDef.Type.QualifiedName);
 
 						if ((parameterDef.IsByReference) || (parameterDef.IsOutput))
-							sb.Append('ù');
+							sb.Append('@');
 					}
 				}
 
