@@ -76,8 +76,10 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Reflection.Implementation {
 			AssemblyName assemblyName = AssemblyName.ParseFullName(System.Reflection.AssemblyName.GetAssemblyName(assemblyFilePath).FullName);
 
 			// See if we should reuse from memory
+			lock(weaklyReferencedObjectListLockObject) {
 			foreach (FileBasedAssemblyRepository.AssemblyEntry weaklyReferencedObject in weaklyReferencedObjectList) {
 				if (assemblyName.Equals(weaklyReferencedObject.Assembly.GetAssemblyName())) return weaklyReferencedObject.Assembly;
+			}
 			}
 
 			IBinaryAssemblyMetadata metadata = new AssemblyMetadata(assemblyFilePath);
