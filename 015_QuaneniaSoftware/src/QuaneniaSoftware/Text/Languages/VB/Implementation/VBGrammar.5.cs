@@ -179,8 +179,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				case UIntegerTokenId:
 				case ULongTokenId:
 				case UShortTokenId:
-					// Intrinsic type keywords are whole type names, so the reader is not advanced
-					// past them.
+					// Intrinsic type keywords are whole type names, so the reader is advanced
+					// past them and no further segments are read.
+					reader.Advance();
 					return true;
 			}
 
@@ -232,11 +233,12 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						depth++;
 						break;
 					case CloseParenthesisTokenId:
-						// On success the reader stays on the matching close parenthesis, and
-						// callers advance past it themselves; if input ends first, the result is
-						// false.
-						if (--depth <= 0)
+						// On success the reader is moved past the matching close parenthesis;
+						// if input ends first, the result is false.
+						if (--depth <= 0) {
+							reader.Advance();
 							return true;
+						}
 						break;
 				}
 				reader.Advance();
