@@ -638,6 +638,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 								selfDefinedTypeNode = objectCreationExpression.Type;
 							}
 						}
+						else if (selfDefinedTypeNode == null) {
+							selfDefinedTypeNode = objectCreationExpression.Type;
+						}
 					}
 				}
 				return selfDefinedTypeNode;
