@@ -29,8 +29,8 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
         /// </value>
         protected override bool IsLanguageCaseSensitive {
             // Name comparisons driven by this property treat the project's names as
-            // case-sensitive.
-            get { return true; }
+            // case-insensitive.
+            get { return false; }
         }
         #endregion
         
