@@ -338,7 +338,7 @@ namespace ReflectionModel
 					EventInfo eventMember = (EventInfo)member;
 					// The first non-null accessor, tried in the order add, remove, raise, decides
 					// the event's access. An event with none stays Private.
-					MethodInfo anyAccessor = eventMember.GetAddMethod() ?? eventMember.GetRemoveMethod() ?? eventMember.GetRaiseMethod();
+					MethodInfo anyAccessor = eventMember.GetAddMethod(true) ?? eventMember.GetRemoveMethod(true) ?? eventMember.GetRaiseMethod(true);
 					if (anyAccessor != null)
 						access = GetMemberAccess(anyAccessor);
 					break;
@@ -1049,7 +1049,7 @@ namespace ReflectionModel
 					definition.MemberFlags |= TypeMemberDefinitionBase.TypeMemberFlags.Event;
 					// The first available accessor, tried in the order add, remove, raise,
 					// supplies the event's access and static flag.
-					MethodInfo anyAccessor = eventMember.GetAddMethod() ?? eventMember.GetRemoveMethod() ?? eventMember.GetRaiseMethod();
+					MethodInfo anyAccessor = eventMember.GetAddMethod(true) ?? eventMember.GetRemoveMethod(true) ?? eventMember.GetRaiseMethod(true);
 					if (anyAccessor != null) {
 						definition.MemberFlags |= GetAttributesForMethodAccess(anyAccessor);
 						if (anyAccessor.IsStatic)
