@@ -355,10 +355,8 @@ namespace ReflectionModel {
 			// IsGenericMethodDefinition to decide whether to push a type parameter scope, so
 			// swapping these steps would stop method type parameters from being resolved in
 			// parameter types.
-			FillMethod(genericMethodDefinition, declaringType, methodDeclaration);
-			// The type parameter collection is filled after FillMethod has run. Any scope
-			// FillMethod pushes therefore comes from typeParameters as it stands at that point,
-			// before this new collection is assigned.
+			// The type parameter collection is filled before FillMethod runs, so any scope
+			// FillMethod pushes holds the method's own type parameters.
 			genericMethodDefinition.typeParameters = new TypeParameterCollection();
 			int typeParameterIndex = 0;
 			GenericParameterDefinition methodTypeParameterReference;
@@ -369,6 +367,7 @@ namespace ReflectionModel {
 				genericMethodDefinition.typeParameters.Add(methodTypeParameterReference);
 			}
 			genericMethodDefinition.typeParameters.IsReadOnlyCore = true;
+			FillMethod(genericMethodDefinition, declaringType, methodDeclaration);
 		}
 
 		private void FillGenericMethod(GenericMethodMember genericMethodDefinition, ITypeDefinition declaringType, InterfaceMethodDeclaration methodDeclaration) {
@@ -898,7 +897,7 @@ namespace ReflectionModel {
 						if (!foundSystemValueTypeBaseType) {
 							objectQualifiedName = new QualifiedName() { IsGlobal = true };
 							objectQualifiedName.Identifiers.Add(new SimpleName() { Text = "System" });
-							objectQualifiedName.Identifiers.Add(new SimpleName() { Text = "ValueType" });
+							objectQualifiedName.Identifiers.Add(new SimpleName() { Text = "Object" });
 						}
 
 						if ((classDeclaration.Body != null) && (classDeclaration.Body.HasMembers)) {
