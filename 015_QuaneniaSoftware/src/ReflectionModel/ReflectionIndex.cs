@@ -187,7 +187,7 @@ namespace ReflectionModel
 					if (existingType != null)
 					{
 						// Extension and module entries are removed for the whole existing type,
-						// even when only one part goes away.
+						// then added back for whatever parts remain.
 						if (existingType.IsExtension)
 						{
 							namespaceDefinition.RemoveExtensionMethods(existingType);
@@ -209,6 +209,17 @@ namespace ReflectionModel
 								if (remainingType != null)
 								{
 									types.InsertAndIndex(remainingType);
+								}
+							}
+							if (remainingType != null)
+							{
+								if (remainingType.IsExtension)
+								{
+									namespaceDefinition.AddExtensionMethods(remainingType);
+								}
+								if (remainingType.IsStandardModule)
+								{
+									namespaceDefinition.AddStandardModule(remainingType);
 								}
 							}
 						}
