@@ -155,7 +155,11 @@ namespace ReflectionModel
                 // tracked index is still inside the list. The index is always reset to -1 so a
                 // later add cannot remove a stale position.
                 if (selectedIndex < base.Count)
+                {
                     RemoveAt(selectedIndex);
+                    if (selectedIndex < index)
+                        index--;
+                }
 
                 selectedIndex = -1;
             }
