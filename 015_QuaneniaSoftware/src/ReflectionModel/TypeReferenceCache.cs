@@ -21,8 +21,8 @@ namespace ReflectionModel
 {
 	/// <summary>
 	/// Keeps a list of type references plus two name-to-reference maps, one per case mode, that are
-	/// built on first lookup and never rebuilt afterward, so references added after a lookup do not
-	/// appear in that map.
+	/// built on first lookup and dropped whenever an item is added or removed, so a later lookup
+	/// sees the current contents.
 	/// </summary>
 	internal class TypeReferenceCache:SimpleSynchronizedCollection<ITypeReference>, ITypeReferenceCollection
 	{
@@ -179,6 +179,21 @@ namespace ReflectionModel
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Drops both maps, which no longer match the contents.
+		/// </summary>
+		protected override void OnItemAdded(int index, ITypeReference item)
+		{
+			this.caseInsensitiveMap = this.caseSensitiveMap = null;
+			base.OnItemAdded(index, item);
+		}
+
+		protected override void OnItemRemoved(int index, ITypeReference item)
+		{
+			this.caseInsensitiveMap = this.caseSensitiveMap = null;
+			base.OnItemRemoved(index, item);
+		}
 
 		#region Helper Methods
 		/// <summary>
