@@ -526,7 +526,7 @@ namespace ResolverResults {
 					case DotNetAstNodeIds.CompilationUnit: {
 						CompilationUnit compilationUnit = containerNode as CompilationUnit;
 						if (compilationUnit != null) {
-							if ((!simpleName.HasTypeArguments) && (this.TryResolveUsingAlias(context, containerNode, childSyntaxNode, simpleName.Text))) {
+							if ((!context.CanUnrootedSimpleNameIgnoreUsings) && (!simpleName.HasTypeArguments) && (this.TryResolveUsingAlias(context, containerNode, childSyntaxNode, simpleName.Text))) {
 								return true;
 							}
 
@@ -548,7 +548,7 @@ namespace ResolverResults {
 								return true;
 							}
 
-							if (this.TryResolveNamespaceUsing(context, containerNode, childSyntaxNode, simpleName)) {
+							if ((!context.CanUnrootedSimpleNameIgnoreUsings) && (this.TryResolveNamespaceUsing(context, containerNode, childSyntaxNode, simpleName))) {
 								return true;
 							}
 						}
@@ -2251,7 +2251,11 @@ namespace ResolverResults {
 		private void CollectInheritanceLevels(ResolutionContext context, Dictionary<ITypeDefinition, InheritanceNode> nodes, ITypeDefinition contextType, ITypeDefinition typeDefinition, int inheritanceLevel) {
 			InheritanceNode node;
 			if (nodes.TryGetValue(typeDefinition, out node)) {
-				node.InheritanceLevel = Math.Max(node.InheritanceLevel, inheritanceLevel);
+				// A type found again is walked again only when its level rises. Without cyclic base
+				// types no level reaches the number of types found, so a cycle stops there.
+				if ((inheritanceLevel <= node.InheritanceLevel) || (inheritanceLevel >= nodes.Count))
+					return;
+				node.InheritanceLevel = inheritanceLevel;
 			}
 			else {
 				node = new InheritanceNode();
