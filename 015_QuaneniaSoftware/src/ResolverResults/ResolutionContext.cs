@@ -173,7 +173,7 @@ namespace ResolverResults
 		{
 			if ( context != null )
 			{
-				this.entries = context.entries;
+				this.entries = ( ResolutionContext.Candidate[] )context.entries.Clone();
 
 				bool rooted = context.IsRooted;
 				this.IsRooted = rooted;
@@ -290,6 +290,7 @@ namespace ResolverResults
 			for ( int i = 0; i < this.entries.Length; i++ )
 			{
 				QuaneniaSoftware.Text.Languages.DotNet.Reflection.ITypeDefinitionCollection typeDefinitions = null;
+				bool slotMatched = false;
 				var resolverTarget = this.entries[ i ] as NamespaceEntry;
 				if ( resolverTarget != null )
 				{
@@ -316,6 +317,7 @@ namespace ResolverResults
 								// ...use the extension method as the matching result
 								this.scratchEntries[ i ] = new CandidateGroup( members );
 								result = true;
+								slotMatched = true;
 								// The first module with a match wins for this slot. Later modules
 								// are not searched, and their members are not merged.
 								break;
@@ -323,10 +325,9 @@ namespace ResolverResults
 						}
 					}
 
-					// `result` is shared across slots, so once an earlier slot has matched, this
-					// nested type search is skipped for later slots. Those slots then fall through
-					// to null.
-					if ( !result )
+					// The nested type search runs for each slot whose modules had no matching
+					// member.
+					if ( !slotMatched )
 					{
 						// Iterate through all available types
 						foreach ( var typeDef in typeDefinitions )
@@ -345,6 +346,7 @@ namespace ResolverResults
 									{
 										this.scratchEntries[ i ] = new ObjectCreationCandidate( this.ConstructGenericType( matchingExtensionType, name.TypeArguments ), false );
 										result = true;
+										slotMatched = true;
 										break;
 									}
 								}
@@ -353,7 +355,7 @@ namespace ResolverResults
 					}
 
 					// Skips the null assignment below so the matched slot keeps its candidate.
-					if ( result )
+					if ( slotMatched )
 						continue;
 				}
 
