@@ -57,7 +57,7 @@ namespace CSharpProviders {
 				// title starts the output directly.
 				if (!String.IsNullOrEmpty(this.codeSnippetMetadata.Title)) builder.Append(ResourceStrings.LookupString(1285));
 				builder.Append(ResourceStrings.LookupString(1294));
-				builder.Append(this.codeSnippetMetadata.Description);
+				builder.Append(QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation.HtmlContentProvider.Escape(this.codeSnippetMetadata.Description));
 				builder.Append(ResourceStrings.LookupString(1335));
 			}
 
