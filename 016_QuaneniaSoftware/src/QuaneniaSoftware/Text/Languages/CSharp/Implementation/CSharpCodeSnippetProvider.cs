@@ -26,9 +26,9 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			if (!result.IsZeroLength) {
 				string text = result.Text.Trim();
 				if (!string.IsNullOrEmpty(text)) {
-					// The reader is placed on the last character of the range so the token that
-					// ends the candidate text can be checked.
-					var reader = result.Snapshot.GetReader(result.EndOffset - 1);
+					// The reader is placed on the character just before the range so the token that
+					// precedes the candidate text can be checked.
+					var reader = result.StartOffset > 0 ? result.Snapshot.GetReader(result.StartOffset - 1) : null;
 					if (reader != null) {
 						// A missing token gives a null id, which matches no case, so the range is
 						// kept.
