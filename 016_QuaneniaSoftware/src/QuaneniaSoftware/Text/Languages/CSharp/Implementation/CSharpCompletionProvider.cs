@@ -208,13 +208,13 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			// its own <. It is cleared whenever a < already precedes the caret.
 			Boolean requireLessThan = true;
 			// Inside a tag token, and not at its start, items are offered only when the caret is
-			// one character past the token start and a < is on both sides of it. In that case no
+			// one character past the token start and a < is just before it. In that case no
 			// further < is required.
 			if ((token.Id == 10018) && (!reader.IsAtTokenStart)) {
 				// Within a tag token, only continue when the caret is just past its start and next to a <
 				Int32 firstCharacterOffset = token.StartOffset;
 				Int32 lastCommentCharacterOffset = reader.Offset - 1;
-				if ((firstCharacterOffset != lastCommentCharacterOffset) || (reader.PeekCharacterReverse() != '<') || (reader.PeekCharacter() != '<')) return;
+				if ((firstCharacterOffset != lastCommentCharacterOffset) || (reader.PeekCharacterReverse() != '<')) return;
 				requireLessThan = false;
 			} else if (reader.PeekCharacterReverse() == '<') {
 				// If the caret is immediately to the right of a <, don't require a < to the left
