@@ -273,7 +273,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				return false;
 			}
 
-			editor.ReplaceSelectedText(TextChangeTypes.AutoComplete, "summary");
+			editor.ReplaceSelectedText(TextChangeTypes.AutoComplete, "/// ");
 
 			return true;
 		}
