@@ -83,7 +83,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation.ContentProviders
 				// A property that takes parameters is an indexer and is labelled by keyword rather
 				// than by its name.
 				if ((member.Kind == TypeMemberDefinitionKind.Property) && (member.Parameters.Count > 0))
-					builder.Append(@"<b>operator </b>");
+					builder.Append(@"<b>this</b>");
 				else
 					builder.Append(HtmlContentProvider.Escape(member.Name));
 			}
