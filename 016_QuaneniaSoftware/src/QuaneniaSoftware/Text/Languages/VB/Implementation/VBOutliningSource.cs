@@ -161,7 +161,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				}
 
 				// Adjust to move past any whitespace that isn't a line break, if possible
-				if (startOffset.HasValue && (startOffset >= 0) && (startOffset < reader.Length)) {
+				if (startOffset.HasValue && (startOffset >= 0) && (reader != null) && (startOffset < reader.Length)) {
 					// Only one character is checked, so at most one space or tab is skipped. A
 					// '\n' is kept so that the collapsed text stays on the header line.
 					character = reader.GetSubstring(startOffset.Value, 1)[0];
@@ -236,7 +236,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				}
 
 				// Adjust to move past any whitespace that isn't a line break, if possible
-				if (startOffset.HasValue && (startOffset >= 0) && (startOffset < reader.Length)) {
+				if (startOffset.HasValue && (startOffset >= 0) && (reader != null) && (startOffset < reader.Length)) {
 					character = reader.GetSubstring(startOffset.Value, 1)[0];
 					if ((character != '\n') && Char.IsWhiteSpace(character))
 						startOffset += 1;
@@ -286,7 +286,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				}
 
 				// Adjust to move past any whitespace that isn't a line break, if possible
-				if (startOffset.HasValue && (startOffset >= 0) && (startOffset < reader.Length)) {
+				if (startOffset.HasValue && (startOffset >= 0) && (reader != null) && (startOffset < reader.Length)) {
 					character = reader.GetSubstring(startOffset.Value, 1)[0];
 					if ((character != '\n') && Char.IsWhiteSpace(character))
 						startOffset += 1;
@@ -346,7 +346,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				}
 
 				// Adjust to move past any whitespace that isn't a line break, if possible
-				if (startOffset.HasValue && (startOffset >= 0) && (startOffset < reader.Length)) {
+				if (startOffset.HasValue && (startOffset >= 0) && (reader != null) && (startOffset < reader.Length)) {
 					character = reader.GetSubstring(startOffset.Value, 1)[0];
 					if ((character != '\n') && Char.IsWhiteSpace(character))
 						startOffset += 1;
@@ -388,7 +388,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				}
 
 				// Adjust to move past any whitespace that isn't a line break, if possible
-				if (startOffset.HasValue && (startOffset >= 0) && (startOffset < reader.Length)) {
+				if (startOffset.HasValue && (startOffset >= 0) && (reader != null) && (startOffset < reader.Length)) {
 					character = reader.GetSubstring(startOffset.Value, 1)[0];
 					if ((character != '\n') && Char.IsWhiteSpace(character))
 						startOffset += 1;
