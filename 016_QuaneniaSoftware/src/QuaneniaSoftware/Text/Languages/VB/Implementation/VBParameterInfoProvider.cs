@@ -17,7 +17,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
     {
         protected IDotNetContext CreateContext(TextSnapshotOffset offset)
         {
-            var factory = new CSharpContextFactory();
+            var factory = new VBContextFactory();
             var result = factory.CreateContext(offset, DotNetContextKind.ContainingInvocation);
             return result;
         }
