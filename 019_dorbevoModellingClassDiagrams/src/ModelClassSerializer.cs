@@ -35,12 +35,12 @@ namespace dorbevo.Modelling.ClassDiagrams
             List<ExtensiblePropertyInstance> metadataObject = null;
             // Any failure while deserializing the extensible properties is swallowed on purpose,
             // so a missing or malformed block leaves the element's values unchanged instead of
-            // stopping the load. The extra Read steps past the node the XmlSerializer stops on,
+            // stopping the load. MoveToContent skips whitespace after the list,
             // and it is skipped as well when deserialization throws.
             try
             {
                 metadataObject = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-                reader.Read();
+                reader.MoveToContent();
             }
             catch
             {
@@ -193,6 +193,10 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// </param>
 		protected override void ReadElements(SerializationContext serializationContext, ModelElement element, XmlReader reader)
 		{
+			if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == XmlNodeType.Element)
+			{
+				ReadExtensiblePropertyValues(serializationContext, element, reader);
+			}
 			base.ReadElements (serializationContext, element, reader);
 			ModelClass modelClassInstance = (ModelClass) element;
 
@@ -241,7 +245,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 							// Descend into the collection, read its entries, then skip the closing
 							// tag so the reader lands on the next sibling collection.
 							SerializationUtilities.SkipToFirstChild(reader);
-							ReadAssociationInstances(serializationContext, element, reader);
+							if (!reader.EOF && reader.NodeType == XmlNodeType.Element) ReadAssociationInstances(serializationContext, element, reader);
 							SerializationUtilities.Skip(reader);
 						}
 					}
@@ -255,7 +259,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 						else
 						{
 							SerializationUtilities.SkipToFirstChild(reader);
-							ReadClassHasAttributesInstances(serializationContext, element, reader);
+							if (!reader.EOF && reader.NodeType == XmlNodeType.Element) ReadClassHasAttributesInstances(serializationContext, element, reader);
 							SerializationUtilities.Skip(reader);
 						}
 					}
@@ -269,7 +273,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 						else
 						{
 							SerializationUtilities.SkipToFirstChild(reader);
-							ReadClassHasOperationsInstances(serializationContext, element, reader);
+							if (!reader.EOF && reader.NodeType == XmlNodeType.Element) ReadClassHasOperationsInstances(serializationContext, element, reader);
 							SerializationUtilities.Skip(reader);
 						}
 					}
@@ -283,7 +287,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 						else
 						{
 							SerializationUtilities.SkipToFirstChild(reader);
-							ReadGeneralizationInstances(serializationContext, element, reader);
+							if (!reader.EOF && reader.NodeType == XmlNodeType.Element) ReadGeneralizationInstances(serializationContext, element, reader);
 							SerializationUtilities.Skip(reader);
 						}
 					}

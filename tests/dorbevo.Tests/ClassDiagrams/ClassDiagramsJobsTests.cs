@@ -85,6 +85,7 @@ namespace dorbevo.Tests.ClassDiagrams
 				first.Attributes[0].Multiplicity = "0..1";
 				Association.GetLinksToTargets(first)[0].Sort = AssociationSort.Composition;
 				Association.GetLinksToTargets(first)[0].TargetMultiplicity = Multiplicity.OneMany;
+				((IExtensiblePropertiesObject)first).SetExtensiblePropertyInstanceValues(new[] { new ExtensiblePropertyInstance { Name = "Owner", ValueAsString = "Sales" } }.ToList());
 				t.Commit();
 			}
 			Run(host, "save");
@@ -97,6 +98,7 @@ namespace dorbevo.Tests.ClassDiagrams
 			Assert.Equal(lines.OrderBy(l => l), reopened.Split('\n').Where(l => l.Length > 0).OrderBy(l => l));
 			ModelClass read = ((ModelRoot)((ModelingDocData)reopenedHost.DocData).RootElement).Types.OfType<ModelClass>().Single(c => c.Name == first.Name);
 			Assert.Equal(new[] { "decimal", "0..1" }, new[] { read.Attributes[0].Type, read.Attributes[0].Multiplicity });
+			Assert.Equal("Sales", ((IExtensiblePropertiesObject)read).GetExtensiblePropertyInstanceValues().Single(p => p.Name == "Owner").ValueAsString);
 			Association association = Association.GetLinksToTargets(read).Single();
 			Assert.Equal(AssociationSort.Composition, association.Sort);
 			Assert.Equal(Multiplicity.OneMany, association.TargetMultiplicity);
