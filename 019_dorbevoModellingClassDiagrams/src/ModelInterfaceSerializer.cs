@@ -52,9 +52,9 @@ namespace dorbevo.Modelling.ClassDiagrams
 				// without the extensible property block still loads and the element keeps its
 				// current values.
 				extensionPropertyValues = (List<ExtensiblePropertyInstance>) customExtensiblePropertySerializer.Deserialize(reader);
-				// Moves past the node left by the deserializer so that ReadElements starts on the
+				// Skips whitespace after the list so that ReadElements starts on the
 				// next element; this only runs when deserialization succeeded.
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch { }
 			// Opt-Out Behavior
@@ -119,6 +119,8 @@ namespace dorbevo.Modelling.ClassDiagrams
 		{
             // The base type reads its own children first, so Operations and Implementations must
             // follow them in the file.
+            if (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == XmlNodeType.Element)
+                ReadExtensiblePropertyValues(serializationContext, element, reader);
             base.ReadElements(serializationContext, element, reader);
             ModelInterface popHere = element as ModelInterface;
             // Now find the child element(s).
