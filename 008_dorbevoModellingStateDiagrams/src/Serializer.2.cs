@@ -67,9 +67,9 @@ namespace dorbevo.Modelling.StateDiagrams
 			{
 				// A failure to deserialize is swallowed on purpose, so a damaged extensible
 				// property block leaves the element's existing values untouched instead of
-				// aborting the load; the Read only runs when deserialization succeeded.
+				// aborting the load; the whitespace skip only runs when deserialization succeeded.
 				values = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch
 			{
@@ -149,6 +149,7 @@ namespace dorbevo.Modelling.StateDiagrams
 		/// </summary>
 		protected override void ReadElements(SerializationContext serializationContext, ModelElement element, System.Xml.XmlReader reader)
 		{
+			ReadExtensiblePropertyValues(serializationContext, element, reader);
 			base.ReadElements(serializationContext, element, reader);
 
 			Comment instance = element as Comment;
