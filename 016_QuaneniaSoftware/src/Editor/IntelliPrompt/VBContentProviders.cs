@@ -60,13 +60,13 @@ namespace Editor.IntelliPrompt {
 			// Add the title or description
 			if (!string.IsNullOrEmpty(this.codeSnippetMetadata.Title)) builder.Append(HtmlContentProvider.Escape(this.codeSnippetMetadata.Title));
 			// The output is the title only, the description only, or both joined by " - ". The
-			// title is escaped, but the description is appended as is inside the smaller font.
+			// title and the description are escaped; the description sits inside the smaller font.
 			if (!string.IsNullOrEmpty(this.codeSnippetMetadata.Description)) {
 
 				// Add a separator if there is both a title and description
 				if (!string.IsNullOrEmpty(this.codeSnippetMetadata.Title)) builder.Append(" - ");
 				builder.Append("<font size=\"" + HtmlContentProvider.ToolTipMinorTextSize + "\">");
-				builder.Append(this.codeSnippetMetadata.Description);
+				builder.Append(HtmlContentProvider.Escape(this.codeSnippetMetadata.Description));
 				builder.Append("</font>");
 			}
 
