@@ -144,9 +144,9 @@ namespace dorbevo.Modelling.Components
                 // This runs on the reader position left by the stereotype read, so it depends on
                 // that fragment having been consumed first.
                 extensibleProperties = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-				// Advances the reader one node after the property list, before ReadElements looks
-				// for child elements.
-				reader.Read();
+				// Deserialize already moves past the property list; only whitespace is skipped
+				// before ReadElements looks for child elements.
+				reader.MoveToContent();
 			}
 			catch { }
 			if (extensibleProperties != null)
