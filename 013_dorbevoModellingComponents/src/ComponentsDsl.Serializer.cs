@@ -370,11 +370,11 @@ namespace dorbevo.Modelling.Components
 			List<ExtensiblePropertyInstance> list = null;
 			try
 			{
-				// Deserialize reads the list element; the extra Read then moves past its end tag.
-				// If either step throws, the exception is swallowed, list stays null and the
-				// element's values are left untouched.
+				// Deserialize reads the list element and moves past its end tag; MoveToContent then
+				// skips whitespace. If either step throws, the exception is swallowed, list stays
+				// null and the element's values are left untouched.
 				list = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-				reader.Read();	// Advance beyond the ReadEndElement.
+				reader.MoveToContent();
 			}
 			catch { }
 
