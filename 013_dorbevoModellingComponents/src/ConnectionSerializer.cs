@@ -32,9 +32,9 @@ namespace dorbevo.Modelling.Components
                 // so a link saved without this block still loads. The element's existing values
                 // are then left untouched rather than cleared.
                 extensibleProperties = (System.Collections.Generic.List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-                // This advances past the node where Deserialize stops, so that the extensions read
-                // and the target moniker read start on the next element.
-                reader.Read();
+                // Deserialize stops past the list; whitespace is skipped so that the extensions
+                // read and the target moniker read start on the next element.
+                reader.MoveToContent();
             }
             catch (Exception)
             {

@@ -206,6 +206,20 @@ namespace dorbevo.Tests.Components
 		}
 
 		[Fact]
+		public void AModelFileWithoutIndentationLoadsItsBlocks()
+		{
+			string file = CopyShop();
+			File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), @">\s+<", "><"));
+			SerializationResult result = new SerializationResult();
+
+			ComponentModel model = ComponentsDesignerSerializationHelper.Instance.LoadModel(result, new Store(typeof(ComponentsDesignerDomainModel)), file, null, null, null);
+
+			Assert.False(result.Failed, string.Join("; ", result));
+			Assert.Equal("Invoices>1 Invoices>0", string.Join(" ", model.Components.SelectMany(c => c.Ports).Select(p => p.Name + ">" + p.Targets.Count)));
+			Assert.Equal("Service", model.Components.Single(c => c.Name == "Billing").Superclass.Name);
+		}
+
+		[Fact]
 		public void AReferenceToAMissingComponentFailsTheLoad()
 		{
 			string file = CopyShop();
