@@ -19,8 +19,9 @@ internal static class PositionMapper
         ICodeDocument document = source.Document as ICodeDocument;
         if (document != null)
         {
+            if (line == document.HeaderTextLines)
+                column -= document.HeaderTextColumns;
             line -= document.HeaderTextLines;
-            column -= document.HeaderTextColumns;
         }
         if (line < 0)
             return 0;
