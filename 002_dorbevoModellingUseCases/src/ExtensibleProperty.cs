@@ -58,12 +58,13 @@ namespace dorbevo.Modelling.UseCases
         }
 
         /// <summary>
-        /// Write-only hook for deserialization. An unknown type name throws. Changing the type
+        /// The type's name as saved. Setting an unknown type name throws. Changing the type
         /// keeps the current default only if it converts to the new type, otherwise the default is
         /// cleared.
         /// </summary>
         public string PropertyTypeFullName
         {
+            get { return PropertyType == null ? null : PropertyType.FullName; }
             set
             {
                 if ((value != null))
