@@ -63,7 +63,8 @@ namespace dratenix.Dsl
         /// </summary>
         public string BaseModelElementTypeFullName
         {
-            // Setter only. An unresolvable name makes Type.GetType return null, so
+            get { return BaseModelElementType != null ? BaseModelElementType.AssemblyQualifiedName : null; }
+            // An unresolvable name makes Type.GetType return null, so
             // BaseModelElementType silently becomes null rather than throwing.
             set
             {
@@ -123,6 +124,7 @@ namespace dratenix.Dsl
         /// </summary>
         public string PropertyTypeFullName
         {
+            get { return PropertyType == null ? null : PropertyType.FullName; }
             set
             {
                 if (value == null)
