@@ -105,10 +105,10 @@ namespace dorbevo.Modelling.UseCases
 				XmlReader xmlReader = reader;
 
 				extensibleProperties = serializer.Deserialize(xmlReader) as List<ExtensiblePropertyInstance>;
-				// Steps past the end tag of the extensible properties list, so the extension
+				// Deserialize stops past the list; MoveToContent skips whitespace, so the extension
 				// elements and the target role player are read from the next sibling. If
 				// Deserialize throws, this step is not reached.
-				reader.Read();
+				reader.MoveToContent();
 			}
 			// Ignore if Extensible properties could not be succesfully deserialized
 			catch
