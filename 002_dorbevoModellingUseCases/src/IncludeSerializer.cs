@@ -42,9 +42,9 @@ using Microsoft.VisualStudio.Modeling;
 			{
 				object deserializedObj = customExtensiblePropertySerializer.Deserialize(reader);
 				extensiblePropertyList = (System.Collections.Generic.List<ExtensiblePropertyInstance>)deserializedObj;
-				// Moves the reader past the element that Deserialize leaves it on, so the next
+				// Deserialize stops past the list; this skips whitespace so the next
 				// step starts at the following sibling.
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch
 			{
