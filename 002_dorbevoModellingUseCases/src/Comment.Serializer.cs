@@ -41,7 +41,7 @@ namespace dorbevo.Modelling.UseCases
 			{
 				// Deserialize the content.
 				instanceValues = (System.Collections.Generic.List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch { }
 			// Values are applied only on success. A Comment that does not implement
