@@ -35,9 +35,9 @@ namespace dorbevo.Modelling.UseCases
 			{
 				System.Xml.Serialization.XmlSerializer xmlSerializer = this.customExtensiblePropertySerializer;
 				extensiblePropertiesList = (System.Collections.Generic.List<ExtensiblePropertyInstance>)xmlSerializer.Deserialize(reader);
-				// Moves past the end of the deserialized list so that child-element reading starts
-				// on the next node.
-				reader.Read();
+				// Deserialize stops past the list; MoveToContent skips whitespace so that
+				// child-element reading starts on the next element.
+				reader.MoveToContent();
 			}
 			catch { } // This will happen if no extensible properties have been serialized for the DSL instance. We still want to deserialize the remainder of the model.	
 			if (extensiblePropertiesList != null)
