@@ -61,9 +61,9 @@ namespace dorbevo.Modelling.UseCases
 				// Any failure here leaves list null, so the element keeps its current extensible
 				// properties and loading goes on.
 				list = (List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
-				// Moves the reader past the node that the XmlSerializer stops on. If this call
+				// Skips whitespace after the list, where the XmlSerializer stops. If this call
 				// throws, the list read just before is still applied below.
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch {}
 
