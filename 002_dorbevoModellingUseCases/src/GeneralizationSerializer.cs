@@ -45,10 +45,10 @@ namespace dorbevo.Modelling.UseCases
 				XmlSerializer serializer = customExtensiblePropertySerializer;
 				values = (List<ExtensiblePropertyInstance>)serializer.Deserialize(reader);
 			
-				// Moves past the end of the deserialized block so the reader sits on the next
+				// Skips whitespace after the deserialized block so the reader sits on the next
 				// sibling; it is skipped when Deserialize throws, and the reader then stays
 				// wherever the failure left it.
-				reader.Read();
+				reader.MoveToContent();
 			
 			}
 			catch {}
