@@ -67,9 +67,9 @@ namespace dorbevo.Modelling.StateDiagrams
                 // extensible values, or with unreadable ones, still loads with its existing values
                 // left untouched.
                 extendableProperties = (System.Collections.Generic.List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
-                // This advances past the node left current after deserialization so the following
+                // Deserialize stops past the list; this skips whitespace so the following
                 // read starts at the next sibling.
-                reader.Read();
+                reader.MoveToContent();
             }
             catch
             {
