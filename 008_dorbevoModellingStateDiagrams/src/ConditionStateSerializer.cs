@@ -30,8 +30,8 @@ namespace dorbevo.Modelling.StateDiagrams
 				// A missing or malformed block is swallowed so an element without extra properties
 				// still loads; the reader's position is then left wherever the failure stopped it.
 				deserialized = (List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
-				// Steps past the end of the deserialized block so the next sibling can be read.
-				reader.Read();
+				// Skips whitespace after the deserialized block so the next sibling can be read.
+				reader.MoveToContent();
 			}
 			catch
 			{ }
