@@ -25,9 +25,9 @@ namespace dorbevo.Modelling.StateDiagrams
 				// malformed, the exception is swallowed and the element keeps its current
 				// extensible property values.
 				extensiblePropertyInstances = (global::System.Collections.Generic.List<global::dorbevo.Modelling.StateDiagrams.ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-				// This steps the reader past the end of the deserialized block, so that reading of
-				// the remaining content resumes at the next node.
-				reader.Read();
+				// This skips whitespace after the deserialized block, so that reading of
+				// the remaining content resumes at the next element.
+				reader.MoveToContent();
 			}
 			catch
 			{
