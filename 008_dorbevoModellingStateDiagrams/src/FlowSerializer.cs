@@ -54,10 +54,10 @@ namespace dorbevo.Modelling.StateDiagrams
                 // reads must match how WriteExtensiblePropertyValues wrote it. If the shape
                 // differs, the exception is caught and nothing is applied.
                 extendedPropertyInstances = (List<ExtensiblePropertyInstance>)serializer.Deserialize(reader);
-                // Deserialize leaves the reader on the list's end node or just past it, and this
-                // extra Read steps on toward the next sibling. It runs only when Deserialize did
+                // Deserialize leaves the reader just past the list, and MoveToContent skips
+                // whitespace to the next sibling. It runs only when Deserialize did
                 // not throw.
-                reader.Read();
+                reader.MoveToContent();
             }
             catch
             {
