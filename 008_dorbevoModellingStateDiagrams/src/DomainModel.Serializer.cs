@@ -39,11 +39,11 @@ namespace dorbevo.Modelling.StateDiagrams
 			List<ExtensiblePropertyInstance> values = null;
 			try
 			{
-				// Deserialize leaves the reader on the list's end tag, so this extra Read steps
-				// past it. Any failure is swallowed and leaves the element's extensible values
+				// Deserialize leaves the reader past the list; MoveToContent skips whitespace.
+				// Any failure is swallowed and leaves the element's extensible values
 				// unchanged.
 				values = (List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch
 			{
