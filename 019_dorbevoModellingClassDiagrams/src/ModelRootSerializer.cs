@@ -630,10 +630,10 @@ namespace dorbevo.Modelling.ClassDiagrams
             try
             {
                 extensiblePropertyInstanceValues = customExtensiblePropertySerializer.Deserialize(reader) as List<ExtensiblePropertyInstance>;
-                // Deserialize leaves the reader on the node after the property list; this extra
-                // Read moves one node further so that the next read starts past it. If the node
+                // Deserialize leaves the reader on the node after the property list; MoveToContent
+                // skips whitespace so that the next read starts on the next element. If the node
                 // order around the property list changes, this step must change with it.
-                reader.Read();
+                reader.MoveToContent();
             }
             catch { }
           // This follows the same rule as the stereotypes: extensible properties are replaced only
