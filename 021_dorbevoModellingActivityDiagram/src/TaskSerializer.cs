@@ -119,11 +119,10 @@ namespace dorbevo.Modelling.ActivityDiagram
             List<ExtensiblePropertyInstance> values = null;
             try
             {
-            // Deserialize leaves the reader on the closing tag of the list, so the extra Read
-            // steps past it. Without that step the next child element would be read from a
-            // misplaced position.
+            // Deserialize leaves the reader past the list; MoveToContent skips whitespace so
+            // the next child element is read from the right position.
             values = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-            reader.Read();
+            reader.MoveToContent();
             }
             catch {  }
             // The values are only replaced when deserialization produced a list, so a failed read
