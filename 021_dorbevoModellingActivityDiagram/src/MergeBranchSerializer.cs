@@ -51,7 +51,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			try
 			{
 				values = (List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch
 			{
