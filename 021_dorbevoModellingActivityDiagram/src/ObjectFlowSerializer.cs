@@ -37,10 +37,10 @@ namespace dorbevo.Modelling.ActivityDiagram
             {
                 // The extensible-property block is optional. If the next child is not that list,
                 // or it cannot be parsed, the exception is swallowed and instances stays null, so
-                // the element keeps its current values. The extra Read moves past the end tag of
+                // the element keeps its current values. MoveToContent skips whitespace after
                 // the list only when deserialization succeeded.
                 instances = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-                reader.Read();
+                reader.MoveToContent();
             }
             catch
             {
