@@ -544,8 +544,8 @@ namespace dorbevo.Modelling.ActivityDiagram
             try
             {
                 eps = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-                // Moves the reader past the current node after the list has been deserialized.
-                reader.Read();
+                // Skips whitespace after the list, which Deserialize has moved past.
+                reader.MoveToContent();
             }
             catch {}
             if (eps is null) return;
