@@ -85,9 +85,9 @@ namespace dorbevo.Modelling.ActivityDiagram
 			try
 			{
 				propertyValues = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-				// After the property list, the reader advances one node so that child element
-				// reading starts past it. This step only runs when deserialization succeeded.
-				reader.Read();
+				// After the property list, whitespace is skipped so that child element reading
+				// starts on the next element. This step only runs when deserialization succeeded.
+				reader.MoveToContent();
 			}
 			catch
 			{
