@@ -52,8 +52,8 @@ namespace dratenix.Dsl
 				// namespace. Any exception raised here is caught below, which leaves the list
 				// null.
 				extensibleProperties = (List<ExtensiblePropertyInstance>)(customExtensiblePropertySerializer.Deserialize(reader));
-				// Moves the reader one node further once the list has been deserialized.
-				reader.Read();
+				// Skips whitespace once the list has been deserialized.
+				reader.MoveToContent();
 			}
 			catch
 			{
