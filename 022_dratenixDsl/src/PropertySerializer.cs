@@ -46,13 +46,13 @@ namespace dratenix.Dsl
 			System.Collections.Generic.List<ExtensiblePropertyInstance> propertyValues = null;
 			try
 			{
-				// Deserialize consumes the serialized list element, and the extra Read then moves
-				// the reader one node further. Any exception from either step is swallowed, so a
+				// Deserialize consumes the serialized list element, and MoveToContent then skips
+				// whitespace. Any exception from either step is swallowed, so a
 				// malformed or missing list leaves propertyValues null and the element's
 				// extensible values unchanged.
 				object extensiblePropertyValues = customExtensiblePropertySerializer.Deserialize(reader);
 				propertyValues = (System.Collections.Generic.List<ExtensiblePropertyInstance>)extensiblePropertyValues;
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch
 			{
