@@ -51,9 +51,9 @@ namespace dratenix.Dsl
 		        object value = ____xmlSerializer.Deserialize(____xmlReader);
 		        extensibleEntries = (System.Collections.Generic.List< ExtensiblePropertyInstance >)value;
 		        
-		        // After the list is deserialized, the reader is advanced one more node before the
+		        // After the list is deserialized, whitespace is skipped before the
 		        // caller continues reading.
-		        bool read = reader.Read();
+		        reader.MoveToContent();
 		    }
 		    catch
 		    {
