@@ -65,10 +65,10 @@ namespace dratenix.Dsl
 			try
 			{
 				customExtensiblePropertyValue = (List<ExtensiblePropertyInstance>)customExtensiblePropertySerializer.Deserialize(reader);
-				// The extra Read steps past the end element of the values list so the element loop
+				// MoveToContent skips whitespace after the values list so the element loop
 				// in ReadElements resumes on the next sibling; it only runs when Deserialize
 				// succeeded, because an exception skips it.
-				reader.Read();
+				reader.MoveToContent();
 			}
 			catch { }
 			if (customExtensiblePropertyValue != null)
