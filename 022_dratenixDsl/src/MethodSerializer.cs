@@ -81,9 +81,9 @@ namespace dratenix.Dsl
 				// root name the write side uses, or a saved file will not load back.
 				extensiblePropertyInstances = (List<ExtensiblePropertyInstance> )customExtensiblePropertySerializer.
 					Deserialize(reader);
-				// This moves the reader past the node the XmlSerializer stops on, so the caller's
-				// read position continues after the extensible properties block.
-				reader.Read();
+				// The XmlSerializer stops past the block; this skips whitespace so the caller's
+				// read position continues at the next element.
+				reader.MoveToContent();
 			}
 			catch
 			{
