@@ -54,11 +54,12 @@ namespace dorbevo.Modelling.UseCases
         }
 
         /// <summary>
-        /// Write-only hook for deserialization. A name that Type.GetType cannot resolve leaves
+        /// Serialized name of BaseModelElementType. A name that Type.GetType cannot resolve leaves
         /// BaseModelElementType null rather than throwing.
         /// </summary>
         public string BaseModelElementTypeFullName
         {
+            get { return BaseModelElementType != null ? BaseModelElementType.AssemblyQualifiedName : null; }
             set {
                 if ((value != null)) {
                     Type type = Type.GetType(value);
