@@ -87,10 +87,13 @@ namespace dorbevo.Modelling.ClassDiagrams
         /// </summary>
         public void SaveModel()
         {
-            // The serialization result is discarded, so errors reported through it during the save
-            // do not reach the caller.
+            // A failure reported through the serialization result is thrown to the caller.
             SerializationResult result = new SerializationResult();
             ClassDiagramsSerializationHelper.Instance.SaveModel(result, this, this.ModelFile);
+            if (result.Failed)
+            {
+                throw new InvalidOperationException("The model could not be saved to " + ModelFile + ".");
+            }
         }
         #endregion
         #region Domain Role 'Comment' opposite domain role 'Target'
