@@ -343,9 +343,12 @@ namespace dorbevo.Modelling.ActivityDiagram
         public void SaveModel()
         {
             SerializationResult serializationResult = new SerializationResult();
-            // The result object is created here and never examined, so any errors or warnings from
-            // saving are not reported to the caller.
+            // A failure reported through the result is thrown to the caller.
             global::dorbevo.Modelling.ActivityDiagram.ActivitySerializationHelper.Instance.SaveModel(serializationResult, this, this.ModelFile);
+            if (serializationResult.Failed)
+            {
+                throw new InvalidOperationException("The model could not be saved to " + ModelFile + ".");
+            }
         }
 
 
