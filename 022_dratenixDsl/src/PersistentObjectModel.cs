@@ -256,9 +256,13 @@ namespace dratenix.Dsl
 		public void SaveModel()
 		{
 			Microsoft.VisualStudio.Modeling.SerializationResult serializationResult = new Microsoft.VisualStudio.Modeling.SerializationResult();
-			// ModelFile must be set before saving; its setter is internal. The collected
-			// serialization result is not returned to the caller.
+			// ModelFile must be set before saving; its setter is internal. A failure reported
+			// through the serialization result is thrown to the caller.
 			global::dratenix.Dsl.dratenixSerializationHelper.Instance.SaveModel(serializationResult, this, ModelFile);
+			if (serializationResult.Failed)
+			{
+				throw new global::System.InvalidOperationException("The model could not be saved to " + ModelFile + ".");
+			}
 		}
 		private string modelFile;
 
