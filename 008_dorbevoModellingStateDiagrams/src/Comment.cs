@@ -284,7 +284,7 @@ namespace dorbevo.Modelling.StateDiagrams
 					// type of Int32 is stored as the int 42. Convert.ChangeType throws if the
 					// value cannot be converted, and the dictionary is then left unchanged. type
 					// is never null here, since FindExtensiblePropertyType falls back to object.
-					_extensibleProperties[propname] = (value is string && (type.IsEnum || type == typeof(global::System.Guid))) ? global::System.ComponentModel.TypeDescriptor.GetConverter(type).ConvertFromInvariantString((string)value) : global::System.Convert.ChangeType(value, type);
+					_extensibleProperties[propname] = ExtensibleProperty.ConvertValue(value, type);
 				}
 			}
 			else

@@ -107,8 +107,7 @@ namespace dorbevo.Modelling.StateDiagrams
                 {
                     if (PropertyType != null)
                     {
-                        var defaultValue = (PropertyType.IsEnum || PropertyType == typeof(Guid)) ? TypeDescriptor.GetConverter(PropertyType).ConvertFromInvariantString(value) : Convert.ChangeType(value, PropertyType);
-                        DefaultValueAsObject = defaultValue;
+                        DefaultValueAsObject = ConvertValue(value, PropertyType);
                     }
                 }
                 else
@@ -122,6 +121,15 @@ namespace dorbevo.Modelling.StateDiagrams
         public override string ToString()
         {
             return this.PropertyName;
+        }
+
+        /// <summary>
+        /// Converts a value to a property's type. Text for an enum or a Guid, which
+        /// Convert.ChangeType cannot convert, goes through the type's converter.
+        /// </summary>
+        internal static object ConvertValue(object value, Type type)
+        {
+            return (value is string && (type.IsEnum || type == typeof(Guid))) ? TypeDescriptor.GetConverter(type).ConvertFromInvariantString((string)value) : Convert.ChangeType(value, type);
         }
     }
 }

@@ -1233,7 +1233,7 @@ namespace dorbevo.Modelling.StateDiagrams
 				{
 					// The value is converted to the declared type. With typeof(object) for unknown
 					// names, the value is stored as given.
-					this._extensibleProperties[propname] = (value is string && (extensiblePropertyType.IsEnum || extensiblePropertyType == typeof(Guid))) ? TypeDescriptor.GetConverter(extensiblePropertyType).ConvertFromInvariantString((string)value) : System.Convert.ChangeType(value, extensiblePropertyType);
+					this._extensibleProperties[propname] = ExtensibleProperty.ConvertValue(value, extensiblePropertyType);
 				}
 			}
 			else

@@ -142,7 +142,7 @@ namespace dorbevo.Modelling.StateDiagrams
 			  // Stored values are converted to the property type defined by the stereotype. Names
 			  // with no definition fall back to typeof(object), so the value is kept as given.
 			  // Conversion throws if the value cannot be changed to that type.
-			  _extensibleProperties[propname] = (value is string && (ptype.IsEnum || ptype == typeof(Guid))) ? TypeDescriptor.GetConverter(ptype).ConvertFromInvariantString((string)value) : Convert.ChangeType(value,ptype);
+			  _extensibleProperties[propname] = ExtensibleProperty.ConvertValue(value, ptype);
 			}
 		  }
 		#endregion

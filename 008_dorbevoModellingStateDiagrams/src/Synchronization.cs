@@ -147,7 +147,7 @@ namespace dorbevo.Modelling.StateDiagrams
 			string name = propname;
 			Type t = FindExtensiblePropertyType(name);
 			if(value == null) _extensibleProperties[propname] = null;
-			else if(t != null) _extensibleProperties[propname] = (value is string && (t.IsEnum || t == typeof(Guid))) ? TypeDescriptor.GetConverter(t).ConvertFromInvariantString((string)value) : Convert.ChangeType(value, t);
+			else if(t != null) _extensibleProperties[propname] = ExtensibleProperty.ConvertValue(value, t);
 		}
 		#endregion
 
