@@ -78,6 +78,8 @@ namespace dorbevo.Modelling.ClassDiagrams
         /// <param name="reader">XmlReader positioned just before the child elements.</param>
     protected override void ReadElements(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, Microsoft.VisualStudio.Modeling.ModelElement element, System.Xml.XmlReader reader)
     {
+      ReadExtensiblePropertyValues(serializationContext, element, reader);
+
       base.ReadElements(serializationContext, element, reader);
 
       ModelRoot instance = element as ModelRoot;
