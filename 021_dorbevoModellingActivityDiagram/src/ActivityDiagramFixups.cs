@@ -289,8 +289,8 @@ namespace dorbevo.Modelling.ActivityDiagram
 						srcParent = srcParent.ParentShape;
 					}
 					// If neither end sits under a Diagram or SwimlaneShape, srcParent is null at
-					// this point and the dereference throws.
-					return srcParent.ModelElement;
+					// this point and no parent is returned.
+					return srcParent != null ? srcParent.ModelElement : null;
 				}
 			}
 			return null;
