@@ -17,7 +17,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 
 		public virtual string DomainModelNamespace
 		{
-			get { return "serializer"; }
+			get { return "http://www.dslvendor.example/dsltools/Activity"; }
  		}
 
 		public virtual bool IsSerializable
@@ -32,7 +32,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 
 		public string ModelFileExtension
 		{
-			get { return "extension"; }
+			get { return "taact"; }
 		}
 
 		public void SaveModel(SerializationResult serializationResult, ModelElement modelRoot, string fileName, System.Text.Encoding encoding)
