@@ -95,6 +95,12 @@ namespace dorbevo.Modelling.ActivityDiagram
         /// </param>
         protected override void ReadElements(SerializationContext serializationContext, ModelElement element, XmlReader reader)
         {
+            if (!serializationContext.Result.Failed
+                && !reader.EOF
+                && reader.NodeType == XmlNodeType.Element)
+            {
+                this.ReadExtensiblePropertyValues(serializationContext, element, reader);
+            }
             base.ReadElements(serializationContext, element, reader);
             Actor actorInstance = element as Actor;
 
