@@ -168,6 +168,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// <param name="reader">Xml reader to read data from</param>
 		protected override void ReadElements(SerializationContext serializationContext, ModelElement element, XmlReader reader)
 		{
+			ReadExtensiblePropertyValues(serializationContext, element, reader);
 			base.ReadElements(serializationContext, element, reader);
 			FlowGraph flowGraph = element as FlowGraph;
 			if(!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == XmlNodeType.Element)
