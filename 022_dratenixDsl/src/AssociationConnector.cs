@@ -167,7 +167,7 @@ namespace dratenix.Dsl
 			fromMultiplicityDecorator.AnchoringBehavior.MinimumHeightInLines = (Double) 1;
 			fromMultiplicityDecorator.AnchoringBehavior.MinimumWidthInCharacters = (Double) 1;
 			fromMultiplicityDecorator.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
-			// The two multiplicity labels sit above and below the line at the source end.
+			// The multiplicity labels sit at the source end and at the target end of the line.
 			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator1 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator(fromMultiplicityDecorator, global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecoratorPosition.SourceTop, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
 			decorators.Add(decorator1);
 			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField toMultiplicityDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("TargetMultiplicityDecorator");
@@ -177,7 +177,7 @@ namespace dratenix.Dsl
 			toMultiplicityDecorator.AnchoringBehavior.MinimumHeightInLines = (Double) 1;
 			toMultiplicityDecorator.AnchoringBehavior.MinimumWidthInCharacters = (Double) 1;
 			toMultiplicityDecorator.DefaultAccessibleState = global::System.Windows.Forms.AccessibleStates.Invisible;
-			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator2 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator(toMultiplicityDecorator, global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecoratorPosition.SourceBottom, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
+			global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator2 = new global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecorator(toMultiplicityDecorator, global::Microsoft.VisualStudio.Modeling.Diagrams.ConnectorDecoratorPosition.TargetBottom, global::Microsoft.VisualStudio.Modeling.Diagrams.PointD.Empty);
 			decorators.Add(decorator2);
 			global::Microsoft.VisualStudio.Modeling.Diagrams.TextField fromDecorator = new global::Microsoft.VisualStudio.Modeling.Diagrams.TextField("SourceRoleNameDecorator");
 			fromDecorator.DefaultText = "";
