@@ -757,10 +757,10 @@ namespace dratenix.Dsl
 			}
 
 			// Here the parent's name is counted as fully qualified and is joined to baseName with
-			// no separator; for example, "Model:" and "Order" give "Model:Order".
+			// a separator; for example, "/Model" and "Order" give "/Model/Order".
 			if (SimpleMonikerResolver.IsFullyQualified(containingTagName))
 			{
-				return string.Format(CultureInfo.CurrentCulture, "{0}{1}", containingTagName, baseName);
+				return string.Format(CultureInfo.CurrentCulture, "{0}/{1}", containingTagName, baseName);
 			}
 
 			return string.Format(CultureInfo.CurrentCulture, "{0}/{1}", containingTagName, baseName);
