@@ -593,6 +593,18 @@ namespace dratenix.Dsl
 		      }
 		    }
 		}
+		private static bool SuperclassChainReaches(global::dratenix.Dsl.PersistentObject start, global::dratenix.Dsl.PersistentObject target)
+		{
+		    var seen = new System.Collections.Generic.List<global::dratenix.Dsl.PersistentObject>();
+		    while (start != null && !seen.Contains(start))
+		    {
+		        if (start == target)
+		            return true;
+		        seen.Add(start);
+		        start = dratenix.Dsl.Generalization.GetSuperclass(start);
+		    }
+		    return false;
+		}
 		[global::Microsoft.VisualStudio.Modeling.Validation.ValidationMethod(global::Microsoft.VisualStudio.Modeling.Validation.ValidationCategories.Open | global::Microsoft.VisualStudio.Modeling.Validation.ValidationCategories.Menu | global::Microsoft.VisualStudio.Modeling.Validation.ValidationCategories.Save)]
 		private void ValidateEachTypeIsReachableFromRootObject(global::Microsoft.VisualStudio.Modeling.Validation.ValidationContext context)
 		{
@@ -833,7 +845,7 @@ namespace dratenix.Dsl
                         {
                            foreach (global::dratenix.Dsl.PersistentObject aChild in visitedObjectsForSuperclasses)
                            {
-                              if (aChild != eachType)
+                              if (aChild != eachType && !SuperclassChainReaches(aChild, eachType as global::dratenix.Dsl.PersistentObject))
                                    doValidateRelEndNamesUnique(null,aChild,inoutMaps);
                            }
                         }        
