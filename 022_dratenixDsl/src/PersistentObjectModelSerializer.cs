@@ -95,6 +95,7 @@ namespace dratenix.Dsl
 		protected override void ReadElements(SerializationContext serializationContext, ModelElement element, XmlReader reader)
 		{
 			PersistentObjectModel artElement = element as PersistentObjectModel;
+			ReadExtensiblePropertyValues(serializationContext, element, reader);
 			base.ReadElements(serializationContext, element, reader);
 			// Child sections are read only when the base class read its elements without failing
 			// and left the reader on an element.
