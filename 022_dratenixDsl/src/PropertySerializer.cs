@@ -65,6 +65,17 @@ namespace dratenix.Dsl
 			}
 		}
 		#endregion
+
+		#region ReadElements
+		/// <summary>
+		/// Reads the extensible property list, which is written before the child elements, and then the child elements.
+		/// </summary>
+		protected override void ReadElements(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, Microsoft.VisualStudio.Modeling.ModelElement element, System.Xml.XmlReader reader)
+		{
+			this.ReadExtensiblePropertyValues(serializationContext, element, reader);
+			base.ReadElements(serializationContext, element, reader);
+		}
+		#endregion
 		#endregion
 		/// <summary>
 		/// Constructor
