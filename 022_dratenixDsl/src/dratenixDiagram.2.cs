@@ -154,7 +154,10 @@ namespace dratenix.Dsl
 				this.GetSourceAndTargetForConnector(connector, out sourceShape, out targetShape);
 
 				// Connect link shape to shapes representing source and target
-				connector.Connect(sourceShape, targetShape);
+				if (sourceShape != null && targetShape != null)
+				{
+					connector.Connect(sourceShape, targetShape);
+				}
 			}
 			else
 			{
