@@ -35,12 +35,12 @@ namespace Formatting {
 
 			// The measurements use the editor's text formatting mode, so widths match how the text
 			// is actually rendered (ideal or display).
-			FormattedText formattedText = new FormattedText(Strings.BarText, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, fontSize, Brushes.Black, null, TextOptions.GetTextFormattingMode(syntaxEditor));
+			FormattedText formattedText = new FormattedText(Strings.SpaceText, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, fontSize, Brushes.Black, null, TextOptions.GetTextFormattingMode(syntaxEditor));
 			// WidthIncludingTrailingWhitespace is used because plain Width drops trailing spaces,
 			// which would measure a space as zero.
 			this.spaceSize = new Size(formattedText.WidthIncludingTrailingWhitespace, formattedText.Height);
 
-			formattedText = new FormattedText(Strings.SpaceText, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, fontSize, Brushes.Black, null, TextOptions.GetTextFormattingMode(syntaxEditor));
+			formattedText = new FormattedText(Strings.BarText, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, fontSize, Brushes.Black, null, TextOptions.GetTextFormattingMode(syntaxEditor));
 			this.characterSize = new Size(formattedText.WidthIncludingTrailingWhitespace, formattedText.Height);
 		}
 
