@@ -58,7 +58,7 @@ namespace InlineFormatting
 		public override CharacterBufferReference CharacterBufferReference {
 			// The object takes up one text position, matching Length. A single space stands in for
 			// it in the character buffer.
-			get { return new CharacterBufferReference(" ", 1); }
+			get { return new CharacterBufferReference(" ", 0); }
 		}
 
 		/// <summary>
