@@ -35,7 +35,7 @@ namespace Outlining
 				throw new ArgumentNullException("range");
 
 			// Get the overall bounds
-			var tagBounds = line.GetOverallBounds(collapsedRegionTag.StartOffset, collapsedRegionTag.Length - 1);
+			var tagBounds = line.GetOverallBounds(collapsedRegionTag.StartOffset, collapsedRegionTag.Length);
 			// Height is taken from the whole line's text bounds rather than the tag's own bounds,
 			// so the box fills the line vertically; rounding to whole units keeps the border edges
 			// sharp.
@@ -62,7 +62,7 @@ namespace Outlining
 			}
 
 			// Add the adornment element to the adornment layer
-			AdornmentLayer.AddAdornment(element, new Point(Math.Round(lineTextBounds.Left), Math.Round(lineTextBounds.Top)), collapsedRegionTag.Tag.Key);
+			AdornmentLayer.AddAdornment(element, new Point(Math.Round(tagBounds.Left), Math.Round(lineTextBounds.Top)), collapsedRegionTag.Tag.Key);
 		}
 
 		/// <summary>Returns the instance for the specified text view, creating one first if necessary.</summary>
