@@ -145,9 +145,9 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation
 #pragma warning disable 0612
 			get {
 				Text.TextPosition p = Position;
-				// Only the character is shifted to one-based; the line is passed through
-				// unchanged, so a caret at line 3, character 0 yields line 3, character 1.
-				return new Text.TextPosition(p.Line, p.Character + 1);
+				// Both the line and the character are shifted to one-based, so a caret at line 3,
+				// character 0 yields line 4, character 1.
+				return new Text.TextPosition(p.Line + 1, p.Character + 1);
 			}
 #pragma warning restore 0612
 		}
