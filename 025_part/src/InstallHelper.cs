@@ -87,16 +87,19 @@ public class InstallHelper
                             // Returns null when InstallDir is missing, so ToString throws; the
                             // enclosing catch then skips every deletion.
                             string v = RK.GetValue("InstallDir").ToString();
-                            // The CSharp search is not wrapped in its own try, so if it fails,
-                            // every folder search below is skipped; each later search fails alone.
-                            foreach (string temps in
- Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\CSharp"), "dorbevo T4 Editor", SearchOption.AllDirectories))
+                            // Each folder search is wrapped in its own try, so each search fails alone.
+                            try
                             {
-                                // Deletes recursively. With AllDirectories, a matching folder may
-                                // lie inside one already deleted, so a later Delete can throw and
-                                // end that try block.
-                                Directory.Delete(temps, true);
+                                foreach (string temps in
+     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\CSharp"), "dorbevo T4 Editor", SearchOption.AllDirectories))
+                                {
+                                    // Deletes recursively. With AllDirectories, a matching folder may
+                                    // lie inside one already deleted, so a later Delete can throw and
+                                    // end that try block.
+                                    Directory.Delete(temps, true);
+                                }
                             }
+                            catch { }
                             try
                             {
                                 foreach (string temps in
