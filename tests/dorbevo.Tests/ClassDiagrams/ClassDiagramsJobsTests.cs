@@ -106,6 +106,26 @@ namespace dorbevo.Tests.ClassDiagrams
 		}
 
 		[Fact]
+		public void ASavedModelReopensWithItsStereotypesAndExtensiblePropertyValues()
+		{
+			string file = NewFile();
+			Host host = Open(file);
+			ModelRoot root = (ModelRoot)((ModelingDocData)host.DocData).RootElement;
+			using (Transaction t = root.Store.TransactionManager.BeginTransaction("Edit"))
+			{
+				root.DefinedStereoTypesAsList[1].DefinedProperties.Add(new ExtensibleProperty { PropertyName = "Owner", PropertyType = typeof(string) });
+				((IExtensiblePropertiesObject)root).SetExtensiblePropertyInstanceValues(new[] { new ExtensiblePropertyInstance { Name = "Owner", ValueAsString = "Sales" } }.ToList());
+				t.Commit();
+			}
+			Run(host, "save");
+
+			ModelRoot read = (ModelRoot)((ModelingDocData)Open(file).DocData).RootElement;
+
+			Assert.Equal("Owner", read.DefinedStereoTypesAsList[1].DefinedProperties.Single().PropertyName);
+			Assert.Equal("Sales", ((IExtensiblePropertiesObject)read).GetExtensiblePropertyInstanceValues().Single().ValueAsString);
+		}
+
+		[Fact]
 		public void SavingAModelWithAGeneralizationLoopWarnsAndIsRefused()
 		{
 			string file = NewFile();
