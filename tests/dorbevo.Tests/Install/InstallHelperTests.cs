@@ -57,5 +57,26 @@ namespace dorbevo.Tests.Install
                 Directory.Delete(vs, true);
             }
         }
+
+        [Fact]
+        public void UninstallWithoutACSharpFolderStillDeletesTheOtherTemplateFolders()
+        {
+            string vs = Path.Combine(Path.GetTempPath(), "ih-" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(vs + "ItemTemplates/VisualBasic/dorbevo T4 Editor");
+
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\VisualStudio\10.0"))
+                key.SetValue("InstallDir", vs);
+            try
+            {
+                RunInstallHelper("uninstall \"" + vs + " | /x\"");
+                Assert.False(Directory.Exists(vs + "ItemTemplates/VisualBasic/dorbevo T4 Editor"));
+            }
+            finally
+            {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\VisualStudio\10.0", true))
+                    key.DeleteValue("InstallDir", false);
+                Directory.Delete(vs, true);
+            }
+        }
     }
 }
