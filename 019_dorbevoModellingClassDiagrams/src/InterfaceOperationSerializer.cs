@@ -42,9 +42,9 @@ namespace dorbevo.Modelling.ClassDiagrams
 				var serializer = this.customExtensiblePropertySerializer;
 				var localReader = reader;
 				// Reads one XML-serialized list of extensible property instances at the current
-				// reader position, then advances one node past it.
+				// reader position, then skips whitespace to the next node.
 				properties = (System.Collections.Generic.List<ExtensiblePropertyInstance>)serializer.Deserialize(localReader);
-				localReader.Read();
+				localReader.MoveToContent();
 			}
 			catch
 			{
@@ -179,6 +179,12 @@ namespace dorbevo.Modelling.ClassDiagrams
 			return new global::dorbevo.Modelling.ClassDiagrams.InterfaceOperation(partition, new global::Microsoft.VisualStudio.Modeling.PropertyAssignment[0]);
 		}
 		#endregion
+		/// <summary>Reads the extensible property list that Write puts before the nested elements.</summary>
+		protected override void ReadElements(global::Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, global::Microsoft.VisualStudio.Modeling.ModelElement element, global::System.Xml.XmlReader reader)
+		{
+			ReadExtensiblePropertyValues(serializationContext, element, reader);
+			base.ReadElements(serializationContext, element, reader);
+		}
 		#region ResolveReferences method overrides
 
 		private void ConstructDerivedClassesLookupTable(global::Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, global::Microsoft.VisualStudio.Modeling.DomainDataDirectory domainDataDirectory)
