@@ -130,6 +130,12 @@ namespace dorbevo.Modelling.ActivityDiagram
             if (values != null) { (element as IExtensiblePropertiesObject).SetExtensiblePropertyInstanceValues(values); }
             #endregion
         }
+
+		protected override void ReadElements(SerializationContext serializationContext, ModelElement element, XmlReader reader)
+		{
+			ReadExtensiblePropertyValues(serializationContext, element, reader);
+			base.ReadElements(serializationContext, element, reader);
+		}
 		#endregion
 		#region Deserialization Methods
 		
