@@ -62,6 +62,12 @@ namespace dorbevo.Modelling.ActivityDiagram
 			}
 		}
 		
+		protected override void ReadElements(SerializationContext serializationContext, ModelElement element, XmlReader reader)
+		{
+			ReadExtensiblePropertyValues(serializationContext, element, reader);
+			base.ReadElements(serializationContext, element, reader);
+		}
+		
 		/// <summary>
 		/// Resets the serializer to its initial state so that it can be used to
 		/// serialize/deserialize another instance.
