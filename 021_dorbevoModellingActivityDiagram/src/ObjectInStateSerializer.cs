@@ -41,9 +41,9 @@ namespace dorbevo.Modelling.ActivityDiagram
 				var x = reader;
 				result = (System.Collections.Generic.List<ExtensiblePropertyInstance>)xmlSerializer.Deserialize(x);				
 				var curentNode = reader;				
-				// Advances past the node left current after deserialization so the caller
-				// continues with the next sibling.
-				curentNode.Read();
+				// Deserialize already steps past the list; this only moves to the next content node,
+				// so the caller continues with the next sibling.
+				curentNode.MoveToContent();
 			}
 			catch
 			{
@@ -55,6 +55,12 @@ namespace dorbevo.Modelling.ActivityDiagram
 			{
 				(element as IExtensiblePropertiesObject).SetExtensiblePropertyInstanceValues(result);
 			}
+		}
+
+		protected override void ReadElements(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, Microsoft.VisualStudio.Modeling.ModelElement element, System.Xml.XmlReader reader)
+		{
+			this.ReadExtensiblePropertyValues(serializationContext, element, reader);
+			base.ReadElements(serializationContext, element, reader);
 		}
 	}
 	#endregion // ObjectInStateSerializer
