@@ -94,6 +94,33 @@ namespace dorbevo.Tests.Activity
 		}
 
 		[Fact]
+		public void ExtensiblePropertyValuesOfTheGraphAnActorAndATaskComeBackWhenASavedDiagramIsReopened()
+		{
+			string file = NewFile("values.taact");
+			Host host = Build(file);
+			Store store = ((ModelingDocData)host.DocData).Store;
+			using (Transaction t = store.TransactionManager.BeginTransaction("Values"))
+			{
+				FlowGraph graph = store.ElementDirectory.FindElements<FlowGraph>().Single();
+				Actor actor = store.ElementDirectory.FindElements<Actor>().Single(a => a.Name == "Actor1");
+				Task task = store.ElementDirectory.FindElements<Task>().Single(e => e.Name == "Task1");
+				graph.EnsureExtensiblePropertyDefined("Cost", typeof(int), 0);
+				actor.EnsureExtensiblePropertyDefined("Cost", typeof(int), 0);
+				((IExtensiblePropertiesObject)graph).SetValue(graph, "Cost", 7);
+				((IExtensiblePropertiesObject)actor).SetValue(actor, "Cost", 5);
+				((IExtensiblePropertiesObject)task).SetValue(task, "Owner", "Ann");
+				t.Commit();
+			}
+			Run(host, "save");
+
+			Store reopened = ((ModelingDocData)Open(file).DocData).Store;
+
+			Assert.Equal(7, reopened.ElementDirectory.FindElements<FlowGraph>().Single().GetExtensiblePropertyValue("Cost"));
+			Assert.Equal(5, reopened.ElementDirectory.FindElements<Actor>().Single(a => a.Name == "Actor1").GetExtensiblePropertyValue("Cost"));
+			Assert.Equal("Ann", reopened.ElementDirectory.FindElements<Task>().Single(e => e.Name == "Task1").GetExtensiblePropertyValue("Owner"));
+		}
+
+		[Fact]
 		public void ValidateAllReportsTwoTasksOfOneNameInALaneAndNothingOnACleanModel()
 		{
 			Host host = Build(NewFile("valid.taact"));
