@@ -111,6 +111,14 @@ namespace dratenix.Dsl
 		}
 
 		/// <summary>
+		/// Reads the element with its extensible property list, which Write puts before the child elements.
+		/// </summary>
+		public override void Read(SerializationContext serializationContext, ModelElement element, XmlReader reader)
+		{
+			ReadWithExtensiblePropertyValues(serializationContext, element, reader, ReadExtensiblePropertyValues);
+		}
+
+		/// <summary>
 		/// Gets Xml name of Method element.
 		/// </summary>
 		public override string XmlTagName
