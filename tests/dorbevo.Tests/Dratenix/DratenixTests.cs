@@ -154,6 +154,30 @@ namespace dorbevo.Tests.Dratenix
 		}
 
 		[Fact]
+		public void ReopensTheExtensiblePropertyValuesItSaved()
+		{
+			string file = Path.Combine(NewFolder(), "Shop.dratenix");
+			PersistentObjectModel model = Load(Path.Combine(Data, "Shop.dratenix"), new SerializationResult());
+			PersistentObject order = model.PersistentObjects.Single(o => o.Name == "Order");
+			using (Transaction t = model.Store.TransactionManager.BeginTransaction("Set values"))
+			{
+				// No stereotypes: the default ones take their names from the hidden string table.
+				model.DefinedStereoTypesAsList = new System.Collections.Generic.List<StereoType>();
+				((IExtensiblePropertiesObject)model).SetValue(model, "Owner", "Ann");
+				((IExtensiblePropertiesObject)order.Properties[0]).SetValue(null, "Column", "NUM");
+				((IExtensiblePropertiesObject)order.Methods[0]).SetValue(null, "Kind", "Sum");
+				t.Commit();
+			}
+			dratenixSerializationHelper.Instance.SaveModel(new SerializationResult(), model, file);
+
+			model = Load(file, new SerializationResult());
+			order = model.PersistentObjects.Single(o => o.Name == "Order");
+
+			Assert.Equal(new object[] { "Ann", "NUM", "Sum" }, new[] { ((IExtensiblePropertiesObject)model).GetValue(null, "Owner", null),
+				((IExtensiblePropertiesObject)order.Properties[0]).GetValue(null, "Column", null), ((IExtensiblePropertiesObject)order.Methods[0]).GetValue(null, "Kind", null) });
+		}
+
+		[Fact]
 		public void SavingStopsAtTheHiddenStringTable()
 		{
 			string folder = NewFolder();
