@@ -756,13 +756,8 @@ namespace dratenix.Dsl
 				return string.Format(CultureInfo.CurrentCulture, "/{0}", baseName);
 			}
 
-			// Here the parent's name is counted as fully qualified and is joined to baseName with
-			// a separator; for example, "/Model" and "Order" give "/Model/Order".
-			if (SimpleMonikerResolver.IsFullyQualified(containingTagName))
-			{
-				return string.Format(CultureInfo.CurrentCulture, "{0}/{1}", containingTagName, baseName);
-			}
-
+			// The parent's name, fully qualified or not, is joined to baseName with a separator;
+			// for example, "/Model" and "Order" give "/Model/Order".
 			return string.Format(CultureInfo.CurrentCulture, "{0}/{1}", containingTagName, baseName);
 		}
 
