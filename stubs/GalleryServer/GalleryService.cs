@@ -1,6 +1,6 @@
 // Stand-in for the template gallery's server (the WCF service behind IGalleryManager), which is not
 // part of the project: users, templates, categories and files are kept in memory, one object per Id,
-// with both ends of each relation paired as 011's EF model pairs them.
+// with both ends of each relation paired as dorbevo.TemplateGallery's EF model pairs them.
 using System;
 using System.Collections.Generic;
 using System.Linq;

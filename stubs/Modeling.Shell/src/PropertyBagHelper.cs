@@ -1,5 +1,5 @@
 // Stands in for the DSL Tools runtime's PropertyBagHelper: keeps the composition service a doc data hands to its store
-// in the store's property bag (added for the Activity designer, 018 ActivityDocDataBase.CreateStore).
+// in the store's property bag (added for the Activity designer's ActivityDocDataBase.CreateStore in dorbevo.Modelling.ActivityDiagram.DslPackage).
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 
