@@ -88,7 +88,7 @@ namespace GalleryCache
             //gets list of templates that have been deleted on the server
             //and removes the data from the model and deletes the binary data
             //associated with them
-            var deleted = GalleryManagerService.Instance.Client.GetDeletions(Model.Users.SelectMany(u => u.Templates.Select(t => (Guid)t.Id)).ToList());
+            var deleted = GalleryManagerService.Instance.Client.GetDeletions(Model.Users.SelectMany(u => u.Templates.Select(t => t.Id)).ToList());
             // Deletion runs after ZipCache was cleared, so no unpacked bytes of a removed template
             // stay in memory.
             ObjectModelHelper.DeleteTemplates(Model, StorageFolder, deleted);
@@ -206,14 +206,14 @@ namespace GalleryCache
             if (zippedData == null || zippedData.Data.Length == 0) return;
 
             //store zipped version to disk
-            var id = (Guid)zippedData.Id;
+            var id = zippedData.Id;
             var file = StorageFolder + id.ToString("N") + ".bin";
             // Writes into StorageFolder without creating it; SaveDataModel is the place that
             // creates the folder.
             File.WriteAllBytes(file, zippedData.Data);
 
             // store uncompressed data in memory for faster access
-            ZipCache[(Guid)zippedData.Id] = CompressionUtils.Unzip(zippedData.Data);
+            ZipCache[zippedData.Id] = CompressionUtils.Unzip(zippedData.Data);
         }
     }
 }
