@@ -134,14 +134,14 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
                 #region Categories 
 
                 //go trough this users categories with duplicate ids
-                foreach (var categoryId in user.CreatedCategories.GroupBy(c => c.Id).Where(c => c.Count() > 1))
+                foreach (var categoryGroup in user.CreatedCategories.GroupBy(c => c.Id).Where(c => c.Count() > 1))
                 {
                     // The first occurrence is kept; every later category with the same Id hands
                     // its templates and subcategories to it and is then dropped.
-                    Category firstCategory = categoryId.First();
+                    Category firstCategory = categoryGroup.First();
 
                     //see all but first dupe category
-                    foreach (var item in categoryId.Skip(1))
+                    foreach (var item in categoryGroup.Skip(1))
                     {
                         //some categories might not have templates but sub categories!
                         if (item.Templates != null)
@@ -206,18 +206,18 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
                 //We are now going trough all the templates in the current user with dupe ids
 
                 //Working with a set of templates that share the same template id
-                foreach (var templateId in user.Templates.GroupBy(c => c.Id).Where(c => c.Count() > 1))
+                foreach (var templateGroup in user.Templates.GroupBy(c => c.Id).Where(c => c.Count() > 1))
                 {
                     // The copy from the merged model is kept, so an edited template's new version
                     // wins; throws if no duplicate came from it.
-                    Template firstTemplate = templateId.First(tt => allmergedtemplates.Contains(tt));
+                    Template firstTemplate = templateGroup.First(t => allmergedtemplates.Contains(t));
 
                     // Relations of the kept template are pointed at whichever template with the
                     // same Id is found first across all users.
                     foreach (Template subTemplate in firstTemplate.Includes.ToList())
                     {
                         //handle sub templates
-                        Template subTemplateNew = baseModel.Users.SelectMany(usertt => usertt.Templates).FirstOrDefault(templateists => templateists.Id == subTemplate.Id);
+                        Template subTemplateNew = baseModel.Users.SelectMany(u => u.Templates).FirstOrDefault(t => t.Id == subTemplate.Id);
 
                         if (subTemplateNew != null)
                         {
@@ -230,7 +230,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
                     //handle used by
                     foreach (Template usedBy in firstTemplate.UsedBy.ToList())
                     {
-                        Template usedByNew = baseModel.Users.SelectMany(usertt => usertt.Templates).FirstOrDefault(templateists => templateists.Id == usedBy.Id);
+                        Template usedByNew = baseModel.Users.SelectMany(u => u.Templates).FirstOrDefault(t => t.Id == usedBy.Id);
 
                         if (usedByNew != null)
                         {
@@ -240,7 +240,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
                         }
                     }
 
-                    foreach (var dupeTemplate in templateId)
+                    foreach (var dupeTemplate in templateGroup)
                     {
                         if (firstTemplate != dupeTemplate)
                         {
