@@ -5,9 +5,9 @@ namespace GalleryCache
 	/// </summary>
 	internal static class StringResources
 	{
-		internal readonly static string FirstString = Resources.ResourceStrings.GetString(203);
-		internal readonly static string SecondString = Resources.ResourceStrings.GetString(260);
-		internal readonly static string ThirdString = Resources.ResourceStrings.GetString(269);
-		internal readonly static string FourthString = Resources.ResourceStrings.GetString(282);
+		internal readonly static string SettingsKeyPath = Resources.ResourceStrings.GetString(203);
+		internal readonly static string UserIdValueName = Resources.ResourceStrings.GetString(260);
+		internal readonly static string LoginValueName = Resources.ResourceStrings.GetString(269);
+		internal readonly static string PasswordEncryptedValueName = Resources.ResourceStrings.GetString(282);
 	}
 }

@@ -16,11 +16,11 @@ public class UserInformation
     /// </summary>
     protected UserInformation()
     {
-        _registryKey = Registry.CurrentUser.OpenSubKey(StringResources.FirstString, true);
+        _registryKey = Registry.CurrentUser.OpenSubKey(StringResources.SettingsKeyPath, true);
 
         if (_registryKey == null)
         {
-            _registryKey = Registry.CurrentUser.CreateSubKey(StringResources.FirstString);
+            _registryKey = Registry.CurrentUser.CreateSubKey(StringResources.SettingsKeyPath);
         }
     }
 
@@ -34,36 +34,36 @@ public class UserInformation
 
     internal string UserId
     {
-        get => _registryKey.GetValue(StringResources.SecondString, ResourceStrings.GetString(531))
+        get => _registryKey.GetValue(StringResources.UserIdValueName, ResourceStrings.GetString(531))
             as string;
         set
         {
             // Empty or whitespace removes the value; deleting a missing value is allowed and does
             // nothing.
-            if (string.IsNullOrWhiteSpace(value)) _registryKey.DeleteValue(StringResources.SecondString, false);
-            else _registryKey.SetValue(StringResources.SecondString, value, RegistryValueKind.String);
+            if (string.IsNullOrWhiteSpace(value)) _registryKey.DeleteValue(StringResources.UserIdValueName, false);
+            else _registryKey.SetValue(StringResources.UserIdValueName, value, RegistryValueKind.String);
         }
     }
 
     internal string Login
     {
-        get => _registryKey.GetValue(StringResources.ThirdString, ResourceStrings.GetString(531))
+        get => _registryKey.GetValue(StringResources.LoginValueName, ResourceStrings.GetString(531))
             as string;
         set
         {
-            if (string.IsNullOrWhiteSpace(value)) _registryKey.DeleteValue(StringResources.ThirdString, false);
-            else _registryKey.SetValue(StringResources.ThirdString, value, RegistryValueKind.String);
+            if (string.IsNullOrWhiteSpace(value)) _registryKey.DeleteValue(StringResources.LoginValueName, false);
+            else _registryKey.SetValue(StringResources.LoginValueName, value, RegistryValueKind.String);
         }
     }
 
     internal string PasswordEncrypted
     {
-        get => _registryKey.GetValue(StringResources.FourthString,
+        get => _registryKey.GetValue(StringResources.PasswordEncryptedValueName,
             ResourceStrings.GetString(531)) as string;
         set
         {
-            if (string.IsNullOrWhiteSpace(value)) _registryKey.DeleteValue(StringResources.FourthString, false);
-            else _registryKey.SetValue(StringResources.FourthString, value, RegistryValueKind.String);
+            if (string.IsNullOrWhiteSpace(value)) _registryKey.DeleteValue(StringResources.PasswordEncryptedValueName, false);
+            else _registryKey.SetValue(StringResources.PasswordEncryptedValueName, value, RegistryValueKind.String);
         }
     }
 
