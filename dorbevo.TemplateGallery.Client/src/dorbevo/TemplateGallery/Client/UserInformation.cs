@@ -80,9 +80,7 @@ public class UserInformation
         }
         set
         {
-            string pwdPlain = value;
-            string pwdEncr = EncryptPassword(pwdPlain);
-            PasswordEncrypted = pwdEncr;
+            PasswordEncrypted = EncryptPassword(value);
         }
     }
 
