@@ -4,14 +4,14 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 
     using System;
     using System.Data.Entity.ModelConfiguration.Conventions;
-    using b = System.Data.Entity;
+    using System.Data.Entity;
 
     #endregion Using Directives
 
     /// <summary>
     /// There are no comments for GalleryContext in the schema.
     /// </summary>
-    public class GalleryContext : b.DbContext
+    public class GalleryContext : DbContext
     {
         /// <summary>
         /// Stays null when the default constructor is used; only read when the model is first
@@ -23,16 +23,16 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
         /// The DbContext base fills these sets through the public virtual setters when the context
         /// is created.
         /// </summary>
-        private b.DbSet<Gallery> Gallerys1;
-        private b.DbSet<Template> Templates1;
-        private b.DbSet<User> Users1;
-        private b.DbSet<Category> Categorys1;
-        private b.DbSet<File> Files1;
-        private b.DbSet<Rating> Ratings1;
-        private b.DbSet<Comment> Comments1;
-        private b.DbSet<ZippedData> ZippedDatas1;
+        private DbSet<Gallery> Gallerys1;
+        private DbSet<Template> Templates1;
+        private DbSet<User> Users1;
+        private DbSet<Category> Categorys1;
+        private DbSet<File> Files1;
+        private DbSet<Rating> Ratings1;
+        private DbSet<Comment> Comments1;
+        private DbSet<ZippedData> ZippedDatas1;
 
-        protected override void OnModelCreating(b.DbModelBuilder modelBuilder)
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             string dbSetInitializerConnection = _connectionStringName;
 
@@ -41,9 +41,9 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
             // constructor the connection name is null here, and the migrator then targets the
             // default connection rather than this instance's database.
             var dbSetInitializer = dbSetInitializerConnection == null
-                ? new b.MigrateDatabaseToLatestVersion<GalleryContext, Migrations.Configuration>()
-                : new b.MigrateDatabaseToLatestVersion<GalleryContext, Migrations.Configuration>(dbSetInitializerConnection);
-            b.Database.SetInitializer(dbSetInitializer);
+                ? new MigrateDatabaseToLatestVersion<GalleryContext, Migrations.Configuration>()
+                : new MigrateDatabaseToLatestVersion<GalleryContext, Migrations.Configuration>(dbSetInitializerConnection);
+            Database.SetInitializer(dbSetInitializer);
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 	    /// <summary>
 	    /// There are no comments for Gallerys in the schema.
 	    /// </summary>
-        public virtual b.DbSet<Gallery> Gallerys
+        public virtual DbSet<Gallery> Gallerys
         {
             get
             {
@@ -101,7 +101,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 	    /// <summary>
 	    /// There are no comments for Templates in the schema.
 	    /// </summary>
-        public virtual b.DbSet<Template> Templates
+        public virtual DbSet<Template> Templates
         {
             get
             {
@@ -115,7 +115,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 	    /// <summary>
 	    /// There are no comments for Users in the schema.
 	    /// </summary>
-        public virtual b.DbSet<User> Users
+        public virtual DbSet<User> Users
         {
             get
             {
@@ -129,7 +129,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 	    /// <summary>
 	    /// There are no comments for Categorys in the schema.
 	    /// </summary>
-        public virtual b.DbSet<Category> Categorys
+        public virtual DbSet<Category> Categorys
         {
             get
             {
@@ -143,7 +143,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 	    /// <summary>
 	    /// There are no comments for Files in the schema.
 	    /// </summary>
-        public virtual b.DbSet<File> Files
+        public virtual DbSet<File> Files
         {
             get
             {
@@ -157,7 +157,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 	    /// <summary>
 	    /// There are no comments for Ratings in the schema.
 	    /// </summary>
-        public virtual b.DbSet<Rating> Ratings
+        public virtual DbSet<Rating> Ratings
         {
             get
             {
@@ -171,7 +171,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 	    /// <summary>
 	    /// There are no comments for Comments in the schema.
 	    /// </summary>
-        public virtual b.DbSet<Comment> Comments
+        public virtual DbSet<Comment> Comments
         {
             get
             {
@@ -185,7 +185,7 @@ namespace dorbevo.TemplateGallery.ObjectModel.EF
 	    /// <summary>
 	    /// There are no comments for ZippedDatas in the schema.
 	    /// </summary>
-        public virtual b.DbSet<ZippedData> ZippedDatas
+        public virtual DbSet<ZippedData> ZippedDatas
         {
             get
             {
