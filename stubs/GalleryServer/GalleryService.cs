@@ -50,7 +50,7 @@ namespace GalleryServer
             template.Author.Templates.Remove(template);
             template.Category.Templates.Remove(template);
             foreach (var include in template.Includes) include.UsedBy.Remove(template);
-            foreach (var user in template.UsedBy) user.Includes.Remove(template);
+            foreach (var usingTemplate in template.UsedBy) usingTemplate.Includes.Remove(template);
         }
 
         // The stored category of a sent one, stored with its parents on first sight and paired with them.
@@ -97,7 +97,7 @@ namespace GalleryServer
                 if (templates.TryGetValue(template.Id, out old))
                 {
                     Unlink(old.Item1);
-                    foreach (var user in old.Item1.UsedBy) { user.Includes.Add(template); template.UsedBy.Add(user); }
+                    foreach (var usingTemplate in old.Item1.UsedBy) { usingTemplate.Includes.Add(template); template.UsedBy.Add(usingTemplate); }
                 }
                 template.Author = users[template.Author.Login];
                 template.Author.Templates.Add(template);
