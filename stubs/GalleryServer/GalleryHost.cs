@@ -28,7 +28,7 @@ namespace GalleryServer
             // CyclicReferencesAware attribute, so the stand-in adds the one and applies the other itself.
             foreach (var operation in endpoint.Contract.Operations)
                 operation.Behaviors.Add(new DataContractSerializerOperationBehavior(operation));
-            ((IContractBehavior)new CyclicReferencesAwareContractBehavior(true)).ApplyDispatchBehavior(endpoint.Contract, endpoint, null);
+            new CyclicReferencesAwareContractBehavior(true).ApplyDispatchBehavior(endpoint.Contract, endpoint, null);
             host.Open();
         }
 
