@@ -11,7 +11,7 @@ namespace Controls
         /// <summary>
         /// The gallery's documents take the template language from their whole text on each edit.
         /// </summary>
-        private void bgi(object sender, TextSnapshotChangedEventArgs e)
+        private void OnDocumentTextChanged(object sender, TextSnapshotChangedEventArgs e)
         {
             SyntaxLanguages.AssignLanguage((ICodeDocument)sender, e.NewSnapshot.Text, false, true);
         }
@@ -20,10 +20,10 @@ namespace Controls
         /// A document the gallery creates gets its mirror document and follows its text like the
         /// gallery's own document.
         /// </summary>
-        private void bgh(IEditorDocument document)
+        private void OnNewDocumentCreated(IEditorDocument document)
         {
             document.Properties[StringResolver.ResolveString(56)] = new CodeDocument();
-            document.TextChanged += bgi;
+            document.TextChanged += OnDocumentTextChanged;
         }
     }
 }

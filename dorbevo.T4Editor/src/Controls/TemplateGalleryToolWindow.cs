@@ -34,8 +34,8 @@ namespace Controls
             this.Content = galleryView = new ucMainView();
             ((ICodeDocument)galleryView.Document).Properties[StringResolver.ResolveString(56)] = new CodeDocument();
 
-            ((ITextDocument)galleryView.Document).TextChanged += new EventHandler<TextSnapshotChangedEventArgs>(bgi);
-            galleryView.NewDocumentCreated += new Action<IEditorDocument>(bgh);
+            ((ITextDocument)galleryView.Document).TextChanged += new EventHandler<TextSnapshotChangedEventArgs>(OnDocumentTextChanged);
+            galleryView.NewDocumentCreated += new Action<IEditorDocument>(OnNewDocumentCreated);
             galleryView.ConsumeTemplateHandler += new Action<List<Tuple<string, string>>>(OnConsumeTemplate);
 
         }
