@@ -12,7 +12,7 @@ namespace T4Editor
         /// Keeps the project's build macros (name to value) in the document's properties, so
         /// include paths can name them; a file outside a project gets none.
         /// </summary>
-        private static void gc(ICodeDocument codeDocument)
+        private static void StoreBuildMacros(ICodeDocument codeDocument)
         {
             var buildMacros = new Dictionary<string, string>();
             IVsBuildMacroInfo macroInfo = GetBuildMacroInfo(codeDocument);

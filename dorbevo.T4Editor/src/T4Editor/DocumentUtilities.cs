@@ -264,7 +264,7 @@ namespace T4Editor
             text = text2;
 
             codeDocument.FileName = textBuffer.Properties.GetProperty<ITextDocument>(typeof(ITextDocument)).FilePath;
-            gc( codeDocument );
+            StoreBuildMacros( codeDocument );
 
             // The mirror's name is derived from the main file's name, so it follows renames on
             // every edit.
