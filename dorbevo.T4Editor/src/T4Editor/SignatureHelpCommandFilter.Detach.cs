@@ -8,10 +8,10 @@ namespace T4Editor
         /// The view closed or left the template content type: the filter leaves the command chain
         /// and lets go of the view.
         /// </summary>
-        private void vs(object sender, EventArgs e)
+        private void Detach(object sender, EventArgs e)
         {
             viewAdapter.RemoveCommandFilter(this);
-            view.Closed -= vs;
+            view.Closed -= Detach;
             view.TextBuffer.ContentTypeChanged -= OnContentTypeChanged;
             view.Properties.RemoveProperty(typeof(SignatureHelpCommandFilter));
         }

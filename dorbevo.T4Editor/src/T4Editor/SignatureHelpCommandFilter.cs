@@ -29,7 +29,7 @@ namespace T4Editor
 
             // Subscribe before joining the command chain so the handlers are in place once
             // commands start arriving.
-            view.Closed += vs;
+            view.Closed += Detach;
             view.TextBuffer.ContentTypeChanged += OnContentTypeChanged;
 
             // Joins the view's command chain last, after every field is set; nextCommandTarget
@@ -42,7 +42,7 @@ namespace T4Editor
         {
             // Check the new content type. Disconnect view if ejected from type.
             if (e.AfterContentType != null && e.AfterContentType.TypeName != Support.StringResolver.ResolveString(1596))
-                vs(this, EventArgs.Empty);
+                Detach(this, EventArgs.Empty);
         }
 
         public int Exec(ref Guid pguidCmdGroup, uint nCmdID, uint nCmdexecopt, IntPtr pvaIn, IntPtr pvaOut)
