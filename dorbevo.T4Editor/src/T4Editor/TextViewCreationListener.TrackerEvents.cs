@@ -10,20 +10,20 @@ namespace T4Editor
         /// <summary>
         /// The editor options changed: they are applied to the view again.
         /// </summary>
-        private void gn()
+        private void OnOptionsChanged()
         {
-            gp();
+            ApplyLineNumberOption();
         }
 
         /// <summary>
         /// The view closed: the tracker lets go of the view and the package.
         /// </summary>
-        private void go(object sender, EventArgs e)
+        private void OnViewClosed(object sender, EventArgs e)
         {
-            wpfTextView.Closed -= go;
+            wpfTextView.Closed -= OnViewClosed;
             if (optionsChangedAttached)
             {
-                EditorPackage.Instance.OptionsChanged -= gn;
+                EditorPackage.Instance.OptionsChanged -= OnOptionsChanged;
                 optionsChangedAttached = false;
             }
         }
@@ -31,7 +31,7 @@ namespace T4Editor
         /// <summary>
         /// Shows the line number margin when the editor options ask for line numbers.
         /// </summary>
-        private void gp()
+        private void ApplyLineNumberOption()
         {
             var showLineNumbers = EditorPackage.Dte.get_Properties(StringResolver.ResolveString(501), StringResolver.ResolveString(526)).Item(nameof(T4EditorOptionPage.ShowLineNumbers)).Value;
             if ((bool)showLineNumbers)

@@ -47,16 +47,16 @@ namespace T4Editor
         {
             wpfTextView = textView;
             // Listens for the view closing so the tracker can release its subscriptions.
-            wpfTextView.Closed += new EventHandler( go );
+            wpfTextView.Closed += new EventHandler( OnViewClosed );
 
             // The package may not be loaded yet, in which case option changes are not tracked. The
             // flag records whether there is a handler to unhook later.
             if (EditorPackage.Instance != null)
             {
-                EditorPackage.Instance.OptionsChanged += new Action(gn);
+                EditorPackage.Instance.OptionsChanged += new Action(OnOptionsChanged);
                 optionsChangedAttached = true;
             }
-            gp();
+            ApplyLineNumberOption();
         }
     }
 }
