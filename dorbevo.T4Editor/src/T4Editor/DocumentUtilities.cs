@@ -156,11 +156,11 @@ namespace T4Editor
 	        return null;
         }
 
-        internal static ICodeDocument FindDocumentForSnapshot(ITextSnapshot textiNnTBuffer)
+        internal static ICodeDocument FindDocumentForSnapshot(ITextSnapshot snapshot)
         {
-            while (textiNnTBuffer != null)
+            while (snapshot != null)
 	        {
-	        	ITextBuffer tb = textiNnTBuffer.TextBuffer;
+	        	ITextBuffer tb = snapshot.TextBuffer;
 		        return DocumentUtilities.FindDocumentForBuffer(tb);
 	        }
 
@@ -171,10 +171,10 @@ namespace T4Editor
 	    /// Resolves to the mirror, not the buffer's own document. It returns null if the buffer was
 	    /// never attached.
 	    /// </summary>
-	    internal static ICodeDocument ResolveDocumentForBuffer(ITextBuffer texteditorTextSnapshot)
+	    internal static ICodeDocument ResolveDocumentForBuffer(ITextBuffer textBuffer)
 	    {
-	        T4TaggerProvider.GetOrCreateTagger(texteditorTextSnapshot);
-	        return FindLinkedDocument(FindDocumentForBuffer(texteditorTextSnapshot));
+	        T4TaggerProvider.GetOrCreateTagger(textBuffer);
+	        return FindLinkedDocument(FindDocumentForBuffer(textBuffer));
 	    }
 
         internal static ICodeDocument ResolveDocumentForSnapshot(ITextSnapshot snapshot)
@@ -195,17 +195,17 @@ namespace T4Editor
                 int lineNumber = location.GetContainingLine().LineNumber;
                 int columnNumber = location.Position - location.GetContainingLine().Start;
 
-                ICodeDocument icodedocuemnt = ResolveDocumentForSnapshot(location.Snapshot);
-                QuaneniaSoftware.Text.ITextSnapshot textSnapShot = icodedocuemnt.CurrentSnapshot;
+                ICodeDocument codeDocument = ResolveDocumentForSnapshot(location.Snapshot);
+                QuaneniaSoftware.Text.ITextSnapshot textSnapShot = codeDocument.CurrentSnapshot;
 
                 // Line indices shift down by the header the mirror carries. For example, line 3
                 // with a 2-line header maps to mirror line 5, and the call gives up once that
                 // passes the mirror's line count.
-                if (lineNumber + icodedocuemnt.HeaderTextLines > textSnapShot.Lines.Count)
+                if (lineNumber + codeDocument.HeaderTextLines > textSnapShot.Lines.Count)
                 {
                     return null;
                 }
-                var currentOffset = textSnapShot.PositionToOffset(new TextPosition(lineNumber + icodedocuemnt.HeaderTextLines, columnNumber + (lineNumber == 0 ? icodedocuemnt.HeaderTextColumns : 0)));
+                var currentOffset = textSnapShot.PositionToOffset(new TextPosition(lineNumber + codeDocument.HeaderTextLines, columnNumber + (lineNumber == 0 ? codeDocument.HeaderTextColumns : 0)));
                 return new TextSnapshotOffset(textSnapShot, currentOffset);
             }
             catch
