@@ -160,8 +160,7 @@ namespace T4Editor
         {
             while (snapshot != null)
 	        {
-	        	ITextBuffer tb = snapshot.TextBuffer;
-		        return DocumentUtilities.FindDocumentForBuffer(tb);
+		        return DocumentUtilities.FindDocumentForBuffer(snapshot.TextBuffer);
 	        }
 
 	        return null;
@@ -179,8 +178,7 @@ namespace T4Editor
 
         internal static ICodeDocument ResolveDocumentForSnapshot(ITextSnapshot snapshot)
         {
-	        ITextBuffer tb = snapshot.TextBuffer;
-	        return ResolveDocumentForBuffer(tb);
+	        return ResolveDocumentForBuffer(snapshot.TextBuffer);
         }
 
         /// <summary>
@@ -259,9 +257,7 @@ namespace T4Editor
 
             string text;
             ITextSnapshot currentSnapshot = textBuffer.CurrentSnapshot;
-            ITextSnapshot snapShot =  currentSnapshot;
-            string text2 = snapShot.GetText();
-            text = text2;
+            text = currentSnapshot.GetText();
 
             codeDocument.FileName = textBuffer.Properties.GetProperty<ITextDocument>(typeof(ITextDocument)).FilePath;
             StoreBuildMacros( codeDocument );
@@ -278,7 +274,7 @@ namespace T4Editor
 
             // Records which editor snapshot version the parsed text matches, so offsets can later
             // be tied to the right editor version.
-            var codeSnapShotExtention = ((codeDocument.CurrentSnapshot as TextSnapshot).AccordingVSSnapShotVersion = currentSnapshot.Version.VersionNumber);
+            (codeDocument.CurrentSnapshot as TextSnapshot).AccordingVSSnapShotVersion = currentSnapshot.Version.VersionNumber;
 
             #endregion
         }
