@@ -77,19 +77,18 @@ namespace dorbevo.DebugHelper {
         /// service that is found is first set up for the IDE's active document.
         /// </summary>
         public static IDorbevoService GetIDorbevoService(int processId) {
-            var vsSTP = GetVSIDEFromProcessId(processId);
-            if (vsSTP != null) {
-                Microsoft.VisualStudio.Shell.ServiceProvider sp = new Microsoft.VisualStudio.Shell.ServiceProvider(vsSTP as Microsoft.VisualStudio.OLE.Interop.IServiceProvider);
+            var dte = GetVSIDEFromProcessId(processId);
+            if (dte != null) {
+                Microsoft.VisualStudio.Shell.ServiceProvider sp = new Microsoft.VisualStudio.Shell.ServiceProvider(dte as Microsoft.VisualStudio.OLE.Interop.IServiceProvider);
                 if (sp != null) {
                     // The message filter is registered before the cross-process service calls
                     // begin.
                     MessageFilter.Register();
-                    var o = sp.GetService(typeof(IDorbevoService));
-                    var t = o as IDorbevoService;
-                    if (t != null) {
-                        t.InitializeForActiveDocument(vsSTP);
+                    var service = sp.GetService(typeof(IDorbevoService)) as IDorbevoService;
+                    if (service != null) {
+                        service.InitializeForActiveDocument(dte);
                     }
-                    return t;
+                    return service;
                 }
             }
             return null;
