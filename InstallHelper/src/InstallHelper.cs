@@ -86,12 +86,12 @@ public class InstallHelper
                         {
                             // Returns null when InstallDir is missing, so ToString throws; the
                             // enclosing catch then skips every deletion.
-                            string v = RK.GetValue("InstallDir").ToString();
+                            string installDir = RK.GetValue("InstallDir").ToString();
                             // Each folder search is wrapped in its own try, so each search fails alone.
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\CSharp"), "dorbevo T4 Editor", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\CSharp"), "dorbevo T4 Editor", SearchOption.AllDirectories))
                                 {
                                     // Deletes recursively. With AllDirectories, a matching folder may
                                     // lie inside one already deleted, so a later Delete can throw and
@@ -103,7 +103,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\VisualBasic"), "dorbevo T4 Editor", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\VisualBasic"), "dorbevo T4 Editor", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
@@ -112,7 +112,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\Test"), "dorbevo T4 Editor", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\Test"), "dorbevo T4 Editor", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
@@ -121,7 +121,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\Web"), "dorbevo T4 Editor", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\Web"), "dorbevo T4 Editor", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
@@ -130,7 +130,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\VisualC"), "dorbevo T4 Editor", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\VisualC"), "dorbevo T4 Editor", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
@@ -139,7 +139,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\CSharp"), "dorbevo modeling tools", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\CSharp"), "dorbevo modeling tools", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
@@ -148,7 +148,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\VisualBasic"), "dorbevo modeling tools", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\VisualBasic"), "dorbevo modeling tools", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
@@ -157,7 +157,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\Test"), "dorbevo modeling tools", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\Test"), "dorbevo modeling tools", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
@@ -166,7 +166,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\Web"), "dorbevo modeling tools", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\Web"), "dorbevo modeling tools", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
@@ -175,7 +175,7 @@ public class InstallHelper
                             try
                             {
                                 foreach (string temps in
-     Directory.GetDirectories(Path.Combine(v, @"ItemTemplates\VisualC"), "dorbevo modeling tools", SearchOption.AllDirectories))
+     Directory.GetDirectories(Path.Combine(installDir, @"ItemTemplates\VisualC"), "dorbevo modeling tools", SearchOption.AllDirectories))
                                 {
                                     Directory.Delete(temps, true);
                                 }
