@@ -127,7 +127,7 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
             if (!LicenseChecker.IsLicensed())
                 return;
 
-            if (guid == VSConstants.VSStd2K.ToString(StringResolver.ResolveString(99930)).ToUpper() && id == 1117)
+            if (guid == VSConstants.VSStd2K.ToString(StringResolver.ResolveString(99930)).ToUpper() && id == (int)VSConstants.VSStd2KCmdID.RUNCUSTOMTOOL)
             {
                 DTE2 dte2 = (DTE2)Dte;
                 // Each selected item whose name has one of the template extensions has its
