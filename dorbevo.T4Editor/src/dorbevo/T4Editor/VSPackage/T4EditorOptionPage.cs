@@ -374,8 +374,7 @@ namespace dorbevo.T4Editor.VSPackage
                     fontAndColorStorage.GetItem(StringResolver.ResolveString(101996), array);
                     // Win32 COLORREF order is 0x00BBGGRR; for example RGB(234, 240, 244) becomes
                     // 0x00F4F0EA.
-                    int num = ColorTranslator.ToWin32(value);
-                    array[0].crBackground = (uint)num;
+                    array[0].crBackground = (uint)ColorTranslator.ToWin32(value);
                     fontAndColorStorage.SetItem(StringResolver.ResolveString(101996), array);
                     // An exception before this line skips CloseCategory and leaves the category
                     // open.
