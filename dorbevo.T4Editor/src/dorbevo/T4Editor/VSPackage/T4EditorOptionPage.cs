@@ -289,8 +289,7 @@ namespace dorbevo.T4Editor.VSPackage
         protected override void OnActivate(CancelEventArgs e)
         {
             base.OnActivate(e);
-            Color t4BackgroundColor = TranslatedT4BackgroundColor;
-            T4BackgroundColor = t4BackgroundColor;
+            T4BackgroundColor = TranslatedT4BackgroundColor;
         }
 
         protected override void OnApply(PageApplyEventArgs e)
@@ -298,8 +297,7 @@ namespace dorbevo.T4Editor.VSPackage
             // The base saves the settings first; only then is the colour pushed to the host and
             // listeners told the options changed.
             base.OnApply(e);
-            Color t4BackgroundColor = T4BackgroundColor;
-            TranslatedT4BackgroundColor = t4BackgroundColor;
+            TranslatedT4BackgroundColor = T4BackgroundColor;
             // Fired after the colour is written, so handlers read the new background.
             EditorPackage.RaiseOptionsChanged();
         }
