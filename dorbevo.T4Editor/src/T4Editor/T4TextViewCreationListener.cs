@@ -24,13 +24,13 @@ namespace T4Editor
         [Import(typeof(Microsoft.VisualStudio.Text.Editor.ISmartIndentationService))]
         internal ISmartIndentationService SmartIndentation;
 
-        private void GotFocus(object e, EventArgs p)
+        private void GotFocus(object sender, EventArgs e)
         {
             // Any failure, including a sender that is not an IWpfTextView, is reported through
             // ShowMsg instead of propagating into the editor.
             try
             {
-                var view = e as IWpfTextView;
+                var view = sender as IWpfTextView;
                 // Unsubscribing first makes this handler run once per view; the client is created
                 // on first focus rather than at view creation.
                 view.GotAggregateFocus -= GotFocus;
@@ -38,7 +38,7 @@ namespace T4Editor
                 // never attach a second snippet client to the same view.
                 view.Properties.GetOrCreateSingletonProperty(() => new SnippetExpansionClient(view, EditorAdaptersFactory, SmartIndentation, OutliningManager));
             }
-            catch (Exception e2) { AppDataLocation.Log("BF633C5B-8FA7-4CAA-A005-2AC3D3A0E607", new object[] { e2.Message }); }
+            catch (Exception ex) { AppDataLocation.Log("BF633C5B-8FA7-4CAA-A005-2AC3D3A0E607", new object[] { ex.Message }); }
         }
     }  //T4TextViewCreationListener
 }
