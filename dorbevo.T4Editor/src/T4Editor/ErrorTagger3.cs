@@ -69,7 +69,7 @@ namespace T4Editor
         /// <summary>
         /// Gets all tags.
         /// </summary>
-        public IEnumerable<ITagSpan<ErrorTag>> GetTags(NormalizedSnapshotSpanCollection obj)
+        public IEnumerable<ITagSpan<ErrorTag>> GetTags(NormalizedSnapshotSpanCollection spans)
         {
             try
             {
@@ -77,7 +77,7 @@ namespace T4Editor
 
                 // Nothing to tag for an empty request or empty buffer; null is returned rather
                 // than an empty sequence.
-                if (obj.Count <= 0 || this.textBuffer.CurrentSnapshot.Length <= 0)
+                if (spans.Count <= 0 || this.textBuffer.CurrentSnapshot.Length <= 0)
                     return null;
 
                 #endregion
