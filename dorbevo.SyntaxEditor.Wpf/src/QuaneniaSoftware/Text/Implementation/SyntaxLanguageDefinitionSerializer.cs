@@ -36,18 +36,18 @@ namespace QuaneniaSoftware.Text.Implementation {
 							break;
 						case 1:
 							if (!String.IsNullOrEmpty(values[i])) {
-								bool bool1;
+								bool bold;
 								// A flag that is empty or not "true"/"false" is skipped rather
 								// than failing the whole style.
-								if (Boolean.TryParse(values[i], out bool1))
-									result.Bold = bool1;
+								if (Boolean.TryParse(values[i], out bold))
+									result.Bold = bold;
 							}
 							break;
 						case 2:
 							if (!String.IsNullOrEmpty(values[i])) {
-								bool bool2;
-								if (Boolean.TryParse(values[i], out bool2))
-									result.Italic = bool2;
+								bool italic;
+								if (Boolean.TryParse(values[i], out italic))
+									result.Italic = italic;
 							}
 							break;
 						case 3:
@@ -56,9 +56,9 @@ namespace QuaneniaSoftware.Text.Implementation {
 							break;
 						case 4:
 							if (!String.IsNullOrEmpty(values[i])) {
-								bool bool3;
-								if (Boolean.TryParse(values[i], out bool3))
-									result.BackgroundSpansVirtualSpace = bool3;
+								bool spansVirtualSpace;
+								if (Boolean.TryParse(values[i], out spansVirtualSpace))
+									result.BackgroundSpansVirtualSpace = spansVirtualSpace;
 							}
 							break;
 					}
