@@ -17,8 +17,7 @@ namespace QuaneniaSoftware.Windows.Themes {
                     // the theme dictionaries must use this exact id with
                     // typeof(AssetResourceKeys). Changing either the string or the type breaks
                     // every style that looks the key up.
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBackgroundActive");
-                    rw = tmp;
+                    rw = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBackgroundActive");
                 }
                 return rw;
             }
@@ -27,8 +26,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DockingWindowContainerTitleBarBackgroundInactiveBrushKey {
             get {
                 if ((rx == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBackgroundInactive");
-                    rx = tmp;
+                    rx = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBackgroundInactive");
                 }
                 return rx;
             }
@@ -41,8 +39,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DockingWindowContainerTitleBarBorderNormalCornerRadiusKey {
             get {
                 if ((ry == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBorderNormalCornerRadius");
-                    ry = tmp;
+                    ry = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBorderNormalCornerRadius");
                 }
                 return ry;
             }
@@ -51,8 +48,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DockingWindowContainerTitleBarForegroundActiveBrushKey {
             get {
                 if ((rz == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarForegroundActive");
-                    rz = tmp;
+                    rz = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarForegroundActive");
                 }
                 return rz;
             }
@@ -61,8 +57,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DockingWindowContainerTitleBarForegroundInactiveBrushKey {
             get {
                 if ((sa == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarForegroundInactive");
-                    sa = tmp;
+                    sa = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarForegroundInactive");
                 }
                 return sa;
             }
@@ -71,8 +66,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DockingWindowContainerTitleBarGlyphBackgroundActiveBrushKey {
             get {
                 if ((sb == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarGlyphBackgroundActive");
-                    sb = tmp;
+                    sb = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarGlyphBackgroundActive");
                 }
                 return sb;
             }
@@ -81,8 +75,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DockingWindowContainerTitleBarGlyphBackgroundInactiveBrushKey {
             get {
                 if ((sc == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarGlyphBackgroundInactive");
-                    sc = tmp;
+                    sc = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarGlyphBackgroundInactive");
                 }
                 return sc;
             }
@@ -95,8 +88,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DockingWindowPreviewBackgroundNormalBrushKey {
             get {
                 if ((sd == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowPreviewBackgroundNormal");
-                    sd = tmp;
+                    sd = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowPreviewBackgroundNormal");
                 }
                 return sd;
             }
@@ -109,8 +101,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DocumentTextAccent1ForegroundNormalBrushKey {
             get {
                 if ((se == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextAccent1ForegroundNormal");
-                    se = tmp;
+                    se = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextAccent1ForegroundNormal");
                 }
                 return se;
             }
@@ -119,8 +110,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DocumentTextAccent2ForegroundNormalBrushKey {
             get {
                 if ((sf == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextAccent2ForegroundNormal");
-                    sf = tmp;
+                    sf = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextAccent2ForegroundNormal");
                 }
                 return sf;
             }
@@ -129,8 +119,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DocumentTextBackgroundNormalBrushKey {
             get {
                 if ((sg == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextBackgroundNormal");
-                    sg = tmp;
+                    sg = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextBackgroundNormal");
                 }
                 return sg;
             }
@@ -139,8 +128,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DocumentTextForegroundNormalBrushKey {
             get {
                 if ((sh == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextForegroundNormal");
-                    sh = tmp;
+                    sh = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextForegroundNormal");
                 }
                 return sh;
             }
@@ -149,8 +137,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DocumentViewerBackgroundNormalBrushKey {
             get {
                 if ((si == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentViewerBackgroundNormal");
-                    si = tmp;
+                    si = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentViewerBackgroundNormal");
                 }
                 return si;
             }
@@ -159,8 +146,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DocumentViewerForegroundNormalBrushKey {
             get {
                 if ((sj == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentViewerForegroundNormal");
-                    sj = tmp;
+                    sj = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentViewerForegroundNormal");
                 }
                 return sj;
             }
@@ -174,8 +160,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBackgroundDisabledBrushKey {
             get {
                 if ((sk == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundDisabled");
-                    sk = tmp;
+                    sk = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundDisabled");
                 }
                 return sk;
             }
@@ -184,8 +169,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBackgroundHoverBrushKey {
             get {
                 if ((sl == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundHover");
-                    sl = tmp;
+                    sl = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundHover");
                 }
                 return sl;
             }
@@ -194,8 +178,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBackgroundNormalBrushKey {
             get {
                 if ((sm == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundNormal");
-                    sm = tmp;
+                    sm = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundNormal");
                 }
                 return sm;
             }
@@ -204,8 +187,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBackgroundPressedBrushKey {
             get {
                 if ((sn == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundPressed");
-                    sn = tmp;
+                    sn = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundPressed");
                 }
                 return sn;
             }
@@ -214,8 +196,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBorderDisabledBrushKey {
             get {
                 if ((so == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderDisabled");
-                    so = tmp;
+                    so = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderDisabled");
                 }
                 return so;
             }
@@ -224,8 +205,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBorderHoverBrushKey {
             get {
                 if ((sp == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderHover");
-                    sp = tmp;
+                    sp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderHover");
                 }
                 return sp;
             }
@@ -234,8 +214,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBorderNormalBrushKey {
             get {
                 if ((sq == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormal");
-                    sq = tmp;
+                    sq = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormal");
                 }
                 return sq;
             }
@@ -247,8 +226,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBorderNormalCornerRadiusKey {
             get {
                 if ((sr == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormalCornerRadius");
-                    sr = tmp;
+                    sr = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormalCornerRadius");
                 }
                 return sr;
             }
@@ -260,8 +238,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBorderNormalThicknessKey {
             get {
                 if ((ss == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormalThickness");
-                    ss = tmp;
+                    ss = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormalThickness");
                 }
                 return ss;
             }
@@ -270,8 +247,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownBorderPressedBrushKey {
             get {
                 if ((st == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderPressed");
-                    st = tmp;
+                    st = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderPressed");
                 }
                 return st;
             }
@@ -284,8 +260,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownChromeMarginNormalThicknessKey {
             get {
                 if ((su == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownChromeMarginNormalThickness");
-                    su = tmp;
+                    su = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownChromeMarginNormalThickness");
                 }
                 return su;
             }
@@ -298,8 +273,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownElementChromeBorderStyleKey {
             get {
                 if ((sv == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownElementChromeBorderStyle");
-                    sv = tmp;
+                    sv = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownElementChromeBorderStyle");
                 }
                 return sv;
             }
@@ -312,8 +286,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownGlyphAlternateBackgroundDisabledBrushKey {
             get {
                 if ((sw == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphAlternateBackgroundDisabled");
-                    sw = tmp;
+                    sw = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphAlternateBackgroundDisabled");
                 }
                 return sw;
             }
@@ -322,8 +295,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownGlyphAlternateBackgroundNormalBrushKey {
             get {
                 if ((sx == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphAlternateBackgroundNormal");
-                    sx = tmp;
+                    sx = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphAlternateBackgroundNormal");
                 }
                 return sx;
             }
@@ -332,8 +304,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownGlyphBackgroundDisabledBrushKey {
             get {
                 if ((sy == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundDisabled");
-                    sy = tmp;
+                    sy = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundDisabled");
                 }
                 return sy;
             }
@@ -342,8 +313,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownGlyphBackgroundHoverBrushKey {
             get {
                 if ((sz == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundHover");
-                    sz = tmp;
+                    sz = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundHover");
                 }
                 return sz;
             }
@@ -352,8 +322,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownGlyphBackgroundNormalBrushKey {
             get {
                 if ((ta == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundNormal");
-                    ta = tmp;
+                    ta = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundNormal");
                 }
                 return ta;
             }
@@ -362,8 +331,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownGlyphBackgroundPressedBrushKey {
             get {
                 if ((tb == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundPressed");
-                    tb = tmp;
+                    tb = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundPressed");
                 }
                 return tb;
             }
@@ -377,8 +345,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownGlyphUseAlternateGeometryBooleanKey {
             get {
                 if ((tc == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphUseAlternateGeometryBoolean");
-                    tc = tmp;
+                    tc = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphUseAlternateGeometryBoolean");
                 }
                 return tc;
             }
@@ -391,8 +358,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownInnerBorderDisabledBrushKey {
             get {
                 if ((td == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderDisabled");
-                    td = tmp;
+                    td = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderDisabled");
                 }
                 return td;
             }
@@ -401,8 +367,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownInnerBorderHoverBrushKey {
             get {
                 if ((te == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderHover");
-                    te = tmp;
+                    te = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderHover");
                 }
                 return te;
             }
@@ -411,8 +376,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownInnerBorderNormalBrushKey {
             get {
                 if ((tf == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderNormal");
-                    tf = tmp;
+                    tf = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderNormal");
                 }
                 return tf;
             }
@@ -421,8 +385,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownInnerBorderPressedBrushKey {
             get {
                 if ((tg == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderPressed");
-                    tg = tmp;
+                    tg = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderPressed");
                 }
                 return tg;
             }
@@ -435,8 +398,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey DropDownMarginNormalThicknessKey {
             get {
                 if ((th == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownMarginNormalThickness");
-                    th = tmp;
+                    th = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownMarginNormalThickness");
                 }
                 return th;
             }
@@ -449,8 +411,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey EditBackgroundDisabledBrushKey {
             get {
                 if ((ti == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundDisabled");
-                    ti = tmp;
+                    ti = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundDisabled");
                 }
                 return ti;
             }
@@ -463,8 +424,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey EditBackgroundFocusedBrushKey {
             get {
                 if ((tj == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundFocused");
-                    tj = tmp;
+                    tj = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundFocused");
                 }
                 return tj;
             }
@@ -473,8 +433,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey EditBackgroundHoverBrushKey {
             get {
                 if ((tk == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundHover");
-                    tk = tmp;
+                    tk = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundHover");
                 }
                 return tk;
             }
@@ -483,8 +442,7 @@ namespace QuaneniaSoftware.Windows.Themes {
         public static ResourceKey EditBackgroundNormalBrushKey {
             get {
                 if ((tl == null)) {
-                    ComponentResourceKey tmp = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundNormal");
-                    tl = tmp;
+                    tl = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundNormal");
                 }
                 return tl;
             }
