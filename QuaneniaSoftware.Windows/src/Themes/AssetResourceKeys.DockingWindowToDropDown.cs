@@ -12,23 +12,23 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DockingWindowContainerTitleBarBackgroundActiveBrushKey {
             get {
-                if ((rw == null)) {
+                if ((dockingWindowContainerTitleBarBackgroundActiveBrushKey == null)) {
                     // The id string drops the "BrushKey" suffix of the property name. Resources in
                     // the theme dictionaries must use this exact id with
                     // typeof(AssetResourceKeys). Changing either the string or the type breaks
                     // every style that looks the key up.
-                    rw = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBackgroundActive");
+                    dockingWindowContainerTitleBarBackgroundActiveBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBackgroundActive");
                 }
-                return rw;
+                return dockingWindowContainerTitleBarBackgroundActiveBrushKey;
             }
         }
         
         public static ResourceKey DockingWindowContainerTitleBarBackgroundInactiveBrushKey {
             get {
-                if ((rx == null)) {
-                    rx = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBackgroundInactive");
+                if ((dockingWindowContainerTitleBarBackgroundInactiveBrushKey == null)) {
+                    dockingWindowContainerTitleBarBackgroundInactiveBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBackgroundInactive");
                 }
-                return rx;
+                return dockingWindowContainerTitleBarBackgroundInactiveBrushKey;
             }
         }
         
@@ -38,46 +38,46 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DockingWindowContainerTitleBarBorderNormalCornerRadiusKey {
             get {
-                if ((ry == null)) {
-                    ry = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBorderNormalCornerRadius");
+                if ((dockingWindowContainerTitleBarBorderNormalCornerRadiusKey == null)) {
+                    dockingWindowContainerTitleBarBorderNormalCornerRadiusKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarBorderNormalCornerRadius");
                 }
-                return ry;
+                return dockingWindowContainerTitleBarBorderNormalCornerRadiusKey;
             }
         }
         
         public static ResourceKey DockingWindowContainerTitleBarForegroundActiveBrushKey {
             get {
-                if ((rz == null)) {
-                    rz = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarForegroundActive");
+                if ((dockingWindowContainerTitleBarForegroundActiveBrushKey == null)) {
+                    dockingWindowContainerTitleBarForegroundActiveBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarForegroundActive");
                 }
-                return rz;
+                return dockingWindowContainerTitleBarForegroundActiveBrushKey;
             }
         }
         
         public static ResourceKey DockingWindowContainerTitleBarForegroundInactiveBrushKey {
             get {
-                if ((sa == null)) {
-                    sa = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarForegroundInactive");
+                if ((dockingWindowContainerTitleBarForegroundInactiveBrushKey == null)) {
+                    dockingWindowContainerTitleBarForegroundInactiveBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarForegroundInactive");
                 }
-                return sa;
+                return dockingWindowContainerTitleBarForegroundInactiveBrushKey;
             }
         }
         
         public static ResourceKey DockingWindowContainerTitleBarGlyphBackgroundActiveBrushKey {
             get {
-                if ((sb == null)) {
-                    sb = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarGlyphBackgroundActive");
+                if ((dockingWindowContainerTitleBarGlyphBackgroundActiveBrushKey == null)) {
+                    dockingWindowContainerTitleBarGlyphBackgroundActiveBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarGlyphBackgroundActive");
                 }
-                return sb;
+                return dockingWindowContainerTitleBarGlyphBackgroundActiveBrushKey;
             }
         }
         
         public static ResourceKey DockingWindowContainerTitleBarGlyphBackgroundInactiveBrushKey {
             get {
-                if ((sc == null)) {
-                    sc = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarGlyphBackgroundInactive");
+                if ((dockingWindowContainerTitleBarGlyphBackgroundInactiveBrushKey == null)) {
+                    dockingWindowContainerTitleBarGlyphBackgroundInactiveBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerTitleBarGlyphBackgroundInactive");
                 }
-                return sc;
+                return dockingWindowContainerTitleBarGlyphBackgroundInactiveBrushKey;
             }
         }
         
@@ -87,10 +87,10 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DockingWindowPreviewBackgroundNormalBrushKey {
             get {
-                if ((sd == null)) {
-                    sd = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowPreviewBackgroundNormal");
+                if ((dockingWindowPreviewBackgroundNormalBrushKey == null)) {
+                    dockingWindowPreviewBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowPreviewBackgroundNormal");
                 }
-                return sd;
+                return dockingWindowPreviewBackgroundNormalBrushKey;
             }
         }
         
@@ -100,55 +100,55 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DocumentTextAccent1ForegroundNormalBrushKey {
             get {
-                if ((se == null)) {
-                    se = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextAccent1ForegroundNormal");
+                if ((documentTextAccent1ForegroundNormalBrushKey == null)) {
+                    documentTextAccent1ForegroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextAccent1ForegroundNormal");
                 }
-                return se;
+                return documentTextAccent1ForegroundNormalBrushKey;
             }
         }
         
         public static ResourceKey DocumentTextAccent2ForegroundNormalBrushKey {
             get {
-                if ((sf == null)) {
-                    sf = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextAccent2ForegroundNormal");
+                if ((documentTextAccent2ForegroundNormalBrushKey == null)) {
+                    documentTextAccent2ForegroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextAccent2ForegroundNormal");
                 }
-                return sf;
+                return documentTextAccent2ForegroundNormalBrushKey;
             }
         }
         
         public static ResourceKey DocumentTextBackgroundNormalBrushKey {
             get {
-                if ((sg == null)) {
-                    sg = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextBackgroundNormal");
+                if ((documentTextBackgroundNormalBrushKey == null)) {
+                    documentTextBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextBackgroundNormal");
                 }
-                return sg;
+                return documentTextBackgroundNormalBrushKey;
             }
         }
         
         public static ResourceKey DocumentTextForegroundNormalBrushKey {
             get {
-                if ((sh == null)) {
-                    sh = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextForegroundNormal");
+                if ((documentTextForegroundNormalBrushKey == null)) {
+                    documentTextForegroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentTextForegroundNormal");
                 }
-                return sh;
+                return documentTextForegroundNormalBrushKey;
             }
         }
         
         public static ResourceKey DocumentViewerBackgroundNormalBrushKey {
             get {
-                if ((si == null)) {
-                    si = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentViewerBackgroundNormal");
+                if ((documentViewerBackgroundNormalBrushKey == null)) {
+                    documentViewerBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentViewerBackgroundNormal");
                 }
-                return si;
+                return documentViewerBackgroundNormalBrushKey;
             }
         }
         
         public static ResourceKey DocumentViewerForegroundNormalBrushKey {
             get {
-                if ((sj == null)) {
-                    sj = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentViewerForegroundNormal");
+                if ((documentViewerForegroundNormalBrushKey == null)) {
+                    documentViewerForegroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DocumentViewerForegroundNormal");
                 }
-                return sj;
+                return documentViewerForegroundNormalBrushKey;
             }
         }
         
@@ -159,64 +159,64 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownBackgroundDisabledBrushKey {
             get {
-                if ((sk == null)) {
-                    sk = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundDisabled");
+                if ((dropDownBackgroundDisabledBrushKey == null)) {
+                    dropDownBackgroundDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundDisabled");
                 }
-                return sk;
+                return dropDownBackgroundDisabledBrushKey;
             }
         }
         
         public static ResourceKey DropDownBackgroundHoverBrushKey {
             get {
-                if ((sl == null)) {
-                    sl = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundHover");
+                if ((dropDownBackgroundHoverBrushKey == null)) {
+                    dropDownBackgroundHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundHover");
                 }
-                return sl;
+                return dropDownBackgroundHoverBrushKey;
             }
         }
         
         public static ResourceKey DropDownBackgroundNormalBrushKey {
             get {
-                if ((sm == null)) {
-                    sm = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundNormal");
+                if ((dropDownBackgroundNormalBrushKey == null)) {
+                    dropDownBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundNormal");
                 }
-                return sm;
+                return dropDownBackgroundNormalBrushKey;
             }
         }
         
         public static ResourceKey DropDownBackgroundPressedBrushKey {
             get {
-                if ((sn == null)) {
-                    sn = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundPressed");
+                if ((dropDownBackgroundPressedBrushKey == null)) {
+                    dropDownBackgroundPressedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBackgroundPressed");
                 }
-                return sn;
+                return dropDownBackgroundPressedBrushKey;
             }
         }
         
         public static ResourceKey DropDownBorderDisabledBrushKey {
             get {
-                if ((so == null)) {
-                    so = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderDisabled");
+                if ((dropDownBorderDisabledBrushKey == null)) {
+                    dropDownBorderDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderDisabled");
                 }
-                return so;
+                return dropDownBorderDisabledBrushKey;
             }
         }
         
         public static ResourceKey DropDownBorderHoverBrushKey {
             get {
-                if ((sp == null)) {
-                    sp = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderHover");
+                if ((dropDownBorderHoverBrushKey == null)) {
+                    dropDownBorderHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderHover");
                 }
-                return sp;
+                return dropDownBorderHoverBrushKey;
             }
         }
         
         public static ResourceKey DropDownBorderNormalBrushKey {
             get {
-                if ((sq == null)) {
-                    sq = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormal");
+                if ((dropDownBorderNormalBrushKey == null)) {
+                    dropDownBorderNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormal");
                 }
-                return sq;
+                return dropDownBorderNormalBrushKey;
             }
         }
         
@@ -225,10 +225,10 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownBorderNormalCornerRadiusKey {
             get {
-                if ((sr == null)) {
-                    sr = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormalCornerRadius");
+                if ((dropDownBorderNormalCornerRadiusKey == null)) {
+                    dropDownBorderNormalCornerRadiusKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormalCornerRadius");
                 }
-                return sr;
+                return dropDownBorderNormalCornerRadiusKey;
             }
         }
         
@@ -237,19 +237,19 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownBorderNormalThicknessKey {
             get {
-                if ((ss == null)) {
-                    ss = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormalThickness");
+                if ((dropDownBorderNormalThicknessKey == null)) {
+                    dropDownBorderNormalThicknessKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderNormalThickness");
                 }
-                return ss;
+                return dropDownBorderNormalThicknessKey;
             }
         }
         
         public static ResourceKey DropDownBorderPressedBrushKey {
             get {
-                if ((st == null)) {
-                    st = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderPressed");
+                if ((dropDownBorderPressedBrushKey == null)) {
+                    dropDownBorderPressedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownBorderPressed");
                 }
-                return st;
+                return dropDownBorderPressedBrushKey;
             }
         }
         
@@ -259,10 +259,10 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownChromeMarginNormalThicknessKey {
             get {
-                if ((su == null)) {
-                    su = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownChromeMarginNormalThickness");
+                if ((dropDownChromeMarginNormalThicknessKey == null)) {
+                    dropDownChromeMarginNormalThicknessKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownChromeMarginNormalThickness");
                 }
-                return su;
+                return dropDownChromeMarginNormalThicknessKey;
             }
         }
         
@@ -272,10 +272,10 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownElementChromeBorderStyleKey {
             get {
-                if ((sv == null)) {
-                    sv = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownElementChromeBorderStyle");
+                if ((dropDownElementChromeBorderStyleKey == null)) {
+                    dropDownElementChromeBorderStyleKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownElementChromeBorderStyle");
                 }
-                return sv;
+                return dropDownElementChromeBorderStyleKey;
             }
         }
         
@@ -285,55 +285,55 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownGlyphAlternateBackgroundDisabledBrushKey {
             get {
-                if ((sw == null)) {
-                    sw = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphAlternateBackgroundDisabled");
+                if ((dropDownGlyphAlternateBackgroundDisabledBrushKey == null)) {
+                    dropDownGlyphAlternateBackgroundDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphAlternateBackgroundDisabled");
                 }
-                return sw;
+                return dropDownGlyphAlternateBackgroundDisabledBrushKey;
             }
         }
         
         public static ResourceKey DropDownGlyphAlternateBackgroundNormalBrushKey {
             get {
-                if ((sx == null)) {
-                    sx = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphAlternateBackgroundNormal");
+                if ((dropDownGlyphAlternateBackgroundNormalBrushKey == null)) {
+                    dropDownGlyphAlternateBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphAlternateBackgroundNormal");
                 }
-                return sx;
+                return dropDownGlyphAlternateBackgroundNormalBrushKey;
             }
         }
         
         public static ResourceKey DropDownGlyphBackgroundDisabledBrushKey {
             get {
-                if ((sy == null)) {
-                    sy = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundDisabled");
+                if ((dropDownGlyphBackgroundDisabledBrushKey == null)) {
+                    dropDownGlyphBackgroundDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundDisabled");
                 }
-                return sy;
+                return dropDownGlyphBackgroundDisabledBrushKey;
             }
         }
         
         public static ResourceKey DropDownGlyphBackgroundHoverBrushKey {
             get {
-                if ((sz == null)) {
-                    sz = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundHover");
+                if ((dropDownGlyphBackgroundHoverBrushKey == null)) {
+                    dropDownGlyphBackgroundHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundHover");
                 }
-                return sz;
+                return dropDownGlyphBackgroundHoverBrushKey;
             }
         }
         
         public static ResourceKey DropDownGlyphBackgroundNormalBrushKey {
             get {
-                if ((ta == null)) {
-                    ta = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundNormal");
+                if ((dropDownGlyphBackgroundNormalBrushKey == null)) {
+                    dropDownGlyphBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundNormal");
                 }
-                return ta;
+                return dropDownGlyphBackgroundNormalBrushKey;
             }
         }
         
         public static ResourceKey DropDownGlyphBackgroundPressedBrushKey {
             get {
-                if ((tb == null)) {
-                    tb = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundPressed");
+                if ((dropDownGlyphBackgroundPressedBrushKey == null)) {
+                    dropDownGlyphBackgroundPressedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphBackgroundPressed");
                 }
-                return tb;
+                return dropDownGlyphBackgroundPressedBrushKey;
             }
         }
         
@@ -344,10 +344,10 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownGlyphUseAlternateGeometryBooleanKey {
             get {
-                if ((tc == null)) {
-                    tc = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphUseAlternateGeometryBoolean");
+                if ((dropDownGlyphUseAlternateGeometryBooleanKey == null)) {
+                    dropDownGlyphUseAlternateGeometryBooleanKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownGlyphUseAlternateGeometryBoolean");
                 }
-                return tc;
+                return dropDownGlyphUseAlternateGeometryBooleanKey;
             }
         }
         
@@ -357,37 +357,37 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownInnerBorderDisabledBrushKey {
             get {
-                if ((td == null)) {
-                    td = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderDisabled");
+                if ((dropDownInnerBorderDisabledBrushKey == null)) {
+                    dropDownInnerBorderDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderDisabled");
                 }
-                return td;
+                return dropDownInnerBorderDisabledBrushKey;
             }
         }
         
         public static ResourceKey DropDownInnerBorderHoverBrushKey {
             get {
-                if ((te == null)) {
-                    te = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderHover");
+                if ((dropDownInnerBorderHoverBrushKey == null)) {
+                    dropDownInnerBorderHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderHover");
                 }
-                return te;
+                return dropDownInnerBorderHoverBrushKey;
             }
         }
         
         public static ResourceKey DropDownInnerBorderNormalBrushKey {
             get {
-                if ((tf == null)) {
-                    tf = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderNormal");
+                if ((dropDownInnerBorderNormalBrushKey == null)) {
+                    dropDownInnerBorderNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderNormal");
                 }
-                return tf;
+                return dropDownInnerBorderNormalBrushKey;
             }
         }
         
         public static ResourceKey DropDownInnerBorderPressedBrushKey {
             get {
-                if ((tg == null)) {
-                    tg = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderPressed");
+                if ((dropDownInnerBorderPressedBrushKey == null)) {
+                    dropDownInnerBorderPressedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownInnerBorderPressed");
                 }
-                return tg;
+                return dropDownInnerBorderPressedBrushKey;
             }
         }
         
@@ -397,10 +397,10 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey DropDownMarginNormalThicknessKey {
             get {
-                if ((th == null)) {
-                    th = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownMarginNormalThickness");
+                if ((dropDownMarginNormalThicknessKey == null)) {
+                    dropDownMarginNormalThicknessKey = new ComponentResourceKey(typeof(AssetResourceKeys), "DropDownMarginNormalThickness");
                 }
-                return th;
+                return dropDownMarginNormalThicknessKey;
             }
         }
         
@@ -410,10 +410,10 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey EditBackgroundDisabledBrushKey {
             get {
-                if ((ti == null)) {
-                    ti = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundDisabled");
+                if ((editBackgroundDisabledBrushKey == null)) {
+                    editBackgroundDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundDisabled");
                 }
-                return ti;
+                return editBackgroundDisabledBrushKey;
             }
         }
         
@@ -423,28 +423,28 @@ namespace QuaneniaSoftware.Windows.Themes {
         /// </summary>
         public static ResourceKey EditBackgroundFocusedBrushKey {
             get {
-                if ((tj == null)) {
-                    tj = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundFocused");
+                if ((editBackgroundFocusedBrushKey == null)) {
+                    editBackgroundFocusedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundFocused");
                 }
-                return tj;
+                return editBackgroundFocusedBrushKey;
             }
         }
         
         public static ResourceKey EditBackgroundHoverBrushKey {
             get {
-                if ((tk == null)) {
-                    tk = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundHover");
+                if ((editBackgroundHoverBrushKey == null)) {
+                    editBackgroundHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundHover");
                 }
-                return tk;
+                return editBackgroundHoverBrushKey;
             }
         }
         
         public static ResourceKey EditBackgroundNormalBrushKey {
             get {
-                if ((tl == null)) {
-                    tl = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundNormal");
+                if ((editBackgroundNormalBrushKey == null)) {
+                    editBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "EditBackgroundNormal");
                 }
-                return tl;
+                return editBackgroundNormalBrushKey;
             }
         }
     }

@@ -14,8 +14,8 @@ namespace QuaneniaSoftware.Windows.Themes {
 				// Created on the first read and cached in the field, so later reads return the
 				// same instance. There is no lock. Two threads reading at once may each build a
 				// key, but both keys compare equal, so either one finds the same resource.
-				if (yi == null) yi = new ComponentResourceKey(typeof(AssetResourceKeys), "FdaE5Fsd3a+4YYnEYnDen9BxVsWdcvzao34wcyTyK97cW9n2tCftHoPLsEl/8f53");
-				return yi;
+				if (listRowBackgroundNormalBrushKey == null) listRowBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "FdaE5Fsd3a+4YYnEYnDen9BxVsWdcvzao34wcyTyK97cW9n2tCftHoPLsEl/8f53");
+				return listRowBackgroundNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -24,14 +24,14 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey ListRowHeaderBackgroundHoverBrushKey {
 			get {
-				if (yj == null) yj = new ComponentResourceKey(typeof(AssetResourceKeys), "MED/PpO8QOYnCQOIMIUtIOFfLcsGwf1EJKEAeyKTwelG7UY9XsIiP6QtmhsFeDC/");
-				return yj;
+				if (listRowHeaderBackgroundHoverBrushKey == null) listRowHeaderBackgroundHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "MED/PpO8QOYnCQOIMIUtIOFfLcsGwf1EJKEAeyKTwelG7UY9XsIiP6QtmhsFeDC/");
+				return listRowHeaderBackgroundHoverBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListRowHeaderBackgroundNormalBrushKey {
 			get {
-				if (yk == null) yk = new ComponentResourceKey(typeof(AssetResourceKeys), "i8f3RUGCHu8RUlcxdx1isJChhx3iP4zLtGUKYt5urxfvGpdjR784IT/O2EYVj0nY");
-				return yk;
+				if (listRowHeaderBackgroundNormalBrushKey == null) listRowHeaderBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "i8f3RUGCHu8RUlcxdx1isJChhx3iP4zLtGUKYt5urxfvGpdjR784IT/O2EYVj0nY");
+				return listRowHeaderBackgroundNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -40,26 +40,26 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey ListRowHeaderBackgroundSelectedHoverBrushKey {
 			get {
-				if (yl == null) yl = new ComponentResourceKey(typeof(AssetResourceKeys), "YAunm6lLWmdYgNGnRAIv1gGYfNvL3+UX7nOzejHDtnR8QEEd4SvaLOB4ryLdtlif");
-				return yl;
+				if (listRowHeaderBackgroundSelectedHoverBrushKey == null) listRowHeaderBackgroundSelectedHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "YAunm6lLWmdYgNGnRAIv1gGYfNvL3+UX7nOzejHDtnR8QEEd4SvaLOB4ryLdtlif");
+				return listRowHeaderBackgroundSelectedHoverBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListRowHeaderBackgroundSelectedNormalBrushKey {
 			get {
-				if (ym == null) ym = new ComponentResourceKey(typeof(AssetResourceKeys), "76mP/zWqbtEyMmh5peoGcEG/8jpFYOxvGmYt7+lb6pXLCUcgLrr66egX6u0CrX5o");
-				return ym;
+				if (listRowHeaderBackgroundSelectedNormalBrushKey == null) listRowHeaderBackgroundSelectedNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "76mP/zWqbtEyMmh5peoGcEG/8jpFYOxvGmYt7+lb6pXLCUcgLrr66egX6u0CrX5o");
+				return listRowHeaderBackgroundSelectedNormalBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListRowHeaderBorderHoverBrushKey {
 			get {
-				if (yn == null) yn = new ComponentResourceKey(typeof(AssetResourceKeys), "fETqmWjMPNFTbL6eJjRATKgBGXEgl3yGApOSoClwiU9JBtLpQTTYqBbJhiLUZ0mc");
-				return yn;
+				if (listRowHeaderBorderHoverBrushKey == null) listRowHeaderBorderHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "fETqmWjMPNFTbL6eJjRATKgBGXEgl3yGApOSoClwiU9JBtLpQTTYqBbJhiLUZ0mc");
+				return listRowHeaderBorderHoverBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListRowHeaderBorderNormalBrushKey {
 			get {
-				if (yo == null) yo = new ComponentResourceKey(typeof(AssetResourceKeys), "7oPnRqg9d09F4W77ilEDtCnQLlgcBwgIdFEsx4xOt2/P5IL9C0kgvkj0H/ZaOkrC");
-				return yo;
+				if (listRowHeaderBorderNormalBrushKey == null) listRowHeaderBorderNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "7oPnRqg9d09F4W77ilEDtCnQLlgcBwgIdFEsx4xOt2/P5IL9C0kgvkj0H/ZaOkrC");
+				return listRowHeaderBorderNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -70,20 +70,20 @@ namespace QuaneniaSoftware.Windows.Themes {
 			get {
 				// Each id string must be unique across the whole class. Two properties sharing a
 				// string would resolve to the same resource.
-				if (yp == null) yp = new ComponentResourceKey(typeof(AssetResourceKeys), "WFe5QlB8r8EHhHmpIPWgBepS8q2nsUy5OrRUybV+aU7ipQmCTQ8nNAkGyI7t+fAv");
-				return yp;
+				if (listRowHeaderBorderNormalThicknessKey == null) listRowHeaderBorderNormalThicknessKey = new ComponentResourceKey(typeof(AssetResourceKeys), "WFe5QlB8r8EHhHmpIPWgBepS8q2nsUy5OrRUybV+aU7ipQmCTQ8nNAkGyI7t+fAv");
+				return listRowHeaderBorderNormalThicknessKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListRowHeaderBorderSelectedHoverBrushKey {
 			get {
-				if (yq == null) yq = new ComponentResourceKey(typeof(AssetResourceKeys), "9Nd2j298/+8S/j7vkTkKhdUyeb8CayTBLKi3pphq/hlMxRwqBeiWi2Nkup+xcSrf");
-				return yq;
+				if (listRowHeaderBorderSelectedHoverBrushKey == null) listRowHeaderBorderSelectedHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "9Nd2j298/+8S/j7vkTkKhdUyeb8CayTBLKi3pphq/hlMxRwqBeiWi2Nkup+xcSrf");
+				return listRowHeaderBorderSelectedHoverBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListRowHeaderBorderSelectedNormalBrushKey {
 			get {
-				if (yr == null) yr = new ComponentResourceKey(typeof(AssetResourceKeys), "eZ4kXnloKaigtuUWoDAVD40XTz/1I/rGYC7jIp+9kblm4tkxXqlBQD+wiOzWjeZN");
-				return yr;
+				if (listRowHeaderBorderSelectedNormalBrushKey == null) listRowHeaderBorderSelectedNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "eZ4kXnloKaigtuUWoDAVD40XTz/1I/rGYC7jIp+9kblm4tkxXqlBQD+wiOzWjeZN");
+				return listRowHeaderBorderSelectedNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -92,38 +92,38 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey ListToggleButtonExpansionBackgroundCheckedBrushKey {
 			get {
-				if (ys == null) ys = new ComponentResourceKey(typeof(AssetResourceKeys), "xI6mecVSLEw4CfTDClhi3BMVUCsGNEo2JAi7T/qgvXRC3kKjBZs+YnlVDctZbrh9");
-				return ys;
+				if (listToggleButtonExpansionBackgroundCheckedBrushKey == null) listToggleButtonExpansionBackgroundCheckedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "xI6mecVSLEw4CfTDClhi3BMVUCsGNEo2JAi7T/qgvXRC3kKjBZs+YnlVDctZbrh9");
+				return listToggleButtonExpansionBackgroundCheckedBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListToggleButtonExpansionBackgroundHoverBrushKey {
 			get {
-				if (yt == null) yt = new ComponentResourceKey(typeof(AssetResourceKeys), "3whsS59UyA7rnkHa5b0YPsbqTuRiYXircT6fX6BH4Y8TqScE++Xl2bmSopq0XESE");
-				return yt;
+				if (listToggleButtonExpansionBackgroundHoverBrushKey == null) listToggleButtonExpansionBackgroundHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "3whsS59UyA7rnkHa5b0YPsbqTuRiYXircT6fX6BH4Y8TqScE++Xl2bmSopq0XESE");
+				return listToggleButtonExpansionBackgroundHoverBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListToggleButtonExpansionBackgroundNormalBrushKey {
 			get {
-				if (yu == null) yu = new ComponentResourceKey(typeof(AssetResourceKeys), "a79uAZ8d6x/a+IAYt1LWMnRddrRA0OVPbbvhYI6D0hUa2QQtzSw/Fr7PdccMgMVb");
-				return yu;
+				if (listToggleButtonExpansionBackgroundNormalBrushKey == null) listToggleButtonExpansionBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "a79uAZ8d6x/a+IAYt1LWMnRddrRA0OVPbbvhYI6D0hUa2QQtzSw/Fr7PdccMgMVb");
+				return listToggleButtonExpansionBackgroundNormalBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListToggleButtonExpansionBorderCheckedBrushKey {
 			get {
-				if (yv == null) yv = new ComponentResourceKey(typeof(AssetResourceKeys), "7JbbcZ2WBtygmz8BMdMaLscNw6k5dWBgr9RvC+hxnDsn5tEJRV/kL9fNKVbpgq/E");
-				return yv;
+				if (listToggleButtonExpansionBorderCheckedBrushKey == null) listToggleButtonExpansionBorderCheckedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "7JbbcZ2WBtygmz8BMdMaLscNw6k5dWBgr9RvC+hxnDsn5tEJRV/kL9fNKVbpgq/E");
+				return listToggleButtonExpansionBorderCheckedBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListToggleButtonExpansionBorderHoverBrushKey {
 			get {
-				if (yw == null) yw = new ComponentResourceKey(typeof(AssetResourceKeys), "LJunrMte3ZZ5BSz5TV64lZmQf/ghOdiqbOuShQ9P26pEXmTujFZvvYMVq6wgA571");
-				return yw;
+				if (listToggleButtonExpansionBorderHoverBrushKey == null) listToggleButtonExpansionBorderHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "LJunrMte3ZZ5BSz5TV64lZmQf/ghOdiqbOuShQ9P26pEXmTujFZvvYMVq6wgA571");
+				return listToggleButtonExpansionBorderHoverBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListToggleButtonExpansionBorderNormalBrushKey {
 			get {
-				if (yx == null) yx = new ComponentResourceKey(typeof(AssetResourceKeys), "cgXRc0Y7TQ5sGLlIJbxHxqxzzRwLD9JpSqn5cmeQoqwA9pZK7N8DGJM/+uEjysTr");
-				return yx;
+				if (listToggleButtonExpansionBorderNormalBrushKey == null) listToggleButtonExpansionBorderNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "cgXRc0Y7TQ5sGLlIJbxHxqxzzRwLD9JpSqn5cmeQoqwA9pZK7N8DGJM/+uEjysTr");
+				return listToggleButtonExpansionBorderNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -132,8 +132,8 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey ListToggleButtonExpansionBorderNormalCornerRadiusKey {
 			get {
-				if (yy == null) yy = new ComponentResourceKey(typeof(AssetResourceKeys), "R0U0Ofvq6bMGAtOCHMgAJo3YZzpOPkvKcq5Yv2wez2rRDB2YwSUnu/8rtonbryhm");
-				return yy;
+				if (listToggleButtonExpansionBorderNormalCornerRadiusKey == null) listToggleButtonExpansionBorderNormalCornerRadiusKey = new ComponentResourceKey(typeof(AssetResourceKeys), "R0U0Ofvq6bMGAtOCHMgAJo3YZzpOPkvKcq5Yv2wez2rRDB2YwSUnu/8rtonbryhm");
+				return listToggleButtonExpansionBorderNormalCornerRadiusKey;
 			}
 		}
 		/// <summary>
@@ -142,26 +142,26 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey ListToggleButtonExpansionBorderNormalThicknessKey {
 			get {
-				if (yz == null) yz = new ComponentResourceKey(typeof(AssetResourceKeys), "Z7A0EdnzLhrkYp2CkukwVA6ztUbT/KooKYhNTvgsGgq03/WsXQ9uSVD3ik+F+The");
-				return yz;
+				if (listToggleButtonExpansionBorderNormalThicknessKey == null) listToggleButtonExpansionBorderNormalThicknessKey = new ComponentResourceKey(typeof(AssetResourceKeys), "Z7A0EdnzLhrkYp2CkukwVA6ztUbT/KooKYhNTvgsGgq03/WsXQ9uSVD3ik+F+The");
+				return listToggleButtonExpansionBorderNormalThicknessKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListToggleButtonExpansionForegroundCheckedBrushKey {
 			get {
-				if (za == null) za = new ComponentResourceKey(typeof(AssetResourceKeys), "ksr7COcFb2b5SqEFxXe3Cv6nI1jGi4v3YMFwpQFWCJ1oaAzE4l73oqWoYKhndmsy");
-				return za;
+				if (listToggleButtonExpansionForegroundCheckedBrushKey == null) listToggleButtonExpansionForegroundCheckedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "ksr7COcFb2b5SqEFxXe3Cv6nI1jGi4v3YMFwpQFWCJ1oaAzE4l73oqWoYKhndmsy");
+				return listToggleButtonExpansionForegroundCheckedBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListToggleButtonExpansionForegroundHoverBrushKey {
 			get {
-				if (zb == null) zb = new ComponentResourceKey(typeof(AssetResourceKeys), "Vc/hF/sCntyV97+xvd2g2z3asuXM6XaceID4vdmCCqbV+JYj8Qqx06sEoGDARZZG");
-				return zb;
+				if (listToggleButtonExpansionForegroundHoverBrushKey == null) listToggleButtonExpansionForegroundHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "Vc/hF/sCntyV97+xvd2g2z3asuXM6XaceID4vdmCCqbV+JYj8Qqx06sEoGDARZZG");
+				return listToggleButtonExpansionForegroundHoverBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey ListToggleButtonExpansionForegroundNormalBrushKey {
 			get {
-				if (zc == null) zc = new ComponentResourceKey(typeof(AssetResourceKeys), "8zxPssBIHE6zsbYdc04s3vdHa1UOBL47ddF0kEGMjaYRP3h/YEwDUgedsF7u/xFA");
-				return zc;
+				if (listToggleButtonExpansionForegroundNormalBrushKey == null) listToggleButtonExpansionForegroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "8zxPssBIHE6zsbYdc04s3vdHa1UOBL47ddF0kEGMjaYRP3h/YEwDUgedsF7u/xFA");
+				return listToggleButtonExpansionForegroundNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -170,14 +170,14 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey MenuBackgroundNormalBrushKey {
 			get {
-				if (zd == null) zd = new ComponentResourceKey(typeof(AssetResourceKeys), "R8qdc+s1c8OiDzQ/6s2YuBIA0Ka0XFi5MI8l6EuBRjre3mfEvgoBSxOOBhpLmunZ");
-				return zd;
+				if (menuBackgroundNormalBrushKey == null) menuBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "R8qdc+s1c8OiDzQ/6s2YuBIA0Ka0XFi5MI8l6EuBRjre3mfEvgoBSxOOBhpLmunZ");
+				return menuBackgroundNormalBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuBorderNormalBrushKey {
 			get {
-				if (ze == null) ze = new ComponentResourceKey(typeof(AssetResourceKeys), "bMFzKY75mKQxLOU6A0lVlMw0CGplbR3eb4AcJulG2/LdZO4Oi7j3Z4baV+pk12MA");
-				return ze;
+				if (menuBorderNormalBrushKey == null) menuBorderNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "bMFzKY75mKQxLOU6A0lVlMw0CGplbR3eb4AcJulG2/LdZO4Oi7j3Z4baV+pk12MA");
+				return menuBorderNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -186,26 +186,26 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey MenuEditBackgroundHoverBrushKey {
 			get {
-				if (zf == null) zf = new ComponentResourceKey(typeof(AssetResourceKeys), "EMrpuIjWSQl96Q/6hz7SPcsiRr9qQBPhPNzh9JrY4m26ZuBgWCijms49kse9yoe3");
-				return zf;
+				if (menuEditBackgroundHoverBrushKey == null) menuEditBackgroundHoverBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "EMrpuIjWSQl96Q/6hz7SPcsiRr9qQBPhPNzh9JrY4m26ZuBgWCijms49kse9yoe3");
+				return menuEditBackgroundHoverBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuEditBackgroundNormalBrushKey {
 			get {
-				if (zg == null) zg = new ComponentResourceKey(typeof(AssetResourceKeys), "A/2NFU5nyI98WNY7WUOKIoDRD5h1jEv44u6BvLnDsFScAsNOoZ37zA5FJlQeqk7B");
-				return zg;
+				if (menuEditBackgroundNormalBrushKey == null) menuEditBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "A/2NFU5nyI98WNY7WUOKIoDRD5h1jEv44u6BvLnDsFScAsNOoZ37zA5FJlQeqk7B");
+				return menuEditBackgroundNormalBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuForegroundNormalBrushKey {
 			get {
-				if (zh == null) zh = new ComponentResourceKey(typeof(AssetResourceKeys), "bFLfcpMVEWPA9YopGO53Vhx2ccNKnTB36YP+DVvDQq0aretYPVPf9MBmziFyQkkD");
-				return zh;
+				if (menuForegroundNormalBrushKey == null) menuForegroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "bFLfcpMVEWPA9YopGO53Vhx2ccNKnTB36YP+DVvDQq0aretYPVPf9MBmziFyQkkD");
+				return menuForegroundNormalBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuHeadingBackgroundNormalBrushKey {
 			get {
-				if (zi == null) zi = new ComponentResourceKey(typeof(AssetResourceKeys), "KYEBmVl/lG3AwD9/lU89wUAoDd9uAEkg7GV3N6238ZydOuppaSzSid5yz6mW9k3U");
-				return zi;
+				if (menuHeadingBackgroundNormalBrushKey == null) menuHeadingBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "KYEBmVl/lG3AwD9/lU89wUAoDd9uAEkg7GV3N6238ZydOuppaSzSid5yz6mW9k3U");
+				return menuHeadingBackgroundNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -214,38 +214,38 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey MenuItemBackgroundDisabledBrushKey {
 			get {
-				if (zj == null) zj = new ComponentResourceKey(typeof(AssetResourceKeys), "AlbV0rC5/2lniEwQVZDL3d2lATGIxxZJCUR1WIGbRTnlFaJyIolt3cSaYCkO88Md");
-				return zj;
+				if (menuItemBackgroundDisabledBrushKey == null) menuItemBackgroundDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "AlbV0rC5/2lniEwQVZDL3d2lATGIxxZJCUR1WIGbRTnlFaJyIolt3cSaYCkO88Md");
+				return menuItemBackgroundDisabledBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemBackgroundHighlightedBrushKey {
 			get {
-				if (zk == null) zk = new ComponentResourceKey(typeof(AssetResourceKeys), "KIuwHz7TawHE/MAMFAlCpUbHotI/mpmWssXu+ZJwSC6rJ9wUcJQ91B5SrJ2c24ZM");
-				return zk;
+				if (menuItemBackgroundHighlightedBrushKey == null) menuItemBackgroundHighlightedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "KIuwHz7TawHE/MAMFAlCpUbHotI/mpmWssXu+ZJwSC6rJ9wUcJQ91B5SrJ2c24ZM");
+				return menuItemBackgroundHighlightedBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemBackgroundNormalBrushKey {
 			get {
-				if (zl == null) zl = new ComponentResourceKey(typeof(AssetResourceKeys), "3PSNnyMlXTJxe4twT8Zj2WQyvoh1aUlXwAY9X2Rm2XZayfzFPxUfu2XIkR+qzyLR");
-				return zl;
+				if (menuItemBackgroundNormalBrushKey == null) menuItemBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "3PSNnyMlXTJxe4twT8Zj2WQyvoh1aUlXwAY9X2Rm2XZayfzFPxUfu2XIkR+qzyLR");
+				return menuItemBackgroundNormalBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemBorderDisabledBrushKey {
 			get {
-				if (zm == null) zm = new ComponentResourceKey(typeof(AssetResourceKeys), "T29r2MOG4Ygs0bb8yCtHFsIrOdolYEiY5TYlt8ymQF9+M8FiR0bstqmpMNwL7gVu");
-				return zm;
+				if (menuItemBorderDisabledBrushKey == null) menuItemBorderDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "T29r2MOG4Ygs0bb8yCtHFsIrOdolYEiY5TYlt8ymQF9+M8FiR0bstqmpMNwL7gVu");
+				return menuItemBorderDisabledBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemBorderHighlightedBrushKey {
 			get {
-				if (zn == null) zn = new ComponentResourceKey(typeof(AssetResourceKeys), "SCrIx75UjcZVKCIGyNxqQTv33IRdqT+BJlhbYBsEvumg+AqTtQqeP9x3SDMbHXMV");
-				return zn;
+				if (menuItemBorderHighlightedBrushKey == null) menuItemBorderHighlightedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "SCrIx75UjcZVKCIGyNxqQTv33IRdqT+BJlhbYBsEvumg+AqTtQqeP9x3SDMbHXMV");
+				return menuItemBorderHighlightedBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemBorderNormalBrushKey {
 			get {
-				if (zo == null) zo = new ComponentResourceKey(typeof(AssetResourceKeys), "9ebPfrB7m/GThPuTVTv1AWWqTs/LL5miDdXsE645ZuZMBk8Sq3G3CB2y5VFwuhgd");
-				return zo;
+				if (menuItemBorderNormalBrushKey == null) menuItemBorderNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "9ebPfrB7m/GThPuTVTv1AWWqTs/LL5miDdXsE645ZuZMBk8Sq3G3CB2y5VFwuhgd");
+				return menuItemBorderNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -254,32 +254,32 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey MenuItemBorderNormalCornerRadiusKey {
 			get {
-				if (zp == null) zp = new ComponentResourceKey(typeof(AssetResourceKeys), "ZLP+i84Q3s4SCX0so5dXvdUha20mVQ2yVdfpl8cn4WWrCL0wvrphcd8VojSDQvNh");
-				return zp;
+				if (menuItemBorderNormalCornerRadiusKey == null) menuItemBorderNormalCornerRadiusKey = new ComponentResourceKey(typeof(AssetResourceKeys), "ZLP+i84Q3s4SCX0so5dXvdUha20mVQ2yVdfpl8cn4WWrCL0wvrphcd8VojSDQvNh");
+				return menuItemBorderNormalCornerRadiusKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemBorderNormalThicknessKey {
 			get {
-				if (zq == null) zq = new ComponentResourceKey(typeof(AssetResourceKeys), "nudUJHfXETmcuchzfX0QFgc1UMcAbYmRYu80cu0hHkwqM6DIkZhldtugkCj2QNvo");
-				return zq;
+				if (menuItemBorderNormalThicknessKey == null) menuItemBorderNormalThicknessKey = new ComponentResourceKey(typeof(AssetResourceKeys), "nudUJHfXETmcuchzfX0QFgc1UMcAbYmRYu80cu0hHkwqM6DIkZhldtugkCj2QNvo");
+				return menuItemBorderNormalThicknessKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemForegroundDisabledBrushKey {
 			get {
-				if (zr == null) zr = new ComponentResourceKey(typeof(AssetResourceKeys), "tzTL2DxSsSjj4ZQMcDTfQQNeRv0Gsz4wZ8ODIwCov4O5WOYyAFNxymhU04JZ4PnB");
-				return zr;
+				if (menuItemForegroundDisabledBrushKey == null) menuItemForegroundDisabledBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "tzTL2DxSsSjj4ZQMcDTfQQNeRv0Gsz4wZ8ODIwCov4O5WOYyAFNxymhU04JZ4PnB");
+				return menuItemForegroundDisabledBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemForegroundHighlightedBrushKey {
 			get {
-				if (zs == null) zs = new ComponentResourceKey(typeof(AssetResourceKeys), "xcC8M+Fb7Ez/5jFAXbqDZK1jCxQRKlCOQWH+uvJjQHcgeqEAPh1pPeUUEyqOsEJN");
-				return zs;
+				if (menuItemForegroundHighlightedBrushKey == null) menuItemForegroundHighlightedBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "xcC8M+Fb7Ez/5jFAXbqDZK1jCxQRKlCOQWH+uvJjQHcgeqEAPh1pPeUUEyqOsEJN");
+				return menuItemForegroundHighlightedBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemForegroundNormalBrushKey {
 			get {
-				if (zt == null) zt = new ComponentResourceKey(typeof(AssetResourceKeys), "vXNQviH7nu9XLCAtqiEYwoV/4tyahXQnAZvMoYK39KBiTVhoWtWuCSJUjX77DK7q");
-				return zt;
+				if (menuItemForegroundNormalBrushKey == null) menuItemForegroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "vXNQviH7nu9XLCAtqiEYwoV/4tyahXQnAZvMoYK39KBiTVhoWtWuCSJUjX77DK7q");
+				return menuItemForegroundNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -288,14 +288,14 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey MenuItemGlyphBackgroundNormalBrushKey {
 			get {
-				if (zu == null) zu = new ComponentResourceKey(typeof(AssetResourceKeys), "Tv/pCOXkrJlHE1VdDjoUJpan6JRG5XhF4DU+BBYqjSxpBWnf9z/N6upqVIb1s5U+");
-				return zu;
+				if (menuItemGlyphBackgroundNormalBrushKey == null) menuItemGlyphBackgroundNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "Tv/pCOXkrJlHE1VdDjoUJpan6JRG5XhF4DU+BBYqjSxpBWnf9z/N6upqVIb1s5U+");
+				return menuItemGlyphBackgroundNormalBrushKey;
 			}
 		}
 		public static System.Windows.ResourceKey MenuItemGlyphBorderNormalBrushKey {
 			get {
-				if (zv == null) zv = new ComponentResourceKey(typeof(AssetResourceKeys), "bKpqU3+vqSgexQl9jm6mfxgiz5fDLfbERNdijx9fxlVPt10KaNm2RT3Dahk8oAUB");
-				return zv;
+				if (menuItemGlyphBorderNormalBrushKey == null) menuItemGlyphBorderNormalBrushKey = new ComponentResourceKey(typeof(AssetResourceKeys), "bKpqU3+vqSgexQl9jm6mfxgiz5fDLfbERNdijx9fxlVPt10KaNm2RT3Dahk8oAUB");
+				return menuItemGlyphBorderNormalBrushKey;
 			}
 		}
 		/// <summary>
@@ -303,8 +303,8 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey MenuItemGlyphBorderNormalCornerRadiusKey {
 			get {
-				if (zw == null) zw = new ComponentResourceKey(typeof(AssetResourceKeys), "spRdAR4QmgakQ9xZ3O7HBm4eCNf5NhDyvLUlN6j1bM1lTIavPiixzmJLqelo0JP2");
-				return zw;
+				if (menuItemGlyphBorderNormalCornerRadiusKey == null) menuItemGlyphBorderNormalCornerRadiusKey = new ComponentResourceKey(typeof(AssetResourceKeys), "spRdAR4QmgakQ9xZ3O7HBm4eCNf5NhDyvLUlN6j1bM1lTIavPiixzmJLqelo0JP2");
+				return menuItemGlyphBorderNormalCornerRadiusKey;
 			}
 		}
 		/// <summary>
@@ -313,8 +313,8 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey MenuItemGlyphBorderNormalThicknessKey {
 			get {
-				if (zx == null) zx = new ComponentResourceKey(typeof(AssetResourceKeys), "0tGohOBZi8Q2zh6fL33NasKjEPC8vHsvBGxqwmbj9Ryf0gHbOeMfNHqlZV4ZnMnI");
-				return zx;
+				if (menuItemGlyphBorderNormalThicknessKey == null) menuItemGlyphBorderNormalThicknessKey = new ComponentResourceKey(typeof(AssetResourceKeys), "0tGohOBZi8Q2zh6fL33NasKjEPC8vHsvBGxqwmbj9Ryf0gHbOeMfNHqlZV4ZnMnI");
+				return menuItemGlyphBorderNormalThicknessKey;
 			}
 		}
 	}

@@ -13,9 +13,9 @@ namespace QuaneniaSoftware.Windows.Themes {
 				// The type and the string id together form the lookup identity. Renaming this id,
 				// or moving the class to another assembly, breaks every theme dictionary and style
 				// that defines or looks up the resource under it.
-				if (ars == null) ars = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarButtonInnerBorderInactiveDisabledBrushKey == null) windowTitleBarButtonInnerBorderInactiveDisabledBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarButtonInnerBorderInactiveDisabledBrush");
-				return ars;
+				return windowTitleBarButtonInnerBorderInactiveDisabledBrushKey;
 			}
 		}
 
@@ -25,9 +25,9 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WindowTitleBarButtonInnerBorderInactiveNormalBrushKey {
 			get {
-				if (art == null) art = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarButtonInnerBorderInactiveNormalBrushKey == null) windowTitleBarButtonInnerBorderInactiveNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarButtonInnerBorderInactiveNormalBrush");
-				return art;
+				return windowTitleBarButtonInnerBorderInactiveNormalBrushKey;
 			}
 		}
 
@@ -37,17 +37,17 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WindowTitleBarButtonInnerBorderNormalThicknessKey {
 			get {
-				if (aru == null) aru = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarButtonInnerBorderNormalThicknessKey == null) windowTitleBarButtonInnerBorderNormalThicknessKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarButtonInnerBorderNormalThickness");
-				return aru;
+				return windowTitleBarButtonInnerBorderNormalThicknessKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarButtonPaddingNormalThicknessKey {
 			get {
-				if (arv == null) arv = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarButtonPaddingNormalThicknessKey == null) windowTitleBarButtonPaddingNormalThicknessKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarButtonPaddingNormalThickness");
-				return arv;
+				return windowTitleBarButtonPaddingNormalThicknessKey;
 			}
 		}
 
@@ -57,25 +57,25 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WindowTitleBarFontWeightKey {
 			get {
-				if (arw == null) arw = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarFontWeightKey == null) windowTitleBarFontWeightKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarFontWeight");
-				return arw;
+				return windowTitleBarFontWeightKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarForegroundActiveBrushKey {
 			get {
-				if (arx == null) arx = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarForegroundActiveBrushKey == null) windowTitleBarForegroundActiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarForegroundActiveBrush");
-				return arx;
+				return windowTitleBarForegroundActiveBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarForegroundInactiveBrushKey {
 			get {
-				if (ary == null) ary = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarForegroundInactiveBrushKey == null) windowTitleBarForegroundInactiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarForegroundInactiveBrush");
-				return ary;
+				return windowTitleBarForegroundInactiveBrushKey;
 			}
 		}
 
@@ -85,25 +85,25 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WindowTitleBarForegroundShadowActiveBrushKey {
 			get {
-				if (arz == null) arz = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarForegroundShadowActiveBrushKey == null) windowTitleBarForegroundShadowActiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarForegroundShadowActiveBrush");
-				return arz;
+				return windowTitleBarForegroundShadowActiveBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarInnerBorderActiveBrushKey {
 			get {
-				if (asa == null) asa = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarInnerBorderActiveBrushKey == null) windowTitleBarInnerBorderActiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarInnerBorderActiveBrush");
-				return asa;
+				return windowTitleBarInnerBorderActiveBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarInnerBorderInactiveBrushKey {
 			get {
-				if (asb == null) asb = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarInnerBorderInactiveBrushKey == null) windowTitleBarInnerBorderInactiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarInnerBorderInactiveBrush");
-				return asb;
+				return windowTitleBarInnerBorderInactiveBrushKey;
 			}
 		}
 
@@ -113,49 +113,49 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WindowTitleBarToolBarTrayBackgroundActiveBrushKey {
 			get {
-				if (asc == null) asc = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarToolBarTrayBackgroundActiveBrushKey == null) windowTitleBarToolBarTrayBackgroundActiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarToolBarTrayBackgroundActiveBrush");
-				return asc;
+				return windowTitleBarToolBarTrayBackgroundActiveBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarToolBarTrayBackgroundInactiveBrushKey {
 			get {
-				if (asd == null) asd = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarToolBarTrayBackgroundInactiveBrushKey == null) windowTitleBarToolBarTrayBackgroundInactiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarToolBarTrayBackgroundInactiveBrush");
-				return asd;
+				return windowTitleBarToolBarTrayBackgroundInactiveBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarToolBarTrayBorderActiveBrushKey {
 			get {
-				if (ase == null) ase = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarToolBarTrayBorderActiveBrushKey == null) windowTitleBarToolBarTrayBorderActiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarToolBarTrayBorderActiveBrush");
-				return ase;
+				return windowTitleBarToolBarTrayBorderActiveBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarToolBarTrayBorderInactiveBrushKey {
 			get {
-				if (asf == null) asf = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarToolBarTrayBorderInactiveBrushKey == null) windowTitleBarToolBarTrayBorderInactiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarToolBarTrayBorderInactiveBrush");
-				return asf;
+				return windowTitleBarToolBarTrayBorderInactiveBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarToolBarTrayHighlightActiveBrushKey {
 			get {
-				if (asg == null) asg = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarToolBarTrayHighlightActiveBrushKey == null) windowTitleBarToolBarTrayHighlightActiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarToolBarTrayHighlightActiveBrush");
-				return asg;
+				return windowTitleBarToolBarTrayHighlightActiveBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WindowTitleBarToolBarTrayHighlightInactiveBrushKey {
 			get {
-				if (ash == null) ash = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarToolBarTrayHighlightInactiveBrushKey == null) windowTitleBarToolBarTrayHighlightInactiveBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarToolBarTrayHighlightInactiveBrush");
-				return ash;
+				return windowTitleBarToolBarTrayHighlightInactiveBrushKey;
 			}
 		}
 
@@ -165,9 +165,9 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WindowTitleBarUseSystemFontBooleanKey {
 			get {
-				if (asi == null) asi = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (windowTitleBarUseSystemFontBooleanKey == null) windowTitleBarUseSystemFontBooleanKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WindowTitleBarUseSystemFontBoolean");
-				return asi;
+				return windowTitleBarUseSystemFontBooleanKey;
 			}
 		}
 
@@ -177,65 +177,65 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WorkspaceDarkBackgroundNormalBrushKey {
 			get {
-				if (asj == null) asj = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceDarkBackgroundNormalBrushKey == null) workspaceDarkBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceDarkBackgroundNormalBrush");
-				return asj;
+				return workspaceDarkBackgroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceDarkEndBackgroundNormalBrushKey {
 			get {
-				if (ask == null) ask = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceDarkEndBackgroundNormalBrushKey == null) workspaceDarkEndBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceDarkEndBackgroundNormalBrush");
-				return ask;
+				return workspaceDarkEndBackgroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceDarkStartBackgroundNormalBrushKey {
 			get {
-				if (asl == null) asl = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceDarkStartBackgroundNormalBrushKey == null) workspaceDarkStartBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceDarkStartBackgroundNormalBrush");
-				return asl;
+				return workspaceDarkStartBackgroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceLightBackgroundNormalBrushKey {
 			get {
-				if (asm == null) asm = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceLightBackgroundNormalBrushKey == null) workspaceLightBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceLightBackgroundNormalBrush");
-				return asm;
+				return workspaceLightBackgroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceLightEndBackgroundNormalBrushKey {
 			get {
-				if (asn == null) asn = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceLightEndBackgroundNormalBrushKey == null) workspaceLightEndBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceLightEndBackgroundNormalBrush");
-				return asn;
+				return workspaceLightEndBackgroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceLightStartBackgroundNormalBrushKey {
 			get {
-				if (aso == null) aso = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceLightStartBackgroundNormalBrushKey == null) workspaceLightStartBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceLightStartBackgroundNormalBrush");
-				return aso;
+				return workspaceLightStartBackgroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceMediumBackgroundNormalBrushKey {
 			get {
-				if (asp == null) asp = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceMediumBackgroundNormalBrushKey == null) workspaceMediumBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceMediumBackgroundNormalBrush");
-				return asp;
+				return workspaceMediumBackgroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceMediumEndBackgroundNormalBrushKey {
 			get {
-				if (asq == null) asq = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceMediumEndBackgroundNormalBrushKey == null) workspaceMediumEndBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceMediumEndBackgroundNormalBrush");
-				return asq;
+				return workspaceMediumEndBackgroundNormalBrushKey;
 			}
 		}
 
@@ -244,17 +244,17 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WorkspaceMediumForegroundNormalBrushKey {
 			get {
-				if (asr == null) asr = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceMediumForegroundNormalBrushKey == null) workspaceMediumForegroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceMediumForegroundNormalBrush");
-				return asr;
+				return workspaceMediumForegroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceMediumStartBackgroundNormalBrushKey {
 			get {
-				if (ass == null) ass = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceMediumStartBackgroundNormalBrushKey == null) workspaceMediumStartBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceMediumStartBackgroundNormalBrush");
-				return ass;
+				return workspaceMediumStartBackgroundNormalBrushKey;
 			}
 		}
 
@@ -264,97 +264,97 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonBorderDisabledBrushKey {
 			get {
-				if (ast == null) ast = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonBorderDisabledBrushKey == null) workspaceScrollBarButtonBorderDisabledBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonBorderDisabledBrush");
-				return ast;
+				return workspaceScrollBarButtonBorderDisabledBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonBorderHoverBrushKey {
 			get {
-				if (asu == null) asu = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonBorderHoverBrushKey == null) workspaceScrollBarButtonBorderHoverBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonBorderHoverBrush");
-				return asu;
+				return workspaceScrollBarButtonBorderHoverBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonBorderNormalBrushKey {
 			get {
-				if (asv == null) asv = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonBorderNormalBrushKey == null) workspaceScrollBarButtonBorderNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonBorderNormalBrush");
-				return asv;
+				return workspaceScrollBarButtonBorderNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonBorderPressedBrushKey {
 			get {
-				if (asw == null) asw = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonBorderPressedBrushKey == null) workspaceScrollBarButtonBorderPressedBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonBorderPressedBrush");
-				return asw;
+				return workspaceScrollBarButtonBorderPressedBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonGlyphBackgroundDisabledBrushKey {
 			get {
-				if (asx == null) asx = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonGlyphBackgroundDisabledBrushKey == null) workspaceScrollBarButtonGlyphBackgroundDisabledBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonGlyphBackgroundDisabledBrush");
-				return asx;
+				return workspaceScrollBarButtonGlyphBackgroundDisabledBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonGlyphBackgroundHoverBrushKey {
 			get {
-				if (asy == null) asy = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonGlyphBackgroundHoverBrushKey == null) workspaceScrollBarButtonGlyphBackgroundHoverBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonGlyphBackgroundHoverBrush");
-				return asy;
+				return workspaceScrollBarButtonGlyphBackgroundHoverBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonGlyphBackgroundNormalBrushKey {
 			get {
-				if (asz == null) asz = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonGlyphBackgroundNormalBrushKey == null) workspaceScrollBarButtonGlyphBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonGlyphBackgroundNormalBrush");
-				return asz;
+				return workspaceScrollBarButtonGlyphBackgroundNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonGlyphBackgroundPressedBrushKey {
 			get {
-				if (ata == null) ata = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonGlyphBackgroundPressedBrushKey == null) workspaceScrollBarButtonGlyphBackgroundPressedBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonGlyphBackgroundPressedBrush");
-				return ata;
+				return workspaceScrollBarButtonGlyphBackgroundPressedBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonHighlightDisabledBrushKey {
 			get {
-				if (atb == null) atb = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonHighlightDisabledBrushKey == null) workspaceScrollBarButtonHighlightDisabledBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonHighlightDisabledBrush");
-				return atb;
+				return workspaceScrollBarButtonHighlightDisabledBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonHighlightHoverBrushKey {
 			get {
-				if (atc == null) atc = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonHighlightHoverBrushKey == null) workspaceScrollBarButtonHighlightHoverBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonHighlightHoverBrush");
-				return atc;
+				return workspaceScrollBarButtonHighlightHoverBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonHighlightNormalBrushKey {
 			get {
-				if (atd == null) atd = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonHighlightNormalBrushKey == null) workspaceScrollBarButtonHighlightNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonHighlightNormalBrush");
-				return atd;
+				return workspaceScrollBarButtonHighlightNormalBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonHighlightPressedBrushKey {
 			get {
-				if (ate == null) ate = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonHighlightPressedBrushKey == null) workspaceScrollBarButtonHighlightPressedBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonHighlightPressedBrush");
-				return ate;
+				return workspaceScrollBarButtonHighlightPressedBrushKey;
 			}
 		}
 
@@ -364,17 +364,17 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// </summary>
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonHorizontalBackgroundDisabledBrushKey {
 			get {
-				if (atf == null) atf = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonHorizontalBackgroundDisabledBrushKey == null) workspaceScrollBarButtonHorizontalBackgroundDisabledBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonHorizontalBackgroundDisabledBrush");
-				return atf;
+				return workspaceScrollBarButtonHorizontalBackgroundDisabledBrushKey;
 			}
 		}
 
 		public static System.Windows.ResourceKey WorkspaceScrollBarButtonHorizontalBackgroundHoverBrushKey {
 			get {
-				if (atg == null) atg = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
+				if (workspaceScrollBarButtonHorizontalBackgroundHoverBrushKey == null) workspaceScrollBarButtonHorizontalBackgroundHoverBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), 
 				"WorkspaceScrollBarButtonHorizontalBackgroundHoverBrush");
-				return atg;
+				return workspaceScrollBarButtonHorizontalBackgroundHoverBrushKey;
 			}
 		}
 	}

@@ -12,15 +12,15 @@ public static partial class AssetResourceKeys {
         // The key is built on first read and cached, so every later read returns the same
         // instance. WPF compares ComponentResourceKey values by their type and resource ID, not by
         // reference. Any two keys built from the same pair find the same resource.
-        if ((qg == null)) {
+        if ((buttonHighlightNormalBrushKey == null)) {
             // The type and the ID string together are the lookup identity. XAML that defines or
             // uses this resource must give the same ResourceId and TypeInTargetAssembly. If either
             // side changes, lookups stop matching and fall back to defaults with no error.
-            qg = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonHighlightNormalBrushKey");
+            buttonHighlightNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonHighlightNormalBrushKey");
         }
         // After the first read this never returns null, because the field is only ever set to a
         // new key.
-        return qg;
+        return buttonHighlightNormalBrushKey;
     } }
     
     /// <summary>
@@ -29,12 +29,12 @@ public static partial class AssetResourceKeys {
     public static ResourceKey ButtonHighlightPressedBrushKey { get {
         // Cached on first use, as above. The ID matches the property name so XAML and code refer
         // to one resource.
-        if ((qh == null)) {
+        if ((buttonHighlightPressedBrushKey == null)) {
             // The owning type also decides which assembly's theme dictionary WPF searches for this
             // key. Moving the property to another type changes that assembly.
-            qh = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonHighlightPressedBrushKey");
+            buttonHighlightPressedBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonHighlightPressedBrushKey");
         }
-        return qh;
+        return buttonHighlightPressedBrushKey;
     } }
     
     /// <summary>
@@ -42,12 +42,12 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ButtonInnerBorderDefaultedBrushKey { get {
         // Lazily created; a repeated build gives an equal key, so the result does not change.
-        if ((qi == null)) {
+        if ((buttonInnerBorderDefaultedBrushKey == null)) {
             // The ID string is spelled out by hand. Renaming the property does not rename the
             // resource, and the two must be kept in step.
-            qi = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderDefaultedBrushKey");
+            buttonInnerBorderDefaultedBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderDefaultedBrushKey");
         }
-        return qi;
+        return buttonInnerBorderDefaultedBrushKey;
     } }
     
     /// <summary>
@@ -55,10 +55,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ButtonInnerBorderDisabledBrushKey { get {
         // Same lazy pattern. The field holds nothing until the first read.
-        if ((qj == null)) {
-            qj = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderDisabledBrushKey");
+        if ((buttonInnerBorderDisabledBrushKey == null)) {
+            buttonInnerBorderDisabledBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderDisabledBrushKey");
         }
-        return qj;
+        return buttonInnerBorderDisabledBrushKey;
     } }
     
     /// <summary>
@@ -66,10 +66,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ButtonInnerBorderHoverBrushKey { get {
         // Cached on first read; later reads return the stored key.
-        if ((qk == null)) {
-            qk = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderHoverBrushKey");
+        if ((buttonInnerBorderHoverBrushKey == null)) {
+            buttonInnerBorderHoverBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderHoverBrushKey");
         }
-        return qk;
+        return buttonInnerBorderHoverBrushKey;
     } }
     
     /// <summary>
@@ -77,10 +77,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ButtonInnerBorderNormalBrushKey { get {
         // Lazily created, following the same rule as the other button keys.
-        if ((ql == null)) {
-            ql = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderNormalBrushKey");
+        if ((buttonInnerBorderNormalBrushKey == null)) {
+            buttonInnerBorderNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderNormalBrushKey");
         }
-        return ql;
+        return buttonInnerBorderNormalBrushKey;
     } }
     
     /// <summary>
@@ -89,11 +89,11 @@ public static partial class AssetResourceKeys {
     public static ResourceKey ButtonInnerBorderNormalThicknessKey { get {
         // This key names a thickness, not a brush. The value found under it must suit
         // Thickness-typed properties such as BorderThickness.
-        if ((qm == null)) {
+        if ((buttonInnerBorderNormalThicknessKey == null)) {
             // Keeps the same naming rule: the ID equals the property name.
-            qm = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderNormalThicknessKey");
+            buttonInnerBorderNormalThicknessKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderNormalThicknessKey");
         }
-        return qm;
+        return buttonInnerBorderNormalThicknessKey;
     } }
     
     /// <summary>
@@ -101,10 +101,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ButtonInnerBorderPressedBrushKey { get {
         // Cached on first read.
-        if ((qn == null)) {
-            qn = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderPressedBrushKey");
+        if ((buttonInnerBorderPressedBrushKey == null)) {
+            buttonInnerBorderPressedBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonInnerBorderPressedBrushKey");
         }
-        return qn;
+        return buttonInnerBorderPressedBrushKey;
     } }
     
     /// <summary>
@@ -113,12 +113,12 @@ public static partial class AssetResourceKeys {
     public static ResourceKey ButtonIsAnimationEnabledBooleanKey { get {
         // This key names a boolean setting, so the resource stored under it must be a bool for
         // bindings and setters to use it.
-        if ((qo == null)) {
+        if ((buttonIsAnimationEnabledBooleanKey == null)) {
             // The ID ends in "BooleanKey" like the property. The suffix is part of the identity
             // and must match the XAML.
-            qo = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonIsAnimationEnabledBooleanKey");
+            buttonIsAnimationEnabledBooleanKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonIsAnimationEnabledBooleanKey");
         }
-        return qo;
+        return buttonIsAnimationEnabledBooleanKey;
     } }
     
     /// <summary>
@@ -126,10 +126,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ButtonLightBackgroundNormalBrushKey { get {
         // Cached on first read.
-        if ((qp == null)) {
-            qp = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonLightBackgroundNormalBrushKey");
+        if ((buttonLightBackgroundNormalBrushKey == null)) {
+            buttonLightBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonLightBackgroundNormalBrushKey");
         }
-        return qp;
+        return buttonLightBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -137,10 +137,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ButtonPaddingNormalThicknessKey { get {
         // A thickness key used for padding. The stored value must be a Thickness.
-        if ((qq == null)) {
-            qq = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonPaddingNormalThicknessKey");
+        if ((buttonPaddingNormalThicknessKey == null)) {
+            buttonPaddingNormalThicknessKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ButtonPaddingNormalThicknessKey");
         }
-        return qq;
+        return buttonPaddingNormalThicknessKey;
     } }
     
     /// <summary>
@@ -149,10 +149,10 @@ public static partial class AssetResourceKeys {
     public static ResourceKey ChartAxisBaselineForegroundNormalBrushKey { get {
         // The chart keys follow the same lazy, cached pattern. Each ID must stay unique within
         // this type, or two resources would collide.
-        if ((qr == null)) {
-            qr = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartAxisBaselineForegroundNormalBrushKey");
+        if ((chartAxisBaselineForegroundNormalBrushKey == null)) {
+            chartAxisBaselineForegroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartAxisBaselineForegroundNormalBrushKey");
         }
-        return qr;
+        return chartAxisBaselineForegroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -161,10 +161,10 @@ public static partial class AssetResourceKeys {
     public static ResourceKey ChartAxisTickMajorForegroundNormalBrushKey { get {
         // Major and minor tick keys differ only by ID string. Mixing up the strings swaps the
         // brushes with no error.
-        if ((qs == null)) {
-            qs = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartAxisTickMajorForegroundNormalBrushKey");
+        if ((chartAxisTickMajorForegroundNormalBrushKey == null)) {
+            chartAxisTickMajorForegroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartAxisTickMajorForegroundNormalBrushKey");
         }
-        return qs;
+        return chartAxisTickMajorForegroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -172,10 +172,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ChartAxisTickMinorForegroundNormalBrushKey { get {
         // Minor tick key; cached on first read.
-        if ((qt == null)) {
-            qt = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartAxisTickMinorForegroundNormalBrushKey");
+        if ((chartAxisTickMinorForegroundNormalBrushKey == null)) {
+            chartAxisTickMinorForegroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartAxisTickMinorForegroundNormalBrushKey");
         }
-        return qt;
+        return chartAxisTickMinorForegroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -183,20 +183,20 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ChartBackgroundNormalBrushKey { get {
         // Cached on first read.
-        if ((qu == null)) {
-            qu = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartBackgroundNormalBrushKey");
+        if ((chartBackgroundNormalBrushKey == null)) {
+            chartBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartBackgroundNormalBrushKey");
         }
-        return qu;
+        return chartBackgroundNormalBrushKey;
     } }
     
     /// <summary>
     /// The key for the ChartBorderNormalBrush resource.
     /// </summary>
     public static ResourceKey ChartBorderNormalBrushKey { get {
-        if ((qv == null)) {
-            qv = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartBorderNormalBrushKey");
+        if ((chartBorderNormalBrushKey == null)) {
+            chartBorderNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartBorderNormalBrushKey");
         }
-        return qv;
+        return chartBorderNormalBrushKey;
     } }
     
     /// <summary>
@@ -204,10 +204,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ChartGridLineMajorForegroundNormalBrushKey { get {
         // Major grid line key; its ID must differ from the minor one below.
-        if ((qw == null)) {
-            qw = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartGridLineMajorForegroundNormalBrushKey");
+        if ((chartGridLineMajorForegroundNormalBrushKey == null)) {
+            chartGridLineMajorForegroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartGridLineMajorForegroundNormalBrushKey");
         }
-        return qw;
+        return chartGridLineMajorForegroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -215,10 +215,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ChartGridLineMinorForegroundNormalBrushKey { get {
         // Minor grid line key; cached on first read.
-        if ((qx == null)) {
-            qx = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartGridLineMinorForegroundNormalBrushKey");
+        if ((chartGridLineMinorForegroundNormalBrushKey == null)) {
+            chartGridLineMinorForegroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartGridLineMinorForegroundNormalBrushKey");
         }
-        return qx;
+        return chartGridLineMinorForegroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -227,20 +227,20 @@ public static partial class AssetResourceKeys {
     public static ResourceKey ChartGridStripeAlternateBackgroundNormalBrushKey { get {
         // The alternate and plain stripe keys are separate resources. Each ID must match its own
         // XAML entry.
-        if ((qy == null)) {
-            qy = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartGridStripeAlternateBackgroundNormalBrushKey");
+        if ((chartGridStripeAlternateBackgroundNormalBrushKey == null)) {
+            chartGridStripeAlternateBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartGridStripeAlternateBackgroundNormalBrushKey");
         }
-        return qy;
+        return chartGridStripeAlternateBackgroundNormalBrushKey;
     } }
     
     /// <summary>
     /// The key for the ChartGridStripeBackgroundNormalBrush resource.
     /// </summary>
     public static ResourceKey ChartGridStripeBackgroundNormalBrushKey { get {
-        if ((qz == null)) {
-            qz = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartGridStripeBackgroundNormalBrushKey");
+        if ((chartGridStripeBackgroundNormalBrushKey == null)) {
+            chartGridStripeBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartGridStripeBackgroundNormalBrushKey");
         }
-        return qz;
+        return chartGridStripeBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -248,40 +248,40 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ChartLegendBackgroundNormalBrushKey { get {
         // Cached on first read.
-        if ((ra == null)) {
-            ra = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartLegendBackgroundNormalBrushKey");
+        if ((chartLegendBackgroundNormalBrushKey == null)) {
+            chartLegendBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartLegendBackgroundNormalBrushKey");
         }
-        return ra;
+        return chartLegendBackgroundNormalBrushKey;
     } }
     
     /// <summary>
     /// The key for the ChartLegendBorderNormalBrush resource.
     /// </summary>
     public static ResourceKey ChartLegendBorderNormalBrushKey { get {
-        if ((rb == null)) {
-            rb = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartLegendBorderNormalBrushKey");
+        if ((chartLegendBorderNormalBrushKey == null)) {
+            chartLegendBorderNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartLegendBorderNormalBrushKey");
         }
-        return rb;
+        return chartLegendBorderNormalBrushKey;
     } }
     
     /// <summary>
     /// The key for the ChartMarkerBorderNormalBrush resource.
     /// </summary>
     public static ResourceKey ChartMarkerBorderNormalBrushKey { get {
-        if ((rc == null)) {
-            rc = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartMarkerBorderNormalBrushKey");
+        if ((chartMarkerBorderNormalBrushKey == null)) {
+            chartMarkerBorderNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartMarkerBorderNormalBrushKey");
         }
-        return rc;
+        return chartMarkerBorderNormalBrushKey;
     } }
     
     /// <summary>
     /// The key for the ChartRangeBackgroundNormalBrush resource.
     /// </summary>
     public static ResourceKey ChartRangeBackgroundNormalBrushKey { get {
-        if ((rd == null)) {
-            rd = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartRangeBackgroundNormalBrushKey");
+        if ((chartRangeBackgroundNormalBrushKey == null)) {
+            chartRangeBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ChartRangeBackgroundNormalBrushKey");
         }
-        return rd;
+        return chartRangeBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -289,10 +289,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ComboBoxUseAlternateStyleBooleanKey { get {
         // A boolean switch for combo boxes. The stored resource must be a bool.
-        if ((re == null)) {
-            re = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ComboBoxUseAlternateStyleBooleanKey");
+        if ((comboBoxUseAlternateStyleBooleanKey == null)) {
+            comboBoxUseAlternateStyleBooleanKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ComboBoxUseAlternateStyleBooleanKey");
         }
-        return re;
+        return comboBoxUseAlternateStyleBooleanKey;
     } }
     
     /// <summary>
@@ -301,10 +301,10 @@ public static partial class AssetResourceKeys {
     public static ResourceKey ContainerBorderNormalBrushKey { get {
         // The container keys use the same pattern. Brush and thickness entries share a prefix but
         // have different IDs.
-        if ((rf == null)) {
-            rf = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerBorderNormalBrushKey");
+        if ((containerBorderNormalBrushKey == null)) {
+            containerBorderNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerBorderNormalBrushKey");
         }
-        return rf;
+        return containerBorderNormalBrushKey;
     } }
     
     /// <summary>
@@ -312,20 +312,20 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ContainerBorderNormalThicknessKey { get {
         // A thickness key; the resource must be a Thickness.
-        if ((rg == null)) {
-            rg = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerBorderNormalThicknessKey");
+        if ((containerBorderNormalThicknessKey == null)) {
+            containerBorderNormalThicknessKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerBorderNormalThicknessKey");
         }
-        return rg;
+        return containerBorderNormalThicknessKey;
     } }
     
     /// <summary>
     /// The key for the ContainerDarkBackgroundNormalBrush resource.
     /// </summary>
     public static ResourceKey ContainerDarkBackgroundNormalBrushKey { get {
-        if ((rh == null)) {
-            rh = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerDarkBackgroundNormalBrushKey");
+        if ((containerDarkBackgroundNormalBrushKey == null)) {
+            containerDarkBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerDarkBackgroundNormalBrushKey");
         }
-        return rh;
+        return containerDarkBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -334,10 +334,10 @@ public static partial class AssetResourceKeys {
     public static ResourceKey ContainerDarkEndBackgroundNormalBrushKey { get {
         // Start and End keys are separate resources. Each must be defined, or lookups for the
         // missing one fail quietly.
-        if ((ri == null)) {
-            ri = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerDarkEndBackgroundNormalBrushKey");
+        if ((containerDarkEndBackgroundNormalBrushKey == null)) {
+            containerDarkEndBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerDarkEndBackgroundNormalBrushKey");
         }
-        return ri;
+        return containerDarkEndBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -345,30 +345,30 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ContainerDarkStartBackgroundNormalBrushKey { get {
         // Cached on first read.
-        if ((rj == null)) {
-            rj = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerDarkStartBackgroundNormalBrushKey");
+        if ((containerDarkStartBackgroundNormalBrushKey == null)) {
+            containerDarkStartBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerDarkStartBackgroundNormalBrushKey");
         }
-        return rj;
+        return containerDarkStartBackgroundNormalBrushKey;
     } }
     
     /// <summary>
     /// The key for the ContainerLightBackgroundNormalBrush resource.
     /// </summary>
     public static ResourceKey ContainerLightBackgroundNormalBrushKey { get {
-        if ((rk == null)) {
-            rk = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerLightBackgroundNormalBrushKey");
+        if ((containerLightBackgroundNormalBrushKey == null)) {
+            containerLightBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerLightBackgroundNormalBrushKey");
         }
-        return rk;
+        return containerLightBackgroundNormalBrushKey;
     } }
     
     /// <summary>
     /// The key for the ContainerLightBorderNormalBrush resource.
     /// </summary>
     public static ResourceKey ContainerLightBorderNormalBrushKey { get {
-        if ((rl == null)) {
-            rl = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerLightBorderNormalBrushKey");
+        if ((containerLightBorderNormalBrushKey == null)) {
+            containerLightBorderNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerLightBorderNormalBrushKey");
         }
-        return rl;
+        return containerLightBorderNormalBrushKey;
     } }
     
     /// <summary>
@@ -376,10 +376,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ContainerLightEndBackgroundNormalBrushKey { get {
         // Light End key; its ID must differ from Light Start.
-        if ((rm == null)) {
-            rm = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerLightEndBackgroundNormalBrushKey");
+        if ((containerLightEndBackgroundNormalBrushKey == null)) {
+            containerLightEndBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerLightEndBackgroundNormalBrushKey");
         }
-        return rm;
+        return containerLightEndBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -387,20 +387,20 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ContainerLightStartBackgroundNormalBrushKey { get {
         // Light Start key; cached on first read.
-        if ((rn == null)) {
-            rn = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerLightStartBackgroundNormalBrushKey");
+        if ((containerLightStartBackgroundNormalBrushKey == null)) {
+            containerLightStartBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerLightStartBackgroundNormalBrushKey");
         }
-        return rn;
+        return containerLightStartBackgroundNormalBrushKey;
     } }
     
     /// <summary>
     /// The key for the ContainerMediumBackgroundNormalBrush resource.
     /// </summary>
     public static ResourceKey ContainerMediumBackgroundNormalBrushKey { get {
-        if ((ro == null)) {
-            ro = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerMediumBackgroundNormalBrushKey");
+        if ((containerMediumBackgroundNormalBrushKey == null)) {
+            containerMediumBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerMediumBackgroundNormalBrushKey");
         }
-        return ro;
+        return containerMediumBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -408,10 +408,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ContainerMediumEndBackgroundNormalBrushKey { get {
         // Medium End key; cached on first read.
-        if ((rp == null)) {
-            rp = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerMediumEndBackgroundNormalBrushKey");
+        if ((containerMediumEndBackgroundNormalBrushKey == null)) {
+            containerMediumEndBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerMediumEndBackgroundNormalBrushKey");
         }
-        return rp;
+        return containerMediumEndBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -419,10 +419,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ContainerMediumStartBackgroundNormalBrushKey { get {
         // Medium Start key; cached on first read.
-        if ((rq == null)) {
-            rq = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerMediumStartBackgroundNormalBrushKey");
+        if ((containerMediumStartBackgroundNormalBrushKey == null)) {
+            containerMediumStartBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContainerMediumStartBackgroundNormalBrushKey");
         }
-        return rq;
+        return containerMediumStartBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -430,10 +430,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ContextualTabGroupAreEffectsEnabledBooleanKey { get {
         // A boolean key for contextual tab group effects. The stored value must be a bool.
-        if ((rr == null)) {
-            rr = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContextualTabGroupAreEffectsEnabledBooleanKey");
+        if ((contextualTabGroupAreEffectsEnabledBooleanKey == null)) {
+            contextualTabGroupAreEffectsEnabledBooleanKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ContextualTabGroupAreEffectsEnabledBooleanKey");
         }
-        return rr;
+        return contextualTabGroupAreEffectsEnabledBooleanKey;
     } }
     
     /// <summary>
@@ -441,10 +441,10 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ControlBackgroundNormalBrushKey { get {
         // Cached on first read.
-        if ((rs == null)) {
-            rs = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ControlBackgroundNormalBrushKey");
+        if ((controlBackgroundNormalBrushKey == null)) {
+            controlBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ControlBackgroundNormalBrushKey");
         }
-        return rs;
+        return controlBackgroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -452,20 +452,20 @@ public static partial class AssetResourceKeys {
     /// </summary>
     public static ResourceKey ControlForegroundDisabledBrushKey { get {
         // Disabled and normal foreground keys are separate resources with their own IDs.
-        if ((rt == null)) {
-            rt = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ControlForegroundDisabledBrushKey");
+        if ((controlForegroundDisabledBrushKey == null)) {
+            controlForegroundDisabledBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ControlForegroundDisabledBrushKey");
         }
-        return rt;
+        return controlForegroundDisabledBrushKey;
     } }
     
     /// <summary>
     /// The key for the ControlForegroundNormalBrush resource.
     /// </summary>
     public static ResourceKey ControlForegroundNormalBrushKey { get {
-        if ((ru == null)) {
-            ru = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ControlForegroundNormalBrushKey");
+        if ((controlForegroundNormalBrushKey == null)) {
+            controlForegroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "ControlForegroundNormalBrushKey");
         }
-        return ru;
+        return controlForegroundNormalBrushKey;
     } }
     
     /// <summary>
@@ -474,11 +474,11 @@ public static partial class AssetResourceKeys {
     public static ResourceKey DockingWindowContainerBackgroundNormalBrushKey { get {
         // Cached on first read, like every key in this class. Each property has its own backing
         // field, and no two properties may share one, or one key would answer for two resources.
-        if ((rv == null)) {
-            rv = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerBackgroundNormalBrushKey");
+        if ((dockingWindowContainerBackgroundNormalBrushKey == null)) {
+            dockingWindowContainerBackgroundNormalBrushKey = new System.Windows.ComponentResourceKey(typeof(AssetResourceKeys), "DockingWindowContainerBackgroundNormalBrushKey");
         }
         // Always non-null here, since the field was set above if it was empty.
-        return rv;
+        return dockingWindowContainerBackgroundNormalBrushKey;
     } }
 }
 }
