@@ -113,29 +113,28 @@ namespace QuaneniaSoftware.Windows
         {
             if (this.logicalParent != null)
             {
-                T it = base[index];
-                if (!object.ReferenceEquals(it, item))
+                T oldItem = base[index];
+                if (!object.ReferenceEquals(oldItem, item))
                 {
-                    T t = base[index];
                     if (this.visualParent != null)
                     {
-                        Visual visual = t as Visual;
-                        if (visual != null)
+                        Visual oldVisual = oldItem as Visual;
+                        if (oldVisual != null)
                         {
-                            this.visualParent.RemoveVisualChild(visual);
+                            this.visualParent.RemoveVisualChild(oldVisual);
                         }
                     }
                     // Visual detach precedes logical detach, the reverse of the attach order used
                     // for the new item.
-                    this.logicalParent.RemoveLogicalChild(t);
+                    this.logicalParent.RemoveLogicalChild(oldItem);
                     base.SetItem(index, item);
                     this.logicalParent.AddLogicalChild(item);
                     if (this.visualParent != null)
                     {
-                        Visual visual2 = item as Visual;
-                        if (visual2 != null)
+                        Visual newVisual = item as Visual;
+                        if (newVisual != null)
                         {
-                            this.visualParent.AddVisualChild(visual2);
+                            this.visualParent.AddVisualChild(newVisual);
                         }
                         return;
                     }
