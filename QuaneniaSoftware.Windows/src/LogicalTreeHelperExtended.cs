@@ -14,20 +14,19 @@ namespace QuaneniaSoftware.Windows
             if (items != null && items.Length != 0)
             {
                 ArrayList arrayList = new ArrayList();
-                object[] array = items;
-                for (int i = 0; i < array.Length; i++)
+                for (int i = 0; i < items.Length; i++)
                 {
-                    object obj = array[i];
-                    if (obj != null)
+                    object item = items[i];
+                    if (item != null)
                     {
-                        ICollection collection = obj as ICollection;
+                        ICollection collection = item as ICollection;
                         if (collection != null)
                         {
                             arrayList.AddRange(collection);
                         }
                         else
                         {
-                            IEnumerator enumerator = obj as IEnumerator;
+                            IEnumerator enumerator = item as IEnumerator;
                             if (enumerator != null)
                             {
                                 // Reset restarts an enumerator that was already partly read; one
@@ -40,7 +39,7 @@ namespace QuaneniaSoftware.Windows
                             }
                             else
                             {
-                                arrayList.Add(obj);
+                                arrayList.Add(item);
                             }
                         }
                     }
