@@ -17,24 +17,24 @@ namespace QuaneniaSoftware.Windows {
 			add {
 				// Lock-free subscribe: the list is combined and swapped in only if no other thread
 				// changed the field since it was read, otherwise it retries.
-				PropertyChangedEventHandler handler1, handler2 = this.propertyChanged;
+				PropertyChangedEventHandler expected, current = this.propertyChanged;
 				do {
-					handler1 = handler2;
-					PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Combine(handler1, value);
-					handler2 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, handler3, handler1);
+					expected = current;
+					PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, updated, expected);
 				}
-				while (handler2 != handler1);
+				while (current != expected);
 			}
 			remove {
-				PropertyChangedEventHandler handler1, handler2 = this.propertyChanged;
+				PropertyChangedEventHandler expected, current = this.propertyChanged;
 				do {
-					handler1 = handler2;
+					expected = current;
 					// Removing a handler that is not subscribed leaves the list unchanged, so the
 					// swap succeeds and the loop ends.
-					PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Remove(handler1, value);
-					handler2 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, handler3, handler1);
+					PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(expected, value);
+					current = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, updated, expected);
 				}
-				while (handler2 != handler1);
+				while (current != expected);
 			}
 		}
 
