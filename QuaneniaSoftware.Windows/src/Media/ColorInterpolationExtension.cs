@@ -72,8 +72,7 @@ namespace QuaneniaSoftware.Windows.Media {
 			// before the blend.
 			p = Math.Min(1d, p);
 			p = Math.Max(0d, p);
-			UIColor uim = UIColor.FromMix(c1, c2, p);
-			return uim.ToColor();
+			return UIColor.FromMix(c1, c2, p).ToColor();
 		}
 
 		/// <summary>
