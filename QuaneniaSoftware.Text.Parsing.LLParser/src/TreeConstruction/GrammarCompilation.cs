@@ -8,7 +8,7 @@ using Localization;
 
 namespace TreeConstruction
 {
-	internal static partial class GrammarCompiler2 {
+	internal static partial class GrammarCompilation {
 		
 		#region ClearMatchConditions
 
