@@ -41,7 +41,7 @@ namespace TreeConstruction
                 // an earlier alternative, which makes the alternation ambiguous. The error shows
                 // the terminal's key if it can be found, otherwise a fallback text followed by the
                 // raw id.
-                terminalMatchFinder.terminalId = alternation.MatchConditionCore.lq(matchCondition);
+                terminalMatchFinder.terminalId = alternation.MatchConditionCore.FindSharedTokenId(matchCondition);
                 if (terminalMatchFinder.terminalId != null)
                 {
                   // Looks up the first known terminal matching the id, only to name it in the
@@ -51,7 +51,7 @@ namespace TreeConstruction
                 }
                 else
                 {
-                  alternation.MatchConditionCore.ls(matchCondition);
+                  alternation.MatchConditionCore.Merge(matchCondition);
                 }
               }
             }
@@ -75,7 +75,7 @@ namespace TreeConstruction
                 MatchCondition matchCondition = GrammarCompilation.BuildMatchCondition(e, nonTerminalStack, term, isTrailing);
                 if (allMatchesAddedToLeadingIndex)
                 {
-                  concatenation.MatchConditionCore.ls(matchCondition);
+                  concatenation.MatchConditionCore.Merge(matchCondition);
 
                   // Determine if we should continue adding to the current MatchSet's leading index
                   var quantifier = term as EbnfQuantifier;
@@ -146,7 +146,7 @@ namespace TreeConstruction
             if (useCallback)
             {
               nonTerminal.MatchCondition = new MatchCondition();
-              nonTerminal.MatchCondition.lt(nonTerminal.CanMatchCallback);
+              nonTerminal.MatchCondition.AddCallback(nonTerminal.CanMatchCallback);
             }
 
             // Calculate match condition for production
@@ -172,7 +172,7 @@ namespace TreeConstruction
             if (useCallback)
             {
               terminal.MatchCondition = new MatchCondition();
-              terminal.MatchCondition.lt(terminal.CanMatchCallback);
+              terminal.MatchCondition.AddCallback(terminal.CanMatchCallback);
             }
             else
             {

@@ -158,7 +158,7 @@ public MatchCondition(params Terminal[] matchTerminals) {
     ///<summary>
     ///Returns the first token Id of the other condition that this condition already holds.
     ///</summary>
-    internal int? lq(MatchCondition other) {
+    internal int? FindSharedTokenId(MatchCondition other) {
         if (other != null)
             foreach (int id in other.tokenIds)
                 if (this.tokenIds.Contains(id))
@@ -169,19 +169,19 @@ public MatchCondition(params Terminal[] matchTerminals) {
     ///<summary>
     ///Merges the token Ids and callbacks of the other condition into this one.
     ///</summary>
-    internal void ls(MatchCondition other) {
+    internal void Merge(MatchCondition other) {
         if (other == null)
             return;
         this.tokenIds.UnionWith(other.tokenIds);
         if (other.canMatchCallbacks != null)
             foreach (ParserCanMatchCallback callback in other.canMatchCallbacks)
-                this.lt(callback);
+                this.AddCallback(callback);
     }
 
     ///<summary>
     ///Adds a can-match callback.
     ///</summary>
-    internal void lt(ParserCanMatchCallback callback) {
+    internal void AddCallback(ParserCanMatchCallback callback) {
         if (this.canMatchCallbacks == null)
             this.canMatchCallbacks = new HashSet<ParserCanMatchCallback>();
         this.canMatchCallbacks.Add(callback);
