@@ -7,7 +7,7 @@ using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
 namespace TreeConstruction {
 	internal partial class ParserInterpreter {
 		/// <summary>Returns an interpreter over the same tables with its own run state.</summary>
-		internal ParserInterpreter lh() {
+		internal ParserInterpreter Clone() {
 			return new ParserInterpreter(codes, stringTable, grammarNodes, matchConditions, generalCallbacks, errorCallbacks) { IsDebuggingEnabled = this.IsDebuggingEnabled };
 		}
 

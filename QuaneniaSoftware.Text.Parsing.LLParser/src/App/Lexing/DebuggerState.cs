@@ -32,7 +32,7 @@ namespace App.Lexing
 			this.LoadTerminals(grammar.CompiledData.Terminals);
 			this.NonTerminalStack = new Stack<IDebuggableNonTerminal>();
 			this.TermStack = new Stack<IDebuggableEbnfTerm>();
-			this.Code = grammar.CompiledData.Code.lh();
+			this.Code = grammar.CompiledData.Code.Clone();
 			this.EbnfRepresentation = new EbnfTextMap(grammar);
 			// Copies each node's EBNF text range onto the grammar node itself, so nodes can be
 			// located in the Ebnf text shown to the user.
