@@ -9,12 +9,12 @@ namespace TreeConstruction
   internal partial class EbnfScopeWalker : GrammarNodeMapper
   {
     /// <summary>
-    /// Runs when the walker leaves a node, so every child has already been checked before its
-    /// parent. Each case rejects a malformed node by throwing InvalidGrammarException, and the
+    /// Runs when the walker enters a node, so every parent is checked before its children. Each
+    /// case rejects a malformed node by throwing InvalidGrammarException, and the
     /// first failure stops the walk.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
-    protected override void OnNodeExited(QuaneniaSoftware.Text.Parsing.LLParser.IGrammarNode e)
+    protected override void OnNodeEntered(QuaneniaSoftware.Text.Parsing.LLParser.IGrammarNode e)
     {
       switch (e.Type)
       {

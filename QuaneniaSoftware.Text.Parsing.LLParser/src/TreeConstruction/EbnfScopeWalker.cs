@@ -34,9 +34,9 @@ namespace TreeConstruction {
 
 		#endregion
 
-		#region OnNodeEntered
+		#region OnNodeExited
 
-		protected override void OnNodeEntered(IGrammarNode sender) {
+		protected override void OnNodeExited(IGrammarNode sender) {
 			EbnfTerm term = sender as EbnfTerm;
 			// A scope term closes its frame here, so labels declared inside it are not visible
 			// after it.

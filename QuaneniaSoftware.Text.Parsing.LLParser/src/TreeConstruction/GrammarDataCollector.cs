@@ -5,7 +5,7 @@ using Localization;
 
 namespace TreeConstruction {
 	/// <summary>
-	/// Fills a CompilationContext in exit order, so children are added before their parents.
+	/// Fills a CompilationContext in entry order, so parents are added before their children.
 	/// </summary>
 	internal class GrammarDataCollector : GrammarNodeMapper {
 		#region def Data Property
@@ -26,9 +26,9 @@ namespace TreeConstruction {
 		}
 		#endregion
 		
-		#region OnNodeExited
+		#region OnNodeEntered
 
-		protected override void OnNodeExited(IGrammarNode sender) {
+		protected override void OnNodeEntered(IGrammarNode sender) {
 			Data.AllNodes.Add(sender);
 
 			// A node is counted as a non-terminal or a terminal, never both; every node, including

@@ -7,7 +7,7 @@ namespace TreeConstruction
 	internal partial class GrammarNodeMapper
 	{
 		/// <summary>
-		/// Walks each node once: OnNodeExited before its children, OnNodeEntered after them. Symbols
+		/// Walks each node once: OnNodeEntered before its children, OnNodeExited after them. Symbols
 		/// lead to their productions and symbol terms to their symbols.
 		/// </summary>
 		private void BuildTree(Dictionary<IGrammarNode, IGrammarNode> map, IGrammarNode node)
@@ -15,7 +15,7 @@ namespace TreeConstruction
 			if (node == null || map.ContainsKey(node))
 				return;
 			map[node] = node;
-			this.OnNodeExited(node);
+			this.OnNodeEntered(node);
 			var nonTerminal = node as NonTerminal;
 			var production = node as EbnfProduction;
 			var symbolTerm = node as EbnfSymbol;
@@ -32,7 +32,7 @@ namespace TreeConstruction
 			else if (!(node is Symbol) && (node is ITreeConstructionNode || node is EbnfTerm || node.GetType().GetProperty("Children").GetValue(node, null) != null))
 				foreach (IGrammarNode child in node.Children)
 					this.BuildTree(map, child);
-			this.OnNodeEntered(node);
+			this.OnNodeExited(node);
 		}
 	}
 }
