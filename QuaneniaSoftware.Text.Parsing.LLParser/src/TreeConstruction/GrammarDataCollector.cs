@@ -10,9 +10,9 @@ namespace TreeConstruction {
 	internal class GrammarDataCollector : GrammarNodeMapper {
 		#region def Data Property
 
-		private CompilationContext va;
+		private CompilationContext data;
 		public CompilationContext Data {
-			get { return this.va; }
+			get { return this.data; }
 		}
 		#endregion
 
@@ -22,7 +22,7 @@ namespace TreeConstruction {
 			if (grammar == null) {
 				throw new ArgumentNullException(ResourceStore.LoadString(2112));
 			}
-			va = new CompilationContext(grammar);
+			data = new CompilationContext(grammar);
 		}
 		#endregion
 		
