@@ -33,41 +33,41 @@ namespace TreeConstruction {
 		/// </summary>
 		public bool ParseDebug(IDebugger debugger) {
 			lock (this.syncRoot) {
-				this.lexer = (DebuggingInternals.IDebuggerStateInternal)debugger.State;
-				IParserState state = this.lexer.ParserState;
+				this.debuggerState = (DebuggingInternals.IDebuggerStateInternal)debugger.State;
+				IParserState state = this.debuggerState.ParserState;
 				return this.Run(state, (AstTreeBuilder)state.AstNodeBuilder, debugger);
 			}
 		}
 
 		/// <summary>Enters the term named by the operand of the current -90 code.</summary>
-		private void PopErrorHandler() {
+		private void EnterDebugTerm() {
 			EbnfTerm term = (EbnfTerm)this.grammarNodes[this.codes[this.matchDepth + 1]];
-			this.lexer.TermStack.Push(new DebuggableEbnfTerm(term));
+			this.debuggerState.TermStack.Push(new DebuggableEbnfTerm(term));
 			EbnfNonTerminal nonTerminal = term as EbnfNonTerminal;
 			if (nonTerminal != null)
-				this.lexer.NonTerminalStack.Push(new DebuggableNonTerminal(nonTerminal.NonTerminal));
+				this.debuggerState.NonTerminalStack.Push(new DebuggableNonTerminal(nonTerminal.NonTerminal));
 		}
 
 		/// <summary>Leaves the term entered last.</summary>
-		private void PushErrorHandler() {
-			DebuggableEbnfTerm term = (DebuggableEbnfTerm)this.lexer.TermStack.Pop();
+		private void LeaveDebugTerm() {
+			DebuggableEbnfTerm term = (DebuggableEbnfTerm)this.debuggerState.TermStack.Pop();
 			if (term.Term is EbnfNonTerminal)
-				this.lexer.NonTerminalStack.Pop();
+				this.debuggerState.NonTerminalStack.Pop();
 		}
 
 		/// <summary>
 		/// Breaks when the term stack is within the requested step level or the current term's
 		/// symbol has a breakpoint.
 		/// </summary>
-		private bool DoErrorAction(IDebugger debugger, bool consumeInput) {
-			bool isBreak = this.lexer.TermStack.Count <= this.lexer.BreakTermStackLevel;
-			EbnfSymbol symbolTerm = ((DebuggableEbnfTerm)this.lexer.TermStack.Peek()).Term as EbnfSymbol;
+		private bool TryBreak(IDebugger debugger, bool isBreakForCanMatch) {
+			bool isBreak = this.debuggerState.TermStack.Count <= this.debuggerState.BreakTermStackLevel;
+			EbnfSymbol symbolTerm = ((DebuggableEbnfTerm)this.debuggerState.TermStack.Peek()).Term as EbnfSymbol;
 			if (symbolTerm != null && symbolTerm.Symbol != null)
-				foreach (IBreakpoint breakpoint in this.lexer.Breakpoints)
+				foreach (IBreakpoint breakpoint in this.debuggerState.Breakpoints)
 					isBreak |= (breakpoint.Symbol.Key == symbolTerm.Symbol.Key);
 			if (!isBreak)
 				return false;
-			this.lexer.IsBreakForCanMatch = consumeInput;
+			this.debuggerState.IsBreakForCanMatch = isBreakForCanMatch;
 			debugger.NotifyBreak();
 			return true;
 		}

@@ -500,18 +500,18 @@ namespace TreeConstruction
                         break;
 
                     case -90:
-                        // Error-handler push and pop happen only when a lexer is present. Both
+                        // Terms are entered and left only when a debugger state is attached. Both
                         // forms carry one operand, which is skipped and not read.
-                        if (lexer != null)
-                            PopErrorHandler();
+                        if (debuggerState != null)
+                            EnterDebugTerm();
 
                         matchDepth += 2;
                         startState = codes[matchDepth];
                         break;
 
                     case -91:
-                        if (lexer != null)
-                            PushErrorHandler();
+                        if (debuggerState != null)
+                            LeaveDebugTerm();
 
                         matchDepth += 2;
                         startState = codes[matchDepth];
@@ -522,11 +522,11 @@ namespace TreeConstruction
                         matchDepth += 1;
                         startState = codes[matchDepth];
                         // The test reads this instruction's opcode, before the one just loaded. When
-                        // DoErrorAction returns true, the parse pauses with a failed result.
-                        if ((debugger != null) && (lexer != null))
+                        // TryBreak returns true, the parse pauses with a failed result.
+                        if ((debugger != null) && (debuggerState != null))
                         {
-                            bool consumeInput = codes[matchDepth - 1] == -93;
-                            bool flag = DoErrorAction(debugger, consumeInput);
+                            bool isBreakForCanMatch = codes[matchDepth - 1] == -93;
+                            bool flag = TryBreak(debugger, isBreakForCanMatch);
                             if (flag)
                                 return false;
                         }

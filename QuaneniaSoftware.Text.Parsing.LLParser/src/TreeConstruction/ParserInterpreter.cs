@@ -14,7 +14,7 @@ namespace TreeConstruction {
     private int parseDepth;
     private int matchDepth;
     private int[] codes;
-    private DebuggingInternals.IDebuggerStateInternal lexer;
+    private DebuggingInternals.IDebuggerStateInternal debuggerState;
     private ParserErrorCallback[] errorCallbacks;
     private ParserCallback[] generalCallbacks;
     private IGrammarNode[] grammarNodes;
