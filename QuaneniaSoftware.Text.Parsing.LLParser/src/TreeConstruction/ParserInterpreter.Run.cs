@@ -526,8 +526,7 @@ namespace TreeConstruction
                         if ((debugger != null) && (debuggerState != null))
                         {
                             bool isBreakForCanMatch = codes[matchDepth - 1] == -93;
-                            bool flag = TryBreak(debugger, isBreakForCanMatch);
-                            if (flag)
+                            if (TryBreak(debugger, isBreakForCanMatch))
                                 return false;
                         }
                         break;
