@@ -103,20 +103,20 @@ namespace TreeConstruction
                         {
                             errorRange = new TextPositionRange?(ParserState.GetLookAheadTokenRange(reader, null));
                             reader.IsParserInErrorState = true;
-                            IParserErrorResult result2 = errorCallbacks[codes[matchDepth + 1]].Invoke(state);
+                            IParserErrorResult result = errorCallbacks[codes[matchDepth + 1]].Invoke(state);
                             matchDepth += 2;
                             startState = codes[matchDepth];
                             // This form pushes an extra flag saying whether the expected-item
                             // error should be reported. With no callback result, the flag defaults
                             // to 1, meaning report.
-                            if (result2 != null)
+                            if (result != null)
                             {
-                                if (result2.CanContinue)
+                                if (result.CanContinue)
                                 {
                                     valueCount--;
                                     PushValue(1);
                                 }
-                                PushValue(result2.CanReportError ? 1 : 0);
+                                PushValue(result.CanReportError ? 1 : 0);
                             }
                             else
                             {
@@ -385,24 +385,24 @@ namespace TreeConstruction
 
                     case -66:
                         {
-                            IParseError result5 = null;
+                            IParseError error = null;
                             // Errors raised in recovery are reported at the captured range, and
                             // skipped when they start where the previous error did. This keeps one
                             // bad token from producing repeated expected-token errors.
                             if (errorRange.HasValue)
                             {
                                 if (!errorPosition.HasValue || (errorRange.Value.StartPosition != errorPosition.Value))
-                                    result5 = state.ReportTerminalExpectedError((Terminal)grammarNodes[codes[matchDepth + 1]], errorRange.Value);
+                                    error = state.ReportTerminalExpectedError((Terminal)grammarNodes[codes[matchDepth + 1]], errorRange.Value);
                             }
                             else
                             {
-                                result5 = state.ReportTerminalExpectedError((Terminal)grammarNodes[codes[matchDepth + 1]]);
+                                error = state.ReportTerminalExpectedError((Terminal)grammarNodes[codes[matchDepth + 1]]);
                             }
-                            if (result5 != null)
+                            if (error != null)
                             {
                                 // The start of the last reported error is kept as the position
                                 // used for suppressing duplicates.
-                                errorPosition = new TextPosition?(result5.PositionRange.StartPosition);
+                                errorPosition = new TextPosition?(error.PositionRange.StartPosition);
                             }
                             matchDepth += 2;
                             startState = codes[matchDepth];
@@ -410,18 +410,18 @@ namespace TreeConstruction
                         }
                     case -67:
                         {
-                            IParseError result6 = null;
+                            IParseError error = null;
                             if (errorRange.HasValue)
                             {
                                 if (!errorPosition.HasValue || (errorRange.Value.StartPosition != errorPosition.Value))
-                                    result6 = state.ReportNonTerminalExpectedError((NonTerminal)grammarNodes[codes[matchDepth + 1]], errorRange.Value);
+                                    error = state.ReportNonTerminalExpectedError((NonTerminal)grammarNodes[codes[matchDepth + 1]], errorRange.Value);
                             }
                             else
                             {
-                                result6 = state.ReportNonTerminalExpectedError((NonTerminal)grammarNodes[codes[matchDepth + 1]]);
+                                error = state.ReportNonTerminalExpectedError((NonTerminal)grammarNodes[codes[matchDepth + 1]]);
                             }
-                            if (result6 != null)
-                                errorPosition = new TextPosition?(result6.PositionRange.StartPosition);
+                            if (error != null)
+                                errorPosition = new TextPosition?(error.PositionRange.StartPosition);
 
                             matchDepth += 2;
                             startState = codes[matchDepth];
