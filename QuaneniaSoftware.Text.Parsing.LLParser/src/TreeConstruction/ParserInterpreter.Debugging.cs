@@ -12,20 +12,20 @@ namespace TreeConstruction {
 		}
 
 		internal void ResetState() {
-			this.matchDepth = 0;
-			this.startState = this.codes[0];
-			this.parseDepth = 0;
+			this.codeIndex = 0;
+			this.opcode = this.codes[0];
+			this.returnCount = 0;
 			this.valueCount = 0;
 			this.errorPosition = null;
 		}
 
-		private void PushState(int value) {
-			if (this.parseDepth >= this.stateStack.Length) {
-				int[] newStates = new int[2 * this.stateStack.Length];
-				Array.Copy(this.stateStack, 0, newStates, 0, this.parseDepth);
-				this.stateStack = newStates;
+		private void PushReturn(int value) {
+			if (this.returnCount >= this.returnStack.Length) {
+				int[] newStates = new int[2 * this.returnStack.Length];
+				Array.Copy(this.returnStack, 0, newStates, 0, this.returnCount);
+				this.returnStack = newStates;
 			}
-			this.stateStack[this.parseDepth++] = value;
+			this.returnStack[this.returnCount++] = value;
 		}
 
 		/// <summary>
@@ -41,7 +41,7 @@ namespace TreeConstruction {
 
 		/// <summary>Enters the term named by the operand of the current -90 code.</summary>
 		private void EnterDebugTerm() {
-			EbnfTerm term = (EbnfTerm)this.grammarNodes[this.codes[this.matchDepth + 1]];
+			EbnfTerm term = (EbnfTerm)this.grammarNodes[this.codes[this.codeIndex + 1]];
 			this.debuggerState.TermStack.Push(new DebuggableEbnfTerm(term));
 			EbnfNonTerminal nonTerminal = term as EbnfNonTerminal;
 			if (nonTerminal != null)

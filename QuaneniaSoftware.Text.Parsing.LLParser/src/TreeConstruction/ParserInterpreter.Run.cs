@@ -15,10 +15,10 @@ namespace TreeConstruction
     {
         /// <summary>
         /// Main interpreter loop. codes is a flat program in which each instruction is a negative
-        /// opcode followed by its operands, matchDepth is the index of the current opcode and
-        /// startState holds the opcode itself. Each case either steps matchDepth past its operands
+        /// opcode followed by its operands, codeIndex is the index of the current opcode and
+        /// opcode holds the opcode itself. Each case either steps codeIndex past its operands
         /// or jumps to an absolute index taken from an operand. valueStack holds match flags and
-        /// loop counters, stateStack holds return addresses, and the loop runs until the outermost
+        /// loop counters, returnStack holds return addresses, and the loop runs until the outermost
         /// return.
         /// </summary>
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
@@ -30,27 +30,27 @@ namespace TreeConstruction
             int limit;
             ITokenReader reader = state.TokenReader;
             TextPositionRange? errorRange = null;
-            // Every case must leave startState equal to codes[matchDepth]; any value that matches
+            // Every case must leave opcode equal to codes[codeIndex]; any value that matches
             // no case ends the loop with an exception.
             while (true)
             {
-                switch (startState)
+                switch (opcode)
                 {
                     case -10:
                         // Unconditional jump: the operand is the absolute index of the next
                         // instruction.
-                        matchDepth = codes[matchDepth + 1];
-                        startState = codes[matchDepth];
+                        codeIndex = codes[codeIndex + 1];
+                        opcode = codes[codeIndex];
                         break;
 
                     case -11:
-                        // Return: with return addresses on stateStack, execution resumes at the
+                        // Return: with return addresses on returnStack, execution resumes at the
                         // popped index. Otherwise this is the end of the top-level rule, and its
                         // match flag decides the result.
-                        if (parseDepth > 0)
+                        if (returnCount > 0)
                         {
-                            matchDepth = stateStack[--parseDepth];
-                            startState = codes[matchDepth];
+                            codeIndex = returnStack[--returnCount];
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
@@ -69,15 +69,15 @@ namespace TreeConstruction
                         break;
 
                     case -20:
-                        generalCallbacks[codes[matchDepth + 1]].Invoke(state);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        generalCallbacks[codes[codeIndex + 1]].Invoke(state);
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -21:
-                        generalCallbacks[codes[matchDepth + 1]].Invoke(state);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        generalCallbacks[codes[codeIndex + 1]].Invoke(state);
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -22:
@@ -87,9 +87,9 @@ namespace TreeConstruction
                             errorRange = new TextPositionRange?(ParserState.GetLookAheadTokenRange(reader, null));
                             // The reader is put into error state before the callback runs.
                             reader.IsParserInErrorState = true;
-                            IParserErrorResult result = errorCallbacks[codes[matchDepth + 1]].Invoke(state);
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            IParserErrorResult result = errorCallbacks[codes[codeIndex + 1]].Invoke(state);
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                             if ((result != null) && result.CanContinue)
                             {
                                 // A continuable error replaces the rule's failed flag with 1, so
@@ -103,9 +103,9 @@ namespace TreeConstruction
                         {
                             errorRange = new TextPositionRange?(ParserState.GetLookAheadTokenRange(reader, null));
                             reader.IsParserInErrorState = true;
-                            IParserErrorResult result = errorCallbacks[codes[matchDepth + 1]].Invoke(state);
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            IParserErrorResult result = errorCallbacks[codes[codeIndex + 1]].Invoke(state);
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                             // This form pushes an extra flag saying whether the expected-item
                             // error should be reported. With no callback result, the flag defaults
                             // to 1, meaning report.
@@ -128,25 +128,25 @@ namespace TreeConstruction
                         // Clears the captured range, so later expected-item errors fall back to
                         // the reader's current position.
                         errorRange = null;
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -25:
-                        generalCallbacks[codes[matchDepth + 1]].Invoke(state);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        generalCallbacks[codes[codeIndex + 1]].Invoke(state);
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     // Starts a bounded repeat by pushing three slots: the first operand, the
                     // second operand and a counter starting at 0. The -31, -32 and -33 opcodes pop
                     // this same frame.
                     case -30:
-                        PushValue(codes[matchDepth + 1]);
-                        PushValue(codes[matchDepth + 2]);
+                        PushValue(codes[codeIndex + 1]);
+                        PushValue(codes[codeIndex + 2]);
                         PushValue(0);
-                        matchDepth += 3;
-                        startState = codes[matchDepth];
+                        codeIndex += 3;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -31:
@@ -157,8 +157,8 @@ namespace TreeConstruction
                         // minimum of 2 gives 1.
                         limit = valueStack[--valueCount];
                         PushValue((value >= limit) ? 1 : 0);
-                        matchDepth = codes[matchDepth + 1];
-                        startState = codes[matchDepth];
+                        codeIndex = codes[codeIndex + 1];
+                        opcode = codes[codeIndex];
                         break;
 
                     case -32:
@@ -168,8 +168,8 @@ namespace TreeConstruction
                         valueCount--;
                         valueCount--;
                         PushValue(0);
-                        matchDepth = codes[matchDepth + 1];
-                        startState = codes[matchDepth];
+                        codeIndex = codes[codeIndex + 1];
+                        opcode = codes[codeIndex];
                         break;
 
                     case -33:
@@ -181,49 +181,49 @@ namespace TreeConstruction
                         if (++value < limit)
                         {
                             PushValue(value);
-                            matchDepth = codes[matchDepth + 1];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 1];
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
                             valueCount--;
                             valueCount--;
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     // Two-slot variant: an operand and a counter starting at 0. The -36, -37 and
                     // -38 opcodes consume this frame.
                     case -35:
-                        PushValue(codes[matchDepth + 1]);
+                        PushValue(codes[codeIndex + 1]);
                         PushValue(0);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -36:
                         value = valueStack[--valueCount];
                         limit = valueStack[--valueCount];
                         PushValue((value >= limit) ? 1 : 0);
-                        matchDepth = codes[matchDepth + 1];
-                        startState = codes[matchDepth];
+                        codeIndex = codes[codeIndex + 1];
+                        opcode = codes[codeIndex];
                         break;
 
                     case -37:
                         valueCount--;
                         valueCount--;
                         PushValue(0);
-                        matchDepth = codes[matchDepth + 1];
-                        startState = codes[matchDepth];
+                        codeIndex = codes[codeIndex + 1];
+                        opcode = codes[codeIndex];
                         break;
 
                     // Increments the counter with no upper bound, then jumps back.
                     case -38:
                         value = valueStack[--valueCount];
                         PushValue(value + 1);
-                        matchDepth = codes[matchDepth + 1];
-                        startState = codes[matchDepth];
+                        codeIndex = codes[codeIndex + 1];
+                        opcode = codes[codeIndex];
                         break;
 
                     // -40 and -42 pop the flag before branching, while -41 and -43 only peek and
@@ -232,154 +232,154 @@ namespace TreeConstruction
                     case -40:
                         if (valueStack[--valueCount] == 1)
                         {
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
-                            matchDepth = codes[matchDepth + 1];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 1];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     case -41:
                         if (valueStack[valueCount - 1] == 1)
                         {
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
-                            matchDepth = codes[matchDepth + 1];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 1];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     case -42:
                         if (valueStack[--valueCount] == 0)
                         {
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
-                            matchDepth = codes[matchDepth + 1];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 1];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     case -43:
                         if (valueStack[valueCount - 1] == 0)
                         {
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
-                            matchDepth = codes[matchDepth + 1];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 1];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     case -44:
                         PushValue(1);
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -45:
                         PushValue(0);
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -51:
                         // Call: the return index skips this opcode and its single operand, and -11
                         // later pops it.
-                        PushState(matchDepth + 2);
-                        matchDepth = codes[matchDepth + 1];
-                        startState = codes[matchDepth];
+                        PushReturn(codeIndex + 2);
+                        codeIndex = codes[codeIndex + 1];
+                        opcode = codes[codeIndex];
                         break;
 
                     case -60:
                         // -60 checks only the look-ahead token, while -61 and -65 evaluate the
                         // condition against the whole parser state. Neither -60 nor -61 pushes a
                         // flag.
-                        if (matchConditions[codes[matchDepth + 1]].CanMatch(reader))
+                        if (matchConditions[codes[codeIndex + 1]].CanMatch(reader))
                         {
-                            matchDepth += 3;
-                            startState = codes[matchDepth];
+                            codeIndex += 3;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
-                            matchDepth = codes[matchDepth + 2];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 2];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     case -61:
-                        if (matchConditions[codes[matchDepth + 1]].Evaluate(state))
+                        if (matchConditions[codes[codeIndex + 1]].Evaluate(state))
                         {
-                            matchDepth += 3;
-                            startState = codes[matchDepth];
+                            codeIndex += 3;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
-                            matchDepth = codes[matchDepth + 2];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 2];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     case -62:
                         reader.Advance();
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -63:
                         // On a token match, execution falls through to code that is expected to
                         // consume the token. Either way a flag is pushed for a later branch.
-                        if (reader.LookAheadToken.Id == codes[matchDepth + 1])
+                        if (reader.LookAheadToken.Id == codes[codeIndex + 1])
                         {
                             PushValue(1);
-                            matchDepth += 3;
-                            startState = codes[matchDepth];
+                            codeIndex += 3;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
                             PushValue(0);
-                            matchDepth = codes[matchDepth + 2];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 2];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     case -64:
-                        if (reader.LookAheadToken.Key == stringTable[codes[matchDepth + 1]])
+                        if (reader.LookAheadToken.Key == stringTable[codes[codeIndex + 1]])
                         {
                             PushValue(1);
-                            matchDepth += 3;
-                            startState = codes[matchDepth];
+                            codeIndex += 3;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
                             PushValue(0);
-                            matchDepth = codes[matchDepth + 2];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 2];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
                     case -65:
-                        if (matchConditions[codes[matchDepth + 1]].Evaluate(state))
+                        if (matchConditions[codes[codeIndex + 1]].Evaluate(state))
                         {
                             PushValue(1);
-                            matchDepth += 3;
-                            startState = codes[matchDepth];
+                            codeIndex += 3;
+                            opcode = codes[codeIndex];
                         }
                         else
                         {
                             PushValue(0);
-                            matchDepth = codes[matchDepth + 2];
-                            startState = codes[matchDepth];
+                            codeIndex = codes[codeIndex + 2];
+                            opcode = codes[codeIndex];
                         }
                         break;
 
@@ -392,11 +392,11 @@ namespace TreeConstruction
                             if (errorRange.HasValue)
                             {
                                 if (!errorPosition.HasValue || (errorRange.Value.StartPosition != errorPosition.Value))
-                                    error = state.ReportTerminalExpectedError((Terminal)grammarNodes[codes[matchDepth + 1]], errorRange.Value);
+                                    error = state.ReportTerminalExpectedError((Terminal)grammarNodes[codes[codeIndex + 1]], errorRange.Value);
                             }
                             else
                             {
-                                error = state.ReportTerminalExpectedError((Terminal)grammarNodes[codes[matchDepth + 1]]);
+                                error = state.ReportTerminalExpectedError((Terminal)grammarNodes[codes[codeIndex + 1]]);
                             }
                             if (error != null)
                             {
@@ -404,8 +404,8 @@ namespace TreeConstruction
                                 // used for suppressing duplicates.
                                 errorPosition = new TextPosition?(error.PositionRange.StartPosition);
                             }
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                             break;
                         }
                     case -67:
@@ -414,89 +414,89 @@ namespace TreeConstruction
                             if (errorRange.HasValue)
                             {
                                 if (!errorPosition.HasValue || (errorRange.Value.StartPosition != errorPosition.Value))
-                                    error = state.ReportNonTerminalExpectedError((NonTerminal)grammarNodes[codes[matchDepth + 1]], errorRange.Value);
+                                    error = state.ReportNonTerminalExpectedError((NonTerminal)grammarNodes[codes[codeIndex + 1]], errorRange.Value);
                             }
                             else
                             {
-                                error = state.ReportNonTerminalExpectedError((NonTerminal)grammarNodes[codes[matchDepth + 1]]);
+                                error = state.ReportNonTerminalExpectedError((NonTerminal)grammarNodes[codes[codeIndex + 1]]);
                             }
                             if (error != null)
                                 errorPosition = new TextPosition?(error.PositionRange.StartPosition);
 
-                            matchDepth += 2;
-                            startState = codes[matchDepth];
+                            codeIndex += 2;
+                            opcode = codes[codeIndex];
                             break;
                         }
                     case -70:
                         // The token is added to the tree before Advance, so the node is built from
                         // the look-ahead token and not from the one after it.
-                        treeBuilder.AddTokenNode(stringTable[codes[matchDepth + 1]], reader);
+                        treeBuilder.AddTokenNode(stringTable[codes[codeIndex + 1]], reader);
                         reader.Advance();
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -71:
                         treeBuilder.AddTokenNode(reader);
                         reader.Advance();
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -72:
-                        treeBuilder.BeginPredictableNode(stringTable[codes[matchDepth + 1]], reader.LookAheadToken.StartOffset);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        treeBuilder.BeginPredictableNode(stringTable[codes[codeIndex + 1]], reader.LookAheadToken.StartOffset);
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -73:
                         treeBuilder.BeginPredictableNode(reader.LookAheadToken.StartOffset);
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -74:
-                        treeBuilder.BeginEbnfGroup(stringTable[codes[matchDepth + 1]]);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        treeBuilder.BeginEbnfGroup(stringTable[codes[codeIndex + 1]]);
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -75:
                         treeBuilder.BeginEbnfGroup(reader.LookAheadToken.StartOffset);
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -76:
                         treeBuilder.EndEbnfGroup();
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -77:
                         // The start and end offsets come from the reader position at the time each
                         // opcode runs.
-                        treeBuilder.BeginEbnfSubTree((EbnfProduction)grammarNodes[codes[matchDepth + 1]], reader.Offset);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        treeBuilder.BeginEbnfSubTree((EbnfProduction)grammarNodes[codes[codeIndex + 1]], reader.Offset);
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -78:
-                        treeBuilder.EndEbnfSubTree((EbnfProduction)grammarNodes[codes[matchDepth + 1]], reader.Offset);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        treeBuilder.EndEbnfSubTree((EbnfProduction)grammarNodes[codes[codeIndex + 1]], reader.Offset);
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -79:
-                        treeBuilder.BeginPredictableEbnfSubTree(stringTable[codes[matchDepth + 1]], reader.Offset);
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        treeBuilder.BeginPredictableEbnfSubTree(stringTable[codes[codeIndex + 1]], reader.Offset);
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -80:
                         treeBuilder.BeginPredictableEbnfSubTree(reader.Offset);
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -90:
@@ -505,27 +505,27 @@ namespace TreeConstruction
                         if (debuggerState != null)
                             EnterDebugTerm();
 
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -91:
                         if (debuggerState != null)
                             LeaveDebugTerm();
 
-                        matchDepth += 2;
-                        startState = codes[matchDepth];
+                        codeIndex += 2;
+                        opcode = codes[codeIndex];
                         break;
 
                     case -92:
                     case -93:
-                        matchDepth += 1;
-                        startState = codes[matchDepth];
+                        codeIndex += 1;
+                        opcode = codes[codeIndex];
                         // The test reads this instruction's opcode, before the one just loaded. When
                         // TryBreak returns true, the parse pauses with a failed result.
                         if ((debugger != null) && (debuggerState != null))
                         {
-                            bool isBreakForCanMatch = codes[matchDepth - 1] == -93;
+                            bool isBreakForCanMatch = codes[codeIndex - 1] == -93;
                             if (TryBreak(debugger, isBreakForCanMatch))
                                 return false;
                         }
@@ -534,7 +534,7 @@ namespace TreeConstruction
                     default:
                         // Any opcode not handled above means the compiled program is corrupt, so
                         // interpretation stops with an exception.
-                        throw new InvalidOperationException(string.Format(System.Globalization.CultureInfo.CurrentCulture, SR.GetString(SRName.ExParserInvalidOpCode), new object[] { startState }));
+                        throw new InvalidOperationException(string.Format(System.Globalization.CultureInfo.CurrentCulture, SR.GetString(SRName.ExParserInvalidOpCode), new object[] { opcode }));
                 }
             }
         }

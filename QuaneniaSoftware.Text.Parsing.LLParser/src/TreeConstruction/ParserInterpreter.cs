@@ -10,9 +10,9 @@ namespace TreeConstruction {
 		private const int SetFlag = 1;
 		private const int ClearFlag = 0;
 		
-    private int[] stateStack;
-    private int parseDepth;
-    private int matchDepth;
+    private int[] returnStack;
+    private int returnCount;
+    private int codeIndex;
     private int[] codes;
     private DebuggingInternals.IDebuggerStateInternal debuggerState;
     private ParserErrorCallback[] errorCallbacks;
@@ -22,14 +22,14 @@ namespace TreeConstruction {
     private int valueCount;
     private System.Nullable<TextPosition> errorPosition;
     private MatchCondition[] matchConditions;
-    private int startState;
+    private int opcode;
     private string[] stringTable;
     private bool debuggingEnabledFlag;
 		private object syncRoot = new object();
 
     /// <summary>
     /// The tables are kept by reference, not copied, and codes must hold at least one element
-    /// because its first entry is the start state.
+    /// because its first entry is the first opcode.
     /// </summary>
     public ParserInterpreter(int[] codes, string[] stringTable, IGrammarNode[] grammarNodeTable, MatchCondition[] matchConditionTable, ParserCallback[] generalCallbackTable, ParserErrorCallback[] errorCallbackTable) {
         this.codes = codes;
@@ -38,9 +38,9 @@ namespace TreeConstruction {
         this.matchConditions = matchConditionTable;
         this.generalCallbacks = generalCallbackTable;
         this.errorCallbacks = errorCallbackTable;
-        this.startState = codes[0];
+        this.opcode = codes[0];
         // Initial capacities of 20 and 100; PushValue grows the value stack on demand.
-        this.stateStack = new int[20];
+        this.returnStack = new int[20];
         this.valueStack = new int[100];
     }
 		
