@@ -23,9 +23,7 @@ public MatchCondition(params Terminal[] matchTerminals) {
         foreach (Terminal terminal in matchTerminals) {
             if (terminal != null) {
             {
-                    int? id;
-                    id=terminal.Id;
-                    if(id.HasValue){
+                    if(terminal.Id.HasValue){
                         if (!this.tokenIds.Contains(terminal.Id.Value)) {
                             // Add the token type Id
                             this.tokenIds.Add(terminal.Id.Value);
@@ -45,13 +43,7 @@ public MatchCondition(params Terminal[] matchTerminals) {
                 return 0;
             }
             
-            HashSet<ParserCanMatchCallback> matchCallbacks;
-            matchCallbacks = this.canMatchCallbacks;
-
-            int num;
-            num=matchCallbacks.Count;
-
-            return num;
+            return this.canMatchCallbacks.Count;
         }
     }
 
@@ -62,18 +54,10 @@ public MatchCondition(params Terminal[] matchTerminals) {
         // At end of input there is no lookahead token, so the condition matches only if the set
         // holds -1, the Id checked here for end of input.
         if(tokenReader.IsAtEnd==false){
-            HashSet<int> tokenTypeIds;
-            tokenTypeIds = this.tokenIds;
-            bool b;
-            b=tokenTypeIds.Contains(tokenReader.LookAheadToken.Id);
-            return b;
+            return this.tokenIds.Contains(tokenReader.LookAheadToken.Id);
         }
         
-        HashSet<int> tokenTypeIds_1;
-        tokenTypeIds_1 = this.tokenIds;
-        bool b_1;
-        b_1=tokenTypeIds_1.Contains(-1);
-        return b_1;
+        return this.tokenIds.Contains(-1);
     }
 
     ///<summary>
@@ -104,18 +88,10 @@ public MatchCondition(params Terminal[] matchTerminals) {
         List<Terminal> firstSet;
         firstSet=new List<Terminal>();
         
-        Grammar grammar_1;
-        grammar_1=grammar;
-
-        CompilationContext compiledData;
-        compiledData=grammar_1.CompiledData;
         // Results follow the grammar's terminal order, not the order the condition was built in,
         // and only terminals with an Id held by this condition are included.
-        foreach(Terminal terminal in compiledData.Terminals){
-            int? id;
-            id=terminal.Id;
-            
-            if(id.HasValue){
+        foreach(Terminal terminal in grammar.CompiledData.Terminals){
+            if(terminal.Id.HasValue){
                 if (this.tokenIds.Contains(terminal.Id.Value)) {
                     // Add the terminal to the first set
                     firstSet.Add(terminal);
