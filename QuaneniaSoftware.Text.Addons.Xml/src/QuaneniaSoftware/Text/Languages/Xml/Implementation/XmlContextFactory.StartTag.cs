@@ -15,17 +15,17 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 		{
 			ElementInfo element = new ElementInfo();
 			string attributeValue = null;
-			while ((reader.Token != null) && (reader.Token.Id != 12005))
+			while ((reader.Token != null) && (reader.Token.Id != XmlTokenId.StartTagStartDelimiter))
 			{
 				switch (reader.Token.Id)
 				{
-					case 12007:
+					case XmlTokenId.StartTagName:
 						element.StartTagNameSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 						break;
-					case 12010:
+					case XmlTokenId.StartTagAttributeValueText:
 						attributeValue = reader.TokenText;
 						break;
-					case 12008:
+					case XmlTokenId.StartTagAttributeName:
 						AttributeInfo attribute = new AttributeInfo();
 						attribute.NameSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 						element.Attributes.Insert(0, attribute);

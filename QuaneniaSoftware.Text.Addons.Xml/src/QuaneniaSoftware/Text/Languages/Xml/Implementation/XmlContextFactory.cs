@@ -175,7 +175,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 			while (maxPreviousCheck-- > 0)
 			{
 				// Look for start or end tags
-				bool foundToken = reader.GoToPreviousTokenWithId(12013, 12006);
+				bool foundToken = reader.GoToPreviousTokenWithId(XmlTokenId.EndTagText, XmlTokenId.StartTagEndDelimiter);
 				if (!foundToken)
 					break;
 
@@ -184,12 +184,12 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 				{
 					switch (token.Id)
 					{
-						case 12006:
+						case XmlTokenId.StartTagEndDelimiter:
 							// A start-or-end token of length 2 is taken as an end-tag opener. The
 							// reader then moves back to the preceding token of the other kind so
 							// the tag is not read as a start tag.
 							if (token.Length == 2)
-								reader.GoToPreviousTokenWithId(12005);
+								reader.GoToPreviousTokenWithId(XmlTokenId.StartTagStartDelimiter);
 							else {
 								var nextStartTagPrefixedNamespace = ReadStartTagPrefixedNamespace(reader);
 								// The scan runs backwards, so an end tag is seen before its start
@@ -202,7 +202,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 								else if (open.Count == 0)
 									updatedElements.Insert(0, nextStartTagPrefixedNamespace);}
 							break;
-						case 12013:{
+						case XmlTokenId.EndTagText:{
 							open.Push(reader.TokenText.Trim());}
 							break;
 					}
@@ -414,36 +414,36 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 				return attribute;
 
 			switch (reader.Token.Id) {
-				case 12000:
-				case 12001:
-				case 12002:
-				case 12003:
-				case 12005:
-				case 12014:
-				case 12017:
-				case 12020:
-				case 12026:
-				case 12028:
+				case XmlTokenId.Default:
+				case XmlTokenId.Entity:
+				case XmlTokenId.Identifier:
+				case XmlTokenId.Whitespace:
+				case XmlTokenId.StartTagStartDelimiter:
+				case XmlTokenId.EndTagStartDelimiter:
+				case XmlTokenId.CommentStartDelimiter:
+				case XmlTokenId.ProcessingInstructionStartDelimiter:
+				case XmlTokenId.CDataSectionStartDelimiter:
+				case XmlTokenId.DocTypeDeclarationStartDelimiter:
 					xmlContext.Type = XmlContextType.Default;
-					if ((reader.Token.Id == 12002) && !reader.IsAtTokenStart)
+					if ((reader.Token.Id == XmlTokenId.Identifier) && !reader.IsAtTokenStart)
 						xmlContext.InitializationSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 					else
 						xmlContext.InitializationSnapshotRange = new TextSnapshotRange(xmlContext.SnapshotOffset);
 					break;
 
-				case 12007:
+				case XmlTokenId.StartTagName:
 					xmlContext.Type = XmlContextType.StartTagName;
 					xmlContext.InitializationSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 					break;
 
-				case 12008:
+				case XmlTokenId.StartTagAttributeName:
 					xmlContext.Type = XmlContextType.StartTagAttributeName;
 					xmlContext.InitializationSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 					attribute = new AttributeInfo();
 					attribute.NameSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 					break;
 
-				case 12011:
+				case XmlTokenId.StartTagAttributeValueStartDelimiter:
 					// This applies only when the caret is at the token's start. The reader then
 					// steps back to the preceding token, so the caret counts as the end of an
 					// attribute name.
@@ -451,7 +451,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 						break;
 
 					reader.ReadTokenReverse();
-					if ((reader.Token == null) || (reader.Token.Id != 12008))
+					if ((reader.Token == null) || (reader.Token.Id != XmlTokenId.StartTagAttributeName))
 						break;
 
 					xmlContext.Type = XmlContextType.StartTagAttributeName;
@@ -460,17 +460,17 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 					attribute.NameSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 					break;
 
-				case 12010:
-				case 12012:
-					if (reader.Token.Id == 12012) {
+				case XmlTokenId.StartTagAttributeValueText:
+				case XmlTokenId.StartTagAttributeValueEndDelimiter:
+					if (reader.Token.Id == XmlTokenId.StartTagAttributeValueEndDelimiter) {
 						xmlContext.InitializationSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.StartOffset);
 						// When the caret is at the closing quote, the reader steps back onto the
 						// value so that the range and the attribute lookup start from the value.
-						if (reader.PeekTokenReverse().Id == 12010)
+						if (reader.PeekTokenReverse().Id == XmlTokenId.StartTagAttributeValueText)
 							reader.GoToPreviousToken();
 					}
 
-					if (reader.Token.Id == 12010) {
+					if (reader.Token.Id == XmlTokenId.StartTagAttributeValueText) {
 						reader.GoToCurrentTokenStart();
 						// The range is clipped to the end of the current line, so an unterminated
 						// value that runs on does not widen the range being replaced.
@@ -479,10 +479,10 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 
 					// Look back past the equal sign for the attribute name
 					if (reader.GoToPreviousToken() && reader.GoToPreviousToken()) {
-						if (reader.Token.Id == 12004)
+						if (reader.Token.Id == XmlTokenId.StartTagText)
 							reader.GoToPreviousToken();
 
-						if (reader.Token.Id == 12008) {
+						if (reader.Token.Id == XmlTokenId.StartTagAttributeName) {
 							attribute = new AttributeInfo();
 							attribute.NameSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 						}
@@ -491,22 +491,22 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 					xmlContext.Type = (attribute != null) ? XmlContextType.StartTagAttributeValue : XmlContextType.StartTagOther;
 					break;
 
-				case 12004:
-				case 12006: {
+				case XmlTokenId.StartTagText:
+				case XmlTokenId.StartTagEndDelimiter: {
 					bool isAttributeNamePosition = true;
 					// Whitespace at its start position directly after something other than an
 					// attribute name marks a spot where a new attribute name may begin.
-					if ((reader.Token.Id == 12004) && reader.IsAtTokenStart && (reader.PeekTokenReverse().Id != 12008)) {
+					if ((reader.Token.Id == XmlTokenId.StartTagText) && reader.IsAtTokenStart && (reader.PeekTokenReverse().Id != XmlTokenId.StartTagAttributeName)) {
 						isAttributeNamePosition = false;
 					}
-					else if (reader.Token.Id == 12006) {
+					else if (reader.Token.Id == XmlTokenId.StartTagEndDelimiter) {
 						int previousTokenId = reader.PeekTokenReverse().Id;
-						if ((previousTokenId != 12004) && (previousTokenId != 12008))
+						if ((previousTokenId != XmlTokenId.StartTagText) && (previousTokenId != XmlTokenId.StartTagAttributeName))
 							isAttributeNamePosition = false;
 					}
 
 					reader.GoToPreviousToken();
-					if (reader.Token.Id == 12005) {
+					if (reader.Token.Id == XmlTokenId.StartTagStartDelimiter) {
 						xmlContext.Type = XmlContextType.StartTagName;
 						xmlContext.InitializationSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.EndOffset, xmlContext.SnapshotOffset.Offset);
 						break;
@@ -514,7 +514,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 
 					// A caret exactly at the end of the tag name is still completing that name,
 					// not beginning an attribute.
-					if ((reader.Token.Id == 12007) && (xmlContext.SnapshotOffset.Offset == reader.Token.EndOffset)) {
+					if ((reader.Token.Id == XmlTokenId.StartTagName) && (xmlContext.SnapshotOffset.Offset == reader.Token.EndOffset)) {
 						xmlContext.Type = XmlContextType.StartTagName;
 						xmlContext.InitializationSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 						break;
@@ -522,7 +522,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 
 					if (isAttributeNamePosition) {
 						xmlContext.Type = XmlContextType.StartTagAttributeName;
-						if (reader.Token.Id == 12008) {
+						if (reader.Token.Id == XmlTokenId.StartTagAttributeName) {
 							xmlContext.InitializationSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
 							attribute = new AttributeInfo();
 							attribute.NameSnapshotRange = new TextSnapshotRange(reader.Snapshot, reader.Token.TextRange);
@@ -550,7 +550,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 						case 3:
 						case 4:
 							reader.GoToPreviousToken();
-							if (reader.Token.Id == 12005)
+							if (reader.Token.Id == XmlTokenId.StartTagStartDelimiter)
 								xmlContext.Type = XmlContextType.StartTagName;
 							else
 								xmlContext.Type = XmlContextType.StartTagAttributeName;
@@ -600,8 +600,8 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 					// The reader moves forward to the tag start, or to the token that ends the
 					// scan, so that the tag containing the caret can be read. The stack is later
 					// built backwards from this position.
-					if ((reader.Token != null) && (reader.Token.Id != 12006))
-						reader.GoToNextTokenWithId(12006, 12009);
+					if ((reader.Token != null) && (reader.Token.Id != XmlTokenId.StartTagEndDelimiter))
+						reader.GoToNextTokenWithId(XmlTokenId.StartTagEndDelimiter, XmlTokenId.StartTagNextTagStartDelimiter);
 
 					prefixedNamespaceElement = ReadStartTagPrefixedNamespace(reader);
 					break;
