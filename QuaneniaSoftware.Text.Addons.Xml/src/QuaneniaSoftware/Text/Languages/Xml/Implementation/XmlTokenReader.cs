@@ -27,11 +27,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
 			// identifier is in the skipped range.
 			while (!this.IsAtEnd) {
 				switch (result.Id) {
-					case 12000:
-					case 12001:
-					case 12002:
-					case 12003:
-					case 12004:
+					case XmlTokenId.Default:
+					case XmlTokenId.Entity:
+					case XmlTokenId.Identifier:
+					case XmlTokenId.Whitespace:
+					case XmlTokenId.StartTagText:
 						break;
 					default:
 						// Any identifier outside 12000 through 12004 ends the skipping and is

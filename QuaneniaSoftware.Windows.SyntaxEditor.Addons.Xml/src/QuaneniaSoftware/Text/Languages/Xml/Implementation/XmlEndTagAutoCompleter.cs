@@ -28,9 +28,9 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 			var token = reader.Token;
 			if (token != null) {
 				switch (token.Id) {
-					case 12005:
-					case 12009:
-					case 12013:
+					case XmlTokenId.StartTagStartDelimiter:
+					case XmlTokenId.StartTagNextTagStartDelimiter:
+					case XmlTokenId.EndTagText:
 						// When the reader already sits on a token of id 12005, 12009 or 12013,
 						// that token is examined without moving.
 						searchNextToken = false;
@@ -42,11 +42,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 			if (searchNextToken) {
 				// With no such token left before the end of the snapshot, the element counts as
 				// the last one.
-				if (!reader.GoToNextTokenWithId(12005, 12013, 12009))
+				if (!reader.GoToNextTokenWithId(XmlTokenId.StartTagStartDelimiter, XmlTokenId.EndTagText, XmlTokenId.StartTagNextTagStartDelimiter))
 					return true;
 			}
 
-			if ((reader.Token == null) || (reader.Token.Id != 12013))
+			if ((reader.Token == null) || (reader.Token.Id != XmlTokenId.EndTagText))
 				return false;
 
 			// Only a token of id 12013 whose text differs from the element name counts as last;
@@ -184,7 +184,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 			token = reader.ReadTokenReverse();
 			if (token == null)
 				return;
-			if (token.Id != 12006)
+			if (token.Id != XmlTokenId.StartTagEndDelimiter)
 				return;
 			// A one-character token of id 12006 is required, so longer tokens of that id never
 			// trigger completion.
@@ -198,11 +198,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 			// first stops everything.
 			while (reader.GoToPreviousToken()) {
 				switch (reader.Token.Id) {
-					case 12007:
+					case XmlTokenId.StartTagName:
 						elementName = reader.TokenText.Trim();
 						passedEmptyTagRightAngleBracket = true;
 						break;
-					case 12005:
+					case XmlTokenId.StartTagStartDelimiter:
 						return;
 				}
 				if (passedEmptyTagRightAngleBracket)

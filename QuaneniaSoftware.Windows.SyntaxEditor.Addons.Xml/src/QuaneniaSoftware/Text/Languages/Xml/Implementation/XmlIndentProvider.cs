@@ -35,9 +35,9 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 
 				// Scans forward over tokens of id 12003 to the first token of id 12014; any other
 				// token, a line change or a missing token fails the test.
-				if (token.Id == 12014)
+				if (token.Id == XmlTokenId.EndTagStartDelimiter)
 					break;
-				else if (token.Id == 12003)
+				else if (token.Id == XmlTokenId.Whitespace)
 					reader.GoToNextToken();
 				else
 					return false;
@@ -57,9 +57,9 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 
 				// Succeeds only when the backward scan meets a token of id 12006 on the same line,
 				// skipping only tokens of id 12003.
-				if (token.Id == 12006)
+				if (token.Id == XmlTokenId.StartTagEndDelimiter)
 					return true;
-				else if (token.Id == 12003)
+				else if (token.Id == XmlTokenId.Whitespace)
 					reader.GoToPreviousToken();
 				else
 					return false;
@@ -109,11 +109,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 				QuaneniaSoftware.Text.Lexing.IToken token = reader.Token;
 				if (token != null) {
 					switch (token.Id) {
-						case 12005:
-						case 12014:
+						case XmlTokenId.StartTagStartDelimiter:
+						case XmlTokenId.EndTagStartDelimiter:
 							lineIndex = reader.SnapshotLine.Index;
 							break;
-						case 12006:
+						case XmlTokenId.StartTagEndDelimiter:
 							// Overwritten by each token of id 12006 passed on the way, so the one
 							// nearest the line start wins; a one-character token adds one tab size
 							// (for example 4) and any longer one adds nothing.

@@ -178,7 +178,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
                             // Check if it's an attribute value element
                             IToken token = reader.Token;
                             // The prompt only applies when the token at the caret has id 12012.
-                            if ((token != null) && (token.Id == 12012))
+                            if ((token != null) && (token.Id == XmlTokenId.StartTagAttributeValueEndDelimiter))
                             {
                                 // Stepping back one character makes the reverse peek return the
                                 // character before the one just typed. If that also matches the
@@ -199,16 +199,16 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
                                 if ((attributeQuoteChar == '>') || char.IsWhiteSpace(attributeQuoteChar))
                                 {
                                     token = reader.Token;
-                                    if ((token != null) && ((token.Id == 12004) || (token.Id == 12006)))
+                                    if ((token != null) && ((token.Id == XmlTokenId.StartTagText) || (token.Id == XmlTokenId.StartTagEndDelimiter)))
                                     {
                                         // This walks back over the token before the caret. It must
                                         // have id 12008 and length 1, and the token before it must
                                         // have id 12004, before the reader moves forward again.
                                         token = reader.ReadTokenReverse();
-                                        if ((token != null) && (token.Id == 12008) && (token.Length == 1))
+                                        if ((token != null) && (token.Id == XmlTokenId.StartTagAttributeName) && (token.Length == 1))
                                         {
                                             token = reader.PeekTokenReverse();
-                                            if ((token != null) && (token.Id == 12004))
+                                            if ((token != null) && (token.Id == XmlTokenId.StartTagText))
                                             {
                                                 // The reader moves forward once, and a second time
                                                 // when white space follows the caret, so that the
@@ -221,7 +221,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
                                                 token = reader.PeekToken();
                                                 // Completion opens only when the next token has id
                                                 // 12006 or 12008.
-                                                if ((token != null) && ((token.Id == 12006) || (token.Id == 12008)))
+                                                if ((token != null) && ((token.Id == XmlTokenId.StartTagEndDelimiter) || (token.Id == XmlTokenId.StartTagAttributeName)))
                                                     ShowCompletionIfNeeded(editor.ActiveView);
                                             }
                                         }
