@@ -55,7 +55,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
             DynamicLexicalPatternGroup patternGroup = null;
         
             lexicalState = lexicalStates[StringLookup.GetString(3407)];
-            lexicalState.DefaultTokenId = 12000;
+            lexicalState.DefaultTokenId = XmlTokenId.Default;
             lexicalState.DefaultTokenKey = StringLookup.GetString(3407);
             lexicalState.ChildLexicalStates.Add(lexicalStates[StringLookup.GetString(3252)]);
             lexicalState.ChildLexicalStates.Add(lexicalStates[StringLookup.GetString(3261)]);
@@ -66,22 +66,22 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
             lexicalState.ChildLexicalStates.Add(lexicalStates[StringLookup.GetString(3149)]);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3420), classificationTypeProvider.XmlEntity);
-            patternGroup.TokenId = 12001;
+            patternGroup.TokenId = XmlTokenId.Entity;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3429)));
             lexicalState.LexicalPatternGroups.Add(patternGroup);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3454), null);
-            patternGroup.TokenId = 12002;
+            patternGroup.TokenId = XmlTokenId.Identifier;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3471)));
             lexicalState.LexicalPatternGroups.Add(patternGroup);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3496), null);
-            patternGroup.TokenId = 12003;
+            patternGroup.TokenId = XmlTokenId.Whitespace;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3513)));
             lexicalState.LexicalPatternGroups.Add(patternGroup);
         
             lexicalState = lexicalStates[StringLookup.GetString(3149)];
-            lexicalState.DefaultTokenId = 12004;
+            lexicalState.DefaultTokenId = XmlTokenId.StartTagText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(3550);
             lexicalState.ChildLexicalStates.Add(lexicalStates[StringLookup.GetString(3162)]);
             lexicalState.ChildLexicalStates.Add(lexicalStates[StringLookup.GetString(3207)]);
@@ -89,12 +89,12 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
             lexicalState.LexicalScopes.Add(lexicalScope);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(3567), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12005;
+            patternGroup.TokenId = XmlTokenId.StartTagStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3600)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3605), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12006;
+            patternGroup.TokenId = XmlTokenId.StartTagEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3634)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
 
@@ -103,35 +103,35 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
             lexicalState.LexicalPatternGroups.Add(patternGroup);
 
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3643), classificationTypeProvider.XmlName);
-            patternGroup.TokenId = 12007;
+            patternGroup.TokenId = XmlTokenId.StartTagName;
             patternGroup.LookBehindPattern = StringLookup.GetString(3660);
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3665)));
             lexicalState.LexicalPatternGroups.Add(patternGroup);
 
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3678), classificationTypeProvider.XmlAttribute);
-            patternGroup.TokenId = 12008;
+            patternGroup.TokenId = XmlTokenId.StartTagAttributeName;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3665)));
             lexicalState.LexicalPatternGroups.Add(patternGroup);
 
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3707), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12009;
+            patternGroup.TokenId = XmlTokenId.StartTagNextTagStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3748)));
             lexicalState.LexicalPatternGroups.Add(patternGroup);
         
             lexicalState = lexicalStates[StringLookup.GetString(3162)];
             lexicalState.DefaultClassificationType = classificationTypeProvider.XmlAttributeValue;
-            lexicalState.DefaultTokenId = 12010;
+            lexicalState.DefaultTokenId = XmlTokenId.StartTagAttributeValueText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(3757);
             lexicalScope = new DynamicLexicalScope();
             lexicalState.LexicalScopes.Add(lexicalScope);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3794), null);
-            patternGroup.TokenId = 12011;
+            patternGroup.TokenId = XmlTokenId.StartTagAttributeValueStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3843)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3888), null);
-            patternGroup.TokenId = 12012;
+            patternGroup.TokenId = XmlTokenId.StartTagAttributeValueEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3937)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
 
@@ -141,18 +141,18 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 
             lexicalState = lexicalStates[StringLookup.GetString(3207)];
             lexicalState.DefaultClassificationType = classificationTypeProvider.XmlAttributeValue;
-            lexicalState.DefaultTokenId = 12010;
+            lexicalState.DefaultTokenId = XmlTokenId.StartTagAttributeValueText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(3757);
             lexicalScope = new DynamicLexicalScope();
             lexicalState.LexicalScopes.Add(lexicalScope);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3794), null);
-            patternGroup.TokenId = 12011;
+            patternGroup.TokenId = XmlTokenId.StartTagAttributeValueStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(3955)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.RegularExpression, StringLookup.GetString(3888), null);
-            patternGroup.TokenId = 12012;
+            patternGroup.TokenId = XmlTokenId.StartTagAttributeValueEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4000)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
 
@@ -162,18 +162,18 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
         
             lexicalState = lexicalStates[StringLookup.GetString(3252)];
             lexicalState.DefaultClassificationType = classificationTypeProvider.XmlName;
-            lexicalState.DefaultTokenId = 12013;
+            lexicalState.DefaultTokenId = XmlTokenId.EndTagText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(4018);
             lexicalScope = new DynamicLexicalScope();
             lexicalState.LexicalScopes.Add(lexicalScope);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4035), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12014;
+            patternGroup.TokenId = XmlTokenId.EndTagStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4064)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4069), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12015;
+            patternGroup.TokenId = XmlTokenId.EndTagEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4094)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
 
@@ -183,18 +183,18 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
         
             lexicalState = lexicalStates[StringLookup.GetString(3261)];
             lexicalState.DefaultClassificationType = classificationTypeProvider.XmlComment;
-            lexicalState.DefaultTokenId = 12016;
+            lexicalState.DefaultTokenId = XmlTokenId.CommentText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(4108);
             lexicalScope = new DynamicLexicalScope();
             lexicalState.LexicalScopes.Add(lexicalScope);
 
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4125), null);
-            patternGroup.TokenId = 12017;
+            patternGroup.TokenId = XmlTokenId.CommentStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4154)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4163), null);
-            patternGroup.TokenId = 12018;
+            patternGroup.TokenId = XmlTokenId.CommentEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4192)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
         
@@ -204,18 +204,18 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
         
             lexicalState = lexicalStates[StringLookup.GetString(3274)];
             lexicalState.DefaultClassificationType = classificationTypeProvider.XmlProcessingInstruction;
-            lexicalState.DefaultTokenId = 12019;
+            lexicalState.DefaultTokenId = XmlTokenId.ProcessingInstructionText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(4206);
             lexicalScope = new DynamicLexicalScope();
             lexicalState.LexicalScopes.Add(lexicalScope);
 
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4243), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12020;
+            patternGroup.TokenId = XmlTokenId.ProcessingInstructionStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4292)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
 
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4297), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12021;
+            patternGroup.TokenId = XmlTokenId.ProcessingInstructionEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4342)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
 
@@ -225,20 +225,20 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
         
             lexicalState = lexicalStates[StringLookup.GetString(3303)];
             lexicalState.DefaultClassificationType = classificationTypeProvider.XmlDeclaration;
-            lexicalState.DefaultTokenId = 12022;
+            lexicalState.DefaultTokenId = XmlTokenId.DeclarationText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(4356);
             lexicalState.ChildLexicalStates.Add(lexicalStates[StringLookup.GetString(3328)]);
             lexicalScope = new DynamicLexicalScope();
             lexicalState.LexicalScopes.Add(lexicalScope);
 
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4377), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12028;
+            patternGroup.TokenId = XmlTokenId.DocTypeDeclarationStartDelimiter;
             patternGroup.LookAheadPattern = StringLookup.GetString(4422);
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4435)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4440), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12029;
+            patternGroup.TokenId = XmlTokenId.DocTypeDeclarationEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4094)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
 
@@ -247,7 +247,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
             lexicalState.LexicalPatternGroups.Add(patternGroup);
         
             lexicalState = lexicalStates[StringLookup.GetString(3328)];
-            lexicalState.DefaultTokenId = 12030;
+            lexicalState.DefaultTokenId = XmlTokenId.DocTypeDeclarationInternalSubsetText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(4494);
             lexicalState.ChildLexicalStates.Add(lexicalStates[StringLookup.GetString(3261)]);
             lexicalState.ChildLexicalStates.Add(lexicalStates[StringLookup.GetString(3373)]);
@@ -258,12 +258,12 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
             lexicalState.LexicalScopes.Add(lexicalScope);
 
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4543), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12031;
+            patternGroup.TokenId = XmlTokenId.DocTypeDeclarationInternalSubsetStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4608)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4613), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12032;
+            patternGroup.TokenId = XmlTokenId.DocTypeDeclarationInternalSubsetEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4674)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
         
@@ -273,18 +273,18 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
         
             lexicalState = lexicalStates[StringLookup.GetString(3373)];
             lexicalState.DefaultClassificationType = classificationTypeProvider.XmlDeclaration;
-            lexicalState.DefaultTokenId = 12022;
+            lexicalState.DefaultTokenId = XmlTokenId.DeclarationText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(4356);
             lexicalScope = new DynamicLexicalScope();
             lexicalState.LexicalScopes.Add(lexicalScope);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4692), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12023;
+            patternGroup.TokenId = XmlTokenId.DeclarationStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4435)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4729), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12024;
+            patternGroup.TokenId = XmlTokenId.DeclarationEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4094)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
 
@@ -294,18 +294,18 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
         
             lexicalState = lexicalStates[StringLookup.GetString(3390)];
             lexicalState.DefaultClassificationType = classificationTypeProvider.XmlCDataSection;
-            lexicalState.DefaultTokenId = 12025;
+            lexicalState.DefaultTokenId = XmlTokenId.CDataSectionText;
             lexicalState.DefaultTokenKey = StringLookup.GetString(4762);
             lexicalScope = new DynamicLexicalScope();
             lexicalState.LexicalScopes.Add(lexicalScope);
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4787), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12026;
+            patternGroup.TokenId = XmlTokenId.CDataSectionStartDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4824)));
             lexicalScope.StartLexicalPatternGroup = patternGroup;
         
             patternGroup = new DynamicLexicalPatternGroup(DynamicLexicalPatternType.Explicit, StringLookup.GetString(4837), classificationTypeProvider.XmlDelimiter);
-            patternGroup.TokenId = 12027;
+            patternGroup.TokenId = XmlTokenId.CDataSectionEndDelimiter;
             patternGroup.Patterns.Add(new DynamicLexicalPattern(StringLookup.GetString(4870)));
             lexicalScope.EndLexicalPatternGroup = patternGroup;
             
