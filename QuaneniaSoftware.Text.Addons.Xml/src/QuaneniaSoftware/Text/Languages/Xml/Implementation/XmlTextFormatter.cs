@@ -15,32 +15,6 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 	/// </summary>
 	public class XmlTextFormatter : ITextFormatter {
 		
-		/// <summary>
-		/// These ids must match the ids the XML lexer assigns to its tokens; the formatter switches
-		/// on nothing else, so a mismatch silently disables the matching rule.
-		/// </summary>
-		private const int CommentTokenId = 12000;
-		private const int CDataTokenId = 12001;
-		private const int ProcessingInstructionTokenId = 12002;
-		private const int TextTokenId = 12003;
-		private const int TagWhitespaceTokenId = 12004;
-		private const int StartTagOpenerTokenId = 12005;
-		private const int TagCloserTokenId = 12006;
-		private const int ElementNameTokenId = 12007;
-		private const int AttributeNameTokenId = 12008;
-		private const int AttributeValueTokenId = 12012;
-		private const int StringLiteralTokenId = 12013;
-		private const int EndTagOpenerTokenId = 12014;
-		private const int EndTagCloserTokenId = 12015;
-		private const int CommentStartTokenId = 12017;
-		private const int CommentEndTokenId = 12018;
-		private const int CDataStartTokenId = 12020;
-		private const int CDataEndTokenId = 12021;
-		private const int ProcessingInstructionStartTokenId = 12023;
-		private const int ProcessingInstructionEndTokenId = 12024;
-		private const int DoctypeTokenId = 12026;
-		private const int DoctypeEndTokenId = 12027;
-		
 		private XmlAttributeSpacingMode attributeSpacingMode;
 		private XmlElementSpacingMode elementSpacingMode;
 		private int tagWrapLength;
@@ -102,10 +76,10 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 				string newText = reader.TokenText;
 				IToken token = reader.ReadToken();
 				switch (token.Id) {
-					case CommentTokenId:
-					case CDataTokenId:
-					case ProcessingInstructionTokenId:
-					case DoctypeTokenId:
+					case XmlTokenId.Default:
+					case XmlTokenId.Entity:
+					case XmlTokenId.Identifier:
+					case XmlTokenId.CDataSectionStartDelimiter:
 						if (!isLastTokenNewline) {
 							isLastTokenNewline = true;
 							if (this.ElementSpacingMode != XmlElementSpacingMode.RemoveEmptyLines) {
@@ -113,7 +87,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 							}
 						}
 						break;
-					case TextTokenId:
+					case XmlTokenId.Whitespace:
 						int indexOfLastNewLine = newText.LastIndexOfAny(new char[] { '\r', '\n' });
 						bool containsNewline = (indexOfLastNewLine != -1);
 						// Text at the very start of the document is removed, so the output never
@@ -127,11 +101,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 							// ahead to decide how to rewrite the whitespace before it.
 							if (reader.Token != null) {
 								switch (reader.Token.Id) {
-									case CommentTokenId:
-									case CDataTokenId:
-									case ProcessingInstructionTokenId:
-									case StartTagOpenerTokenId:
-									case EndTagOpenerTokenId:
+									case XmlTokenId.Default:
+									case XmlTokenId.Entity:
+									case XmlTokenId.Identifier:
+									case XmlTokenId.StartTagStartDelimiter:
+									case XmlTokenId.EndTagStartDelimiter:
 										switch (this.ElementSpacingMode) {
 											case XmlElementSpacingMode.Preserve:
 												newText = newText.Replace(StringLookup.GetString(4884), String.Empty).Replace(StringLookup.GetString(4889), String.Empty);
@@ -155,7 +129,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 												newText = trimmedText.Replace(StringLookup.GetString(4884), String.Empty).Replace(StringLookup.GetString(4889), String.Empty);
 												break;
 											case XmlElementSpacingMode.RemoveEmptyLines:
-												if (reader.Token.Id == StartTagOpenerTokenId) {
+												if (reader.Token.Id == XmlTokenId.StartTagStartDelimiter) {
 													newText = StringLookup.GetString(4895);
 												}
 												else {
@@ -167,27 +141,27 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 													// repeat tokens.
 													reader.GoToPreviousToken(2);
 													switch (reader.Token.Id) {
-														case TagCloserTokenId:
+														case XmlTokenId.StartTagEndDelimiter:
 															if (reader.TokenText == StringLookup.GetString(4094)) {
 																newText = String.Empty;
 															}
-															else if (currentCategoryId != EndTagOpenerTokenId) {
+															else if (currentCategoryId != XmlTokenId.EndTagStartDelimiter) {
 																newText = StringLookup.GetString(4889);
 															}
 															else {
 																newText = String.Empty;
 															}
 															break;
-														case EndTagCloserTokenId:
+														case XmlTokenId.EndTagEndDelimiter:
 															newText = StringLookup.GetString(4889);
 															break;
-														case CommentTokenId:
-														case ProcessingInstructionTokenId:
-															if (currentCategoryId == EndTagOpenerTokenId) {
+														case XmlTokenId.Default:
+														case XmlTokenId.Identifier:
+															if (currentCategoryId == XmlTokenId.EndTagStartDelimiter) {
 																newText = String.Empty;
 															}
 															break;
-														case CDataTokenId:
+														case XmlTokenId.Entity:
 															break;
 													}
 													// The reader must be restored before the loop
@@ -204,38 +178,38 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 								}
 							}
 						}
-						else if ((reader.Token != null) && (reader.Token.Id == StartTagOpenerTokenId)) {
+						else if ((reader.Token != null) && (reader.Token.Id == XmlTokenId.StartTagStartDelimiter)) {
 							newText = StringLookup.GetString(4895);
 						}
 						break;
-					case StartTagOpenerTokenId:
-					case EndTagOpenerTokenId:
-					case CommentStartTokenId:
-					case CDataStartTokenId:
-					case ProcessingInstructionStartTokenId:
+					case XmlTokenId.StartTagStartDelimiter:
+					case XmlTokenId.EndTagStartDelimiter:
+					case XmlTokenId.CommentStartDelimiter:
+					case XmlTokenId.ProcessingInstructionStartDelimiter:
+					case XmlTokenId.DeclarationStartDelimiter:
 						// A start tag resets the running width used for wrapping to the width of
 						// its opener.
-						if (token.Id == StartTagOpenerTokenId) {
+						if (token.Id == XmlTokenId.StartTagStartDelimiter) {
 							attributesIndentLength = token.Length;
 							int currentOffset = reader.Offset;
 							reader.GoToPreviousToken(2);
 							// A line break is inserted only when no text token precedes the tag
 							// and the tag lies past the range start, so text already before the
 							// tag is left alone.
-							if ((reader.Token != null) && (reader.Token.Id != TextTokenId) && (token.StartOffset > snapshotRange.StartOffset))
+							if ((reader.Token != null) && (reader.Token.Id != XmlTokenId.Whitespace) && (token.StartOffset > snapshotRange.StartOffset))
 								textChange.InsertText(token.StartOffset, StringLookup.GetString(4895));
 							newIndentLevel = indentLevel;
 							reader.Offset = currentOffset;
 						}
 						if (!isLastTokenNewline) {
 							isLastTokenNewline = true;
-							if (token.Id == EndTagOpenerTokenId)
+							if (token.Id == XmlTokenId.EndTagStartDelimiter)
 								indentLevel = Math.Max(0, indentLevel - 1);
 							if (this.ElementSpacingMode != XmlElementSpacingMode.RemoveEmptyLines) {
 								newIndentLevel = indentLevel;
 							}
 						}
-						else if (token.Id == EndTagOpenerTokenId) {
+						else if (token.Id == XmlTokenId.EndTagStartDelimiter) {
 							indentLevel--;
 							bool needsNewline = true;
 							int currentOffset = reader.Offset;
@@ -243,11 +217,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 							// Looks back for the matching start tag name. When the start tag has
 							// the same name and is not closed by the looked-up closer, the end tag
 							// stays on the same line as its content.
-							if (reader.GoToPreviousTokenWithId(EndTagCloserTokenId, ElementNameTokenId)) {
+							if (reader.GoToPreviousTokenWithId(XmlTokenId.EndTagEndDelimiter, XmlTokenId.StartTagName)) {
 								switch (reader.Token.Id) {
-									case ElementNameTokenId:
+									case XmlTokenId.StartTagName:
 										if (reader.TokenText == tagName) {
-											reader.GoToNextTokenWithId(TagCloserTokenId);
+											reader.GoToNextTokenWithId(XmlTokenId.StartTagEndDelimiter);
 											if ((reader.Token != null) && (reader.TokenText != StringLookup.GetString(4900))) {
 												needsNewline = false;
 											}
@@ -264,7 +238,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 							}
 						}
 						break;
-					case TagCloserTokenId:
+					case XmlTokenId.StartTagEndDelimiter:
 						isLastTokenNewline = true;
 						// Only this closer increases the depth. Any other closer leaves the depth
 						// unchanged.
@@ -277,32 +251,32 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 								reader.GoToPreviousToken(2);
 								// Inserts the looked-up separator only when the closer directly
 								// follows an attribute value.
-								if ((reader.Token != null) && (token.StartOffset >= snapshotRange.StartOffset) && (reader.Token.Id == AttributeValueTokenId)) {
+								if ((reader.Token != null) && (token.StartOffset >= snapshotRange.StartOffset) && (reader.Token.Id == XmlTokenId.StartTagAttributeValueEndDelimiter)) {
 									textChange.InsertText(token.StartOffset, StringLookup.GetString(4889));
 								}
 								reader.Offset = currentOffset;
 							}
 						}
 						break;
-					case EndTagCloserTokenId:
-					case CommentEndTokenId:
-					case CDataEndTokenId:
-					case ProcessingInstructionEndTokenId:
-					case DoctypeEndTokenId:
+					case XmlTokenId.EndTagEndDelimiter:
+					case XmlTokenId.CommentEndDelimiter:
+					case XmlTokenId.ProcessingInstructionEndDelimiter:
+					case XmlTokenId.DeclarationEndDelimiter:
+					case XmlTokenId.CDataSectionEndDelimiter:
 						isLastTokenNewline = true;
 						break;
-					case TagWhitespaceTokenId:
+					case XmlTokenId.StartTagText:
 						isLastTokenNewline = true;
 						int currentOffset2 = reader.Offset;
 						int tagNameLength = 0;
 						// Measures the width from here to the end of the next attribute value, so
 						// the tag can wrap before an attribute that would pass the limit.
 						if (this.TagWrapLength > 0) {
-							if ((reader.Token != null) && (reader.Token.Id != AttributeNameTokenId) && (reader.Token.Id != TagCloserTokenId))
-								reader.GoToNextTokenWithId(AttributeNameTokenId, TagCloserTokenId);
-							if ((reader.Token != null) && (reader.Token.Id == AttributeNameTokenId)) {
-								reader.GoToNextTokenWithId(TagCloserTokenId, AttributeValueTokenId);
-								if ((reader.Token != null) && (reader.Token.Id == AttributeValueTokenId))
+							if ((reader.Token != null) && (reader.Token.Id != XmlTokenId.StartTagAttributeName) && (reader.Token.Id != XmlTokenId.StartTagEndDelimiter))
+								reader.GoToNextTokenWithId(XmlTokenId.StartTagAttributeName, XmlTokenId.StartTagEndDelimiter);
+							if ((reader.Token != null) && (reader.Token.Id == XmlTokenId.StartTagAttributeName)) {
+								reader.GoToNextTokenWithId(XmlTokenId.StartTagEndDelimiter, XmlTokenId.StartTagAttributeValueEndDelimiter);
+								if ((reader.Token != null) && (reader.Token.Id == XmlTokenId.StartTagAttributeValueEndDelimiter))
 									tagNameLength = reader.Token.EndOffset - currentOffset2;
 								reader.Offset = currentOffset2;
 							}
@@ -315,7 +289,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 							case XmlAttributeSpacingMode.NormalizeWhitespace:
 								// The extra 1 accounts for the single separator that replaces the
 								// whitespace.
-								if ((this.TagWrapLength > 0) && (((tagNameLength + attributesIndentLength + 1)) > this.TagWrapLength) && (stopTokenId != TagCloserTokenId))
+								if ((this.TagWrapLength > 0) && (((tagNameLength + attributesIndentLength + 1)) > this.TagWrapLength) && (stopTokenId != XmlTokenId.StartTagEndDelimiter))
 									newText = StringLookup.GetString(4895);
 								else if (this.AttributeSpacingMode == XmlAttributeSpacingMode.NormalizeWhitespace)
 									newText = StringLookup.GetString(4889);
@@ -324,10 +298,10 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 								// In separate-lines mode, only the first attribute, the one right
 								// after the element name, stays on the tag's own line.
 								reader.GoToPreviousToken(2);
-								if ((reader.Token != null) && (reader.Token.Id != ElementNameTokenId) && (stopTokenId != TagCloserTokenId)) {
+								if ((reader.Token != null) && (reader.Token.Id != XmlTokenId.StartTagName) && (stopTokenId != XmlTokenId.StartTagEndDelimiter)) {
 									newText = StringLookup.GetString(4895);
 								}
-								else if ((this.TagWrapLength > 0) && (((tagNameLength + attributesIndentLength + 1)) > this.TagWrapLength) && (stopTokenId != TagCloserTokenId)) {
+								else if ((this.TagWrapLength > 0) && (((tagNameLength + attributesIndentLength + 1)) > this.TagWrapLength) && (stopTokenId != XmlTokenId.StartTagEndDelimiter)) {
 									newText = StringLookup.GetString(4895);
 								}
 								else
@@ -339,14 +313,14 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 						attributesIndentLength += (tagNameLength + 1);
 						reader.Offset = currentOffset2;
 						break;
-					case ElementNameTokenId:
+					case XmlTokenId.StartTagName:
 						attributesIndentLength += token.Length;
 						break;
-					case AttributeNameTokenId:
+					case XmlTokenId.StartTagAttributeName:
 						int attributeValueLength = 0;
 						if ((this.TagWrapLength > 0) && (this.AttributeSpacingMode != XmlAttributeSpacingMode.Preserve)) {
 							currentOffset2 = reader.Offset;
-							reader.GoToNextTokenWithId(AttributeValueTokenId);
+							reader.GoToNextTokenWithId(XmlTokenId.StartTagAttributeValueEndDelimiter);
 							attributeValueLength = (reader.Token != null ? reader.Token.EndOffset - token.StartOffset : 0);
 							reader.Offset = currentOffset2;
 						}
@@ -359,13 +333,13 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 						else if (this.AttributeSpacingMode == XmlAttributeSpacingMode.SeparateLines) {
 							currentOffset2 = reader.Offset;
 							reader.GoToPreviousToken(3);
-							if ((reader.Token != null) && (reader.Token.Id != ElementNameTokenId)) {
+							if ((reader.Token != null) && (reader.Token.Id != XmlTokenId.StartTagName)) {
 								newIndentLevel = indentLevel + 1;
 							}
 							reader.Offset = currentOffset2;
 						}
 						break;
-					case StringLiteralTokenId:
+					case XmlTokenId.EndTagText:
 						isLastTokenNewline = true;
 						newText = newText.Trim();
 						break;
@@ -383,7 +357,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
 				// Tokens that start before the range are skipped. The only exception is a text
 				// token that straddles the range start without also ending before the range end;
 				// that token is still rewritten.
-				if ((token.StartOffset < snapshotRange.StartOffset) && ((token.Id != TextTokenId) ||
+				if ((token.StartOffset < snapshotRange.StartOffset) && ((token.Id != XmlTokenId.Whitespace) ||
 					(((token.EndOffset < snapshotRange.StartOffset) || (token.StartOffset >= snapshotRange.StartOffset)) && 
 					((token.StartOffset >= snapshotRange.EndOffset) || (token.EndOffset < snapshotRange.EndOffset)))))
 					continue;
