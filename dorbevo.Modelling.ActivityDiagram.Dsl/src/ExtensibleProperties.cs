@@ -1,5 +1,5 @@
 // The activity designer's copy of the extensible-properties classes; each designer holds its own copy in its
-// own namespace, and this one follows the fullest of them (State Diagrams, 008).
+// own namespace, and this one follows the fullest of them (the State Diagrams designer's).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
