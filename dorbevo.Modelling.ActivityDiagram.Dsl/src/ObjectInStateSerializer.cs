@@ -19,13 +19,10 @@ namespace dorbevo.Modelling.ActivityDiagram
 		{			
 			// Writes the element's extensible property values as a nested XML list inside the
 			// element currently open on the writer.
-			var xmlSerializer = this.customExtensiblePropertySerializer;			
-			var x = writer;
 			// A cast with "as", so an element that does not implement IExtensiblePropertiesObject
 			// yields null here and the next call throws.
 			IExtensiblePropertiesObject extensiblePropertiesObject = element as IExtensiblePropertiesObject;
-			var instanceValues = extensiblePropertiesObject.GetExtensiblePropertyInstanceValues();
-			xmlSerializer.Serialize(x, instanceValues);
+			this.customExtensiblePropertySerializer.Serialize(writer, extensiblePropertiesObject.GetExtensiblePropertyInstanceValues());
 		}
 
 		/// <summary>
@@ -37,21 +34,17 @@ namespace dorbevo.Modelling.ActivityDiagram
 			System.Collections.Generic.List<ExtensiblePropertyInstance> result = null;
 			try
 			{
-				var xmlSerializer= this.customExtensiblePropertySerializer;			
-				var x = reader;
-				result = (System.Collections.Generic.List<ExtensiblePropertyInstance>)xmlSerializer.Deserialize(x);				
-				var curentNode = reader;				
+				result = (System.Collections.Generic.List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);				
 				// Deserialize already steps past the list; this only moves to the next content node,
 				// so the caller continues with the next sibling.
-				curentNode.MoveToContent();
+				reader.MoveToContent();
 			}
 			catch
 			{
 			}
 			// Any exception above leaves result null, so a missing or malformed list leaves the
 			// element's existing values untouched.
-			System.Collections.Generic.List<ExtensiblePropertyInstance> sterList = result;
-			if (sterList != null)
+			if (result != null)
 			{
 				(element as IExtensiblePropertiesObject).SetExtensiblePropertyInstanceValues(result);
 			}
