@@ -137,14 +137,12 @@ namespace dorbevo.Modelling.ActivityDiagram
 		{
 			derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(ObjectInState.DomainClassId);
-			DomainClassInfo myDomainClass = domainClass;
-			var derivedList = myDomainClass.AllDescendants;
+			var derivedList = domainClass.AllDescendants;
 			if (null != derivedList)
 			{
 				foreach (DomainClassInfo derived in derivedList)
 				{
-					var implementationClass = derived.ImplementationClass;
-					if (!implementationClass.IsAbstract)
+					if (!derived.ImplementationClass.IsAbstract)
 					{
 						DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(derived.Id);
 						if (serializer != null)
@@ -184,11 +182,10 @@ namespace dorbevo.Modelling.ActivityDiagram
 			}
 			else
 			{
-				string monikerValue = monikerAttr;
 				DomainRelationshipXmlSerializer relSerializer = serializationContext.Directory.GetSerializer(relDomainClassId) as DomainRelationshipXmlSerializer;
 				// The moniker records the reference text for later resolution against the store,
 				// typed as ObjectInState.
-				Moniker newMoniker = relSerializer.MonikerizeReference(serializationContext, sourceRolePlayer, ObjectInState.DomainClassId, monikerValue, partition.Store);
+				Moniker newMoniker = relSerializer.MonikerizeReference(serializationContext, sourceRolePlayer, ObjectInState.DomainClassId, monikerAttr, partition.Store);
 				newMoniker.Location = serializationContext.Location;
 				// Line and column are recorded only when the reader exposes IXmlLineInfo, so
 				// resolution errors can point into the file.
