@@ -52,7 +52,6 @@ namespace dorbevo.Modelling.UseCases
 			// layout commands below are appended after them rather than replacing them.
 			IList<MenuCommand> commands = base.GetMenuCommands();
 
-      IList<MenuCommand> commands2 = commands;
       EventHandler handler1 = new System.EventHandler(OnExportImage);
       CommandID commandID1 = global::dorbevo.Modelling.UseCases.Constants.ExportImageCommandId;
       // Binding the command to the UseCases editor factory GUID means it is only offered while a
@@ -62,15 +61,14 @@ namespace dorbevo.Modelling.UseCases
                                       };
       // The handler, the command ID and the editor GUIDs must stay together here; the ID has to
       // match a command declared under the same command set GUID.
-      commands2.Add(new CommandContextBoundMenuCommand(this.ServiceProvider, handler1, commandID1, editorGuids1));
+      commands.Add(new CommandContextBoundMenuCommand(this.ServiceProvider, handler1, commandID1, editorGuids1));
 
-      IList<MenuCommand> commands3 = commands;
       EventHandler handler2 = new System.EventHandler(OnLayoutDiagram);
       CommandID commandID2 = global::dorbevo.Modelling.UseCases.Constants.LayoutDiagramCommandId;
       Guid[] editorGuids2 = new Guid[] {
                   typeof(global::dorbevo.Modelling.UseCases.UseCasesEditorFactory).GUID
                                       };
-      commands3.Add(new CommandContextBoundMenuCommand(this.ServiceProvider, handler2, commandID2, editorGuids2));
+      commands.Add(new CommandContextBoundMenuCommand(this.ServiceProvider, handler2, commandID2, editorGuids2));
 
 			return commands;
 		}
