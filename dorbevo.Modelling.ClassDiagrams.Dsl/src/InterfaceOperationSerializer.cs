@@ -20,15 +20,12 @@ namespace dorbevo.Modelling.ClassDiagrams
 			global::System.Xml.XmlWriter writer,
 			global::Microsoft.VisualStudio.Modeling.RootElementSettings rootElementSettings)
 		{
-			var serializer = this.customExtensiblePropertySerializer;
-			var localWriter = writer;
 			// The cast uses 'as', so an element that is not an IExtensiblePropertiesObject yields
 			// null and the next line throws a NullReferenceException.
 			var extensibleObject = element as IExtensiblePropertiesObject;
-			var properties = extensibleObject.GetExtensiblePropertyInstanceValues();
 			// The list is written as a nested element inside the element's tag;
 			// ReadExtensiblePropertyValues must meet it at the same point to read it back.
-			serializer.Serialize(localWriter, properties);
+			this.customExtensiblePropertySerializer.Serialize(writer, extensibleObject.GetExtensiblePropertyInstanceValues());
 		}
 
 		private void ReadExtensiblePropertyValues(
@@ -39,12 +36,10 @@ namespace dorbevo.Modelling.ClassDiagrams
 			System.Collections.Generic.List<ExtensiblePropertyInstance> properties = null;
 			try
 			{
-				var serializer = this.customExtensiblePropertySerializer;
-				var localReader = reader;
 				// Reads one XML-serialized list of extensible property instances at the current
 				// reader position, then skips whitespace to the next node.
-				properties = (System.Collections.Generic.List<ExtensiblePropertyInstance>)serializer.Deserialize(localReader);
-				localReader.MoveToContent();
+				properties = (System.Collections.Generic.List<ExtensiblePropertyInstance>)this.customExtensiblePropertySerializer.Deserialize(reader);
+				reader.MoveToContent();
 			}
 			catch
 			{
@@ -191,8 +186,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		{
 			derivedClasses = new System.Collections.Generic.Dictionary<string, global::Microsoft.VisualStudio.Modeling.DomainClassInfo>(System.StringComparer.CurrentCulture);
 			var domainClass = domainDataDirectory.GetDomainClass(global::dorbevo.Modelling.ClassDiagrams.InterfaceOperation.DomainClassId);
-			var info = domainClass;
-			System.Collections.ObjectModel.ReadOnlyCollection<global::Microsoft.VisualStudio.Modeling.DomainClassInfo> descendants = info.AllDescendants;
+			System.Collections.ObjectModel.ReadOnlyCollection<global::Microsoft.VisualStudio.Modeling.DomainClassInfo> descendants = domainClass.AllDescendants;
 			if (descendants != null)
 			{
 				foreach (global::Microsoft.VisualStudio.Modeling.DomainClassInfo descendantDomainClass in descendants)
@@ -264,8 +258,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		{
 			derivedClassMonikers = new System.Collections.Generic.Dictionary<string, global::Microsoft.VisualStudio.Modeling.DomainClassInfo>(System.StringComparer.CurrentCulture);
 			var domainClass = domainDataDirectory.GetDomainClass(global::dorbevo.Modelling.ClassDiagrams.InterfaceOperation.DomainClassId);
-			var info = domainClass;
-			System.Collections.ObjectModel.ReadOnlyCollection<global::Microsoft.VisualStudio.Modeling.DomainClassInfo> descendants = info.AllDescendants;
+			System.Collections.ObjectModel.ReadOnlyCollection<global::Microsoft.VisualStudio.Modeling.DomainClassInfo> descendants = domainClass.AllDescendants;
 			if (descendants != null)
 			{
 				foreach (global::Microsoft.VisualStudio.Modeling.DomainClassInfo descendantDomainClass in descendants)
