@@ -303,13 +303,8 @@ namespace dorbevo.Modelling.ActivityDiagram
         protected override Moniker CreateMonikerInstance(SerializationContext serializationContext, XmlReader reader, ModelElement sourceRolePlayer, Guid relDomainClassId, Partition partition)
         {
             ActivitySerializationHelper helper = ActivitySerializationHelper.Instance;
-            SerializationContext innerSerializationContext = serializationContext;
-            ModelElement topLevelElement = sourceRolePlayer;
-            XmlReader xmlReader = reader;
-            MergeBranchShapeSerializer serializer = this;
-            string attributeName = serializer.MonikerAttributeName;
 
-            string monikerString = helper.ReadAttribute(innerSerializationContext, topLevelElement, xmlReader, attributeName);
+            string monikerString = helper.ReadAttribute(serializationContext, sourceRolePlayer, reader, this.MonikerAttributeName);
             // An absent moniker attribute is reported and yields null rather than creating a
             // moniker with an empty key.
             if (string.IsNullOrEmpty(monikerString))
