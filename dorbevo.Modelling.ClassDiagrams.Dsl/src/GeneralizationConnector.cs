@@ -99,9 +99,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 			{
 			 return null;
 			} 
-			IList<Decorator> decoratorList = decorators;					    
-			string decoratorNameToFind = decoratorName; 
-			return ShapeElement.FindDecorator(decoratorList, decoratorNameToFind);
+			return ShapeElement.FindDecorator(decorators, decoratorName);
 		}
 			
 		
