@@ -138,13 +138,12 @@ namespace dorbevo.Modelling.ClassDiagrams
             // The type is resolved before the null check, so the stereotype lookup runs even when
             // the value is cleared.
             Type type = FindExtensiblePropertyType(propname);
-            Type type2 = null;
 
             if (value == null)
             {
                 _extensibleProperties[propname] = null;
             }
-            else if (type != type2)
+            else if (type != null)
             {
                 // Throws if the value cannot be converted to the declared type, for example the
                 // string "abc" to int; the existing entry is then left unchanged.
