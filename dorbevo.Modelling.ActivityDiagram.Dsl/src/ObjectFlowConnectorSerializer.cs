@@ -176,8 +176,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// XmlTagName, so a tag matching here also matches there.
 			this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 				DomainClassInfo thisClassInfo = domainDataDirectory.GetDomainClass(ObjectFlowConnector.DomainClassId);
-			DomainClassInfo thisClassInfo2 = thisClassInfo;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = thisClassInfo2.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = thisClassInfo.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo classInfo in allDescendants)
@@ -226,8 +225,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// Moniker tags are keyed with the same current-culture comparer as element tags.
 			this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 				DomainClassInfo thisClassInfo = domainDataDirectory.GetDomainClass(ObjectFlowConnector.DomainClassId);
-			DomainClassInfo thisClassInfo2 = thisClassInfo;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = thisClassInfo2.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = thisClassInfo.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo classInfo in allDescendants)
