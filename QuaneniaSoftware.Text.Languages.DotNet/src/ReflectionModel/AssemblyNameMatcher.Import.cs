@@ -65,7 +65,7 @@ namespace ReflectionModel {
 			this.assemblyName = assemblyName;
 			// This flag selects ordinal, case-sensitive matching for type parameters and member
 			// sorting. When it is false, case-insensitive ordinal matching is used.
-			hasCachedName = isCaseSensitive;
+			this.isCaseSensitive = isCaseSensitive;
 		}
 
 		/// <summary>
@@ -184,7 +184,7 @@ namespace ReflectionModel {
 					for (int index = ScopeDepth; index >= 0; index--) {
 						foreach (ITypeParameter typeParameter in TypeParameterScopes[index]) {
 							if (typeParameter != null)
-								if (String.Compare(typeReferenceSyntax.Identifiers[0].Text, typeParameter.Name, hasCachedName ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase) == 0) {
+								if (String.Compare(typeReferenceSyntax.Identifiers[0].Text, typeParameter.Name, isCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase) == 0) {
 									// An array of a type parameter, such as T[], cannot be
 									// returned as the parameter itself. It is modelled as a public
 									// sealed named reference instead, which matches the flags
@@ -1706,7 +1706,7 @@ namespace ReflectionModel {
 			string firstMemberName = x.Name ?? String.Empty;
 			string secondMemberName = y.Name ?? String.Empty;
 
-			return String.Compare(firstMemberName, secondMemberName, hasCachedName ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
+			return String.Compare(firstMemberName, secondMemberName, isCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

@@ -7,7 +7,7 @@ namespace ReflectionModel {
 	/// </summary>
 	[SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
 	internal partial class AssemblyNameMatcher {
-		private bool hasCachedName;
+		private bool isCaseSensitive;
 		private IAssemblyName assemblyName;
 	}
 }
