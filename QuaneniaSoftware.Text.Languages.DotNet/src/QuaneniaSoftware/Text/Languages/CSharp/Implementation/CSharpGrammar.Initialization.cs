@@ -18,9 +18,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		private bool MatchProduction(IParserState e) {
 			ITokenReader tokenReader = e.TokenReader;
-			IToken lookAheadToken = tokenReader.LookAheadToken;
-			int a2 = lookAheadToken.Id;
-			switch (a2) {
+			switch (tokenReader.LookAheadToken.Id) {
 				case 10083: // inc_op
 				case 10030: // this_keyword
 				case 10032: // false_keyword

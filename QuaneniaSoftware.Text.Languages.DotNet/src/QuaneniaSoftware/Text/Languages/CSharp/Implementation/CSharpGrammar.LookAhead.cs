@@ -63,7 +63,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
         if (this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10060)
           return false;
         {
-          QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal terminal = ((IEnumerable<QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal>)DotNetGrammarBase.GetNonTerminals(e, new string[] { Resources2.ResourceStrings.GetStringAt(5976) })).FirstOrDefault<QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal>();
+          QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal terminal = DotNetGrammarBase.GetNonTerminals(e, new string[] { Resources2.ResourceStrings.GetStringAt(5976) }).FirstOrDefault<QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal>();
           if (terminal != null && terminal.CanMatch(e))
             return true;
         }
@@ -77,8 +77,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
     private bool IsEndOfLineBreak(IParserState e) {
       if (this.ExpressionRule.CanMatch(e)) {
-        int tokenId2 = e.TokenReader.GetLookAheadToken(2).Id;
-        switch (tokenId2) {
+        switch (e.TokenReader.GetLookAheadToken(2).Id) {
           case 10003:
           case 10009:
           case 10011:
@@ -210,8 +209,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
     private bool IsTokenPairMatch(IParserState e) {
       {
-        IParserState state = e;
-        state.TokenReader.Push();
+        e.TokenReader.Push();
         try {
           // A token of this kind at the front stands in for the production match, so only one of
           // the two is tried before the final check.
@@ -228,8 +226,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
     private bool IsLabelOrColonAhead(IParserState e) {
       {
-        IParserState state = e;
-        state.TokenReader.Push();
+        e.TokenReader.Push();
         try {
           if (!this.IsTupleOrArrayAhead(e))
             return false;
@@ -248,12 +245,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
       if (e.TokenReader.LookAheadToken.Id != 10008)
         return false;
       {
-        IParserState state = e;
-        state.TokenReader.Push();
+        e.TokenReader.Push();
         try {
           // The token checked above is stepped over inside the saved state, so the caller's
           // position stays unchanged.
-          state.TokenReader.Advance();
+          e.TokenReader.Advance();
           return this.IsTupleOrArrayAhead(e) && e.TokenReader.LookAheadToken.Id == 10008;
         } finally {
           e.TokenReader.Pop();
