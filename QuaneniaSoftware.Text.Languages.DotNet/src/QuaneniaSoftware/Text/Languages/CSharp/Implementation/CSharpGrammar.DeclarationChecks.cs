@@ -372,15 +372,13 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		/// stop the look-ahead.
 		/// </summary>
 		private bool IsPlainExpressionAhead(IParserState e) {
-			IParserState p = e;
-			IAstNodeBuilder ls = p.AstNodeBuilder;
-			IAstNodeMatchCollection mg = ls.Matches;
+			IAstNodeMatchCollection matches = e.AstNodeBuilder.Matches;
 
-			if (mg.Count == 0)
+			if (matches.Count == 0)
 				return false;
 
-			IAstNode n = mg.First().Node;
-			if (n == null)
+			IAstNode node = matches.First().Node;
+			if (node == null)
 				return false;
 
 			int id = e.TokenReader.LookAheadToken.Id;
@@ -390,12 +388,12 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				return false;
 
 			if (
-				(n is ConditionalExpression) ||
-				(n is BinaryOperatorExpression) ||
-				(n is TryCastExpression) ||
-				(n is IsTypeOfExpression) ||
-				(n is LambdaExpression) ||
-				(n is QueryExpression))
+				(node is ConditionalExpression) ||
+				(node is BinaryOperatorExpression) ||
+				(node is TryCastExpression) ||
+				(node is IsTypeOfExpression) ||
+				(node is LambdaExpression) ||
+				(node is QueryExpression))
 				return false;
 
 			return true;
