@@ -95,9 +95,9 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 		[SuppressMessage("Microsoft.Maintainability", "CA1505:AvoidUnmaintainableCode")]
 		private void ValidateMemberNode(IParserState e) {
-			if (firstMatchPredicate2 == null)
-				firstMatchPredicate2 = new Func<IAstNodeMatch, bool>(IsLabelMatchEleventh);
-			IAstNodeMatch match = e.AstNodeBuilder.Matches.FirstOrDefault(firstMatchPredicate2);
+			if (modifiersMatchPredicate == null)
+				modifiersMatchPredicate = new Func<IAstNodeMatch, bool>(IsLabelMatchEleventh);
+			IAstNodeMatch match = e.AstNodeBuilder.Matches.FirstOrDefault(modifiersMatchPredicate);
 			if ((match == null) || (match.Node == null) || !match.Node.HasChildren)
 				return;
 

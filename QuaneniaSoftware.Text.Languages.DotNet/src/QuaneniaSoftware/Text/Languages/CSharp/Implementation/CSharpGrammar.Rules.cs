@@ -8,7 +8,7 @@ using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
 namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 	public partial class CSharpGrammar {
 		private NonTerminal ExpressionRule;
-		private static Func<IAstNodeMatch, bool> firstMatchPredicate2, lastMatchPredicate, lastConstraintMatchPredicate;
+		private static Func<IAstNodeMatch, bool> modifiersMatchPredicate, lastMatchPredicate, lastConstraintMatchPredicate;
 		private static Func<IAstNodeMatch, bool> matchPredicateLs, matchPredicateLt, matchPredicateLu, matchPredicateLv, matchPredicateLw;
 		private static Func<IAstNode, bool> childNodePredicate;
 
