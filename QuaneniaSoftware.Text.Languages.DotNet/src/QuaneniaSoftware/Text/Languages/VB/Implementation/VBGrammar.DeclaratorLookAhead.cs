@@ -39,7 +39,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		private const int AsClauseCloseTokenId = 11218;
 
 		/// <summary>Initializes a new instance of the VBGrammar class.</summary>
-		public VBGrammar() : this((IVBGrammarOptions)new VBGrammarOptions()) { }
+		public VBGrammar() : this(new VBGrammarOptions()) { }
 
 		private bool CanMatchOptionalDeclarator(IParserState state) {
 			int tokenId = state.TokenReader.LookAheadToken.Id;
