@@ -13,15 +13,15 @@ namespace ReflectionModel
 		ITypeDefinition
 	{
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
-		private void ComputeFlags(ITypeDefinition e)
+		private void ComputeFlags(ITypeDefinition addedPartial)
 		{
 			IEnumerable<ITypeDefinition> definitions;
 			TypeFlags flags;
 			// A non-null part is merged into the existing Attributes; null rebuilds the flags from
 			// zero across all partial parts.
-			if (e != null)
+			if (addedPartial != null)
 			{
-				definitions = new ITypeDefinition[] { e };
+				definitions = new ITypeDefinition[] { addedPartial };
 				flags = Attributes;
 			}
 			else
