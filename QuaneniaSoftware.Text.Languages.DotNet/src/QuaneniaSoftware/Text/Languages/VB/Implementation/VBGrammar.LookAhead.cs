@@ -49,50 +49,49 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 		private bool MatchesParenthesizedArguments(IParserState e)
 		{
-			ITokenReader t = e.TokenReader;
-			ITokenReader tr = t;
-			if (t.LookAheadToken.Id != 11121) return false;
-			tr.Push();
+			ITokenReader reader = e.TokenReader;
+			if (reader.LookAheadToken.Id != 11121) return false;
+			reader.Push();
 			try
 			{
-				tr.Advance();
-				if (tr.LookAheadToken.Id != 11003) return false;
-				tr.Advance();
+				reader.Advance();
+				if (reader.LookAheadToken.Id != 11003) return false;
+				reader.Advance();
 
-				// num counts 11005/11006 pairs and num2 counts 11003/11004 pairs; if either goes
+				// braceDepth counts 11005/11006 pairs and parenDepth 11003/11004 pairs; if either goes
 				// negative there are more closers than openers, so the scan stops with false.
-				int num = 0;
-				int num2 = 0;
-				while (!tr.IsAtEnd)
+				int braceDepth = 0;
+				int parenDepth = 0;
+				while (!reader.IsAtEnd)
 				{
-					switch (tr.LookAheadToken.Id)
+					switch (reader.LookAheadToken.Id)
 					{
 						case 11005:
-							num++;
+							braceDepth++;
 							break;
 
 						case 11006:
-							num--;
-							if (num < 0) return false;
+							braceDepth--;
+							if (braceDepth < 0) return false;
 							break;
 
 						case 11003:
-							num2++;
+							parenDepth++;
 							break;
 
 						case 11004:
-							num2--;
-							if (num2 < 0) return false;
+							parenDepth--;
+							if (parenDepth < 0) return false;
 							break;
 
 						case 11009:
 							// A token 11009 only matches at paren depth zero, so one nested inside
 							// an inner 11003/11004 pair is skipped.
-							if (num2 == 0) return true;
+							if (parenDepth == 0) return true;
 							break;
 					}
 
-					tr.Advance();
+					reader.Advance();
 				}
 
 				// Reached when the input ends before a depth-zero 11009 turns up.
@@ -100,7 +99,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			}
 			finally
 			{
-				tr.Pop();
+				reader.Pop();
 			}
 		}
 
@@ -109,8 +108,8 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		/// </summary>
 		private static bool IsNextAfterToken(IParserState e, int id)
 		{
-			int num = e.TokenReader.LookAheadToken.Id;
-			if ((num == 11001) || (num == 11011))
+			int tokenId = e.TokenReader.LookAheadToken.Id;
+			if ((tokenId == 11001) || (tokenId == 11011))
 			{
 				e.TokenReader.Push();
 				try
@@ -210,11 +209,11 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			// At end of input this is false even when tokenIds is null.
 			if (e.TokenReader.IsAtEnd) return false;
 			if (tokenIds == null) return true;
-			int num = Array.IndexOf(tokenIds, e.TokenReader.LookAheadToken.Id);
+			int index = Array.IndexOf(tokenIds, e.TokenReader.LookAheadToken.Id);
 			// This is inverted: an id not in the set gives true, and an id in the set gives false
 			// unless it is 11102 and checkIdentifier is set.
-			if (num == -1) return true;
-			if ((checkIdentifier) && (tokenIds[num] == 11102)) return this.IsNextExpressionStart(e);
+			if (index == -1) return true;
+			if ((checkIdentifier) && (tokenIds[index] == 11102)) return this.IsNextExpressionStart(e);
 			return false;
 		}
 
