@@ -126,9 +126,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 						if (astNodeMatch.Node.Value == Resources2.ResourceStrings.GetStringAt(7214))
 						{
 							bool foundName = false;
-							foreach (QuaneniaSoftware.Text.Parsing.IAstNode node2 in astNodeMatch.Node.Children)
+							foreach (QuaneniaSoftware.Text.Parsing.IAstNode argumentNode in astNodeMatch.Node.Children)
 							{
-								QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.Argument argument = (node2 as QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.Argument);
+								QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.Argument argument = (argumentNode as QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.Argument);
 								if (argument != null)
 								{
 									// A named argument sets foundName. After that, the first
@@ -136,21 +136,21 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 									// stops the walk so at most one error is reported per list.
 									if (!string.IsNullOrEmpty(argument.Name))
 										foundName = true;
-									else if (foundName && node2.HasChildren)
+									else if (foundName && argumentNode.HasChildren)
 									{
-										TextPosition position2 = e.TokenReader.OffsetToPosition(node2.StartOffset.Value);
+										TextPosition position = e.TokenReader.OffsetToPosition(argumentNode.StartOffset.Value);
 										// The default range is one character at the argument
 										// start. When the argument has exactly two children and
 										// the second has a value, the range covers that value's
 										// full length instead.
-										TextPositionRange range = new TextPositionRange(position2.Line, position2.Character, position2.Line, position2.Character + 1);
-										if (node2.Children.Count == 2)
+										TextPositionRange range = new TextPositionRange(position.Line, position.Character, position.Line, position.Character + 1);
+										if (argumentNode.Children.Count == 2)
 										{
-											QuaneniaSoftware.Text.Parsing.IAstNode child = node2.Children[1];
+											QuaneniaSoftware.Text.Parsing.IAstNode child = argumentNode.Children[1];
 											if (child.Value != null)
 											{
-												position2 = e.TokenReader.OffsetToPosition(child.StartOffset.Value);
-												range = new TextPositionRange(position2.Line, position2.Character, position2.Line, position2.Character + child.Value.Length);
+												position = e.TokenReader.OffsetToPosition(child.StartOffset.Value);
+												range = new TextPositionRange(position.Line, position.Character, position.Line, position.Character + child.Value.Length);
 											}
 										}
 
@@ -178,26 +178,26 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 						if (astNodeMatch.Node.Value == Resources2.ResourceStrings.GetStringAt(5638))
 						{
 							bool foundName = false;
-							foreach (QuaneniaSoftware.Text.Parsing.IAstNode node2 in astNodeMatch.Node.Children)
+							foreach (QuaneniaSoftware.Text.Parsing.IAstNode argumentNode in astNodeMatch.Node.Children)
 							{
-								QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.AttributeArgument attributeArgument = (node2 as QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.AttributeArgument);
+								QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.AttributeArgument attributeArgument = (argumentNode as QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.AttributeArgument);
 								if (attributeArgument != null)
 								{
 									// The rule matches CheckArgumentOrder: after a named attribute
 									// argument, the first unnamed one is reported, and only once.
 									if (!string.IsNullOrEmpty(attributeArgument.Name))
 										foundName = true;
-									else if (foundName && node2.HasChildren)
+									else if (foundName && argumentNode.HasChildren)
 									{
-										TextPosition position2 = e.TokenReader.OffsetToPosition(node2.StartOffset.Value);
-										TextPositionRange range = new TextPositionRange(position2.Line, position2.Character, position2.Line, position2.Character + 1);
-										if (node2.Children.Count == 2)
+										TextPosition position = e.TokenReader.OffsetToPosition(argumentNode.StartOffset.Value);
+										TextPositionRange range = new TextPositionRange(position.Line, position.Character, position.Line, position.Character + 1);
+										if (argumentNode.Children.Count == 2)
 										{
-											QuaneniaSoftware.Text.Parsing.IAstNode child = node2.Children[1];
+											QuaneniaSoftware.Text.Parsing.IAstNode child = argumentNode.Children[1];
 											if (child.Value != null)
 											{
-												position2 = e.TokenReader.OffsetToPosition(child.StartOffset.Value);
-												range = new TextPositionRange(position2.Line, position2.Character, position2.Line, position2.Character + child.Value.Length);
+												position = e.TokenReader.OffsetToPosition(child.StartOffset.Value);
+												range = new TextPositionRange(position.Line, position.Character, position.Line, position.Character + child.Value.Length);
 											}
 										}
 
