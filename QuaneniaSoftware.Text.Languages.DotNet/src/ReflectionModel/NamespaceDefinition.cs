@@ -40,26 +40,24 @@ namespace ReflectionModel
             Types = types;
         }
 
-        internal void AddExtensionMethods(ITypeDefinition e)
+        internal void AddExtensionMethods(ITypeDefinition typeDefinition)
         {
             // Does nothing until ExtensionMethods has been read once, since that first read fills
             // the collection from Types; adding earlier would be lost when that scan replaces the
             // null field.
             if (_extensionMethodDefinitions != null)
             {
-                ITypeDefinition t = e;
-
-                if (t != null)
+                if (typeDefinition != null)
                 {
                     // Only methods flagged as extensions inside a type flagged as extension are
                     // indexed, matching the filter used in the lazy scan.
-                    if (t.IsExtension)
+                    if (typeDefinition.IsExtension)
                     {
-                        var temp2 = t.Members;
+                        var members = typeDefinition.Members;
 
-                        if (temp2 != null)
+                        if (members != null)
                         {
-                            foreach (ITypeMemberDefinition m in temp2)
+                            foreach (ITypeMemberDefinition m in members)
                             {
                                 if ((m != null) && (m.IsExtension) &&
                                     (m.Kind == TypeMemberDefinitionKind.Method))
@@ -73,42 +71,36 @@ namespace ReflectionModel
             }
         }
 
-        internal void AddStandardModule(ITypeDefinition e)
+        internal void AddStandardModule(ITypeDefinition typeDefinition)
         {
             // Does nothing until StandardModules has been read once, for the same reason as
             // AddExtensionMethods.
             if (_standardModuleDefinitions != null)
             {
-                ITypeDefinition t = e;
-
-                if (t != null)
+                if (typeDefinition != null)
                 {
-                    if (t.IsStandardModule)
-                        _standardModuleDefinitions.InsertAndIndex(e);
+                    if (typeDefinition.IsStandardModule)
+                        _standardModuleDefinitions.InsertAndIndex(typeDefinition);
                 }
             }
         }
 
-        internal void RemoveExtensionMethods(ITypeDefinition e)
+        internal void RemoveExtensionMethods(ITypeDefinition typeDefinition)
         {
             // Mirrors AddExtensionMethods with the same filter, so a removal only reaches members
             // that adding could have indexed.
             if (_extensionMethodDefinitions != null)
             {
-                ITypeDefinition t = e;
-
-                if (t != null)
+                if (typeDefinition != null)
                 {
-                    if (t.IsExtension)
+                    if (typeDefinition.IsExtension)
                     {
-                        var temp2 = t.Members;
+                        var members = typeDefinition.Members;
 
-                        if (temp2 != null)
+                        if (members != null)
                         {
-                            foreach (ITypeMemberDefinition t1 in temp2)
+                            foreach (ITypeMemberDefinition m in members)
                             {
-                                ITypeMemberDefinition m = t1;
-
                                 if ((m != null) && (m.IsExtension) &&
                                     (m.Kind == TypeMemberDefinitionKind.Method))
                                 {
@@ -121,16 +113,14 @@ namespace ReflectionModel
             }
         }
 
-        internal void RemoveStandardModule(ITypeDefinition e)
+        internal void RemoveStandardModule(ITypeDefinition typeDefinition)
         {
             if (_standardModuleDefinitions != null)
             {
-                ITypeDefinition t = e;
-
-                if (t != null)
+                if (typeDefinition != null)
                 {
-                    if (t.IsStandardModule)
-                        _standardModuleDefinitions.RemoveAndUnindex(e);
+                    if (typeDefinition.IsStandardModule)
+                        _standardModuleDefinitions.RemoveAndUnindex(typeDefinition);
                 }
             }
         }
