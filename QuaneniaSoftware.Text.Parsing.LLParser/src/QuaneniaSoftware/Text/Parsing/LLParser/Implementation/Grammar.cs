@@ -76,7 +76,7 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Implementation
 				// Compile runs first so compiledData is non-null here; a plain compile is then
 				// replaced by a debugging one, while a grammar already compiled with debugging is
 				// kept as it is.
-				if (!this.compiledData.Code.IsDebuggingEnabled) this.compiledData = GrammarCompilation.CompileWithDebugging(this);
+				if (!this.compiledData.Code.IsDebuggingEnabled) this.compiledData = GrammarCompiler2.CompileWithDebugging(this);
 			}
 		}
 
@@ -304,7 +304,7 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Implementation
 			{
 				// Only the first call compiles; later calls leave the stored result untouched,
 				// including one replaced by EnsureCompiled with debugging.
-				if (this.compiledData == null) this.compiledData = GrammarCompilation.Compile(this);
+				if (this.compiledData == null) this.compiledData = GrammarCompiler2.Compile(this);
 			}
 		}
 

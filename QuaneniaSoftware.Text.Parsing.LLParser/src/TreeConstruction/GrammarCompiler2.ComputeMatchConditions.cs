@@ -3,7 +3,7 @@ using QuaneniaSoftware.Text.Parsing.LLParser.Implementation;
 
 namespace TreeConstruction
 {
-	internal static partial class GrammarCompilation
+	internal static partial class GrammarCompiler2
 	{
 		/// <summary>
 		/// Computes the first sets of all non-terminals, then rebuilds the conditions of every term

@@ -8,7 +8,7 @@ using Localization;
 
 namespace TreeConstruction
 {
-	internal static partial class GrammarCompilation {
+	internal static partial class GrammarCompiler2 {
 		
 		#region ClearMatchConditions
 
