@@ -14,7 +14,7 @@ namespace T4Editor
     [ContentType("dorbevoT4")]
     [Export(typeof(IWpfTextViewCreationListener))]
     [TextViewRole(PredefinedTextViewRoles.Document)]
-    internal class TextViewTrackerCreationListener : IWpfTextViewCreationListener
+    internal class T4TextViewCreationListener2 : IWpfTextViewCreationListener
     {
         /// <summary>
         /// Called when a text view having matching roles is created over a text data model having a matching content type.
