@@ -7,43 +7,12 @@ using System.Linq;
 namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 	/// <summary>Represents a Visual Basic grammar.</summary>
 	public partial class VBGrammar : DotNetGrammarBase {
-		private const int LineTerminatorTokenId = 11001;
-		private const int OpenParenthesisTokenId = 11003;
-		private const int CloseParenthesisTokenId = 11004;
-		private const int CommaTokenId = 11009;
-		private const int DotTokenId = 11010;
-		private const int QuestionMarkTokenId = 11014;
-		private const int OptionalDeclaratorFirstTokenId = 11032;
-		private const int OptionalDeclaratorSecondTokenId = 11041;
-		private const int AsTokenId = 11061;
-		private const int BooleanTokenId = 11062;
-		private const int ByteTokenId = 11064;
-		private const int CharTokenId = 11075;
-		private const int DateTokenId = 11090;
-		private const int DecimalTokenId = 11091;
-		private const int DoubleTokenId = 11098;
-		private const int GlobalTokenId = 11117;
-		private const int IntegerTokenId = 11126;
-		private const int LongTokenId = 11133;
-		private const int ObjectTokenId = 11150;
-		private const int OfTokenId = 11151;
-		private const int SByteTokenId = 11174;
-		private const int ShortTokenId = 11179;
-		private const int SingleTokenId = 11180;
-		private const int StringTokenId = 11184;
-		private const int UIntegerTokenId = 11195;
-		private const int ULongTokenId = 11196;
-		private const int UShortTokenId = 11198;
-		private const int AsClauseOpenTokenId = 11216;
-		private const int AlternateCloseTokenId = 11217;
-		private const int AsClauseCloseTokenId = 11218;
-
 		/// <summary>Initializes a new instance of the VBGrammar class.</summary>
 		public VBGrammar() : this(new VBGrammarOptions()) { }
 
 		private bool CanMatchOptionalDeclarator(IParserState state) {
 			int tokenId = state.TokenReader.LookAheadToken.Id;
-			if (tokenId != OptionalDeclaratorFirstTokenId && tokenId != OptionalDeclaratorSecondTokenId)
+			if (tokenId != VBTokenId.ContextualKeywordAggregate && tokenId != VBTokenId.ContextualKeywordFrom)
 				return false;
 
 			ITokenReader reader = state.TokenReader;
@@ -52,9 +21,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			reader.Push();
 			try {
 				reader.Advance();
-				// A single line terminator between the optional declarator and the declarator is
-				// allowed.
-				if (reader.LookAheadToken.Id == LineTerminatorTokenId)
+				// A single line terminator between the Aggregate or From keyword and the declarator
+				// is allowed.
+				if (reader.LookAheadToken.Id == VBTokenId.LineTerminator)
 					reader.Advance();
 				return DeclaratorSymbol.CanMatch(state);
 			}
@@ -75,15 +44,15 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				reader.Advance();
 				while (!reader.IsAtEnd) {
 					switch (reader.LookAheadToken.Id) {
-						case OpenParenthesisTokenId:
-						case QuestionMarkTokenId:
+						case VBTokenId.OpenParenthesis:
+						case VBTokenId.QuestionMark:
 							reader.Advance();
 							break;
-						case CloseParenthesisTokenId:
-						case CommaTokenId:
-						case AsTokenId:
-						case AlternateCloseTokenId:
-							// A close parenthesis, comma, As or alternate close after the
+						case VBTokenId.CloseParenthesis:
+						case VBTokenId.Comma:
+						case VBTokenId.KeywordAs:
+						case VBTokenId.OperatorEquality:
+							// A close parenthesis, comma, As or equals sign after the
 							// declarator means a typed argument list.
 							return true;
 						default:
@@ -123,7 +92,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 
 			if (MatchesDeclaratorList(state) == false)
 				return false;
-			if (reader.LookAheadToken.Id == OpenParenthesisTokenId && !SkipParenthesizedGroup(state))
+			if (reader.LookAheadToken.Id == VBTokenId.OpenParenthesis && !SkipParenthesizedGroup(state))
 				return false;
 
 			return true;
@@ -135,25 +104,25 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// </summary>
 		private bool MatchesAsClause(IParserState state) {
 			ITokenReader reader = state.TokenReader;
-			if (reader.LookAheadToken.Id != AsClauseOpenTokenId)
+			if (reader.LookAheadToken.Id != VBTokenId.OperatorLessThan)
 				return false;
 			reader.Advance();
 			if (MatchesArrayDeclaration(state) == false)
 				return false;
 
-			while (reader.LookAheadToken.Id == CommaTokenId) {
+			while (reader.LookAheadToken.Id == VBTokenId.Comma) {
 				reader.Advance();
 				if (MatchesArrayDeclaration(state) == false)
 					return false;
 			}
 
 			// One line terminator is allowed before the closing token and one after it.
-			if (reader.LookAheadToken.Id == LineTerminatorTokenId)
+			if (reader.LookAheadToken.Id == VBTokenId.LineTerminator)
 				reader.Advance();
-			if (reader.LookAheadToken.Id != AsClauseCloseTokenId)
+			if (reader.LookAheadToken.Id != VBTokenId.OperatorGreaterThan)
 				return false;
 			reader.Advance();
-			if (reader.LookAheadToken.Id == LineTerminatorTokenId)
+			if (reader.LookAheadToken.Id == VBTokenId.LineTerminator)
 				reader.Advance();
 
 			return true;
@@ -163,22 +132,22 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		private bool MatchesDeclaratorList(IParserState state) {
 			ITokenReader reader = state.TokenReader;
 			switch (reader.LookAheadToken.Id) {
-				case BooleanTokenId:
-				case ByteTokenId:
-				case CharTokenId:
-				case DateTokenId:
-				case DecimalTokenId:
-				case DoubleTokenId:
-				case IntegerTokenId:
-				case LongTokenId:
-				case ObjectTokenId:
-				case SByteTokenId:
-				case ShortTokenId:
-				case SingleTokenId:
-				case StringTokenId:
-				case UIntegerTokenId:
-				case ULongTokenId:
-				case UShortTokenId:
+				case VBTokenId.KeywordBoolean:
+				case VBTokenId.KeywordByte:
+				case VBTokenId.KeywordChar:
+				case VBTokenId.KeywordDate:
+				case VBTokenId.KeywordDecimal:
+				case VBTokenId.KeywordDouble:
+				case VBTokenId.KeywordInteger:
+				case VBTokenId.KeywordLong:
+				case VBTokenId.KeywordObject:
+				case VBTokenId.KeywordSByte:
+				case VBTokenId.KeywordShort:
+				case VBTokenId.KeywordSingle:
+				case VBTokenId.KeywordString:
+				case VBTokenId.KeywordUInteger:
+				case VBTokenId.KeywordULong:
+				case VBTokenId.KeywordUShort:
 					// Intrinsic type keywords are whole type names, so the reader is advanced
 					// past them and no further segments are read.
 					reader.Advance();
@@ -186,9 +155,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			}
 
 			// A Global-qualified name needs a dot followed by a type name.
-			if (reader.LookAheadToken.Id == GlobalTokenId) {
+			if (reader.LookAheadToken.Id == VBTokenId.KeywordGlobal) {
 				reader.Advance();
-				if (reader.LookAheadToken.Id != DotTokenId)
+				if (reader.LookAheadToken.Id != VBTokenId.Dot)
 					return false;
 				reader.Advance();
 				if (TypeNameSymbol.CanMatch(state) == false)
@@ -201,17 +170,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			// Moves past the first name segment, which is still the look-ahead token after
 			// CanMatch.
 			reader.Advance();
-			if (reader.LookAheadToken.Id == OpenParenthesisTokenId && !SkipParenthesizedGroup(state))
+			if (reader.LookAheadToken.Id == VBTokenId.OpenParenthesis && !SkipParenthesizedGroup(state))
 				return false;
 
 			// Each further dotted segment may have its own parenthesised group, as in "A(Of
 			// T).B(Of U)".
-			while (reader.LookAheadToken.Id == DotTokenId) {
+			while (reader.LookAheadToken.Id == VBTokenId.Dot) {
 				reader.Advance();
 				if (TypeNameSymbol.CanMatch(state) == false)
 					return false;
 				reader.Advance();
-				if (reader.LookAheadToken.Id == OpenParenthesisTokenId && !SkipParenthesizedGroup(state))
+				if (reader.LookAheadToken.Id == VBTokenId.OpenParenthesis && !SkipParenthesizedGroup(state))
 					return false;
 			}
 
@@ -220,7 +189,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 
 		private static bool SkipParenthesizedGroup(IParserState state) {
 			ITokenReader reader = state.TokenReader;
-			if (reader.LookAheadToken.Id != OpenParenthesisTokenId)
+			if (reader.LookAheadToken.Id != VBTokenId.OpenParenthesis)
 				return false;
 
 			// depth starts at 0 and the opening token itself raises it to 1, so the group ends at
@@ -229,10 +198,10 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			int depth = 0;
 			while (!reader.IsAtEnd) {
 				switch (reader.LookAheadToken.Id) {
-					case OpenParenthesisTokenId:
+					case VBTokenId.OpenParenthesis:
 						depth++;
 						break;
-					case CloseParenthesisTokenId:
+					case VBTokenId.CloseParenthesis:
 						// On success the reader is moved past the matching close parenthesis;
 						// if input ends first, the result is false.
 						if (--depth <= 0) {
@@ -249,18 +218,18 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 
 		private static bool MatchesEmptyArgumentList(IParserState state) {
 			ITokenReader reader = state.TokenReader;
-			if (reader.LookAheadToken.Id != OpenParenthesisTokenId)
+			if (reader.LookAheadToken.Id != VBTokenId.OpenParenthesis)
 				return false;
 			reader.Advance();
-			if (reader.LookAheadToken.Id != OfTokenId)
+			if (reader.LookAheadToken.Id != VBTokenId.KeywordOf)
 				return false;
 			reader.Advance();
 
 			// Only commas may follow Of, so "(Of)" and "(Of ,,)" match but "(Of T)" does not.
-			while (reader.LookAheadToken.Id == CommaTokenId)
+			while (reader.LookAheadToken.Id == VBTokenId.Comma)
 				reader.Advance();
 
-			if (reader.LookAheadToken.Id != CloseParenthesisTokenId)
+			if (reader.LookAheadToken.Id != VBTokenId.CloseParenthesis)
 				return false;
 			reader.Advance();
 
