@@ -78,7 +78,7 @@ public partial class VBGrammar : DotNetGrammarBase {
 						// to have been matched in turn.
 						if (expectedSequences.Count == 0) return true;
 					}
-					else if (state.TokenReader.LookAheadToken.Id == 11102) {
+					else if (state.TokenReader.LookAheadToken.Id == VBTokenId.KeywordEnd) {
 						// Steps past the unmatched lookahead and the token after it, on top of the
 						// normal advance below, so that pair is not checked again.
 						state.TokenReader.Advance();
@@ -87,46 +87,46 @@ public partial class VBGrammar : DotNetGrammarBase {
 				}
 				else {
 					switch (state.TokenReader.LookAheadToken.Id) {
-						case 11001:
-						case 11011:
+						case VBTokenId.LineTerminator:
+						case VBTokenId.Colon:
 							// From here on, each later position is tested against the
 							// non-terminals, even if the caller asked to skip them.
 							skipNonTerminals = false;
 							break;
-						case 11056:
-						case 11077:
-						case 11104:
-						case 11107:
-						case 11113:
-						case 11114:
-						case 11121:
-						case 11127:
-						case 11137:
-						case 11142:
-						case 11153:
-						case 11164:
-						case 11167:
-						case 11171:
-						case 11175:
-						case 11176:
-						case 11185:
-						case 11186:
-						case 11187:
-						case 11192:
-						case 11199:
-						case 11203:
-						case 11205: {
+						case VBTokenId.KeywordAddHandler:
+						case VBTokenId.KeywordClass:
+						case VBTokenId.KeywordEnum:
+						case VBTokenId.KeywordEvent:
+						case VBTokenId.KeywordFunction:
+						case VBTokenId.KeywordGet:
+						case VBTokenId.KeywordIf:
+						case VBTokenId.KeywordInterface:
+						case VBTokenId.KeywordModule:
+						case VBTokenId.KeywordNamespace:
+						case VBTokenId.KeywordOperator:
+						case VBTokenId.KeywordProperty:
+						case VBTokenId.KeywordRaiseEvent:
+						case VBTokenId.KeywordRemoveHandler:
+						case VBTokenId.KeywordSelect:
+						case VBTokenId.KeywordSet:
+						case VBTokenId.KeywordStructure:
+						case VBTokenId.KeywordSub:
+						case VBTokenId.KeywordSyncLock:
+						case VBTokenId.KeywordTry:
+						case VBTokenId.KeywordUsing:
+						case VBTokenId.KeywordWhile:
+						case VBTokenId.KeywordWith: {
 							// Opens a nested sequence that must close before the outer one can
-							// match. For example, with {11102, 11056} expected, a 11056 in the
-							// input pushes another {11102, 11056}. The first closing pair then
+							// match. For example, with {KeywordEnd, KeywordAddHandler} expected, a KeywordAddHandler in the
+							// input pushes another {KeywordEnd, KeywordAddHandler}. The first closing pair then
 							// pops only that inner entry, and a second closing pair returns true.
-							expectedSequences.Insert(0, new Int32[] { 11102, state.TokenReader.LookAheadToken.Id });
+							expectedSequences.Insert(0, new Int32[] { VBTokenId.KeywordEnd, state.TokenReader.LookAheadToken.Id });
 							break;
 						}
-						case 11102: {
-							// A bare 11102 ends the skip only when the requested sequence itself
-							// starts with 11102.
-							if (firstTokenId.HasValue && firstTokenId.Value == 11102) return true;
+						case VBTokenId.KeywordEnd: {
+							// A bare KeywordEnd ends the skip only when the requested sequence itself
+							// starts with KeywordEnd.
+							if (firstTokenId.HasValue && firstTokenId.Value == VBTokenId.KeywordEnd) return true;
 							break;
 						}
 					}
@@ -244,15 +244,15 @@ public partial class VBGrammar : DotNetGrammarBase {
 		return ParserErrorResults.Continue;
 	}
 	private IParserErrorResult ContinueAfterTokenPair(IParserState state) {
-		Int32? firstTokenId = 11102;
-		Int32? secondTokenId = 11056;
+		Int32? firstTokenId = VBTokenId.KeywordEnd;
+		Int32? secondTokenId = VBTokenId.KeywordAddHandler;
 		Boolean skipNonTerminals = true;
 		String[] nonTerminalKeys = new String[] { Resources2.ResourceStrings.GetStringAt(5378) };
 		SkipToExpectedToken(state, firstTokenId, secondTokenId, skipNonTerminals, nonTerminalKeys);
 		return ParserErrorResults.Continue;
 	}
 	private IParserErrorResult ContinueAfterSingleToken(IParserState state) {
-		Int32? firstTokenId = 11134;
+		Int32? firstTokenId = VBTokenId.KeywordLoop;
 		Int32? secondTokenId = null;
 		Boolean skipNonTerminals = true;
 		String[] nonTerminalKeys = new String[] { Resources2.ResourceStrings.GetStringAt(5378) };
@@ -260,8 +260,8 @@ public partial class VBGrammar : DotNetGrammarBase {
 		return ParserErrorResults.Continue;
 	}
 	private IParserErrorResult ContinueAfterOptionalToken(IParserState state) {
-		Int32? firstTokenId = 11102;
-		Int32? secondTokenId = 11077;
+		Int32? firstTokenId = VBTokenId.KeywordEnd;
+		Int32? secondTokenId = VBTokenId.KeywordClass;
 		// Because non-terminals are not skipped, the listed rule can end recovery before the token
 		// pair is reached.
 		Boolean skipNonTerminals = false;
@@ -270,8 +270,8 @@ public partial class VBGrammar : DotNetGrammarBase {
 		return ParserErrorResults.Continue;
 	}
 	private IParserErrorResult ContinueAfterAlternateToken(IParserState state) {
-		Int32? firstTokenId = 11102;
-		Int32? secondTokenId = 11104;
+		Int32? firstTokenId = VBTokenId.KeywordEnd;
+		Int32? secondTokenId = VBTokenId.KeywordEnum;
 		Boolean skipNonTerminals = false;
 		String[] nonTerminalKeys = new String[] { Resources2.ResourceStrings.GetStringAt(8495) };
 		SkipToExpectedToken(state, firstTokenId, secondTokenId, skipNonTerminals, nonTerminalKeys);
