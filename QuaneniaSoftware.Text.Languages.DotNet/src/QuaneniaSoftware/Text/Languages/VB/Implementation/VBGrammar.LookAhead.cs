@@ -19,18 +19,18 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		/// </summary>
 		private bool CanMatchSkippingModifiers(IParserState e)
 		{
-			if (!this.IsNextTokenInSet(e, true, new int[] { 11102 })) return false;
+			if (!this.IsNextTokenInSet(e, true, new int[] { VBTokenId.KeywordEnd })) return false;
 			IToken t = e.TokenReader.LookAheadToken;
-			bool isSkippable = (t.Id == 11001) || (t.Id == 11011);
+			bool isSkippable = (t.Id == VBTokenId.LineTerminator) || (t.Id == VBTokenId.Colon);
 			if (!isSkippable) return (this.modifierRule as Symbol).CanMatch(e);
 
 			bool b;
 			e.TokenReader.Push();
 			try
 			{
-				// Skips a run of tokens with id 11001 or 11011 and then asks modifierRule about
+				// Skips a run of tokens with id LineTerminator or Colon and then asks modifierRule about
 				// the first token after that run.
-				for (e.TokenReader.Advance(); (e.TokenReader.LookAheadToken.Id == 11001) || (e.TokenReader.LookAheadToken.Id == 11011); e.TokenReader.Advance())
+				for (e.TokenReader.Advance(); (e.TokenReader.LookAheadToken.Id == VBTokenId.LineTerminator) || (e.TokenReader.LookAheadToken.Id == VBTokenId.Colon); e.TokenReader.Advance())
 				{
 				}
 				b = (this.modifierRule as Symbol).CanMatch(e);
@@ -44,21 +44,21 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 		private bool MatchesKeywordSequence(IParserState e)
 		{
-			return (e.TokenReader.AreNext(new int[] { 11022, 11190 })) && (e.TokenReader.GetTokenText(e.TokenReader.LookAheadToken) == Resources2.ResourceStrings.GetStringAt(14828));
+			return (e.TokenReader.AreNext(new int[] { VBTokenId.LiteralDecimalInteger, VBTokenId.KeywordTo })) && (e.TokenReader.GetTokenText(e.TokenReader.LookAheadToken) == Resources2.ResourceStrings.GetStringAt(14828));
 		}
 
 		private bool MatchesParenthesizedArguments(IParserState e)
 		{
 			ITokenReader reader = e.TokenReader;
-			if (reader.LookAheadToken.Id != 11121) return false;
+			if (reader.LookAheadToken.Id != VBTokenId.KeywordIf) return false;
 			reader.Push();
 			try
 			{
 				reader.Advance();
-				if (reader.LookAheadToken.Id != 11003) return false;
+				if (reader.LookAheadToken.Id != VBTokenId.OpenParenthesis) return false;
 				reader.Advance();
 
-				// braceDepth counts 11005/11006 pairs and parenDepth 11003/11004 pairs; if either goes
+				// braceDepth counts OpenCurlyBrace/CloseCurlyBrace pairs and parenDepth OpenParenthesis/CloseParenthesis pairs; if either goes
 				// negative there are more closers than openers, so the scan stops with false.
 				int braceDepth = 0;
 				int parenDepth = 0;
@@ -66,27 +66,27 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				{
 					switch (reader.LookAheadToken.Id)
 					{
-						case 11005:
+						case VBTokenId.OpenCurlyBrace:
 							braceDepth++;
 							break;
 
-						case 11006:
+						case VBTokenId.CloseCurlyBrace:
 							braceDepth--;
 							if (braceDepth < 0) return false;
 							break;
 
-						case 11003:
+						case VBTokenId.OpenParenthesis:
 							parenDepth++;
 							break;
 
-						case 11004:
+						case VBTokenId.CloseParenthesis:
 							parenDepth--;
 							if (parenDepth < 0) return false;
 							break;
 
-						case 11009:
-							// A token 11009 only matches at paren depth zero, so one nested inside
-							// an inner 11003/11004 pair is skipped.
+						case VBTokenId.Comma:
+							// A token Comma only matches at paren depth zero, so one nested inside
+							// an inner OpenParenthesis/CloseParenthesis pair is skipped.
 							if (parenDepth == 0) return true;
 							break;
 					}
@@ -94,7 +94,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					reader.Advance();
 				}
 
-				// Reached when the input ends before a depth-zero 11009 turns up.
+				// Reached when the input ends before a depth-zero Comma turns up.
 				return false;
 			}
 			finally
@@ -109,44 +109,44 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		private static bool IsNextAfterToken(IParserState e, int id)
 		{
 			int tokenId = e.TokenReader.LookAheadToken.Id;
-			if ((tokenId == 11001) || (tokenId == 11011))
+			if ((tokenId == VBTokenId.LineTerminator) || (tokenId == VBTokenId.Colon))
 			{
 				e.TokenReader.Push();
 				try
 				{
-					for (e.TokenReader.Advance(); (e.TokenReader.LookAheadToken.Id == 11001) || (e.TokenReader.LookAheadToken.Id == 11011); e.TokenReader.Advance())
+					for (e.TokenReader.Advance(); (e.TokenReader.LookAheadToken.Id == VBTokenId.LineTerminator) || (e.TokenReader.LookAheadToken.Id == VBTokenId.Colon); e.TokenReader.Advance())
 					{
 					}
 					// Returns from inside the try on purpose; the finally still pops the reader
 					// before the result reaches the caller.
-					return e.TokenReader.AreNext(new int[] { 11102, id });
+					return e.TokenReader.AreNext(new int[] { VBTokenId.KeywordEnd, id });
 				}
 				finally
 				{
 					e.TokenReader.Pop();
 				}
 			}
-			return e.TokenReader.AreNext(new int[] { 11102, id });
+			return e.TokenReader.AreNext(new int[] { VBTokenId.KeywordEnd, id });
 		}
 
 		private bool IsNextExpressionStart(IParserState e)
 		{
-			if (e.TokenReader.LookAheadToken.Id != 11102) return false;
+			if (e.TokenReader.LookAheadToken.Id != VBTokenId.KeywordEnd) return false;
 			int id = e.TokenReader.GetLookAheadToken(2).Id;
-			// An id of -1 at the second lookahead position counts as a match, so an 11102 at the
+			// An id of -1 at the second lookahead position counts as a match, so a KeywordEnd at the
 			// very end of input is accepted.
-			return (id == -1) || (id == 11001) || (id == 11011);
+			return (id == -1) || (id == VBTokenId.LineTerminator) || (id == VBTokenId.Colon);
 		}
 
 		private bool MatchesQualifiedTextPair(IParserState e)
 		{
 			IToken lh = e.TokenReader.LookAheadToken;
 			int id = lh.Id;
-			if (id == 11022)
+			if (id == VBTokenId.LiteralDecimalInteger)
 			{
 				return e.TokenReader.GetTokenText(lh) == Resources2.ResourceStrings.GetStringAt(14828);
 			}
-			else if (id == 11212)
+			else if (id == VBTokenId.OperatorSubtraction)
 			{
 				return e.TokenReader.GetTokenText(e.TokenReader.GetLookAheadToken(2)) == Resources2.ResourceStrings.GetStringAt(25652);
 			}
@@ -165,7 +165,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				t.Advance();
 				int id = t.LookAheadToken.Id;
-				b = (id == 11061) || (id == 11217);
+				b = (id == VBTokenId.KeywordAs) || (id == VBTokenId.OperatorEquality);
 			}
 			finally
 			{
@@ -182,14 +182,14 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			try
 			{
 				if (this.IsNextKeywordText(e)) t.Advance();
-				if (t.LookAheadToken.Id != 11010) return false;
+				if (t.LookAheadToken.Id != VBTokenId.Dot) return false;
 				t.Advance();
 				// CanMatch checks only the current lookahead token, so one Advance afterward steps
 				// past a type name that is a single token.
 				if (!(this.TypeNameSymbol as Symbol).CanMatch(e)) return false;
 				t.Advance();
 
-				return t.LookAheadToken.Id == 11217;
+				return t.LookAheadToken.Id == VBTokenId.OperatorEquality;
 			}
 			finally
 			{
@@ -200,7 +200,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		private bool IsNextKeywordText(IParserState e)
 		{
 			// The text check ignores case, unlike the exact comparison in MatchesKeywordSequence.
-			return (e.TokenReader.AreNext(new int[] { 11031, 11010 }))
+			return (e.TokenReader.AreNext(new int[] { VBTokenId.Identifier, VBTokenId.Dot }))
 				&& (string.Compare(e.TokenReader.GetTokenText(e.TokenReader.LookAheadToken), Resources2.ResourceStrings.GetStringAt(25657), StringComparison.OrdinalIgnoreCase) == 0);
 		}
 
@@ -211,19 +211,19 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			if (tokenIds == null) return true;
 			int index = Array.IndexOf(tokenIds, e.TokenReader.LookAheadToken.Id);
 			// This is inverted: an id not in the set gives true, and an id in the set gives false
-			// unless it is 11102 and checkIdentifier is set.
+			// unless it is KeywordEnd and checkIdentifier is set.
 			if (index == -1) return true;
-			if ((checkIdentifier) && (tokenIds[index] == 11102)) return this.IsNextExpressionStart(e);
+			if ((checkIdentifier) && (tokenIds[index] == VBTokenId.KeywordEnd)) return this.IsNextExpressionStart(e);
 			return false;
 		}
 
 		private bool IsLookAheadNotModifier(IParserState e)
 		{
 			int id = e.TokenReader.LookAheadToken.Id;
-			if (id == 11188)
+			if (id == VBTokenId.KeywordThen)
 			{
 				id = e.TokenReader.GetLookAheadToken(2).Id;
-				return id != 11001 && id != 11011;
+				return id != VBTokenId.LineTerminator && id != VBTokenId.Colon;
 			}
 			return false;
 		}
@@ -231,7 +231,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		private bool CanMatchAfterOptionalToken(IParserState e)
 		{
 			int id = e.TokenReader.LookAheadToken.Id;
-			if (id == 11001)
+			if (id == VBTokenId.LineTerminator)
 			{
 				e.TokenReader.Push();
 				try
@@ -250,7 +250,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		private bool IsAdjacentToPreviousToken(IParserState e)
 		{
 			IToken lh = e.TokenReader.LookAheadToken;
-			if (lh.Id == 11014)
+			if (lh.Id == VBTokenId.QuestionMark)
 			{
 				IToken t = e.TokenReader.Token;
 				// The previous token must end exactly where the lookahead token starts, so any
@@ -269,7 +269,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				// Each pass relies on MatchesAsClause moving the reader, because this loop never
 				// advances on its own.
-				while (t.LookAheadToken.Id == 11216)
+				while (t.LookAheadToken.Id == VBTokenId.OperatorLessThan)
 				{
 					if (!this.MatchesAsClause(e)) return false;
 				}
@@ -277,24 +277,24 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				{
 					switch (t.LookAheadToken.Id)
 					{
-						case 11093:
-						case 11112:
-						case 11139:
-						case 11149:
-						case 11158:
-						case 11159:
-						case 11160:
-						case 11163:
-						case 11165:
-						case 11166:
-						case 11168:
-						case 11177:
-						case 11178:
-						case 11207:
+						case VBTokenId.KeywordDefault:
+						case VBTokenId.KeywordFriend:
+						case VBTokenId.KeywordMustOverride:
+						case VBTokenId.KeywordNotOverridable:
+						case VBTokenId.KeywordOverloads:
+						case VBTokenId.KeywordOverridable:
+						case VBTokenId.KeywordOverrides:
+						case VBTokenId.KeywordPrivate:
+						case VBTokenId.KeywordProtected:
+						case VBTokenId.KeywordPublic:
+						case VBTokenId.KeywordReadOnly:
+						case VBTokenId.KeywordShadows:
+						case VBTokenId.KeywordShared:
+						case VBTokenId.KeywordWriteOnly:
 							break;
 
-						case 11114:
-						case 11176:
+						case VBTokenId.KeywordGet:
+						case VBTokenId.KeywordSet:
 							return true;
 
 						default:
@@ -321,9 +321,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				switch (t.LookAheadToken.Id)
 				{
-					case 11117:
+					case VBTokenId.KeywordGlobal:
 						t.Advance();
-						if (t.LookAheadToken.Id != 11010) return false;
+						if (t.LookAheadToken.Id != VBTokenId.Dot) return false;
 						t.Advance();
 						if (!(this.TypeNameSymbol as Symbol).CanMatch(e)) return false;
 						t.Advance();
@@ -333,18 +333,18 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 						t.Advance();
 						break;
 				}
-				// A token 11003 after a name is accepted only when MatchesEmptyArgumentList
+				// A token OpenParenthesis after a name is accepted only when MatchesEmptyArgumentList
 				// succeeds.
-				if ((t.LookAheadToken.Id == 11003) && (!MatchesEmptyArgumentList(e))) return false;
-				while (t.LookAheadToken.Id == 11010)
+				if ((t.LookAheadToken.Id == VBTokenId.OpenParenthesis) && (!MatchesEmptyArgumentList(e))) return false;
+				while (t.LookAheadToken.Id == VBTokenId.Dot)
 				{
 					t.Advance();
 					if (!(this.TypeNameSymbol as Symbol).CanMatch(e)) return false;
 					t.Advance();
-					if ((t.LookAheadToken.Id == 11003) && (!MatchesEmptyArgumentList(e))) return false;
+					if ((t.LookAheadToken.Id == VBTokenId.OpenParenthesis) && (!MatchesEmptyArgumentList(e))) return false;
 				}
-				// The list counts only if it is followed directly by a token 11004.
-				return t.LookAheadToken.Id == 11004;
+				// The list counts only if it is followed directly by a token CloseParenthesis.
+				return t.LookAheadToken.Id == VBTokenId.CloseParenthesis;
 			}
 			finally
 			{
