@@ -229,7 +229,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// <returns>Whether a generic argument list is matched next.</returns>
 		private bool IsGenericArgumentList(IParserState context) {
 			ITokenReader reader = context.TokenReader;
-			if (reader.LookAheadToken.Id != 11003)
+			if (reader.LookAheadToken.Id != VBTokenId.OpenParenthesis)
 				return false;
 			
 			// Every path out of the scan goes through the finally, so Pop always restores the
@@ -244,42 +244,42 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				int nestLevel = 1;
 				while (!reader.IsAtEnd) {
 					switch (reader.LookAheadToken.Id) {
-						// Token 11001 ends the scan with false at any depth. Running out of tokens
+						// Token LineTerminator ends the scan with false at any depth. Running out of tokens
 						// also ends it with false, through the return after the loop.
-						case 11001:
+						case VBTokenId.LineTerminator:
 							return false;
 							
-						case 11003:
+						case VBTokenId.OpenParenthesis:
 							nestLevel++;
 							break;
 							
-						case 11004:
+						case VBTokenId.CloseParenthesis:
 							nestLevel--;
 							if (nestLevel > 0)
 								break;
 							
 							// After the outermost list closes, the token that follows decides the
-							// result. Another opener loops on to scan one more group. Token 11005
+							// result. Another opener loops on to scan one more group. Token OpenCurlyBrace
 							// confirms the list, and anything else rejects it.
 							reader.Advance();
 							switch (reader.LookAheadToken.Id) {
-								case 11003:
+								case VBTokenId.OpenParenthesis:
 									continue;
-								case 11005:
+								case VBTokenId.OpenCurlyBrace:
 									return true;
 								default:
 									return false;
 							}
 							
-						case 11012:
-							// Token 11012 at the outer level rejects the generic list, and token
-							// 11190 at the outer level confirms it. At deeper levels both are
+						case VBTokenId.ColonEquals:
+							// Token ColonEquals at the outer level rejects the generic list, and token
+							// KeywordTo at the outer level confirms it. At deeper levels both are
 							// treated as ordinary content.
 							if (nestLevel == 1)
 								return false;
 							break;
 							
-						case 11190:
+						case VBTokenId.KeywordTo:
 							if (nestLevel == 1)
 								return true;
 							break;
@@ -300,13 +300,13 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// <param name="context">A <see cref="IParserState"/> object used by a parser.</param>
 		/// <returns>Whether the delimiter is matched next.</returns>
 		private bool IsLookAheadDelimiter(IParserState context) {
-			if (context.TokenReader.LookAheadToken.Id != 11003)
+			if (context.TokenReader.LookAheadToken.Id != VBTokenId.OpenParenthesis)
 				return false;
 			
 			// This looks two tokens ahead, past the single token after the opener. The test holds
-			// only for an opener, one token, and then 11004 or 11009.
+			// only for an opener, one token, and then CloseParenthesis or Comma.
 			int lookAheadId = context.TokenReader.GetLookAheadToken(2).Id;
-			return ((lookAheadId == 11004) || (lookAheadId == 11009));
+			return ((lookAheadId == VBTokenId.CloseParenthesis) || (lookAheadId == VBTokenId.Comma));
 		}
 		
 		/// <summary>Checks whether an as clause is matched next.</summary>
@@ -314,11 +314,11 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// <returns>Whether an as clause is matched next.</returns>
 		private bool TryParseAsClause(IParserState context) {
 			ITokenReader reader = context.TokenReader;
-			if (reader.LookAheadToken.Id != 11216)
+			if (reader.LookAheadToken.Id != VBTokenId.OperatorLessThan)
 				return false;
 			
 			// The Push and Pop pair keeps this check side-effect free. It advances past token
-			// 11216 only long enough to test the next tokens.
+			// OperatorLessThan only long enough to test the next tokens.
 			reader.Push();
 			try {
 				reader.Advance();
@@ -334,18 +334,18 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// <returns>Whether a special keyword is matched next.</returns>
 		private bool IsSpecialKeywordStart(IParserState context) {
 			int lookAheadId = context.TokenReader.LookAheadToken.Id;
-			// Token 11031 qualifies only when its upper-cased text matches one resource string.
-			// Token 11137 qualifies on its Id alone. In both cases the token after it must be
-			// 11011.
-			if (lookAheadId == 11031) {
+			// Token Identifier qualifies only when its upper-cased text matches one resource string.
+			// Token KeywordModule qualifies on its Id alone. In both cases the token after it must be
+			// Colon.
+			if (lookAheadId == VBTokenId.Identifier) {
 				if (context.TokenReader.GetTokenText(context.TokenReader.LookAheadToken).ToUpperInvariant() != ResourceStrings.GetStringAt(25639))
 					return false;
 			}
-			else if (lookAheadId != 11137) {
+			else if (lookAheadId != VBTokenId.KeywordModule) {
 				return false;
 			}
 			
-			return (context.TokenReader.GetLookAheadToken(2).Id == 11011);
+			return (context.TokenReader.GetLookAheadToken(2).Id == VBTokenId.Colon);
 		}
 		
 		/// <summary>Checks whether a qualified name is matched next.</summary>
@@ -353,14 +353,14 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// <returns>Whether a qualified name is matched next.</returns>
 		private bool IsQualifiedNameStart(IParserState context) {
 			ITokenReader reader = context.TokenReader;
-			if (reader.LookAheadToken.Id != 11164)
+			if (reader.LookAheadToken.Id != VBTokenId.KeywordProperty)
 				return false;
 			
 			reader.Push();
 			try {
 				reader.Advance();
 				
-				// The declarator check runs on the token after the 11164 keyword. That token is
+				// The declarator check runs on the token after the KeywordProperty token. That token is
 				// then skipped, so the optional list is looked for one token further on.
 				if (!DeclaratorSymbol.CanMatch(context))
 					return false;
@@ -368,7 +368,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				reader.Advance();
 				
 				// Process an optional list in parentheses
-				if (reader.LookAheadToken.Id == 11003) {
+				if (reader.LookAheadToken.Id == VBTokenId.OpenParenthesis) {
 					// Here the count starts at 0 because the opener is still the lookahead token.
 					// It is counted on the first pass, so the loop stops right after the token
 					// that balances it.
@@ -376,14 +376,14 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					
 					while (!reader.IsAtEnd) {
 						switch (reader.LookAheadToken.Id) {
-							case 11001:
+							case VBTokenId.LineTerminator:
 								return false;
 								
-							case 11003:
+							case VBTokenId.OpenParenthesis:
 								nestLevel++;
 								break;
 								
-							case 11004:
+							case VBTokenId.CloseParenthesis:
 								nestLevel--;
 								break;
 						}
@@ -398,31 +398,31 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 				}
 				
-				// The optional list must be followed by token 11061, and after the optional braced
-				// list token 11144 must come next. A failure at either point rejects the qualified
+				// The optional list must be followed by token KeywordAs, and after the optional braced
+				// list token KeywordNew must come next. A failure at either point rejects the qualified
 				// name.
-				if (reader.LookAheadToken.Id != 11061)
+				if (reader.LookAheadToken.Id != VBTokenId.KeywordAs)
 					return false;
 				
 				reader.Advance();
 				
 				// Process an optional list in braces
-				if (reader.LookAheadToken.Id == 11216) {
+				if (reader.LookAheadToken.Id == VBTokenId.OperatorLessThan) {
 					// This uses the same pattern as the parenthesized list, applied to tokens
-					// 11216 and 11218. The opener is counted on the first pass, and the loop stops
+					// OperatorLessThan and OperatorGreaterThan. The opener is counted on the first pass, and the loop stops
 					// just past the balancing closer.
 					int braceLevel = 0;
 					
 					while (!reader.IsAtEnd) {
 						switch (reader.LookAheadToken.Id) {
-							case 11001:
+							case VBTokenId.LineTerminator:
 								return false;
 								
-							case 11216:
+							case VBTokenId.OperatorLessThan:
 								braceLevel++;
 								break;
 								
-							case 11218:
+							case VBTokenId.OperatorGreaterThan:
 								braceLevel--;
 								break;
 						}
@@ -435,7 +435,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 				}
 				
-				return (reader.LookAheadToken.Id == 11144);
+				return (reader.LookAheadToken.Id == VBTokenId.KeywordNew);
 			}
 			finally {
 				reader.Pop();
