@@ -27,23 +27,23 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			// The declarator check runs from the current position, but the token id is always read
 			// two tokens ahead, whatever length the declarator would take.
-			return (this.DeclaratorSymbol.CanMatch(state) && ((11217 == state.TokenReader.GetLookAheadToken(2).Id)));
+			return (this.DeclaratorSymbol.CanMatch(state) && ((VBTokenId.OperatorEquality == state.TokenReader.GetLookAheadToken(2).Id)));
 		}
 
 		private bool CanMatchTrailingSymbolThenTokenB(IParserState state)
 		{
 			// Same shape as the declarator check above: the type-name check runs from the current
 			// position, and the token id is read two tokens ahead.
-			return (this.TypeNameSymbol.CanMatch(state) && ((11012 == state.TokenReader.GetLookAheadToken(2).Id)));
+			return (this.TypeNameSymbol.CanMatch(state) && ((VBTokenId.ColonEquals == state.TokenReader.GetLookAheadToken(2).Id)));
 		}
 
 		private bool IsNextTokenSetA(IParserState state)
 		{
 			int[] tokenIds = default(int[]);
-			// Several checks here use the same single id, 11102. They differ only in the boolean
+			// Several checks here use the same single id, KeywordEnd. They differ only in the boolean
 			// passed to IsNextTokenInSet, so keep that flag when merging or reordering them.
 			return this.IsNextTokenInSet(state, true, tokenIds = new int[] {
-						11102
+						VBTokenId.KeywordEnd
 				});
 		}
 
@@ -51,25 +51,25 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, true, tokenIds = new int[] {
-						11102,
-						11101,
-						11100
+						VBTokenId.KeywordEnd,
+						VBTokenId.KeywordElseIf,
+						VBTokenId.KeywordElse
 				});
 		}
 
 		private static bool IsSecondTokenNotMatchingA(IParserState state)
 		{
-			// Passes only when the first token is 11067 and the token after it is anything but
-			// 11100.
-			return (((11067 == state.TokenReader.LookAheadToken.Id) && (11100 != state.TokenReader.GetLookAheadToken(2).Id)));
+			// Passes only when the first token is KeywordCase and the token after it is anything but
+			// KeywordElse.
+			return (((VBTokenId.KeywordCase == state.TokenReader.LookAheadToken.Id) && (VBTokenId.KeywordElse != state.TokenReader.GetLookAheadToken(2).Id)));
 		}
 
 		private bool IsNextTokenSetC(IParserState state)
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, true, tokenIds = new int[] {
-						11102,
-						11067
+						VBTokenId.KeywordEnd,
+						VBTokenId.KeywordCase
 				});
 		}
 
@@ -77,7 +77,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, false, tokenIds = new int[] {
-						11102
+						VBTokenId.KeywordEnd
 				});
 		}
 
@@ -87,8 +87,8 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			// AreNext needs these ids in this exact order as the next tokens, not just somewhere
 			// in the set.
 			return state.TokenReader.AreNext(tokenIds = new int[] {
-						11186,
-						11144
+						VBTokenId.KeywordSub,
+						VBTokenId.KeywordNew
 				});
 		}
 
@@ -96,8 +96,8 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return state.TokenReader.AreNext(tokenIds = new int[] {
-						11037,
-						11107
+						VBTokenId.ContextualKeywordCustom,
+						VBTokenId.KeywordEvent
 				});
 		}
 
@@ -105,7 +105,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, false, tokenIds = new int[] {
-						11102
+						VBTokenId.KeywordEnd
 				});
 		}
 
@@ -113,44 +113,44 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, true, tokenIds = new int[] {
-						11134
+						VBTokenId.KeywordLoop
 				});
 		}
 
 		private static bool IsNextTokenPairA(IParserState state)
 		{
 			int[] tokenIds = default(int[]);
-			// A lone 11101 is enough. Otherwise 11100 must be followed directly by 11121.
-			if ((11101 == state.TokenReader.LookAheadToken.Id))
+			// A lone KeywordElseIf is enough. Otherwise KeywordElse must be followed directly by KeywordIf.
+			if ((VBTokenId.KeywordElseIf == state.TokenReader.LookAheadToken.Id))
 			{
 				return true;
 			}
 			return state.TokenReader.AreNext(tokenIds = new int[] {
-						11100,
-						11121
+						VBTokenId.KeywordElse,
+						VBTokenId.KeywordIf
 				});
 		}
 
 		private static bool MatchesTokenSetA(IParserState state)
 		{
-			return VBGrammar.IsNextAfterToken(state, 11113);
+			return VBGrammar.IsNextAfterToken(state, VBTokenId.KeywordFunction);
 		}
 
 		private static bool MatchesTokenSetB(IParserState state)
 		{
-			return VBGrammar.IsNextAfterToken(state, 11164);
+			return VBGrammar.IsNextAfterToken(state, VBTokenId.KeywordProperty);
 		}
 
 		private static bool MatchesTokenSetC(IParserState state)
 		{
-			return VBGrammar.IsNextAfterToken(state, 11186);
+			return VBGrammar.IsNextAfterToken(state, VBTokenId.KeywordSub);
 		}
 
 		private bool IsNextTokenSetG(IParserState state)
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, false, tokenIds = new int[] {
-						11102
+						VBTokenId.KeywordEnd
 				});
 		}
 
@@ -158,26 +158,26 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, true, tokenIds = new int[] {
-						11145
+						VBTokenId.KeywordNext
 				});
 		}
 
 		private static bool IsSecondTokenNotMatchingB(IParserState state)
 		{
-			return (((11117 == state.TokenReader.LookAheadToken.Id) && (11010 != state.TokenReader.GetLookAheadToken(2).Id)));
+			return (((VBTokenId.KeywordGlobal == state.TokenReader.LookAheadToken.Id) && (VBTokenId.Dot != state.TokenReader.GetLookAheadToken(2).Id)));
 		}
 
 		private static bool IsLookAheadTokenNotMatching(IParserState state)
 		{
-			return (11036 != state.TokenReader.LookAheadToken.Id);
+			return (VBTokenId.ContextualKeywordBy != state.TokenReader.LookAheadToken.Id);
 		}
 
 		private static bool AreNextTokensSetC(IParserState state)
 		{
 			int[] tokenIds = default(int[]);
 			return state.TokenReader.AreNext(tokenIds = new int[] {
-						11042,
-						11048
+						VBTokenId.ContextualKeywordGroup,
+						VBTokenId.ContextualKeywordJoin
 				});
 		}
 
@@ -185,7 +185,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, false, tokenIds = new int[] {
-						11102
+						VBTokenId.KeywordEnd
 				});
 		}
 
@@ -198,8 +198,8 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return state.TokenReader.AreNext(tokenIds = new int[] {
-						11049,
-						11003
+						VBTokenId.ContextualKeywordMid,
+						VBTokenId.OpenParenthesis
 				});
 		}
 
@@ -207,7 +207,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, false, tokenIds = new int[] {
-						11102
+						VBTokenId.KeywordEnd
 				});
 		}
 
@@ -215,16 +215,16 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			int[] tokenIds = default(int[]);
 			return this.IsNextTokenInSet(state, false, tokenIds = new int[] {
-						11102
+						VBTokenId.KeywordEnd
 				});
 		}
 
 		private static bool IsNextTokenPairB(IParserState state)
 		{
-			// Accepts 11029 directly, or 11001 immediately followed by 11029.
-			return (((11029 == state.TokenReader.LookAheadToken.Id) || state.TokenReader.AreNext(new int[] {
-						11001,
-						11029
+			// Accepts LiteralXml directly, or LineTerminator immediately followed by LiteralXml.
+			return (((VBTokenId.LiteralXml == state.TokenReader.LookAheadToken.Id) || state.TokenReader.AreNext(new int[] {
+						VBTokenId.LineTerminator,
+						VBTokenId.LiteralXml
 					})));
 		}
 
@@ -233,7 +233,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			// Upper-casing with the invariant culture makes the text match regardless of the case
 			// it was typed in, without depending on the current culture's casing rules. The token
 			// id is checked first, so the text is only read when the id already matches.
-			return ((11031 == state.TokenReader.LookAheadToken.Id) && (state.TokenReader.GetTokenText(state.TokenReader.LookAheadToken).ToUpperInvariant() == Resources2.ResourceStrings.GetStringAt(34170)));
+			return ((VBTokenId.Identifier == state.TokenReader.LookAheadToken.Id) && (state.TokenReader.GetTokenText(state.TokenReader.LookAheadToken).ToUpperInvariant() == Resources2.ResourceStrings.GetStringAt(34170)));
 		}
 	}
 }
