@@ -20,7 +20,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// passed to IsNextTokenInSet.
 		/// </summary>
 		private bool MatchTokenWithoutLookAhead(IParserState e) {
-			return IsNextTokenInSet(e, false, new int[] { 11102 });
+			return IsNextTokenInSet(e, false, new int[] { VBTokenId.KeywordEnd });
 		}
 
 		/// <summary>
@@ -28,7 +28,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// upcoming token falls in that set.
 		/// </summary>
 		private bool MatchThreeTokenPrefix(IParserState e) {
-			return IsNextTokenInSet(e, true, new int[] { 11102, 11068, 11110 });
+			return IsNextTokenInSet(e, true, new int[] { VBTokenId.KeywordEnd, VBTokenId.KeywordCatch, VBTokenId.KeywordFinally });
 		}
 
 		/// <summary>
@@ -36,11 +36,11 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// makes declaration ends and statement ends disagree.
 		/// </summary>
 		private static bool IsNextDeclarationEnd(IParserState e) {
-			return e.TokenReader.AreNext(new int[] { 11003, 11151 });
+			return e.TokenReader.AreNext(new int[] { VBTokenId.OpenParenthesis, VBTokenId.KeywordOf });
 		}
 
 		private static bool IsNextStatementEnd(IParserState e) {
-			return e.TokenReader.AreNext(new int[] { 11003, 11151 });
+			return e.TokenReader.AreNext(new int[] { VBTokenId.OpenParenthesis, VBTokenId.KeywordOf });
 		}
 		
 		/// <summary>
@@ -49,7 +49,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// </summary>
 		private bool CanMatchLookAheadId(IParserState e) {
 			if (this.TypeNameSymbol.CanMatch(e))
-				return (e.TokenReader.GetLookAheadToken(2).Id == 11012);
+				return (e.TokenReader.GetLookAheadToken(2).Id == VBTokenId.ColonEquals);
 			return false;
 		}
 		
