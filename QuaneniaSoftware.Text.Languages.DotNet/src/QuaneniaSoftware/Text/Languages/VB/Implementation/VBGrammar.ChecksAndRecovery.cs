@@ -13,14 +13,14 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		private QuaneniaSoftware.Text.Parsing.LLParser.IParserErrorResult CheckSpecifierRange(QuaneniaSoftware.Text.Parsing.LLParser.IParserState e)
 		{
 			// Error recovery skips ahead to the expected token, and Continue lets the parse go on.
-			// This variant differs from CheckSpecifierRangeAlt only in its second token id (11203
-			// here, 11205 there).
-			SkipToExpectedToken(e, new int?(11102), new int?(11203), true, new string[] { Resources2.ResourceStrings.GetStringAt(5378) });
+			// This variant differs from CheckSpecifierRangeAlt only in its second token id (KeywordWhile
+			// here, KeywordWith there).
+			SkipToExpectedToken(e, new int?(VBTokenId.KeywordEnd), new int?(VBTokenId.KeywordWhile), true, new string[] { Resources2.ResourceStrings.GetStringAt(5378) });
 			return QuaneniaSoftware.Text.Parsing.LLParser.ParserErrorResults.Continue;
 		}
 		private QuaneniaSoftware.Text.Parsing.LLParser.IParserErrorResult CheckSpecifierRangeAlt(QuaneniaSoftware.Text.Parsing.LLParser.IParserState e)
 		{
-			SkipToExpectedToken(e, new int?(11102), new int?(11205), true, new string[] { Resources2.ResourceStrings.GetStringAt(5378) });
+			SkipToExpectedToken(e, new int?(VBTokenId.KeywordEnd), new int?(VBTokenId.KeywordWith), true, new string[] { Resources2.ResourceStrings.GetStringAt(5378) });
 			return QuaneniaSoftware.Text.Parsing.LLParser.ParserErrorResults.Continue;
 		}
 		private QuaneniaSoftware.Text.Parsing.LLParser.IParserErrorResult CheckModifierSet(QuaneniaSoftware.Text.Parsing.LLParser.IParserState e)
