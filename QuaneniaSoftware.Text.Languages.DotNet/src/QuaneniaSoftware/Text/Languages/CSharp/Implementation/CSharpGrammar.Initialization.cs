@@ -19,30 +19,30 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 		private bool MatchProduction(IParserState e) {
 			ITokenReader tokenReader = e.TokenReader;
 			switch (tokenReader.LookAheadToken.Id) {
-				case 10083: // inc_op
-				case 10030: // this_keyword
-				case 10032: // false_keyword
-				case 10035: // null_keyword
-				case 10040: // true_keyword
-				case 10044: // base_keyword
-				case 10045: // new_keyword
-				case 10054: // sizeof_keyword
-				case 10061: // typeof_keyword
-				case 10066: // checked_keyword
-				case 10070: // unchecked_keyword
-				case 10081: // dec_op
-				case 10087: // decimal_literal
-				case 10095: // real_literal
-				case 10096: // identifier
-				case 10099: // character_literal
+				case CSharpTokenId.KeywordShort:
+				case CSharpTokenId.KeywordBool:
+				case CSharpTokenId.KeywordByte:
+				case CSharpTokenId.KeywordChar:
+				case CSharpTokenId.KeywordDecimal:
+				case CSharpTokenId.KeywordDouble:
+				case CSharpTokenId.KeywordDynamic:
+				case CSharpTokenId.KeywordFloat:
+				case CSharpTokenId.KeywordInt:
+				case CSharpTokenId.KeywordLong:
+				case CSharpTokenId.KeywordObject:
+				case CSharpTokenId.KeywordSByte:
+				case CSharpTokenId.KeywordString:
+				case CSharpTokenId.KeywordUInt:
+				case CSharpTokenId.KeywordULong:
+				case CSharpTokenId.KeywordUShort:
 					tokenReader.Advance();
 					break;
-				case 10102: // string_literal
+				case CSharpTokenId.KeywordVoid:
 					tokenReader.Advance();
-					if (tokenReader.LookAheadToken.Id == 10129) {
+					if (tokenReader.LookAheadToken.Id == CSharpTokenId.OperatorMultiplication) {
 						do {
 							tokenReader.Advance();
-						} while (tokenReader.LookAheadToken.Id == 10129); // multi_line_comment
+						} while (tokenReader.LookAheadToken.Id == CSharpTokenId.OperatorMultiplication);
 						return true;
 					}
 					else {
@@ -51,13 +51,13 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				default:
 					if (ExpressionRule.CanMatch(e)) {
 						if (IsTupleOrArrayAhead(e)) { // type
-							if (tokenReader.LookAheadToken.Id == 10013) { // less_than
+							if (tokenReader.LookAheadToken.Id == CSharpTokenId.NamespaceAliasQualifier) {
 								tokenReader.Advance();
 								if (!(IsTupleOrArrayAhead(e))) { // type
 									return false;
 								}
 							}
-							while (tokenReader.LookAheadToken.Id == 10008) { // comma
+							while (tokenReader.LookAheadToken.Id == CSharpTokenId.Dot) {
 								tokenReader.Advance();
 								if (!(IsTupleOrArrayAhead(e))) { // type
 									return false;
@@ -70,18 +70,18 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					}
 					break;
 			}
-			while (tokenReader.LookAheadToken.Id == 10012) { // greater_than
+			while (tokenReader.LookAheadToken.Id == CSharpTokenId.QuestionMark) {
 				tokenReader.Advance();
 			};
-			while (tokenReader.LookAheadToken.Id == 10129) { // multi_line_comment
+			while (tokenReader.LookAheadToken.Id == CSharpTokenId.OperatorMultiplication) {
 				tokenReader.Advance();
 			};
-			while (tokenReader.LookAheadToken.Id == 10004) { // opening_square_bracket
+			while (tokenReader.LookAheadToken.Id == CSharpTokenId.OpenSquareBrace) {
 				tokenReader.Advance();
-				while (tokenReader.LookAheadToken.Id == 10009) { // comma
+				while (tokenReader.LookAheadToken.Id == CSharpTokenId.Comma) {
 					tokenReader.Advance();
 				};
-				if (tokenReader.LookAheadToken.Id != 10005) { // closing_square_bracket
+				if (tokenReader.LookAheadToken.Id != CSharpTokenId.CloseSquareBrace) {
 					return false;
 				}
 				else {
