@@ -13,7 +13,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
     private bool IsKeywordThenIdentifier(IParserState e) {
       int tokenId = e.TokenReader.LookAheadToken.Id;
-      if (tokenId == 10026) {
+      if (tokenId == CSharpTokenId.Identifier) {
         string tokenText = e.TokenReader.GetTokenText(e.TokenReader.LookAheadToken);
         // A token with no text cannot equal any of the listed strings, so it is rejected before
         // the comparisons.
@@ -28,16 +28,16 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
             && tokenText != Resources2.ResourceStrings.GetStringAt(5721))
           return false;
       }
-      else if (tokenId != 10048 && tokenId != 10080) {
+      else if (tokenId != CSharpTokenId.KeywordEvent && tokenId != CSharpTokenId.KeywordReturn) {
         return false;
       }
       // Every accepted first token must be followed by a second token of this one kind.
-      return e.TokenReader.GetLookAheadToken(2).Id == 10010;
+      return e.TokenReader.GetLookAheadToken(2).Id == CSharpTokenId.Colon;
     }
 
     private bool IsParenthesizedTypeAhead(IParserState e) {
       ITokenReader reader = e.TokenReader;
-      if (reader.LookAheadToken.Id != 10006)
+      if (reader.LookAheadToken.Id != CSharpTokenId.OpenParenthesis)
         return false;
       // Push saves the reader position and the Pop in the finally restores it on every return
       // path, so this check consumes no input even after the Advance calls below.
@@ -46,7 +46,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
         reader.Advance();
         if (!this.MatchProduction(e))
           return false;
-        if (reader.LookAheadToken.Id != 10007)
+        if (reader.LookAheadToken.Id != CSharpTokenId.CloseParenthesis)
           return false;
         reader.Advance();
         QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal nonTerminal;
@@ -60,7 +60,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
     private bool MatchesFirstNonTerminal(IParserState e) {
       {
-        if (this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10060)
+        if (this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == CSharpTokenId.KeywordIn)
           return false;
         {
           QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal terminal = DotNetGrammarBase.GetNonTerminals(e, new string[] { Resources2.ResourceStrings.GetStringAt(5976) }).FirstOrDefault<QuaneniaSoftware.Text.Parsing.LLParser.Implementation.NonTerminal>();
@@ -72,22 +72,22 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
     }
 
     private bool IsParenAfterMatch(IParserState e) {
-      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10006;
+      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == CSharpTokenId.OpenParenthesis;
     }
 
     private bool IsEndOfLineBreak(IParserState e) {
       if (this.ExpressionRule.CanMatch(e)) {
         switch (e.TokenReader.GetLookAheadToken(2).Id) {
-          case 10003:
-          case 10009:
-          case 10011:
-          case 10137:
+          case CSharpTokenId.CloseCurlyBrace:
+          case CSharpTokenId.Comma:
+          case CSharpTokenId.SemiColon:
+          case CSharpTokenId.OperatorAssignment:
             return true;
           default:
             // A second token that starts on a different line than the first also counts as a
             // break, unless it is of the one excluded kind. Tokens on the same line fall through
             // to false.
-            if (e.TokenReader.GetLookAheadToken(1).StartPosition.Line != e.TokenReader.GetLookAheadToken(2).StartPosition.Line && e.TokenReader.GetLookAheadToken(2).Id != 10002)
+            if (e.TokenReader.GetLookAheadToken(1).StartPosition.Line != e.TokenReader.GetLookAheadToken(2).StartPosition.Line && e.TokenReader.GetLookAheadToken(2).Id != CSharpTokenId.OpenCurlyBrace)
               return true;
             break;
         }
@@ -96,7 +96,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
     }
 
     private bool IsPredefinedValueKeyword(IParserState e) {
-      if (e.TokenReader.LookAheadToken.Id != 10004)
+      if (e.TokenReader.LookAheadToken.Id != CSharpTokenId.OpenSquareBrace)
         return false;
       // Only the second token's text is compared. The first token is checked by kind alone.
       string tokenText = e.TokenReader.GetTokenText(e.TokenReader.GetLookAheadToken(2));
@@ -106,14 +106,14 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
     }
 
     private bool IsEndOfTokens(IParserState e) {
-      return !e.TokenReader.IsAtEnd && e.TokenReader.LookAheadToken.Id != 10003;
+      return !e.TokenReader.IsAtEnd && e.TokenReader.LookAheadToken.Id != CSharpTokenId.CloseCurlyBrace;
     }
 
     private bool IsFollowedByCloseOrSeparator(IParserState e) {
       if (this.ExpressionRule.CanMatch(e)) {
         switch (e.TokenReader.GetLookAheadToken(2).Id) {
-          case 10007:
-          case 10009:
+          case CSharpTokenId.CloseParenthesis:
+          case CSharpTokenId.Comma:
             return true;
         }
       }
@@ -124,11 +124,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
       ITokenReader reader = e.TokenReader;
       // This fast path decides from the second lookahead token alone and never moves the reader.
       if (this.ExpressionRule.CanMatch(e))
-        return reader.GetLookAheadToken(2).Id == 10014;
+        return reader.GetLookAheadToken(2).Id == CSharpTokenId.Lambda;
 
       switch (reader.LookAheadToken.Id) {
-        case 10006:
-        case 10107:
+        case CSharpTokenId.OpenParenthesis:
+        case CSharpTokenId.ContextualKeywordAsync:
           break;
         default:
           return false;
@@ -140,20 +140,20 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
       try {
         // An optional leading token of this kind is skipped, so both accepted opening forms reach
         // the same checks below.
-        if (reader.LookAheadToken.Id == 10107)
+        if (reader.LookAheadToken.Id == CSharpTokenId.ContextualKeywordAsync)
           reader.Advance();
 
         if (this.ExpressionRule.CanMatch(e)) {
           reader.Advance();
-          return reader.LookAheadToken.Id == 10014;
+          return reader.LookAheadToken.Id == CSharpTokenId.Lambda;
         }
 
-        if (reader.LookAheadToken.Id != 10006)
+        if (reader.LookAheadToken.Id != CSharpTokenId.OpenParenthesis)
           return false;
         reader.Advance();
 
         // An immediate closing token means an empty list, so the parsing of items is skipped.
-        if (e.TokenReader.LookAheadToken.Id != 10007) {
+        if (e.TokenReader.LookAheadToken.Id != CSharpTokenId.CloseParenthesis) {
           // The first item decides the branch. Items taken as plain matches are read in the first
           // branch, and all other items in the second.
           if (this.IsFollowedByCloseOrSeparator(e)) {
@@ -161,7 +161,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
               reader.Advance();
               // Each separator must be followed by another match, so a trailing separator makes
               // the check fail.
-              while (reader.LookAheadToken.Id == 10009) {
+              while (reader.LookAheadToken.Id == CSharpTokenId.Comma) {
                 reader.Advance();
                 if (!this.ExpressionRule.CanMatch(e))
                   return false;
@@ -173,7 +173,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
             bool first = true;
             // The flag lets the loop run once before any separator is seen. Later passes first
             // step over the separator that kept the loop going.
-            while (first || reader.LookAheadToken.Id == 10009) {
+            while (first || reader.LookAheadToken.Id == CSharpTokenId.Comma) {
               if (!first)
                 reader.Advance();
               first = false;
@@ -181,7 +181,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
               int modifierId = reader.LookAheadToken.Id;
               // An optional modifier token before an item is skipped so it does not block the
               // match.
-              if (modifierId == 10072 || modifierId == 10079)
+              if (modifierId == CSharpTokenId.KeywordOut || modifierId == CSharpTokenId.KeywordRef)
                 reader.Advance();
               if (!this.MatchProduction(e))
                 return false;
@@ -194,17 +194,17 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
         // Both branches must end on the closing token, and the check succeeds only if one more
         // token of the expected kind follows it.
-        if (reader.LookAheadToken.Id != 10007)
+        if (reader.LookAheadToken.Id != CSharpTokenId.CloseParenthesis)
           return false;
         reader.Advance();
-        return reader.LookAheadToken.Id == 10014;
+        return reader.LookAheadToken.Id == CSharpTokenId.Lambda;
       } finally {
         reader.Pop();
       }
     }
 
     private bool IsIdentifierAfterMatch(IParserState e) {
-      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10010;
+      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == CSharpTokenId.Colon;
     }
 
     private bool IsTokenPairMatch(IParserState e) {
@@ -213,7 +213,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
         try {
           // A token of this kind at the front stands in for the production match, so only one of
           // the two is tried before the final check.
-          if (e.TokenReader.LookAheadToken.Id == 10125)
+          if (e.TokenReader.LookAheadToken.Id == CSharpTokenId.ContextualKeywordVar)
             e.TokenReader.Advance();
           else if (!this.MatchProduction(e))
             return false;
@@ -232,9 +232,9 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
             return false;
           // This reads the current token rather than a lookahead, so it sees where the reader
           // stands after IsTupleOrArrayAhead.
-          if (e.TokenReader.Token.Id == 10026 && e.TokenReader.LookAheadToken.Id == 10013)
+          if (e.TokenReader.Token.Id == CSharpTokenId.Identifier && e.TokenReader.LookAheadToken.Id == CSharpTokenId.NamespaceAliasQualifier)
             return true;
-          return e.TokenReader.LookAheadToken.Id == 10008;
+          return e.TokenReader.LookAheadToken.Id == CSharpTokenId.Dot;
         } finally {
           e.TokenReader.Pop();
         }
@@ -242,7 +242,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
     }
 
     private bool IsColonFollowing(IParserState e) {
-      if (e.TokenReader.LookAheadToken.Id != 10008)
+      if (e.TokenReader.LookAheadToken.Id != CSharpTokenId.Dot)
         return false;
       {
         e.TokenReader.Push();
@@ -250,7 +250,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
           // The token checked above is stepped over inside the saved state, so the caller's
           // position stays unchanged.
           e.TokenReader.Advance();
-          return this.IsTupleOrArrayAhead(e) && e.TokenReader.LookAheadToken.Id == 10008;
+          return this.IsTupleOrArrayAhead(e) && e.TokenReader.LookAheadToken.Id == CSharpTokenId.Dot;
         } finally {
           e.TokenReader.Pop();
         }
@@ -258,11 +258,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
     }
 
     private bool IsSecondTokenKindAfterMatch(IParserState e) {
-      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10137;
+      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == CSharpTokenId.OperatorAssignment;
     }
 
     private bool IsSecondIdentifierAfterMatch(IParserState e) {
-      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == 10010;
+      return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == CSharpTokenId.Colon;
     }
   }
 }
