@@ -95,34 +95,34 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		/// does not consume them, so a failed test leaves the reader where it was.
 		/// </summary>
 		private static Boolean IsNextTokenPairFirst(IParserState e) {
-			return e.TokenReader.AreNext(new Int32[]{ 10036, 10002 });
+			return e.TokenReader.AreNext(new Int32[]{ CSharpTokenId.KeywordChecked, CSharpTokenId.OpenCurlyBrace });
 		}
 #endregion // cs19
 		#region cs20
 		private static Boolean IsNextTokenPairSecond(IParserState e) {
-			return e.TokenReader.AreNext(new Int32[]{ 10041, 10006 });
+			return e.TokenReader.AreNext(new Int32[]{ CSharpTokenId.KeywordDefault, CSharpTokenId.OpenParenthesis });
 		}
 #endregion // cs20
 		#region cs21
 		private static Boolean IsNextTokenPairThird(IParserState e) {
 			// Both entries are the same id, so this is true only when that token occurs twice in a
 			// row, not when it occurs once.
-			return e.TokenReader.AreNext(new Int32[]{ 10139, 10139 });
+			return e.TokenReader.AreNext(new Int32[]{ CSharpTokenId.OperatorGreaterThan, CSharpTokenId.OperatorGreaterThan });
 		}
 #endregion // cs21
 		#region cs22
 		private static Boolean IsNextTokenPairFourth(IParserState e) {
-			return e.TokenReader.AreNext(new Int32[]{ 10139, 10148 });
+			return e.TokenReader.AreNext(new Int32[]{ CSharpTokenId.OperatorGreaterThan, CSharpTokenId.OperatorGreaterThanOrEqual });
 		}
 #endregion // cs22
 		#region cs23
 		private static Boolean IsNextTokenPairFifth(IParserState e) {
-			return e.TokenReader.AreNext(new Int32[]{ 10097, 10002 });
+			return e.TokenReader.AreNext(new Int32[]{ CSharpTokenId.KeywordUnchecked, CSharpTokenId.OpenCurlyBrace });
 		}
 #endregion // cs23
 		#region cs24
 		private static Boolean IsNextTokenPairSixth(IParserState e) {
-			return e.TokenReader.AreNext(new Int32[]{ 10102, 10129 });
+			return e.TokenReader.AreNext(new Int32[]{ CSharpTokenId.KeywordVoid, CSharpTokenId.OperatorMultiplication });
 		}
 #endregion // cs24
 #region cs1
