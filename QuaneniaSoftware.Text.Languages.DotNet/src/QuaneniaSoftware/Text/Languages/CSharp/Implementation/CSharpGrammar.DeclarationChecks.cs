@@ -331,25 +331,25 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
 		/// <summary>
 		/// Succeeds only when an expression can start here and the token two positions ahead has Id
-		/// 10010.
+		/// Colon.
 		/// </summary>
 		private bool IsLookAheadTypeToken(IParserState e) {
 			if (!ExpressionRule.CanMatch(e))
 				return false;
 
 			IToken token = e.TokenReader.GetLookAheadToken(2);
-			return (token.Id == 10010);
+			return (token.Id == CSharpTokenId.Colon);
 		}
 
 		/// <summary>
-		/// Token 10004 alone signals an array type. Token 10002 signals one only when the first
+		/// Token OpenSquareBrace alone signals an array type. Token OpenCurlyBrace signals one only when the first
 		/// match is a QualifiedName that already carries rank specifiers.
 		/// </summary>
 		private bool IsArrayTypeAhead(IParserState e) {
 			switch (e.TokenReader.LookAheadToken.Id) {
-				case 10004:
+				case CSharpTokenId.OpenSquareBrace:
 					return true;
-				case 10002:
+				case CSharpTokenId.OpenCurlyBrace:
 					break;
 				default:
 					return false;
@@ -382,9 +382,9 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				return false;
 
 			int id = e.TokenReader.LookAheadToken.Id;
-			// Allowed starts are token 10137, any Id from 10149 to 10157 inclusive, or the pair
-			// 10139 followed by 10148.
-			if ((id != 10137) && ((id < 10149) || (id > 10157)) && !e.TokenReader.AreNext(new int[] { 10139, 10148 }))
+			// Allowed starts are token OperatorAssignment, any Id from OperatorAdditionAssignment to OperatorLeftShiftAssignment inclusive, or the pair
+			// OperatorGreaterThan followed by OperatorGreaterThanOrEqual.
+			if ((id != CSharpTokenId.OperatorAssignment) && ((id < CSharpTokenId.OperatorAdditionAssignment) || (id > CSharpTokenId.OperatorLeftShiftAssignment)) && !e.TokenReader.AreNext(new int[] { CSharpTokenId.OperatorGreaterThan, CSharpTokenId.OperatorGreaterThanOrEqual }))
 				return false;
 
 			if (
