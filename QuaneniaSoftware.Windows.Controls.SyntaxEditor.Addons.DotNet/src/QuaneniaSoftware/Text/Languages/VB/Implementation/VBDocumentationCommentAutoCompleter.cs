@@ -14,17 +14,6 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 	/// <summary>Automatically inserts Visual Basic documentation comment tags as required.</summary>
 	public class VBDocumentationCommentAutoCompleter: DocumentationCommentAutoCompleterBase, IEditorDocumentTextChangeEventSink {
 
-		/// <summary>
-		/// These IDs must match the token and lexical state IDs the Visual Basic lexer assigns; the
-		/// reverse and forward scans below branch on them and stop at any other ID.
-		/// </summary>
-		private const int WhitespaceTokenId = 11000;
-		private const int LineTerminatorTokenId = 11001;
-		private const int DocCommentLexicalStateId = 11003;
-		private const int DocCommentDelimiterTokenId = 11019;
-		private const int DocCommentTagTokenId = 11020;
-		private const int DocCommentTextTokenId = 11021;
-
 		/// <summary>Called when a text change has occurred within the document.</summary>
 		void IEditorDocumentTextChangeEventSink.NotifyDocumentTextChanged(QuaneniaSoftware.Windows.Controls.SyntaxEditor.SyntaxEditor editor, EditorSnapshotChangedEventArgs e) {
 			this.OnDocumentTextChanged(editor, e);
@@ -49,11 +38,11 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				if (token != null) {
 					// Runs only when the caret sits just after a '>' inside a doc comment, so
 					// typing '>' elsewhere never inserts an end tag.
-					if ((token.LexicalStateId == DocCommentLexicalStateId) && (reader.ReadCharacterReverse() == '>')) {
+					if ((token.LexicalStateId == VBLexicalStateId.DocumentationComment) && (reader.ReadCharacterReverse() == '>')) {
 						// Check for a tag that is not self-closing
 						token = reader.Token;
 						// A '/' just before '>' marks a self-closing tag, which needs no end tag.
-						if ((token != null) && (token.Id == DocCommentTagTokenId) && (reader.ReadCharacterReverse() != '/')) {
+						if ((token != null) && (token.Id == VBTokenId.DocumentationCommentTag) && (reader.ReadCharacterReverse() != '/')) {
 							// Get the start tag name and init end-tag string
 							List<string> endTagNames = new List<string>();
 
@@ -67,14 +56,14 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 							while (token != null) {
 								int tokenId = token.Id;
 								switch (tokenId) {
-									case WhitespaceTokenId:
-									case LineTerminatorTokenId:
-									case DocCommentDelimiterTokenId:
-									case DocCommentTextTokenId:
+									case VBTokenId.Whitespace:
+									case VBTokenId.LineTerminator:
+									case VBTokenId.DocumentationCommentDelimiter:
+									case VBTokenId.DocumentationCommentText:
 										// Ignore whitespace, line terminators, comment delimiters and text
 										token = reader.ReadTokenReverse();
 										break;
-									case DocCommentTagTokenId:
+									case VBTokenId.DocumentationCommentTag:
 										endTagNames.Insert(0, reader.TokenText);
 										token = reader.ReadTokenReverse();
 										break;
@@ -99,15 +88,15 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 							while (token != null) {
 								int tokenId = token.Id;
 								switch (tokenId) {
-									case WhitespaceTokenId:
-									case LineTerminatorTokenId:
-									case DocCommentDelimiterTokenId:
-									case DocCommentTextTokenId:
+									case VBTokenId.Whitespace:
+									case VBTokenId.LineTerminator:
+									case VBTokenId.DocumentationCommentDelimiter:
+									case VBTokenId.DocumentationCommentText:
 										// Ignore whitespace, line terminators, comment delimiters and text
 										reader.ReadToken();
 										token = reader.Token;
 										break;
-									case DocCommentTagTokenId:
+									case VBTokenId.DocumentationCommentTag:
 										startTagNames.Add(reader.TokenText);
 										reader.ReadToken();
 										token = reader.Token;
@@ -145,7 +134,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				int offset = reader.Offset;
 				IToken token = reader.ReadTokenReverse();
 				if (token != null) {
-					if (token.Id == DocCommentDelimiterTokenId) {
+					if (token.Id == VBTokenId.DocumentationCommentDelimiter) {
 						// Ensure the delimiter starts its line and the previous line is not a doc comment
 						bool insertionPointFound = false;
 						// Walks back over whitespace: a line terminator must come first, and the
@@ -153,10 +142,10 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						// so a stub is offered only on the first line of a new comment block.
 						token = reader.ReadTokenReverse();
 						while (token != null) {
-							if (token.Id != WhitespaceTokenId) {
-								if (token.Id == LineTerminatorTokenId)
+							if (token.Id != VBTokenId.Whitespace) {
+								if (token.Id == VBTokenId.LineTerminator)
 									insertionPointFound = true;
-								else if (!insertionPointFound || (token.Id == DocCommentDelimiterTokenId) || (token.LexicalStateId == DocCommentLexicalStateId))
+								else if (!insertionPointFound || (token.Id == VBTokenId.DocumentationCommentDelimiter) || (token.LexicalStateId == VBLexicalStateId.DocumentationComment))
 									return TextSnapshotOffset.Deleted;
 								else
 									break;
@@ -259,8 +248,8 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 								if (token == null)
 									break;
 								int tokenId = token.Id;
-								if (tokenId != WhitespaceTokenId) {
-									if (tokenId == DocCommentDelimiterTokenId)
+								if (tokenId != VBTokenId.Whitespace) {
+									if (tokenId == VBTokenId.DocumentationCommentDelimiter)
 										docCommentFound = true;
 									break;
 								}
@@ -279,7 +268,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			IToken tokenBackwards = reader.Token;
 			// Checks the lexer token as well, so three quotes inside a string or other context do
 			// not count.
-			if ((tokenBackwards != null) && (tokenBackwards.Id == DocCommentDelimiterTokenId)) {
+			if ((tokenBackwards != null) && (tokenBackwards.Id == VBTokenId.DocumentationCommentDelimiter)) {
 				editor.ReplaceSelectedText(TextChangeTypes.AutoComplete, ResourceStrings.LookupString(8725));
 				return true;
 			}
