@@ -16,19 +16,6 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 	/// </summary>
 	public class CSharpTextFormatter : DotNetTextFormatterBase
 	{
-		// Declare token IDs
-		private const int WhitespaceTokenId = 10000;
-		private const int LineTerminatorTokenId = 10001;
-		private const int OpenCurlyBraceTokenId = 10002;
-		private const int CloseCurlyBraceTokenId = 10003;
-		private const int CloseParenthesisTokenId = 10007;
-		private const int ColonTokenId = 10010;
-		private const int CaseTokenId = 10033;
-		private const int DefaultTokenId = 10041;
-		private const int DoTokenId = 10043;
-		private const int ElseTokenId = 10046;
-		private const int SwitchTokenId = 10089;
-
 		// Declare AST node IDs
 		private const int DoStatementId = 10033;
 		private const int FixedStatementId = 10049;
@@ -216,14 +203,14 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							case 10138:
 							case 10139:
 								return; // No change
-							case LineTerminatorTokenId:
+							case CSharpTokenId.LineTerminator:
 							case 10004:
 							case 10005:
 							case 10006:
-							case CloseParenthesisTokenId:
+							case CSharpTokenId.CloseParenthesis:
 							case 10008:
 							case 10009:
-							case ColonTokenId:
+							case CSharpTokenId.Colon:
 							case 10011:
 							case 10013:
 							case 10158:
@@ -289,14 +276,14 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					text = ResourceStrings.LookupString(1183);
 					break;
 				case 10005:
-				case CloseParenthesisTokenId:
+				case CSharpTokenId.CloseParenthesis:
 					switch (tokenId)
 					{
-						case LineTerminatorTokenId:
+						case CSharpTokenId.LineTerminator:
 						case 10004:
 						case 10005:
 						case 10006:
-						case CloseParenthesisTokenId:
+						case CSharpTokenId.CloseParenthesis:
 						case 10008:
 						case 10009:
 						case 10011:
@@ -317,11 +304,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				case 10026:
 					switch (tokenId)
 					{
-						case LineTerminatorTokenId:
+						case CSharpTokenId.LineTerminator:
 						case 10004:
 						case 10005:
 						case 10006:
-						case CloseParenthesisTokenId:
+						case CSharpTokenId.CloseParenthesis:
 						case 10008:
 						case 10009:
 						case 10011:
@@ -330,7 +317,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						case 10141:
 						case 10158:
 							break;
-						case ColonTokenId:
+						case CSharpTokenId.Colon:
 						case 10012:
 						case 10138:
 						case 10139:
@@ -358,7 +345,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			// token stream is unchanged. Whitespace and line terminators are skipped.
 			int offset = e.Offset;
 			e.GoToNextToken(delegate (IToken token) {
-				return ((token != null) && (token.Id != WhitespaceTokenId) && (token.Id != LineTerminatorTokenId));
+				return ((token != null) && (token.Id != CSharpTokenId.Whitespace) && (token.Id != CSharpTokenId.LineTerminator));
 			});
 			IToken nextToken = e.Token;
 			e.Offset = offset;
@@ -383,13 +370,13 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			{
 				// A close parenthesis can end the header of any of the listed statements. Which
 				// one applies is decided from the syntax tree below.
-				case CloseParenthesisTokenId:
+				case CSharpTokenId.CloseParenthesis:
 					validParentStatementIds = new int[] { FixedStatementId, ForEachStatementId, ForStatementId, IfStatementId, LockStatementId, UsingStatementId, WhileStatementId };
 					break;
-				case DoTokenId:
+				case CSharpTokenId.KeywordDo:
 					validParentStatementIds = new int[] { DoStatementId };
 					break;
-				case ElseTokenId:
+				case CSharpTokenId.KeywordElse:
 					validParentStatementIds = new int[] { IfStatementId };
 					break;
 			}
@@ -460,8 +447,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 		{
 			switch (token.Id)
 			{
-				case CaseTokenId:
-				case DefaultTokenId:
+				case CSharpTokenId.KeywordCase:
+				case CSharpTokenId.KeywordDefault:
 					// A case or default label closes the Statement level opened by the previous
 					// label, so consecutive labels line up at the switch body's indent.
 					if ((e.IndentLevelStack.Count > 0) && (e.IndentLevelStack[0] == IndentKind.Statement))
@@ -470,7 +457,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						e.IndentLevelStack.RemoveAt(0);
 					}
 					break;
-				case SwitchTokenId:
+				case CSharpTokenId.KeywordSwitch:
 					// Directive marks a switch that has not opened its body yet. The brace that
 					// follows pushes Block on top of it, and case labels check for exactly that
 					// Block-over-Directive pair.
@@ -479,7 +466,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			}
 
 			// Check if the previous token on the line was an open curly brace
-			if (e.LastSignificantTokenIdOnLine == OpenCurlyBraceTokenId)
+			if (e.LastSignificantTokenIdOnLine == CSharpTokenId.OpenCurlyBrace)
 			{
 				if (e.FirstWhitespaceOffset != null)
 				{
@@ -532,8 +519,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 
 			switch (token.Id)
 			{
-				case CaseTokenId:
-				case DefaultTokenId:
+				case CSharpTokenId.KeywordCase:
+				case CSharpTokenId.KeywordDefault:
 					// Case bodies get one extra level only when the label is directly inside a
 					// switch body. When the label is followed by a colon and then a brace, the
 					// brace supplies the level, so no Statement level is added.
@@ -688,7 +675,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 
 				// Keep the whitespace if the next token is an open curly brace
 				IToken nextToken = GetNextTokenWithoutAdvancing(e.Reader);
-				if ((nextToken != null) && (nextToken.Id == OpenCurlyBraceTokenId))
+				if ((nextToken != null) && (nextToken.Id == CSharpTokenId.OpenCurlyBrace))
 					removeTrailingWhitespace = false;
 			}
 
@@ -823,16 +810,16 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			// Adjust leading whitespace appropriately
 			switch (token.Id)
 			{
-				case WhitespaceTokenId:
+				case CSharpTokenId.Whitespace:
 					AdjustLeadingWhitespaceForWhitespaceToken(e, token);
 					break;
-				case LineTerminatorTokenId:
+				case CSharpTokenId.LineTerminator:
 					AdjustLeadingWhitespaceForNewLineToken(e, token);
 					break;
-				case OpenCurlyBraceTokenId:
+				case CSharpTokenId.OpenCurlyBrace:
 					this.AdjustLeadingWhitespaceForOpenCurlyBraceToken(e, token);
 					break;
-				case CloseCurlyBraceTokenId:
+				case CSharpTokenId.CloseCurlyBrace:
 					AdjustLeadingWhitespaceForCloseCurlyBraceToken(e, token);
 					break;
 				default:
@@ -874,8 +861,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				{
 					switch (token.Id)
 					{
-						case WhitespaceTokenId:
-						case LineTerminatorTokenId:
+						case CSharpTokenId.Whitespace:
+						case CSharpTokenId.LineTerminator:
 						case 10008:
 						case 10015:
 						case 10016:
@@ -889,13 +876,13 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							break;
 						// A second colon means the text is not a single label followed by a colon,
 						// so it is not a block leader.
-						case ColonTokenId:
+						case CSharpTokenId.Colon:
 							if (hasColon)
 								return false;
 							else
 								hasColon = true;
 							break;
-						case OpenCurlyBraceTokenId:
+						case CSharpTokenId.OpenCurlyBrace:
 							return hasColon;
 						default:
 							return false;
@@ -921,7 +908,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 		{
 			switch (e)
 			{
-				case ColonTokenId:
+				case CSharpTokenId.Colon:
 				case 10011:
 				case 10017:
 				case 10018:
