@@ -12,34 +12,6 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
     /// </summary>
     public class VBTokenReader : MergableTokenReader {
         private const int DocumentEndTokenId = -1;
-        private const int WhitespaceTokenId = 11000;
-        private const int LineTerminatorTokenId = 11001;
-        private const int LineContinuationTokenId = 11002;
-        private const int OpenParenthesisTokenId = 11003;
-        private const int CloseParenthesisTokenId = 11004;
-        private const int OpenCurlyBraceTokenId = 11005;
-        private const int CloseCurlyBraceTokenId = 11006;
-        private const int CommaTokenId = 11009;
-        private const int DotTokenId = 11010;
-        private const int ExclamationPointTokenId = 11011;
-        private const int AmpersandTokenId = 11012;
-        private const int CommentStartTokenId = 11017;
-        private const int CommentTextTokenId = 11018;
-        private const int DocumentationCommentStartTokenId = 11019;
-        private const int DocumentationCommentTextTokenId = 11020;
-        private const int RemCommentTokenId = 11021;
-        private const int EqualityTokenId = 11217;
-        private const int ConstDirectiveTokenId = 11233;
-        private const int IfDirectiveTokenId = 11234;
-        private const int ElseIfDirectiveTokenId = 11235;
-        private const int ElseDirectiveTokenId = 11236;
-        private const int EndIfDirectiveTokenId = 11237;
-        private const int ExternalSourceDirectiveTokenId = 11238;
-        private const int EndExternalSourceDirectiveTokenId = 11239;
-        private const int RegionDirectiveTokenId = 11240;
-        private const int EndRegionDirectiveTokenId = 11241;
-        private const int ExternalChecksumDirectiveTokenId = 11242;
-        private const int UnknownDirectiveTokenId = 11243;
         private const int RegionDirectiveNodeId = 10094;
 
         private TextRange? documentationRange;
@@ -72,11 +44,11 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                     IToken token = LookAheadToken;
                     if (token == null)
                         return;
-                    if (token.Id == LineTerminatorTokenId) {
+                    if (token.Id == VBTokenId.LineTerminator) {
                         endOffset = token.StartOffset;
                         break;
                     }
-                    if (token.Id != WhitespaceTokenId)
+                    if (token.Id != VBTokenId.Whitespace)
                         return;
                 }
             }
@@ -108,10 +80,10 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                     return;
 
                 switch (token.Id) {
-                    case LineContinuationTokenId:
+                    case VBTokenId.LineContinuation:
                         continued = true;
                         break;
-                    case LineTerminatorTokenId:
+                    case VBTokenId.LineTerminator:
                         if (!continued)
                             return;
                         continued = false;
@@ -140,10 +112,10 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                     if (token == null)
                         break;
                     switch (token.Id) {
-                        case WhitespaceTokenId:
+                        case VBTokenId.Whitespace:
                             continue;
-                        case CloseParenthesisTokenId:
-                        case CloseCurlyBraceTokenId:
+                        case VBTokenId.CloseParenthesis:
+                        case VBTokenId.CloseCurlyBrace:
                             return true;
                         default:
                             return false;
@@ -230,33 +202,33 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 
                 // Determine action based on token
                 switch (token.Id) {
-                    case WhitespaceTokenId:
-                    case CommentStartTokenId:
-                    case CommentTextTokenId:
-                    case DocumentationCommentTextTokenId:
-                    case RemCommentTokenId: {
+                    case VBTokenId.Whitespace:
+                    case VBTokenId.CommentSingleLine:
+                    case VBTokenId.CommentRem:
+                    case VBTokenId.DocumentationCommentTag:
+                    case VBTokenId.DocumentationCommentText: {
                         token = base.GetNextToken();
                         continue;
                     }
 
                     // Line continuations and directives other than regions take the rest of their
                     // logical line with them, so their text never reaches the parser as tokens.
-                    case LineContinuationTokenId:
-                    case ConstDirectiveTokenId:
-                    case IfDirectiveTokenId:
-                    case ElseIfDirectiveTokenId:
-                    case ElseDirectiveTokenId:
-                    case EndIfDirectiveTokenId:
-                    case ExternalSourceDirectiveTokenId:
-                    case EndExternalSourceDirectiveTokenId:
-                    case ExternalChecksumDirectiveTokenId:
-                    case UnknownDirectiveTokenId: {
+                    case VBTokenId.LineContinuation:
+                    case VBTokenId.PreprocessorDirectiveKeywordConst:
+                    case VBTokenId.PreprocessorDirectiveKeywordIf:
+                    case VBTokenId.PreprocessorDirectiveKeywordElseIf:
+                    case VBTokenId.PreprocessorDirectiveKeywordElse:
+                    case VBTokenId.PreprocessorDirectiveKeywordEndIf:
+                    case VBTokenId.PreprocessorDirectiveKeywordExternalSource:
+                    case VBTokenId.PreprocessorDirectiveKeywordEndExternalSource:
+                    case VBTokenId.PreprocessorDirectiveKeywordExternalChecksum:
+                    case VBTokenId.PreprocessorDirectiveText: {
                         SkipToEndOfLine();
                         token = base.GetNextToken();
                         continue;
                     }
 
-                    case DocumentationCommentStartTokenId: {
+                    case VBTokenId.DocumentationCommentDelimiter: {
                         // Documentation comments are collected only at stack level zero, so
                         // look-ahead scans made under Push do not append the same text twice.
                         if ((this.StackLevel == 0) && (token != null)) {
@@ -268,7 +240,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                             // the comment text, and the range end is widened to that token's end
                             // offset, so consecutive documentation lines form one range that keeps
                             // its first start offset.
-                            while ((token != null) && (token.Id != LineTerminatorTokenId) && (token.Id != DocumentEndTokenId)) {
+                            while ((token != null) && (token.Id != VBTokenId.LineTerminator) && (token.Id != DocumentEndTokenId)) {
                                 this.documentationRange = new TextRange(this.documentationRange.Value.StartOffset, token.EndOffset);
 
                                 this.documentationText.Append(this.GetTokenText(token));
@@ -289,7 +261,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                         }
                     }
 
-                    case RegionDirectiveTokenId: {
+                    case VBTokenId.PreprocessorDirectiveKeywordRegion: {
                         // Region starts are recorded only at stack level zero for the same reason,
                         // and they open a span whose end offset stays unset until a matching end
                         // directive.
@@ -300,7 +272,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                         continue;
                     }
 
-                    case EndRegionDirectiveTokenId: {
+                    case VBTokenId.PreprocessorDirectiveKeywordEndRegion: {
                         if (this.StackLevel == 0) {
                             // The most recent region that is still open is closed first, which
                             // pairs nested regions inner to outer; an end directive with no open
@@ -321,17 +293,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                 }
 
                 switch (token.Id) {
-                    case OpenParenthesisTokenId:
-                    case OpenCurlyBraceTokenId:
-                    case CommaTokenId:
-                    case DotTokenId:
-                    case AmpersandTokenId:
-                    case EqualityTokenId:
+                    case VBTokenId.OpenParenthesis:
+                    case VBTokenId.OpenCurlyBrace:
+                    case VBTokenId.Comma:
+                    case VBTokenId.Dot:
+                    case VBTokenId.ColonEquals:
+                    case VBTokenId.OperatorEquality:
                         // A line break right after these tokens stays visible to the parser; only
                         // the whitespace before it is skipped here.
                         AdvanceToLineTerminator();
                         break;
-                    case LineTerminatorTokenId:
+                    case VBTokenId.LineTerminator:
                         // A line break that is followed only by whitespace and then a closing
                         // parenthesis or brace is dropped, so a closing delimiter on its own line
                         // does not end the statement.
@@ -340,8 +312,8 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                             continue;
                         }
                         break;
-                    case CloseParenthesisTokenId:
-                    case ExclamationPointTokenId:
+                    case VBTokenId.CloseParenthesis:
+                    case VBTokenId.Colon:
                         break;
                 }
                 return token;
