@@ -27,198 +27,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		private const int MaxInvocationSearchLookbackTokens = 200;
 		private const int MaxNestedScopeSearchTokens = 500;
 
-		private const int DefaultLexicalStateId = 11000;
-		private const int DocumentationCommentLexicalStateId = 11003;
-		private const int PreprocessorDirectiveLexicalStateId = 11004;
-
 		private const int AttributeAstNodeId = 10012;
 
-		private static class Tk
-		{
-			public const int InvalidToken = -1;
-			public const int WhitespaceToken = 11000;
-			public const int LineTerminatorToken = 11001;
-			public const int LineContinuationToken = 11002;
-			public const int OpenParenthesisToken = 11003;
-			public const int CloseParenthesisToken = 11004;
-			public const int OpenCurlyBraceToken = 11005;
-			public const int CloseCurlyBraceToken = 11006;
-			public const int OpenSquareBraceToken = 11007;
-			public const int CloseSquareBraceToken = 11008;
-			public const int CommaToken = 11009;
-			public const int DotToken = 11010;
-			public const int ExclamationPointToken = 11011;
-			public const int ColonEqualsToken = 11012;
-			public const int NumberSignToken = 11013;
-			public const int QuestionMarkToken = 11014;
-			public const int AtSignToken = 11015;
-			public const int DollarSignToken = 11016;
-			public const int CommentStartToken = 11017;
-			public const int CommentTextToken = 11018;
-			public const int ColonToken = 11019;
-			public const int PreprocessorKeywordToken = 11020;
-			public const int PreprocessorTextToken = 11021;
-			public const int IntegerNumberToken = 11022;
-			public const int RealNumberToken = 11023;
-			public const int DecimalNumberToken = 11024;
-			public const int DateLiteralToken = 11025;
-			public const int CharacterLiteralToken = 11026;
-			public const int StringLiteralToken = 11027;
-			public const int InterpolatedStringStartToken = 11028;
-			public const int InterpolatedStringTextToken = 11029;
-			public const int InterpolatedStringEndToken = 11030;
-			public const int IdentifierToken = 11031;
-			public const int ByKeyword = 11036;
-			public const int AsyncKeyword = 11045;
-			public const int IteratorKeyword = 11046;
-			public const int NameOfKeyword = 11049;
-			public const int OrderKeyword = 11050;
-			public const int IsKeyword = 11052;
-			public const int IsNotKeyword = 11053;
-			public const int TypeOfIsKeyword = 11054;
-			public const int AddHandlerKeyword = 11056;
-			public const int AddressOfKeyword = 11057;
-			public const int AndKeyword = 11059;
-			public const int AndAlsoKeyword = 11060;
-			public const int AsKeyword = 11061;
-			public const int CallKeyword = 11066;
-			public const int CaseKeyword = 11067;
-			public const int CatchKeyword = 11068;
-			public const int CBoolKeyword = 11069;
-			public const int CByteKeyword = 11070;
-			public const int CCharKeyword = 11071;
-			public const int CDateKeyword = 11072;
-			public const int CDblKeyword = 11073;
-			public const int CDecKeyword = 11074;
-			public const int CIntKeyword = 11076;
-			public const int ClassKeyword = 11077;
-			public const int CLngKeyword = 11078;
-			public const int CObjKeyword = 11079;
-			public const int ConstKeyword = 11080;
-			public const int ContinueKeyword = 11081;
-			public const int CSByteKeyword = 11082;
-			public const int CShortKeyword = 11083;
-			public const int CSngKeyword = 11084;
-			public const int CStrKeyword = 11085;
-			public const int CTypeKeyword = 11086;
-			public const int CUIntKeyword = 11087;
-			public const int CULngKeyword = 11088;
-			public const int CUShortKeyword = 11089;
-			public const int DeclareKeyword = 11092;
-			public const int DefaultKeyword = 11093;
-			public const int DimKeyword = 11095;
-			public const int DirectCastKeyword = 11096;
-			public const int DoKeyword = 11097;
-			public const int EachKeyword = 11099;
-			public const int ElseKeyword = 11100;
-			public const int ElseIfKeyword = 11101;
-			public const int EndKeyword = 11102;
-			public const int EndIfKeyword = 11103;
-			public const int EnumKeyword = 11104;
-			public const int EraseKeyword = 11105;
-			public const int ErrorKeyword = 11106;
-			public const int EventKeyword = 11107;
-			public const int ExitKeyword = 11108;
-			public const int FinallyKeyword = 11110;
-			public const int ForKeyword = 11111;
-			public const int FriendKeyword = 11112;
-			public const int GetKeyword = 11114;
-			public const int GetTypeKeyword = 11115;
-			public const int GetXmlNamespaceKeyword = 11116;
-			public const int GlobalKeyword = 11117;
-			public const int GoSubKeyword = 11118;
-			public const int GoToKeyword = 11119;
-			public const int HandlesKeyword = 11120;
-			public const int IfKeyword = 11121;
-			public const int ImplementsKeyword = 11122;
-			public const int ImportsKeyword = 11123;
-			public const int InKeyword = 11124;
-			public const int InheritsKeyword = 11125;
-			public const int InterfaceKeyword = 11127;
-			public const int LibKeyword = 11131;
-			public const int LikeKeyword = 11132;
-			public const int LoopKeyword = 11134;
-			public const int MeKeyword = 11135;
-			public const int ModKeyword = 11136;
-			public const int ModuleKeyword = 11137;
-			public const int MustInheritKeyword = 11138;
-			public const int MustOverrideKeyword = 11139;
-			public const int MyBaseKeyword = 11140;
-			public const int MyClassKeyword = 11141;
-			public const int NamespaceKeyword = 11142;
-			public const int NarrowingKeyword = 11143;
-			public const int NewKeyword = 11144;
-			public const int NextKeyword = 11145;
-			public const int NotKeyword = 11146;
-			public const int NotInheritableKeyword = 11148;
-			public const int NotOverridableKeyword = 11149;
-			public const int OfKeyword = 11151;
-			public const int OnKeyword = 11152;
-			public const int OperatorKeyword = 11153;
-			public const int OptionKeyword = 11154;
-			public const int OrKeyword = 11156;
-			public const int OrElseKeyword = 11157;
-			public const int OverloadsKeyword = 11158;
-			public const int OverridableKeyword = 11159;
-			public const int OverridesKeyword = 11160;
-			public const int PreserveKeyword = 11163;
-			public const int PropertyKeyword = 11165;
-			public const int ProtectedKeyword = 11166;
-			public const int PublicKeyword = 11167;
-			public const int ReadOnlyKeyword = 11168;
-			public const int RaiseEventKeyword = 11169;
-			public const int RemoveHandlerKeyword = 11171;
-			public const int ResumeKeyword = 11172;
-			public const int ReturnKeyword = 11173;
-			public const int SelectKeyword = 11175;
-			public const int SetKeyword = 11176;
-			public const int ShadowsKeyword = 11177;
-			public const int SharedKeyword = 11178;
-			public const int StaticKeyword = 11181;
-			public const int StepKeyword = 11182;
-			public const int StopKeyword = 11183;
-			public const int StructureKeyword = 11185;
-			public const int SyncLockKeyword = 11187;
-			public const int ThrowKeyword = 11189;
-			public const int ToKeyword = 11190;
-			public const int TryKeyword = 11192;
-			public const int TryCastKeyword = 11193;
-			public const int TypeOfKeyword = 11194;
-			public const int UntilKeyword = 11197;
-			public const int UsingKeyword = 11199;
-			public const int WhenKeyword = 11201;
-			public const int WhereKeyword = 11202;
-			public const int WhileKeyword = 11203;
-			public const int WideningKeyword = 11204;
-			public const int WithKeyword = 11205;
-			public const int WithEventsKeyword = 11206;
-			public const int WriteOnlyKeyword = 11207;
-			public const int XorKeyword = 11208;
-			public const int AdditionToken = 11209;
-			public const int SubtractionToken = 11210;
-			public const int MultiplicationToken = 11211;
-			public const int DivisionToken = 11212;
-			public const int IntegerDivisionToken = 11213;
-			public const int ExponentiationToken = 11214;
-			public const int ConcatenationToken = 11215;
-			public const int LessThanToken = 11216;
-			public const int EqualityToken = 11217;
-			public const int GreaterThanToken = 11218;
-			public const int LessThanOrEqualToken = 11219;
-			public const int GreaterThanOrEqualToken = 11220;
-			public const int InequalityToken = 11221;
-			public const int ShiftLeftToken = 11222;
-			public const int ShiftRightToken = 11223;
-			public const int AdditionAssignmentToken = 11224;
-			public const int SubtractionAssignmentToken = 11225;
-			public const int MultiplicationAssignmentToken = 11226;
-			public const int DivisionAssignmentToken = 11227;
-			public const int IntegerDivisionAssignmentToken = 11228;
-			public const int ExponentiationAssignmentToken = 11229;
-			public const int ConcatenationAssignmentToken = 11230;
-			public const int ShiftLeftAssignmentToken = 11231;
-			public const int ShiftRightAssignmentToken = 11232;
-		}
+		private const int InvalidTokenId = -1;
 
 		[SuppressMessage("Microsoft.Globalization", "CA1303:Do not pass literals as localized parameters", MessageId = "QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.SimpleName.#ctor(System.String,QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName[])")]
 		private static Expression ParseValidPartialExpression(string expression)
@@ -258,25 +69,25 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					// Bracketed groups before the caret are complete, so the matching opener is
 					// jumped to and their commas are not counted. Without a match the search gives
 					// up.
-					case Tk.CloseCurlyBraceToken:
-						if (!reader.GoToPreviousMatchingTokenById(Tk.CloseCurlyBraceToken, Tk.OpenCurlyBraceToken))
+					case VBTokenId.CloseCurlyBrace:
+						if (!reader.GoToPreviousMatchingTokenById(VBTokenId.CloseCurlyBrace, VBTokenId.OpenCurlyBrace))
 							return false;
 						break;
 
-					case Tk.CloseParenthesisToken:
-						if (!reader.GoToPreviousMatchingTokenById(Tk.CloseParenthesisToken, Tk.OpenParenthesisToken))
+					case VBTokenId.CloseParenthesis:
+						if (!reader.GoToPreviousMatchingTokenById(VBTokenId.CloseParenthesis, VBTokenId.OpenParenthesis))
 							return false;
 						break;
 
-					case Tk.CloseSquareBraceToken:
-						if (!reader.GoToPreviousMatchingTokenById(Tk.CloseSquareBraceToken, Tk.OpenSquareBraceToken))
+					case VBTokenId.CloseSquareBrace:
+						if (!reader.GoToPreviousMatchingTokenById(VBTokenId.CloseSquareBrace, VBTokenId.OpenSquareBrace))
 							return false;
 						break;
 
 					// Each comma at this nesting level is one more argument before the caret. The
 					// first comma met is the nearest one, so its end marks where the current
 					// argument starts.
-					case Tk.CommaToken:
+					case VBTokenId.Comma:
 						if (context.ArgumentIndex != null)
 							context.ArgumentIndex++;
 						else
@@ -289,7 +100,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					// An unmatched open parenthesis ends the argument list. With no comma seen,
 					// the caret is in the first argument, which starts right after the
 					// parenthesis.
-					case Tk.OpenParenthesisToken:
+					case VBTokenId.OpenParenthesis:
 						context.ArgumentListSnapshotOffset = new TextSnapshotOffset(reader.Snapshot, token.EndOffset);
 						if (context.ArgumentIndex == null)
 						{
@@ -301,7 +112,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 						// Covers a call whose callee ends in a parenthesis, such as a generic "(Of
 						// T)(...)" form; the inner group is skipped to reach the name before it.
-						if (token != null && token.Id == Tk.CloseParenthesisToken)
+						if (token != null && token.Id == VBTokenId.CloseParenthesis)
 						{
 							if (!SkipParenthesesReverse(reader, true))
 								return false;
@@ -315,9 +126,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 						{
 							switch (token.Id)
 							{
-								case Tk.StringLiteralToken:
-								case Tk.IdentifierToken:
-								case Tk.MeKeyword:
+								case VBTokenId.LiteralString:
+								case VBTokenId.Identifier:
+								case VBTokenId.KeywordMe:
 									return true;
 
 								default:
@@ -348,89 +159,89 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			switch (id)
 			{
-				case Tk.OpenCurlyBraceToken:
-				case Tk.OpenSquareBraceToken:
-				case Tk.ColonToken:
-				case Tk.PreprocessorKeywordToken:
-				case Tk.PreprocessorTextToken:
-				case Tk.AsyncKeyword:
-				case Tk.IteratorKeyword:
-				case Tk.AddHandlerKeyword:
-				case Tk.AsKeyword:
-				case Tk.CallKeyword:
-				case Tk.CaseKeyword:
-				case Tk.CatchKeyword:
-				case Tk.ClassKeyword:
-				case Tk.ConstKeyword:
-				case Tk.ContinueKeyword:
-				case Tk.DeclareKeyword:
-				case Tk.DefaultKeyword:
-				case Tk.DimKeyword:
-				case Tk.DoKeyword:
-				case Tk.EachKeyword:
-				case Tk.ElseKeyword:
-				case Tk.ElseIfKeyword:
-				case Tk.EndIfKeyword:
-				case Tk.EnumKeyword:
-				case Tk.EraseKeyword:
-				case Tk.ErrorKeyword:
-				case Tk.EventKeyword:
-				case Tk.ExitKeyword:
-				case Tk.FinallyKeyword:
-				case Tk.ForKeyword:
-				case Tk.FriendKeyword:
-				case Tk.GetKeyword:
-				case Tk.GoSubKeyword:
-				case Tk.GoToKeyword:
-				case Tk.HandlesKeyword:
-				case Tk.IfKeyword:
-				case Tk.ImplementsKeyword:
-				case Tk.ImportsKeyword:
-				case Tk.InheritsKeyword:
-				case Tk.InterfaceKeyword:
-				case Tk.LibKeyword:
-				case Tk.LoopKeyword:
-				case Tk.ModuleKeyword:
-				case Tk.MustInheritKeyword:
-				case Tk.MustOverrideKeyword:
-				case Tk.NamespaceKeyword:
-				case Tk.NarrowingKeyword:
-				case Tk.NextKeyword:
-				case Tk.NotInheritableKeyword:
-				case Tk.NotOverridableKeyword:
-				case Tk.OperatorKeyword:
-				case Tk.OptionKeyword:
-				case Tk.OverloadsKeyword:
-				case Tk.OverridableKeyword:
-				case Tk.OverridesKeyword:
-				case Tk.PreserveKeyword:
-				case Tk.PropertyKeyword:
-				case Tk.ProtectedKeyword:
-				case Tk.PublicKeyword:
-				case Tk.ReadOnlyKeyword:
-				case Tk.RaiseEventKeyword:
-				case Tk.RemoveHandlerKeyword:
-				case Tk.ResumeKeyword:
-				case Tk.ReturnKeyword:
-				case Tk.SelectKeyword:
-				case Tk.SetKeyword:
-				case Tk.ShadowsKeyword:
-				case Tk.SharedKeyword:
-				case Tk.StaticKeyword:
-				case Tk.StepKeyword:
-				case Tk.StopKeyword:
-				case Tk.StructureKeyword:
-				case Tk.SyncLockKeyword:
-				case Tk.ThrowKeyword:
-				case Tk.TryKeyword:
-				case Tk.UsingKeyword:
-				case Tk.WhenKeyword:
-				case Tk.WhereKeyword:
-				case Tk.WhileKeyword:
-				case Tk.WideningKeyword:
-				case Tk.WithKeyword:
-				case Tk.WithEventsKeyword:
-				case Tk.WriteOnlyKeyword:
+				case VBTokenId.OpenCurlyBrace:
+				case VBTokenId.OpenSquareBrace:
+				case VBTokenId.DocumentationCommentDelimiter:
+				case VBTokenId.DocumentationCommentTag:
+				case VBTokenId.DocumentationCommentText:
+				case VBTokenId.ContextualKeywordIsFalse:
+				case VBTokenId.ContextualKeywordIsTrue:
+				case VBTokenId.KeywordAddHandler:
+				case VBTokenId.KeywordAs:
+				case VBTokenId.KeywordCall:
+				case VBTokenId.KeywordCase:
+				case VBTokenId.KeywordCatch:
+				case VBTokenId.KeywordClass:
+				case VBTokenId.KeywordConst:
+				case VBTokenId.KeywordContinue:
+				case VBTokenId.KeywordDeclare:
+				case VBTokenId.KeywordDefault:
+				case VBTokenId.KeywordDim:
+				case VBTokenId.KeywordDo:
+				case VBTokenId.KeywordEach:
+				case VBTokenId.KeywordElse:
+				case VBTokenId.KeywordElseIf:
+				case VBTokenId.KeywordEndIf:
+				case VBTokenId.KeywordEnum:
+				case VBTokenId.KeywordErase:
+				case VBTokenId.KeywordError:
+				case VBTokenId.KeywordEvent:
+				case VBTokenId.KeywordExit:
+				case VBTokenId.KeywordFinally:
+				case VBTokenId.KeywordFor:
+				case VBTokenId.KeywordFriend:
+				case VBTokenId.KeywordGet:
+				case VBTokenId.KeywordGoSub:
+				case VBTokenId.KeywordGoTo:
+				case VBTokenId.KeywordHandles:
+				case VBTokenId.KeywordIf:
+				case VBTokenId.KeywordImplements:
+				case VBTokenId.KeywordImports:
+				case VBTokenId.KeywordInherits:
+				case VBTokenId.KeywordInterface:
+				case VBTokenId.KeywordLib:
+				case VBTokenId.KeywordLoop:
+				case VBTokenId.KeywordModule:
+				case VBTokenId.KeywordMustInherit:
+				case VBTokenId.KeywordMustOverride:
+				case VBTokenId.KeywordNamespace:
+				case VBTokenId.KeywordNarrowing:
+				case VBTokenId.KeywordNext:
+				case VBTokenId.KeywordNotInheritable:
+				case VBTokenId.KeywordNotOverridable:
+				case VBTokenId.KeywordOperator:
+				case VBTokenId.KeywordOption:
+				case VBTokenId.KeywordOverloads:
+				case VBTokenId.KeywordOverridable:
+				case VBTokenId.KeywordOverrides:
+				case VBTokenId.KeywordPrivate:
+				case VBTokenId.KeywordProtected:
+				case VBTokenId.KeywordPublic:
+				case VBTokenId.KeywordRaiseEvent:
+				case VBTokenId.KeywordReadOnly:
+				case VBTokenId.KeywordReDim:
+				case VBTokenId.KeywordRemoveHandler:
+				case VBTokenId.KeywordResume:
+				case VBTokenId.KeywordReturn:
+				case VBTokenId.KeywordSelect:
+				case VBTokenId.KeywordSet:
+				case VBTokenId.KeywordShadows:
+				case VBTokenId.KeywordShared:
+				case VBTokenId.KeywordStatic:
+				case VBTokenId.KeywordStep:
+				case VBTokenId.KeywordStop:
+				case VBTokenId.KeywordStructure:
+				case VBTokenId.KeywordSyncLock:
+				case VBTokenId.KeywordThrow:
+				case VBTokenId.KeywordTry:
+				case VBTokenId.KeywordUsing:
+				case VBTokenId.KeywordWend:
+				case VBTokenId.KeywordWhen:
+				case VBTokenId.KeywordWhile:
+				case VBTokenId.KeywordWidening:
+				case VBTokenId.KeywordWith:
+				case VBTokenId.KeywordWithEvents:
+				case VBTokenId.KeywordWriteOnly:
 					return false;
 
 				default:
@@ -448,10 +259,10 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				switch (token.Id)
 				{
-					case Tk.WhitespaceToken:
-					case Tk.LineContinuationToken:
-					case Tk.CommentStartToken:
-					case Tk.CommentTextToken:
+					case VBTokenId.Whitespace:
+					case VBTokenId.LineContinuation:
+					case VBTokenId.CommentSingleLine:
+					case VBTokenId.CommentRem:
 						return false;
 				}
 			}
@@ -498,17 +309,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				switch (token.Id)
 				{
-					case Tk.CloseCurlyBraceToken:
+					case VBTokenId.CloseCurlyBrace:
 						braceDepth++;
 						break;
-					case Tk.CloseParenthesisToken:
+					case VBTokenId.CloseParenthesis:
 						parenthesisDepth++;
 						break;
-					case Tk.OpenCurlyBraceToken:
+					case VBTokenId.OpenCurlyBrace:
 						if (--braceDepth < 0)
 							return false;
 						break;
-					case Tk.OpenParenthesisToken:
+					case VBTokenId.OpenParenthesis:
 						if (--parenthesisDepth >= 0)
 							break;
 
@@ -539,7 +350,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			IToken token = reader.Token;
 			expressionEndOffset = (token != null) ? token.EndOffset : reader.Offset;
-			if ((token != null) && (token.Id == Tk.CloseParenthesisToken) && SkipParenthesesReverse(reader, false))
+			if ((token != null) && (token.Id == VBTokenId.CloseParenthesis) && SkipParenthesesReverse(reader, false))
 				token = reader.Token;
 			return token;
 		}
@@ -559,33 +370,33 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				switch (token.Id)
 				{
-					case Tk.CloseCurlyBraceToken:
+					case VBTokenId.CloseCurlyBrace:
 						if (--braceDepth < 0)
 						{
 							reader.Offset = offset;
 							return false;
 						}
 						break;
-					case Tk.CloseParenthesisToken:
+					case VBTokenId.CloseParenthesis:
 						if (--parenthesisDepth >= 0)
 							break;
 
 						reader.GoToNextToken(t => IsSignificantToken(t));
 						return true;
-					case Tk.CommaToken:
+					case VBTokenId.Comma:
 						if (parenthesisDepth == 0)
 							offset = token.EndOffset;
 						break;
-					case Tk.EndKeyword:
+					case VBTokenId.KeywordEnd:
 						if (parenthesisDepth != 0)
 							break;
 
 						reader.Offset = offset;
 						return false;
-					case Tk.OpenCurlyBraceToken:
+					case VBTokenId.OpenCurlyBrace:
 						braceDepth++;
 						break;
-					case Tk.OpenParenthesisToken:
+					case VBTokenId.OpenParenthesis:
 						parenthesisDepth++;
 						break;
 					default:
@@ -627,21 +438,21 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				switch (token.Id)
 				{
-					case Tk.CloseParenthesisToken:
+					case VBTokenId.CloseParenthesis:
 						if (--depth >= 0)
 							break;
 
 						reader.GoToNextToken(t => IsSignificantToken(t));
 						return true;
-					case Tk.OpenParenthesisToken:
+					case VBTokenId.OpenParenthesis:
 						depth++;
 						break;
-					case Tk.CommaToken:
-					case Tk.DotToken:
-					case Tk.QuestionMarkToken:
-					case Tk.IdentifierToken:
-					case Tk.GlobalKeyword:
-					case Tk.OfKeyword:
+					case VBTokenId.Comma:
+					case VBTokenId.Dot:
+					case VBTokenId.QuestionMark:
+					case VBTokenId.Identifier:
+					case VBTokenId.KeywordGlobal:
+					case VBTokenId.KeywordOf:
 						break;
 					default:
 						if (!NameFormatter.IsKeywordTokenId(token.Id))
@@ -668,7 +479,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			bool flag = false;
 
-			if (relevantToken.Id == Tk.IdentifierToken)
+			if (relevantToken.Id == VBTokenId.Identifier)
 				flag = true;
 			else if (VBTokenId.IsKeywordClassificationType(relevantToken.Id) || VBTokenId.IsNumberClassificationType(relevantToken.Id))
 				flag = true;
@@ -698,7 +509,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				// At the end of a line the location depends on the last token of that line. A
 				// trailing binary operator means the expression goes on to the next line.
-				case Tk.LineTerminatorToken:
+				case VBTokenId.LineTerminator:
 					reader.GoToPreviousToken(t => IsSignificantToken(t));
 					relevantToken = reader.Token;
 					if (relevantToken == null)
@@ -706,54 +517,54 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 					switch (relevantToken.Id)
 					{
-						case Tk.ByKeyword:
+						case VBTokenId.ContextualKeywordBy:
 							reader.GoToPreviousToken(t => IsSignificantToken(t));
 							relevantToken = reader.Token;
-							if (relevantToken == null || relevantToken.Id != Tk.OrderKeyword)
+							if (relevantToken == null || relevantToken.Id != VBTokenId.ContextualKeywordOrder)
 								return;
 
 							context.Location = VBContextLocations.ExpressionStart;
 							return;
 
-						case Tk.IsKeyword:
-						case Tk.IsNotKeyword:
-						case Tk.TypeOfIsKeyword:
-						case Tk.AndKeyword:
-						case Tk.AndAlsoKeyword:
-						case Tk.LikeKeyword:
-						case Tk.ModKeyword:
-						case Tk.OrKeyword:
-						case Tk.OrElseKeyword:
-						case Tk.XorKeyword:
-						case Tk.AdditionToken:
-						case Tk.SubtractionToken:
-						case Tk.MultiplicationToken:
-						case Tk.DivisionToken:
-						case Tk.IntegerDivisionToken:
-						case Tk.ExponentiationToken:
-						case Tk.ConcatenationToken:
-						case Tk.LessThanToken:
-						case Tk.GreaterThanToken:
-						case Tk.LessThanOrEqualToken:
-						case Tk.GreaterThanOrEqualToken:
-						case Tk.InequalityToken:
-						case Tk.ShiftLeftToken:
-						case Tk.ShiftRightToken:
-						case Tk.AdditionAssignmentToken:
-						case Tk.SubtractionAssignmentToken:
-						case Tk.MultiplicationAssignmentToken:
-						case Tk.DivisionAssignmentToken:
-						case Tk.IntegerDivisionAssignmentToken:
-						case Tk.ExponentiationAssignmentToken:
-						case Tk.ConcatenationAssignmentToken:
-						case Tk.ShiftLeftAssignmentToken:
-						case Tk.ShiftRightAssignmentToken:
+						case VBTokenId.ContextualKeywordSkip:
+						case VBTokenId.ContextualKeywordTake:
+						case VBTokenId.ContextualKeywordWhere:
+						case VBTokenId.KeywordAnd:
+						case VBTokenId.KeywordAndAlso:
+						case VBTokenId.KeywordLike:
+						case VBTokenId.KeywordMod:
+						case VBTokenId.KeywordOr:
+						case VBTokenId.KeywordOrElse:
+						case VBTokenId.KeywordXor:
+						case VBTokenId.OperatorStringConcatenation:
+						case VBTokenId.OperatorMultiplication:
+						case VBTokenId.OperatorAddition:
+						case VBTokenId.OperatorSubtraction:
+						case VBTokenId.OperatorFloatingPointDivision:
+						case VBTokenId.OperatorIntegerDivision:
+						case VBTokenId.OperatorExponentiation:
+						case VBTokenId.OperatorLessThan:
+						case VBTokenId.OperatorGreaterThan:
+						case VBTokenId.OperatorLessThanOrEqual:
+						case VBTokenId.OperatorGreaterThanOrEqual:
+						case VBTokenId.OperatorInequality:
+						case VBTokenId.OperatorLeftShift:
+						case VBTokenId.OperatorRightShift:
+						case VBTokenId.OperatorStringConcatenationAssignment:
+						case VBTokenId.OperatorMultiplicationAssignment:
+						case VBTokenId.OperatorAdditionAssignment:
+						case VBTokenId.OperatorSubtractionAssignment:
+						case VBTokenId.OperatorFloatingPointDivisionAssignment:
+						case VBTokenId.OperatorIntegerDivisionAssignment:
+						case VBTokenId.OperatorExponentiationAssignment:
+						case VBTokenId.OperatorLeftShiftAssignment:
+						case VBTokenId.OperatorRightShiftAssignment:
 							context.Location = VBContextLocations.ExpressionStart;
 							return;
 					}
 					return;
 
-				case Tk.OpenParenthesisToken:
+				case VBTokenId.OpenParenthesis:
 					reader.GoToPreviousToken(t => IsSignificantToken(t));
 					relevantToken = reader.Token;
 					if (relevantToken == null)
@@ -761,62 +572,62 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 					switch (relevantToken.Id)
 					{
-						case Tk.NameOfKeyword:
-						case Tk.CBoolKeyword:
-						case Tk.CByteKeyword:
-						case Tk.CCharKeyword:
-						case Tk.CDateKeyword:
-						case Tk.CDblKeyword:
-						case Tk.CDecKeyword:
-						case Tk.CIntKeyword:
-						case Tk.CLngKeyword:
-						case Tk.CObjKeyword:
-						case Tk.CSByteKeyword:
-						case Tk.CShortKeyword:
-						case Tk.CSngKeyword:
-						case Tk.CStrKeyword:
-						case Tk.CTypeKeyword:
-						case Tk.CUIntKeyword:
-						case Tk.CULngKeyword:
-						case Tk.CUShortKeyword:
-						case Tk.DirectCastKeyword:
-						case Tk.IfKeyword:
-						case Tk.TryCastKeyword:
+						case VBTokenId.ContextualKeywordMid:
+						case VBTokenId.KeywordCBool:
+						case VBTokenId.KeywordCByte:
+						case VBTokenId.KeywordCChar:
+						case VBTokenId.KeywordCDate:
+						case VBTokenId.KeywordCDbl:
+						case VBTokenId.KeywordCDec:
+						case VBTokenId.KeywordCInt:
+						case VBTokenId.KeywordCLng:
+						case VBTokenId.KeywordCObj:
+						case VBTokenId.KeywordCSByte:
+						case VBTokenId.KeywordCShort:
+						case VBTokenId.KeywordCSng:
+						case VBTokenId.KeywordCStr:
+						case VBTokenId.KeywordCType:
+						case VBTokenId.KeywordCUInt:
+						case VBTokenId.KeywordCULng:
+						case VBTokenId.KeywordCUShort:
+						case VBTokenId.KeywordDirectCast:
+						case VBTokenId.KeywordIf:
+						case VBTokenId.KeywordTryCast:
 							context.Location = VBContextLocations.ExpressionStart;
 							return;
 
-						case Tk.GetTypeKeyword:
+						case VBTokenId.KeywordGetType:
 							context.Location = VBContextLocations.Type;
 							return;
 					}
 					return;
 
-				case Tk.ColonEqualsToken:
-				case Tk.AdditionToken:
-				case Tk.SubtractionToken:
-				case Tk.MultiplicationToken:
-				case Tk.DivisionToken:
-				case Tk.IntegerDivisionToken:
-				case Tk.ExponentiationToken:
-				case Tk.ConcatenationToken:
-				case Tk.LessThanToken:
-				case Tk.GreaterThanToken:
-				case Tk.LessThanOrEqualToken:
-				case Tk.GreaterThanOrEqualToken:
-				case Tk.InequalityToken:
-				case Tk.ShiftLeftToken:
-				case Tk.ShiftRightToken:
-				case Tk.AdditionAssignmentToken:
-				case Tk.SubtractionAssignmentToken:
-				case Tk.MultiplicationAssignmentToken:
-				case Tk.DivisionAssignmentToken:
-				case Tk.IntegerDivisionAssignmentToken:
-				case Tk.ExponentiationAssignmentToken:
-				case Tk.ConcatenationAssignmentToken:
-				case Tk.ShiftLeftAssignmentToken:
-				case Tk.ShiftRightAssignmentToken:
+				case VBTokenId.ColonEquals:
+				case VBTokenId.OperatorStringConcatenation:
+				case VBTokenId.OperatorMultiplication:
+				case VBTokenId.OperatorAddition:
+				case VBTokenId.OperatorSubtraction:
+				case VBTokenId.OperatorFloatingPointDivision:
+				case VBTokenId.OperatorIntegerDivision:
+				case VBTokenId.OperatorExponentiation:
+				case VBTokenId.OperatorLessThan:
+				case VBTokenId.OperatorGreaterThan:
+				case VBTokenId.OperatorLessThanOrEqual:
+				case VBTokenId.OperatorGreaterThanOrEqual:
+				case VBTokenId.OperatorInequality:
+				case VBTokenId.OperatorLeftShift:
+				case VBTokenId.OperatorRightShift:
+				case VBTokenId.OperatorStringConcatenationAssignment:
+				case VBTokenId.OperatorMultiplicationAssignment:
+				case VBTokenId.OperatorAdditionAssignment:
+				case VBTokenId.OperatorSubtractionAssignment:
+				case VBTokenId.OperatorFloatingPointDivisionAssignment:
+				case VBTokenId.OperatorIntegerDivisionAssignment:
+				case VBTokenId.OperatorExponentiationAssignment:
+				case VBTokenId.OperatorLeftShiftAssignment:
+				case VBTokenId.OperatorRightShiftAssignment:
 					// "<" inside an attribute AST node opens an attribute, not a comparison.
-					if (relevantToken.Id == Tk.LessThanToken && context.Location == null && context.ContainingAstNode != null && context.ContainingAstNode.Id == AttributeAstNodeId)
+					if (relevantToken.Id == VBTokenId.OperatorLessThan && context.Location == null && context.ContainingAstNode != null && context.ContainingAstNode.Id == AttributeAstNodeId)
 					{
 						context.Location = VBContextLocations.Attribute;
 						return;
@@ -824,54 +635,54 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					context.Location = VBContextLocations.ExpressionStart;
 					return;
 
-				case Tk.ByKeyword:
+				case VBTokenId.ContextualKeywordBy:
 					if (context.SnapshotOffset.Offset <= relevantToken.EndOffset)
 						return;
 
 					reader.GoToPreviousToken(t => IsSignificantToken(t));
 					relevantToken = reader.Token;
-					if (relevantToken == null || relevantToken.Id != Tk.OrderKeyword)
+					if (relevantToken == null || relevantToken.Id != VBTokenId.ContextualKeywordOrder)
 						return;
 
 					context.Location = VBContextLocations.ExpressionStart;
 					return;
 
-				case Tk.AsKeyword:
+				case VBTokenId.KeywordAs:
 					context.Location = VBContextLocations.Type;
 					return;
 
-				case Tk.CaseKeyword:
+				case VBTokenId.KeywordCase:
 					if (context.SnapshotOffset.Offset <= relevantToken.EndOffset)
 						return;
 
 					reader.GoToPreviousToken(t => IsSignificantToken(t));
 					relevantToken = reader.Token;
-					if (relevantToken == null || relevantToken.Id != Tk.SelectKeyword)
+					if (relevantToken == null || relevantToken.Id != VBTokenId.KeywordSelect)
 						return;
 
 					context.Location = VBContextLocations.ExpressionStart;
 					return;
 
-				case Tk.ErrorKeyword:
+				case VBTokenId.KeywordError:
 					if (context.SnapshotOffset.Offset <= relevantToken.EndOffset)
 						return;
 
 					reader.GoToPreviousToken(t => IsSignificantToken(t));
 					relevantToken = reader.Token;
-					if (relevantToken != null && relevantToken.Id == Tk.OnKeyword)
+					if (relevantToken != null && relevantToken.Id == VBTokenId.KeywordOn)
 						return;
 
 					context.Location = VBContextLocations.ExpressionStart;
 					return;
 
-				case Tk.ImportsKeyword:
+				case VBTokenId.KeywordImports:
 					if (context.SnapshotOffset.Offset <= relevantToken.EndOffset)
 						return;
 
 					context.Location = VBContextLocations.UsingDirectiveNamespaceOrType;
 					return;
 
-				case Tk.NewKeyword:
+				case VBTokenId.KeywordNew:
 					// A target that is not a plain qualified name means the caret is past the type
 					// being created.
 					if (context.SnapshotOffset.Offset <= relevantToken.EndOffset || (context.TargetExpression != null && !IsQualifiedName(context.TargetExpression)))
@@ -882,14 +693,14 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 				// "Imports X =" is an alias directive, so what follows is a namespace or type. Any
 				// other "=" begins an expression.
-				case Tk.EqualityToken:
+				case VBTokenId.OperatorEquality:
 					reader.GoToPreviousToken(t => IsSignificantToken(t));
 					relevantToken = reader.Token;
-					if (relevantToken != null && relevantToken.Id == Tk.IdentifierToken)
+					if (relevantToken != null && relevantToken.Id == VBTokenId.Identifier)
 					{
 						reader.GoToPreviousToken(t => IsSignificantToken(t));
 						relevantToken = reader.Token;
-						if (relevantToken != null && relevantToken.Id == Tk.ImportsKeyword)
+						if (relevantToken != null && relevantToken.Id == VBTokenId.KeywordImports)
 						{
 							context.Location = VBContextLocations.UsingDirectiveAliasedNamespaceOrType;
 							return;
@@ -898,39 +709,39 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					context.Location = VBContextLocations.ExpressionStart;
 					return;
 
-				case Tk.IsKeyword:
-				case Tk.IsNotKeyword:
-				case Tk.TypeOfIsKeyword:
-				case Tk.AddHandlerKeyword:
-				case Tk.AddressOfKeyword:
-				case Tk.AndKeyword:
-				case Tk.AndAlsoKeyword:
-				case Tk.CallKeyword:
-				case Tk.EachKeyword:
-				case Tk.ElseIfKeyword:
-				case Tk.EraseKeyword:
-				case Tk.ForKeyword:
-				case Tk.IfKeyword:
-				case Tk.InKeyword:
-				case Tk.LikeKeyword:
-				case Tk.ModKeyword:
-				case Tk.NextKeyword:
-				case Tk.NotKeyword:
-				case Tk.OrKeyword:
-				case Tk.OrElseKeyword:
-				case Tk.RaiseEventKeyword:
-				case Tk.RemoveHandlerKeyword:
-				case Tk.ReturnKeyword:
-				case Tk.SelectKeyword:
-				case Tk.SyncLockKeyword:
-				case Tk.ThrowKeyword:
-				case Tk.ToKeyword:
-				case Tk.TypeOfKeyword:
-				case Tk.UntilKeyword:
-				case Tk.WhereKeyword:
-				case Tk.WhileKeyword:
-				case Tk.WithKeyword:
-				case Tk.XorKeyword:
+				case VBTokenId.ContextualKeywordSkip:
+				case VBTokenId.ContextualKeywordTake:
+				case VBTokenId.ContextualKeywordWhere:
+				case VBTokenId.KeywordAddHandler:
+				case VBTokenId.KeywordAddressOf:
+				case VBTokenId.KeywordAnd:
+				case VBTokenId.KeywordAndAlso:
+				case VBTokenId.KeywordCall:
+				case VBTokenId.KeywordEach:
+				case VBTokenId.KeywordElseIf:
+				case VBTokenId.KeywordErase:
+				case VBTokenId.KeywordFor:
+				case VBTokenId.KeywordIf:
+				case VBTokenId.KeywordIn:
+				case VBTokenId.KeywordLike:
+				case VBTokenId.KeywordMod:
+				case VBTokenId.KeywordNext:
+				case VBTokenId.KeywordNot:
+				case VBTokenId.KeywordOr:
+				case VBTokenId.KeywordOrElse:
+				case VBTokenId.KeywordReDim:
+				case VBTokenId.KeywordRemoveHandler:
+				case VBTokenId.KeywordReturn:
+				case VBTokenId.KeywordSelect:
+				case VBTokenId.KeywordSyncLock:
+				case VBTokenId.KeywordThrow:
+				case VBTokenId.KeywordTo:
+				case VBTokenId.KeywordTypeOf:
+				case VBTokenId.KeywordUntil:
+				case VBTokenId.KeywordWhen:
+				case VBTokenId.KeywordWhile:
+				case VBTokenId.KeywordWith:
+				case VBTokenId.KeywordXor:
 					if (context.SnapshotOffset.Offset <= relevantToken.EndOffset)
 						return;
 
@@ -956,38 +767,38 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			// token; at its start the caret still belongs to the preceding code.
 			switch (token.LexicalStateId)
 			{
-				case DefaultLexicalStateId:
+				case VBLexicalStateId.Default:
 					switch (token.Id)
 					{
-						case Tk.LineTerminatorToken:
+						case VBTokenId.LineTerminator:
 							IToken previousToken = reader.PeekTokenReverse();
 							if (previousToken != null)
 							{
 								switch (previousToken.Id)
 								{
-									case Tk.CommentStartToken:
-									case Tk.CommentTextToken:
+									case VBTokenId.CommentSingleLine:
+									case VBTokenId.CommentRem:
 										context.Location = VBContextLocations.Comment;
 										return;
 								}
 							}
 							break;
-						case Tk.CommentStartToken:
-						case Tk.CommentTextToken:
+						case VBTokenId.CommentSingleLine:
+						case VBTokenId.CommentRem:
 							if (!reader.IsAtTokenStart)
 							{
 								context.Location = VBContextLocations.Comment;
 								return;
 							}
 							break;
-						case Tk.CharacterLiteralToken:
+						case VBTokenId.LiteralCharacter:
 							if (!reader.IsAtTokenStart)
 							{
 								context.Location = VBContextLocations.LiteralCharacter;
 								return;
 							}
 							break;
-						case Tk.StringLiteralToken:
+						case VBTokenId.LiteralString:
 							if (!reader.IsAtTokenStart)
 							{
 								context.Location = VBContextLocations.LiteralString;
@@ -996,10 +807,10 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 							break;
 					}
 					break;
-				case DocumentationCommentLexicalStateId:
+				case VBLexicalStateId.DocumentationComment:
 					context.Location = VBContextLocations.DocumentationComment;
 					return;
-				case PreprocessorDirectiveLexicalStateId:
+				case VBLexicalStateId.PreprocessorDirective:
 					context.Location = VBContextLocations.PreprocessorDirective;
 					return;
 			}
@@ -1011,68 +822,68 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				switch (token.Id)
 				{
-					case Tk.InvalidToken:
-					case Tk.WhitespaceToken:
-					case Tk.LineTerminatorToken:
-					case Tk.LineContinuationToken:
-					case Tk.OpenParenthesisToken:
-					case Tk.CloseParenthesisToken:
-					case Tk.OpenCurlyBraceToken:
-					case Tk.CloseCurlyBraceToken:
-					case Tk.OpenSquareBraceToken:
-					case Tk.CloseSquareBraceToken:
-					case Tk.CommaToken:
-					case Tk.DotToken:
-					case Tk.ExclamationPointToken:
-					case Tk.ColonEqualsToken:
-					case Tk.NumberSignToken:
-					case Tk.QuestionMarkToken:
-					case Tk.AtSignToken:
-					case Tk.DollarSignToken:
-					case Tk.CommentStartToken:
-					case Tk.CommentTextToken:
-					case Tk.ColonToken:
-					case Tk.IntegerNumberToken:
-					case Tk.RealNumberToken:
-					case Tk.DecimalNumberToken:
-					case Tk.DateLiteralToken:
-					case Tk.CharacterLiteralToken:
-					case Tk.StringLiteralToken:
-					case Tk.InterpolatedStringStartToken:
-					case Tk.InterpolatedStringTextToken:
-					case Tk.InterpolatedStringEndToken:
-					case Tk.AdditionToken:
-					case Tk.SubtractionToken:
-					case Tk.MultiplicationToken:
-					case Tk.DivisionToken:
-					case Tk.IntegerDivisionToken:
-					case Tk.ExponentiationToken:
-					case Tk.ConcatenationToken:
-					case Tk.LessThanToken:
-					case Tk.EqualityToken:
-					case Tk.GreaterThanToken:
-					case Tk.LessThanOrEqualToken:
-					case Tk.GreaterThanOrEqualToken:
-					case Tk.InequalityToken:
-					case Tk.ShiftLeftToken:
-					case Tk.ShiftRightToken:
-					case Tk.AdditionAssignmentToken:
-					case Tk.SubtractionAssignmentToken:
-					case Tk.MultiplicationAssignmentToken:
-					case Tk.DivisionAssignmentToken:
-					case Tk.IntegerDivisionAssignmentToken:
-					case Tk.ExponentiationAssignmentToken:
-					case Tk.ConcatenationAssignmentToken:
-					case Tk.ShiftLeftAssignmentToken:
-					case Tk.ShiftRightAssignmentToken:
+					case InvalidTokenId:
+					case VBTokenId.Whitespace:
+					case VBTokenId.LineTerminator:
+					case VBTokenId.LineContinuation:
+					case VBTokenId.OpenParenthesis:
+					case VBTokenId.CloseParenthesis:
+					case VBTokenId.OpenCurlyBrace:
+					case VBTokenId.CloseCurlyBrace:
+					case VBTokenId.OpenSquareBrace:
+					case VBTokenId.CloseSquareBrace:
+					case VBTokenId.Comma:
+					case VBTokenId.Dot:
+					case VBTokenId.Colon:
+					case VBTokenId.ColonEquals:
+					case VBTokenId.ExclamationPoint:
+					case VBTokenId.QuestionMark:
+					case VBTokenId.DotAt:
+					case VBTokenId.TripleDot:
+					case VBTokenId.CommentSingleLine:
+					case VBTokenId.CommentRem:
+					case VBTokenId.DocumentationCommentDelimiter:
+					case VBTokenId.LiteralDecimalInteger:
+					case VBTokenId.LiteralHexadecimalInteger:
+					case VBTokenId.LiteralOctalInteger:
+					case VBTokenId.LiteralFloatingPoint:
+					case VBTokenId.LiteralCharacter:
+					case VBTokenId.LiteralString:
+					case VBTokenId.LiteralDate:
+					case VBTokenId.LiteralXml:
+					case VBTokenId.XmlAttribute:
+					case VBTokenId.OperatorStringConcatenation:
+					case VBTokenId.OperatorMultiplication:
+					case VBTokenId.OperatorAddition:
+					case VBTokenId.OperatorSubtraction:
+					case VBTokenId.OperatorFloatingPointDivision:
+					case VBTokenId.OperatorIntegerDivision:
+					case VBTokenId.OperatorExponentiation:
+					case VBTokenId.OperatorLessThan:
+					case VBTokenId.OperatorEquality:
+					case VBTokenId.OperatorGreaterThan:
+					case VBTokenId.OperatorLessThanOrEqual:
+					case VBTokenId.OperatorGreaterThanOrEqual:
+					case VBTokenId.OperatorInequality:
+					case VBTokenId.OperatorLeftShift:
+					case VBTokenId.OperatorRightShift:
+					case VBTokenId.OperatorStringConcatenationAssignment:
+					case VBTokenId.OperatorMultiplicationAssignment:
+					case VBTokenId.OperatorAdditionAssignment:
+					case VBTokenId.OperatorSubtractionAssignment:
+					case VBTokenId.OperatorFloatingPointDivisionAssignment:
+					case VBTokenId.OperatorIntegerDivisionAssignment:
+					case VBTokenId.OperatorExponentiationAssignment:
+					case VBTokenId.OperatorLeftShiftAssignment:
+					case VBTokenId.OperatorRightShiftAssignment:
 						IToken precedingToken = reader.PeekTokenReverse();
 						if (precedingToken != null)
 						{
 							switch (precedingToken.Id)
 							{
-								case Tk.IdentifierToken:
-								case Tk.GlobalKeyword:
-								case Tk.MeKeyword:
+								case VBTokenId.Identifier:
+								case VBTokenId.KeywordGlobal:
+								case VBTokenId.KeywordMe:
 									token = precedingToken;
 									reader.ReadCharacterReverse();
 									break;
@@ -1103,20 +914,20 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 			switch (token.Id)
 			{
-				case Tk.OpenParenthesisToken:
+				case VBTokenId.OpenParenthesis:
 					if (context.Kind != DotNetContextKind.SelfAndSiblings)
 						return;
 
 					SetTargetExpression(context, ParseExpression(reader.Snapshot.GetSubstring(new TextRange(token.StartOffset, expressionEndOffset))), new TextSnapshotOffset(reader.Snapshot, token.StartOffset));
 					return;
 
-				case Tk.IdentifierToken:
+				case VBTokenId.Identifier:
 					UpdateMemberAccessTargetExpression(context, reader, expressionEndOffset);
 					return;
 
 				// In "Dim" the target is the type of the implicitly typed variable, and only for
 				// Self contexts.
-				case Tk.DimKeyword:
+				case VBTokenId.KeywordDim:
 					if (context.Kind != DotNetContextKind.Self)
 						return;
 
@@ -1129,34 +940,34 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					context.Location = VBContextLocations.ImplicitLocalVariableType;
 					return;
 
-				case Tk.GlobalKeyword:
+				case VBTokenId.KeywordGlobal:
 					MemberAccess memberAccess = new MemberAccess();
 					memberAccess.Kind = MemberAccessKind.Global;
 					SetTargetExpression(context, memberAccess, new TextSnapshotOffset(reader.Snapshot, token.StartOffset));
 					return;
 
-				case Tk.NameOfKeyword:
-				case Tk.CBoolKeyword:
-				case Tk.CByteKeyword:
-				case Tk.CCharKeyword:
-				case Tk.CDateKeyword:
-				case Tk.CDblKeyword:
-				case Tk.CDecKeyword:
-				case Tk.CIntKeyword:
-				case Tk.CLngKeyword:
-				case Tk.CObjKeyword:
-				case Tk.CSByteKeyword:
-				case Tk.CShortKeyword:
-				case Tk.CSngKeyword:
-				case Tk.CStrKeyword:
-				case Tk.CTypeKeyword:
-				case Tk.CUIntKeyword:
-				case Tk.CULngKeyword:
-				case Tk.CUShortKeyword:
-				case Tk.DirectCastKeyword:
-				case Tk.GetTypeKeyword:
-				case Tk.IfKeyword:
-				case Tk.TryCastKeyword:
+				case VBTokenId.ContextualKeywordMid:
+				case VBTokenId.KeywordCBool:
+				case VBTokenId.KeywordCByte:
+				case VBTokenId.KeywordCChar:
+				case VBTokenId.KeywordCDate:
+				case VBTokenId.KeywordCDbl:
+				case VBTokenId.KeywordCDec:
+				case VBTokenId.KeywordCInt:
+				case VBTokenId.KeywordCLng:
+				case VBTokenId.KeywordCObj:
+				case VBTokenId.KeywordCSByte:
+				case VBTokenId.KeywordCShort:
+				case VBTokenId.KeywordCSng:
+				case VBTokenId.KeywordCStr:
+				case VBTokenId.KeywordCType:
+				case VBTokenId.KeywordCUInt:
+				case VBTokenId.KeywordCULng:
+				case VBTokenId.KeywordCUShort:
+				case VBTokenId.KeywordDirectCast:
+				case VBTokenId.KeywordGetType:
+				case VBTokenId.KeywordIf:
+				case VBTokenId.KeywordTryCast:
 					SetTargetExpression(context, ParseExpression(reader.Snapshot.GetSubstring(new TextRange(token.StartOffset, expressionEndOffset))), new TextSnapshotOffset(reader.Snapshot, token.StartOffset));
 					return;
 			}
@@ -1165,7 +976,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			// access.
 			if (NameFormatter.IsKeywordTokenId(token.Id))
 				SetTargetExpression(context, ParseValidPartialExpression(reader.TokenText), new TextSnapshotOffset(reader.Snapshot, token.StartOffset));
-			else if (token.Id == Tk.MeKeyword || NameFormatter.IsLiteralTokenId(token.Id))
+			else if (token.Id == VBTokenId.KeywordMe || NameFormatter.IsLiteralTokenId(token.Id))
 				SetTargetExpression(context, ParseExpression(reader.Snapshot.GetSubstring(new TextRange(token.StartOffset, expressionEndOffset))), new TextSnapshotOffset(reader.Snapshot, token.StartOffset));
 		}
 
@@ -1189,7 +1000,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			// A following open parenthesis is either a type argument list starting with "Of" or an
 			// argument list; the reader goes back to the parenthesis so the skip helpers begin
 			// from it.
-			if (nextToken != null && nextToken.Id == Tk.OpenParenthesisToken)
+			if (nextToken != null && nextToken.Id == VBTokenId.OpenParenthesis)
 			{
 				int openParenthesisOffset = nextToken.StartOffset;
 				reader.GoToNextToken(t => IsSignificantToken(t));
@@ -1198,7 +1009,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				// parenthesis.
 				reader.Offset = openParenthesisOffset;
 
-				if (nextToken != null && nextToken.Id == Tk.OfKeyword)
+				if (nextToken != null && nextToken.Id == VBTokenId.KeywordOf)
 				{
 					if (SkipTypeArgumentList(reader))
 					{
@@ -1206,7 +1017,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 						// skip leaves the reader earlier.
 						endOffset = Math.Max(endOffset, reader.Offset);
 						nextToken = reader.Token;
-						if (nextToken != null && nextToken.Id == Tk.OpenParenthesisToken)
+						if (nextToken != null && nextToken.Id == VBTokenId.OpenParenthesis)
 						{
 							argumentListOffset = nextToken.StartOffset;
 							if (!SkipArgumentList(reader))
@@ -1236,17 +1047,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				if (token == null)
 					break;
 
-				if (token.Id != Tk.DotToken)
+				if (token.Id != VBTokenId.Dot)
 				{
 					switch (token.Id)
 					{
 						// A dot may sit at the start of the next line, so a line break is stepped
 						// over to look for a dot before it.
-						case Tk.LineTerminatorToken:
+						case VBTokenId.LineTerminator:
 							reader.GoToPreviousToken(t => IsSignificantToken(t));
 							token = reader.Token;
 							break;
-						case Tk.NewKeyword:
+						case VBTokenId.KeywordNew:
 							// "New" is taken into the expression only for an invocation, so that a
 							// constructor call parses as object creation.
 							if (isInvocation)
@@ -1254,7 +1065,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 							break;
 					}
 
-					if (token == null || token.Id != Tk.DotToken)
+					if (token == null || token.Id != VBTokenId.Dot)
 						break;
 				}
 
@@ -1264,12 +1075,12 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				if (token == null)
 					break;
 
-				if (token.Id != Tk.IdentifierToken)
+				if (token.Id != VBTokenId.Identifier)
 				{
 					// A qualifier ending in a close parenthesis is itself a call or a
 					// parenthesized expression; the whole group is skipped and the token before it
 					// decides where the expression starts.
-					while (token.Id == Tk.CloseParenthesisToken)
+					while (token.Id == VBTokenId.CloseParenthesis)
 					{
 						if (!SkipParenthesesReverse(reader, true))
 							break;
@@ -1280,72 +1091,72 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 						switch (token.Id)
 						{
-							case Tk.LineTerminatorToken:
-							case Tk.OpenParenthesisToken:
-							case Tk.OpenCurlyBraceToken:
-							case Tk.OpenSquareBraceToken:
-							case Tk.CommaToken:
-							case Tk.ColonEqualsToken:
-							case Tk.AdditionToken:
-							case Tk.SubtractionToken:
-							case Tk.MultiplicationToken:
-							case Tk.DivisionToken:
-							case Tk.IntegerDivisionToken:
-							case Tk.ExponentiationToken:
-							case Tk.ConcatenationToken:
-							case Tk.LessThanToken:
-							case Tk.EqualityToken:
-							case Tk.GreaterThanToken:
-							case Tk.LessThanOrEqualToken:
-							case Tk.GreaterThanOrEqualToken:
-							case Tk.InequalityToken:
-							case Tk.ShiftLeftToken:
-							case Tk.ShiftRightToken:
-							case Tk.AdditionAssignmentToken:
-							case Tk.SubtractionAssignmentToken:
-							case Tk.MultiplicationAssignmentToken:
-							case Tk.DivisionAssignmentToken:
-							case Tk.IntegerDivisionAssignmentToken:
-							case Tk.ExponentiationAssignmentToken:
-							case Tk.ConcatenationAssignmentToken:
-							case Tk.ShiftLeftAssignmentToken:
-							case Tk.ShiftRightAssignmentToken:
+							case VBTokenId.LineTerminator:
+							case VBTokenId.OpenParenthesis:
+							case VBTokenId.OpenCurlyBrace:
+							case VBTokenId.OpenSquareBrace:
+							case VBTokenId.Comma:
+							case VBTokenId.ColonEquals:
+							case VBTokenId.OperatorStringConcatenation:
+							case VBTokenId.OperatorMultiplication:
+							case VBTokenId.OperatorAddition:
+							case VBTokenId.OperatorSubtraction:
+							case VBTokenId.OperatorFloatingPointDivision:
+							case VBTokenId.OperatorIntegerDivision:
+							case VBTokenId.OperatorExponentiation:
+							case VBTokenId.OperatorLessThan:
+							case VBTokenId.OperatorEquality:
+							case VBTokenId.OperatorGreaterThan:
+							case VBTokenId.OperatorLessThanOrEqual:
+							case VBTokenId.OperatorGreaterThanOrEqual:
+							case VBTokenId.OperatorInequality:
+							case VBTokenId.OperatorLeftShift:
+							case VBTokenId.OperatorRightShift:
+							case VBTokenId.OperatorStringConcatenationAssignment:
+							case VBTokenId.OperatorMultiplicationAssignment:
+							case VBTokenId.OperatorAdditionAssignment:
+							case VBTokenId.OperatorSubtractionAssignment:
+							case VBTokenId.OperatorFloatingPointDivisionAssignment:
+							case VBTokenId.OperatorIntegerDivisionAssignment:
+							case VBTokenId.OperatorExponentiationAssignment:
+							case VBTokenId.OperatorLeftShiftAssignment:
+							case VBTokenId.OperatorRightShiftAssignment:
 								// Before the group stands an operator or separator, so the
 								// expression starts just after it and includes the parenthesized
 								// part.
 								startOffset = token.EndOffset;
 								break;
 
-							case Tk.StringLiteralToken:
-							case Tk.NameOfKeyword:
-							case Tk.CBoolKeyword:
-							case Tk.CByteKeyword:
-							case Tk.CCharKeyword:
-							case Tk.CDateKeyword:
-							case Tk.CDblKeyword:
-							case Tk.CDecKeyword:
-							case Tk.CIntKeyword:
-							case Tk.CLngKeyword:
-							case Tk.CObjKeyword:
-							case Tk.CSByteKeyword:
-							case Tk.CShortKeyword:
-							case Tk.CSngKeyword:
-							case Tk.CStrKeyword:
-							case Tk.CTypeKeyword:
-							case Tk.CUIntKeyword:
-							case Tk.CULngKeyword:
-							case Tk.CUShortKeyword:
-							case Tk.DirectCastKeyword:
-							case Tk.GetTypeKeyword:
-							case Tk.GetXmlNamespaceKeyword:
-							case Tk.IfKeyword:
-							case Tk.MeKeyword:
-							case Tk.MyBaseKeyword:
-							case Tk.TryCastKeyword:
+							case VBTokenId.LiteralString:
+							case VBTokenId.ContextualKeywordMid:
+							case VBTokenId.KeywordCBool:
+							case VBTokenId.KeywordCByte:
+							case VBTokenId.KeywordCChar:
+							case VBTokenId.KeywordCDate:
+							case VBTokenId.KeywordCDbl:
+							case VBTokenId.KeywordCDec:
+							case VBTokenId.KeywordCInt:
+							case VBTokenId.KeywordCLng:
+							case VBTokenId.KeywordCObj:
+							case VBTokenId.KeywordCSByte:
+							case VBTokenId.KeywordCShort:
+							case VBTokenId.KeywordCSng:
+							case VBTokenId.KeywordCStr:
+							case VBTokenId.KeywordCType:
+							case VBTokenId.KeywordCUInt:
+							case VBTokenId.KeywordCULng:
+							case VBTokenId.KeywordCUShort:
+							case VBTokenId.KeywordDirectCast:
+							case VBTokenId.KeywordGetType:
+							case VBTokenId.KeywordGetXmlNamespace:
+							case VBTokenId.KeywordIf:
+							case VBTokenId.KeywordMe:
+							case VBTokenId.KeywordMyBase:
+							case VBTokenId.KeywordTryCast:
 								startOffset = token.StartOffset;
 								break;
 
-							case Tk.IdentifierToken:
+							case VBTokenId.Identifier:
 								startOffset = token.StartOffset;
 								// An identifier before the group means the qualifier is a call, so
 								// the chain counts as an invocation.
@@ -1357,13 +1168,13 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					if (token == null)
 						break;
 
-					if (token.Id == Tk.IdentifierToken)
+					if (token.Id == VBTokenId.Identifier)
 					{
 						startOffset = token.StartOffset;
 						continue;
 					}
 
-					if (token.Id != Tk.GlobalKeyword && token.Id != Tk.MyClassKeyword && token.Id != Tk.MyBaseKeyword && token.Id != Tk.MeKeyword && !NameFormatter.IsKeywordTokenId(token.Id) && !NameFormatter.IsLiteralTokenId(token.Id))
+					if (token.Id != VBTokenId.KeywordGlobal && token.Id != VBTokenId.KeywordMyClass && token.Id != VBTokenId.KeywordMyBase && token.Id != VBTokenId.KeywordMe && !NameFormatter.IsKeywordTokenId(token.Id) && !NameFormatter.IsLiteralTokenId(token.Id))
 						break;
 
 					startOffset = token.StartOffset;
