@@ -93,8 +93,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         /// </summary>
         object IExtensiblePropertiesObject.GetValue(object instance, string propname, object defaultvalue)
         {
-            Comment e = this;
-            if (!e._extensibleProperties.ContainsKey(propname))
+            if (!_extensibleProperties.ContainsKey(propname))
             {
                 return defaultvalue;
             }
@@ -110,9 +109,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         /// </summary>
         void IExtensiblePropertiesObject.SetValue(object instance, string propname, object value)
         {
-            string s = propname;
-            object o = value;
-            SetValueFromString(s, o);
+            SetValueFromString(propname, value);
         }
 
         /// <summary>
@@ -122,8 +119,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         /// <returns>The value.</returns>
         public object GetExtensiblePropertyValue(string name)
         {
-            Comment e = this;
-            if (!e._extensibleProperties.ContainsKey(name))
+            if (!_extensibleProperties.ContainsKey(name))
             {
                 // An unset property reads as the stereotype default. If no stereotype defines the
                 // name, a fresh object instance is returned, so two reads never compare equal by
@@ -209,8 +205,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         List<ExtensiblePropertyInstance> IExtensiblePropertiesObject.GetExtensiblePropertyInstanceValues()
         {
             List<ExtensiblePropertyInstance> list = new List<ExtensiblePropertyInstance>();
-            Comment c = this;
-            var keys = c._extensibleProperties.Keys;
+            var keys = _extensibleProperties.Keys;
             foreach (string key in keys)
             {
                 var item = new ExtensiblePropertyInstance();
@@ -273,11 +268,10 @@ namespace dorbevo.Modelling.ActivityDiagram
             {
                 if (type != null)
                 {
-                    Comment c = this;
                     // Convert.ChangeType throws if the value is not IConvertible or cannot be
                     // parsed into the declared type, for example the string "abc" into Int32. In
                     // that case nothing is stored and the previous value stays.
-                    c._extensibleProperties[propname] = Convert.ChangeType(value, type);
+                    _extensibleProperties[propname] = Convert.ChangeType(value, type);
                 }
             }
             else

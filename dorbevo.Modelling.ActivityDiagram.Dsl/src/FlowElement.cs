@@ -132,8 +132,7 @@ namespace dorbevo.Modelling.ActivityDiagram
             if (sourceElement is Comment)
             {
                 Comment sourceComment = sourceElement as Comment;
-                FlowElement sourceElementAsElement = this;
-                Actor sourceParent = sourceElementAsElement.Actor;
+                Actor sourceParent = this.Actor;
                 // The owning graph is reached through the actor, so a step without an actor cannot
                 // detach a comment and throws. The same message is used when the actor has no flow
                 // graph.

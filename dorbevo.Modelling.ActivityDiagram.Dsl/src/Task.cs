@@ -264,11 +264,9 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// </summary>
 		object IExtensiblePropertiesObject.GetValue(object instance, string propname, object defaultvalue)
 		{
-			Task task = this;
-			Dictionary<string, object> properties = task._extensibleProperties;
 			// Unlike GetExtensiblePropertyValue, a missing name yields the caller's defaultvalue
 			// and not the declared stereotype default.
-			return properties.ContainsKey(propname) ? properties[propname] : defaultvalue;
+			return _extensibleProperties.ContainsKey(propname) ? _extensibleProperties[propname] : defaultvalue;
 		}
 
 		/// <summary>
@@ -286,11 +284,9 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// </summary>
 		public object GetExtensiblePropertyValue(string name)
 		{
-			Task task = this;
-			Dictionary<string, object> properties = task._extensibleProperties;
 			// Values stored on this element win over the declared default. A key explicitly set to
 			// null returns null rather than the default.
-			return properties.ContainsKey(name) ? task._extensibleProperties[name] : FindExtensiblePropertyDefaultValue(name);
+			return _extensibleProperties.ContainsKey(name) ? _extensibleProperties[name] : FindExtensiblePropertyDefaultValue(name);
 		}
 
 		/// <summary>
@@ -298,10 +294,9 @@ namespace dorbevo.Modelling.ActivityDiagram
 		/// </summary>
 		public bool EnsureExtensiblePropertyDefined(string name, Type type, object defaultValue)
 		{
-			var task = this;
 			// Uses the first FlowGraph in the store as the holder of stereotype declarations. If
 			// the store has none, the indexer throws before anything is defined.
-			FlowGraph flowGraph = task.Store.ElementDirectory.FindElements<FlowGraph>()[0];
+			FlowGraph flowGraph = this.Store.ElementDirectory.FindElements<FlowGraph>()[0];
 			// Matches on the exact runtime type, so a subclass of Task only finds a stereotype
 			// declared for that subclass. If none matches, stereoType is null and the next line
 			// throws.
@@ -347,8 +342,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		System.Collections.Generic.List<ExtensiblePropertyInstance> IExtensiblePropertiesObject.GetExtensiblePropertyInstanceValues()
 		{
 			List<ExtensiblePropertyInstance> resultList = new System.Collections.Generic.List<ExtensiblePropertyInstance>();
-			Task task = this;
-			foreach (string name in task._extensibleProperties.Keys)
+			foreach (string name in _extensibleProperties.Keys)
 			{
 				ExtensiblePropertyInstance instance = new ExtensiblePropertyInstance();
 				instance.Name = name;
@@ -414,11 +408,10 @@ namespace dorbevo.Modelling.ActivityDiagram
 			//if ExtensibleType is Boolean, Double.., value should be also Boolean, Double..
 			if (type != null)
 			{
-				Task task = this;
 				// ChangeType throws when the value can't be converted to the declared type, for
 				// example the string "abc" to Int32. In that case the previous value stays in
 				// place.
-				task._extensibleProperties[propname] = System.Convert.ChangeType(value, type);
+				_extensibleProperties[propname] = System.Convert.ChangeType(value, type);
 			}
 		}
 		#endregion
