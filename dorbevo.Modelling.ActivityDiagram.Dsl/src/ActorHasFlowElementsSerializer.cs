@@ -275,8 +275,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// XmlTagName.
 			derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo relClassInfo = domainDataDirectory.GetDomainClass(ActorHasFlowElements.DomainClassId);
-			DomainClassInfo myInfo = relClassInfo;
-			ReadOnlyCollection<DomainClassInfo> derivedClassInfos = myInfo.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> derivedClassInfos = relClassInfo.AllDescendants;
 			foreach (DomainClassInfo classInfo in derivedClassInfos)
 			{
 				// Abstract descendants are skipped because they cannot be instantiated from a tag.
@@ -329,8 +328,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// classes; with this class's empty moniker tag, its own entry is never added.
 			derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo relClassInfo = domainDataDirectory.GetDomainClass(ActorHasFlowElements.DomainClassId);
-			DomainClassInfo myInfo = relClassInfo;
-			ReadOnlyCollection<DomainClassInfo> derivedClassInfos = myInfo.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> derivedClassInfos = relClassInfo.AllDescendants;
 			foreach (DomainClassInfo classInfo in derivedClassInfos)
 			{
 				DomainClassXmlSerializer dSerializer = serializationContext.Directory.GetSerializer(classInfo.Id);

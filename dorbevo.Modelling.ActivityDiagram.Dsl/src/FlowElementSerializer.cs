@@ -173,9 +173,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 
 
             DomainClassInfo modelElementDomainClass = domainDataDirectory.GetDomainClass(FlowElement.DomainClassId);
-            DomainClassInfo elementDomainClass = modelElementDomainClass;
-
-            ReadOnlyCollection<DomainClassInfo> derivedElements = elementDomainClass.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> derivedElements = modelElementDomainClass.AllDescendants;
 
             if (derivedElements != null)
             {
@@ -296,9 +294,7 @@ namespace dorbevo.Modelling.ActivityDiagram
             this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 
             DomainClassInfo modelElementDomainClass = domainDataDirectory.GetDomainClass(FlowElement.DomainClassId);
-            DomainClassInfo elementDomainClass = modelElementDomainClass;
-
-            ReadOnlyCollection<DomainClassInfo> derivedElements = elementDomainClass.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> derivedElements = modelElementDomainClass.AllDescendants;
 
             if (derivedElements != null)
             {

@@ -213,8 +213,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 
 			DomainClassInfo thisClassInfo = domainDataDirectory.GetDomainClass(ObjectFlowElement.DomainClassId);
-			DomainClassInfo thisClass = thisClassInfo;
-			IList<DomainClassInfo> derivedClassInfos = thisClass.AllDescendants;
+			IList<DomainClassInfo> derivedClassInfos = thisClassInfo.AllDescendants;
 			if (derivedClassInfos != null)
 			{
 				// Go through all the derived classes and retrieve their serializers.
@@ -333,8 +332,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 
 			DomainClassInfo thisClassInfo = domainDataDirectory.GetDomainClass(ObjectFlowElement.DomainClassId);
-			DomainClassInfo thisClass = thisClassInfo;
-			IList<DomainClassInfo> derivedClassInfos = thisClass.AllDescendants;
+			IList<DomainClassInfo> derivedClassInfos = thisClassInfo.AllDescendants;
 			if (derivedClassInfos != null)
 			{
 				// Go through all the derived classes and retrieve their serializers.
