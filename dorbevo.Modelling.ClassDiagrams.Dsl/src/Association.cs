@@ -166,12 +166,11 @@ namespace dorbevo.Modelling.ClassDiagrams
         private void SetValueFromString(String propname, Object value)
         {
             var type = FindExtensiblePropertyType(propname);
-            var propertyType = type;
             // A null value is stored as an explicit entry, so later reads return null rather than
             // the stereotype default.
             if (value == null)
                 _extensibleProperties[propname] = null;
-            else if (propertyType != null)
+            else if (type != null)
                 _extensibleProperties[propname] = Convert.ChangeType(value, type);
         }
         

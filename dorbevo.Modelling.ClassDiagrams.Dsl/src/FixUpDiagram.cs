@@ -343,8 +343,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		{
 			foreach (ModelElement element in elements)
 			{
-				ModelElement currElement = element;
-				foreach (PresentationElement pel in PresentationViewsSubject.GetPresentation(currElement))
+				foreach (PresentationElement pel in PresentationViewsSubject.GetPresentation(element))
 				{
 					CompartmentShape compartmentShape = pel as CompartmentShape;
 					if (compartmentShape == null)

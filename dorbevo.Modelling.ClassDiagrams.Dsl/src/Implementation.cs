@@ -185,23 +185,20 @@ namespace dorbevo.Modelling.ClassDiagrams
 
 		private void SetValueFromString(string propname, object value)
 		{
-			string n = propname;
 			// The declared type comes from the model's stereotypes on every call, so changing a
 			// property's type in the model affects later sets but does not convert values already
 			// stored.
-			Type t = FindExtensiblePropertyType(n);
+			Type t = FindExtensiblePropertyType(propname);
 
-			object proValue = value;
 			// A null value is stored as an explicit null entry rather than removing the key.
 			// GetValue then returns null instead of falling back to the stereotype default.
-			if (proValue == null)
+			if (value == null)
 			{
 				_extensibleProperties[propname] = null;
 				return;
 			}
 
-			Type dt = null;
-			if (t != dt)
+			if (t != null)
 			{
 				// Converts the incoming value, usually a string from the property grid or from
 				// saved instance values, to the type declared for the property, so "12" becomes

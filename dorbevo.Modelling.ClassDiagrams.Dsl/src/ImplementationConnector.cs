@@ -97,9 +97,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 			}
 
 
-			IList<Decorator> decoratorList = decorators;
-			string decoratorNameToFind = decoratorName;
-			return ShapeElement.FindDecorator(decoratorList, decoratorNameToFind);
+			return ShapeElement.FindDecorator(decorators, decoratorName);
 		}
 
 

@@ -238,8 +238,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 			// Links are read from the Interface side, so the cost grows with the number of
 			// operations on source rather than with the links of target.
 			System.Collections.ObjectModel.ReadOnlyCollection<InterfaceHasOperation> links = Microsoft.VisualStudio.Modeling.DomainRoleInfo.GetElementLinks<InterfaceHasOperation>(source, InterfaceDomainRoleId);
-			System.Collections.Generic.IList<InterfaceHasOperation> linkList = links;
-			System.Collections.Generic.IEnumerator<dorbevo.Modelling.ClassDiagrams.InterfaceHasOperation> enumerator = linkList.GetEnumerator();
+			System.Collections.Generic.IEnumerator<dorbevo.Modelling.ClassDiagrams.InterfaceHasOperation> enumerator = links.GetEnumerator();
 			try
 			{
 				// The loop stops at the end of the source's links; duplicate links to the same
@@ -279,8 +278,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		public static InterfaceHasOperation GetLink(global::dorbevo.Modelling.ClassDiagrams.ModelInterface source, global::dorbevo.Modelling.ClassDiagrams.InterfaceOperation target)
 		{
 			System.Collections.ObjectModel.ReadOnlyCollection<InterfaceHasOperation> links = Microsoft.VisualStudio.Modeling.DomainRoleInfo.GetElementLinks<InterfaceHasOperation>(source, InterfaceDomainRoleId);
-			System.Collections.Generic.IList<InterfaceHasOperation> linkList = links;
-			System.Collections.Generic.IEnumerator<dorbevo.Modelling.ClassDiagrams.InterfaceHasOperation> enumerator = linkList.GetEnumerator();
+			System.Collections.Generic.IEnumerator<dorbevo.Modelling.ClassDiagrams.InterfaceHasOperation> enumerator = links.GetEnumerator();
 			InterfaceHasOperation link;
 			try
 			{

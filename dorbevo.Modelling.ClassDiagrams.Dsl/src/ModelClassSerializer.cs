@@ -620,8 +620,7 @@ namespace dorbevo.Modelling.ClassDiagrams
             // name.
             derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo domClass = domainDataDirectory.GetDomainClass(ModelClass.DomainClassId);
-            DomainClassInfo modelClass = domClass;
-            ReadOnlyCollection<DomainClassInfo> derived = modelClass.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> derived = domClass.AllDescendants;
             if (derived != null)
             {
                 foreach (DomainClassInfo derivedDomClass in derived)
@@ -707,8 +706,7 @@ namespace dorbevo.Modelling.ClassDiagrams
             // monikers may name abstract types. Duplicate moniker tags make Add throw.
             derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo domClass = domainDataDirectory.GetDomainClass(ModelClass.DomainClassId);
-            DomainClassInfo modelClass = domClass;
-            ReadOnlyCollection<DomainClassInfo> derived = modelClass.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> derived = domClass.AllDescendants;
             if (derived != null)
             {
                 foreach (DomainClassInfo derivedDomClass in derived)

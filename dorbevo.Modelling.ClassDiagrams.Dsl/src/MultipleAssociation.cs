@@ -188,8 +188,7 @@ namespace dorbevo.Modelling.ClassDiagrams
 		private void SetValueFromString(global::System.String propname, object value)
 		{
 			var type = FindExtensiblePropertyType(propname);
-			object obj = value;
-			if (obj != null)
+			if (value != null)
 			{
 				if (type != null)
 				{
