@@ -75,10 +75,9 @@ namespace dorbevo.Modelling.Components
 		/// <returns>The value of the extensible property, or defaultvalue if not found.</returns>
 		object IExtensiblePropertiesObject.GetValue(object instance, string propname, object defaultvalue)
 		{
-			Comment comment = this;
-			if (comment._extensibleProperties.ContainsKey(propname))
+			if (_extensibleProperties.ContainsKey(propname))
 			{
-				return comment._extensibleProperties[propname];
+				return _extensibleProperties[propname];
 			}
 			else
 			{
@@ -112,10 +111,9 @@ namespace dorbevo.Modelling.Components
 		/// property has been set to a different value on this instance.</remarks>
 		public object GetExtensiblePropertyValue(string name)
 		{
-			Comment comment = this;
-			if (comment._extensibleProperties.ContainsKey(name))
+			if (_extensibleProperties.ContainsKey(name))
 			{
-				return comment._extensibleProperties[name];
+				return _extensibleProperties[name];
 			}
 			else
 			{

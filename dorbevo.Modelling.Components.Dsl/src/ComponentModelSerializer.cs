@@ -91,20 +91,18 @@ namespace dorbevo.Modelling.Components
 		private void WriteExtensiblePropertyValues(SerializationContext serializationContext, ModelElement element, XmlWriter writer, RootElementSettings rootElementSettings)
 		{
 			XmlSerializer serializer = this.customSerializer;
-			XmlWriter customWriter = writer;
 
 			ComponentModel componentModel = element as ComponentModel;
 			List<StereoType> colors = componentModel.DefinedStereoTypesAsList;
-			serializer.Serialize(customWriter, colors);
+			serializer.Serialize(writer, colors);
 
 
 			serializer = this.customExtensiblePropertySerializer;
-			customWriter = writer;
 
 			IExtensiblePropertiesObject obj = element as IExtensiblePropertiesObject;
 
 			List<ExtensiblePropertyInstance> extensiblePropertyInstanceValues = obj.GetExtensiblePropertyInstanceValues();
-			serializer.Serialize(customWriter, extensiblePropertyInstanceValues);
+			serializer.Serialize(writer, extensiblePropertyInstanceValues);
 		}
 
 		/// <summary>
@@ -119,9 +117,8 @@ namespace dorbevo.Modelling.Components
 			try
 			{
 				XmlSerializer serializer = this.customSerializer;
-				XmlReader customReader = reader;
 
-				List<StereoType> objectValue = (List<StereoType>)serializer.Deserialize(customReader);
+				List<StereoType> objectValue = (List<StereoType>)serializer.Deserialize(reader);
 					stereotype = objectValue;
 			}
 			catch { }
@@ -401,8 +398,7 @@ namespace dorbevo.Modelling.Components
 			derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 
 			DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(ComponentModel.DomainClassId);
-			DomainClassInfo graphClass = domainClass;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = graphClass.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo info2 in allDescendants)
@@ -436,8 +432,7 @@ namespace dorbevo.Modelling.Components
 
 			DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(ComponentModel.DomainClassId);
 
-			DomainClassInfo graphClass = domainClass;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = graphClass.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 
 			if (allDescendants != null)
 			{

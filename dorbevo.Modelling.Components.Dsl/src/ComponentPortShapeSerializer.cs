@@ -122,8 +122,7 @@ namespace dorbevo.Modelling.Components
 
 			// Get all derived classes for current domain class.
 			Microsoft.VisualStudio.Modeling.DomainClassInfo currentDomainClass = domainDataDirectory.GetDomainClass(ComponentPortShape.DomainClassId);
-			Microsoft.VisualStudio.Modeling.DomainClassInfo classInfo = currentDomainClass;
-			System.Collections.ObjectModel.ReadOnlyCollection<Microsoft.VisualStudio.Modeling.DomainClassInfo> derivedDomainClassInfos = classInfo.AllDescendants;
+			System.Collections.ObjectModel.ReadOnlyCollection<Microsoft.VisualStudio.Modeling.DomainClassInfo> derivedDomainClassInfos = currentDomainClass.AllDescendants;
 			
 			if (derivedDomainClassInfos != null)
 			{

@@ -218,9 +218,8 @@ namespace dorbevo.Modelling.Components
 			// may never share an XML tag name.
 			this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo parentClassInfo = domainDataDirectory.GetDomainClass(ComponentDiagram.DomainClassId);
-			DomainClassInfo classInfo = parentClassInfo;
 
-			ReadOnlyCollection<DomainClassInfo> descendants = classInfo.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> descendants = parentClassInfo.AllDescendants;
 			if (descendants != null)
 			{
 				foreach (DomainClassInfo concrete in descendants)
@@ -269,8 +268,7 @@ namespace dorbevo.Modelling.Components
 			// tag name matters. Duplicate moniker tags also throw from Add.
 			this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo parentClassInfo = domainDataDirectory.GetDomainClass(ComponentDiagram.DomainClassId);
-			DomainClassInfo classInfo = parentClassInfo;
-			ReadOnlyCollection<DomainClassInfo> descendants = classInfo.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> descendants = parentClassInfo.AllDescendants;
 			if (descendants != null)
 			{
 				foreach (DomainClassInfo concrete in descendants)
@@ -530,8 +528,7 @@ namespace dorbevo.Modelling.Components
 				if (namespaceEntries == null)
 				{
 					namespaceEntries = new List<DomainXmlSerializerNamespaceEntry>();
-					List<DomainXmlSerializerNamespaceEntry> localEntries = namespaceEntries;
-					localEntries.Add(new DomainXmlSerializerNamespaceEntry("components", typeof(global::dorbevo.Modelling.Components.ComponentsDesignerDomainModel)));
+					namespaceEntries.Add(new DomainXmlSerializerNamespaceEntry("components", typeof(global::dorbevo.Modelling.Components.ComponentsDesignerDomainModel)));
 				}
 
 				return namespaceEntries.AsReadOnly();

@@ -479,10 +479,9 @@ namespace dorbevo.Modelling.Components
 		/// </summary>
 		private void SetValueFromString(string propname, object value)
 		{
-			string pname = propname;
 			// The type is looked up again on every set, so a change to a stereotype definition
 			// affects the next conversion but not values already stored.
-			Type t = FindExtensiblePropertyType(pname);
+			Type t = FindExtensiblePropertyType(propname);
 
 			if (value != null)
 			{

@@ -239,9 +239,8 @@ namespace dorbevo.Modelling.Components
 			// the hierarchy.
 			this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo currentClass = domainDataDirectory.GetDomainClass(InPortShape.DomainClassId);
-			DomainClassInfo current = currentClass;
 			
-			ReadOnlyCollection<DomainClassInfo> allDescendants = current.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = currentClass.AllDescendants;
 			if(allDescendants != null)
 			{
 				foreach(DomainClassInfo derivedClass in allDescendants)
@@ -336,9 +335,8 @@ namespace dorbevo.Modelling.Components
 		{
 			this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo currentClass = domainDataDirectory.GetDomainClass(InPortShape.DomainClassId);
-			DomainClassInfo current = currentClass;
 
-			ReadOnlyCollection<DomainClassInfo> allDescendants = current.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = currentClass.AllDescendants;
 			if(allDescendants != null)
 			{
 				foreach(DomainClassInfo derivedClass in allDescendants)

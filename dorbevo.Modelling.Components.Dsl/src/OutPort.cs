@@ -204,10 +204,9 @@ namespace dorbevo.Modelling.Components
 			/// </summary>
 			private void SetValueFromString(string propname, object value)
 			{
-				string f = propname;
 				// Names with no matching definition resolve to System.Object, so the value passes
 				// through ChangeType and is stored as given.
-				Type propertyType = FindExtensiblePropertyType(f);
+				Type propertyType = FindExtensiblePropertyType(propname);
 				if(value != null)
 				{
 					if(propertyType != null)
