@@ -47,10 +47,7 @@ namespace dorbevo.Modelling.StateDiagrams
             if (_IsExtensibleProperty)
             {
                 IExtensiblePropertiesObject e = (IExtensiblePropertiesObject)_BaseModelElement;
-                object v = component;
-                string p = _PropertyName;
-                object d = _DefaultValue;
-                return e.GetValue(v, p, d);
+                return e.GetValue(component, _PropertyName, _DefaultValue);
             }
             else
             {
@@ -74,8 +71,7 @@ namespace dorbevo.Modelling.StateDiagrams
         {
             if (_IsExtensibleProperty == true)
             {
-                object value = _DefaultValue;
-                SetValueOnModelElementWithTransaction(value);
+                SetValueOnModelElementWithTransaction(_DefaultValue);
             }
             else
             {

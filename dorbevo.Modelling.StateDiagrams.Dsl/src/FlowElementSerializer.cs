@@ -129,10 +129,9 @@ namespace dorbevo.Modelling.StateDiagrams
 				Microsoft.VisualStudio.Modeling.DomainXmlSerializerDirectory directory = serializationContext.Directory;
 				System.Guid targetDomainClassId = Flow.DomainClassId;
 				Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer linkedElementSerializer = directory.GetSerializer(targetDomainClassId);
-				Microsoft.VisualStudio.Modeling.DomainClassXmlSerializer relationshipSerializer = linkedElementSerializer;
 				// A null result means the element is not in the full link form, so it is retried
 				// below as a short reference to the target element.
-				Flow relLink = relationshipSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as Flow;
+				Flow relLink = linkedElementSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as Flow;
 				if ((relLink != null))
 				{
 					// The source role is set from the enclosing element before the link serializer
@@ -440,9 +439,7 @@ namespace dorbevo.Modelling.StateDiagrams
 				throw new System.ArgumentNullException("");
 			}
 
-			Microsoft.VisualStudio.Modeling.ModelElement modelElement = element;
-
-			if ((modelElement == null))
+			if ((element == null))
 			{
 				throw new System.ArgumentNullException("");
 			}

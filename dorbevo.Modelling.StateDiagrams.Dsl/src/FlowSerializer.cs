@@ -519,8 +519,7 @@ namespace dorbevo.Modelling.StateDiagrams
             this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture); ;
 
             DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(Flow.DomainClassId);
-            DomainClassInfo currentClass = domainClass;
-            ReadOnlyCollection<DomainClassInfo> allDescendants = currentClass.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 
             if (allDescendants != null)
             {
@@ -584,8 +583,7 @@ namespace dorbevo.Modelling.StateDiagrams
             this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture); ;
 
             DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(Flow.DomainClassId);
-            DomainClassInfo currentClass = domainClass;
-            ReadOnlyCollection<DomainClassInfo> allDescendants = currentClass.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 
             if (allDescendants != null)
             {

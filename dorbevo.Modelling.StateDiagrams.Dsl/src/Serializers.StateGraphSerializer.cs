@@ -378,8 +378,7 @@ namespace dorbevo.Modelling.StateDiagrams
 		{
 			this.derivedClasses = new System.Collections.Generic.Dictionary<string, Microsoft.VisualStudio.Modeling.DomainClassInfo>(System.StringComparer.CurrentCulture);
 			Microsoft.VisualStudio.Modeling.DomainClassInfo instanceDomainClassInfo = domainDataDirectory.GetDomainClass(dorbevo.Modelling.StateDiagrams.StateGraph.DomainClassId);
-			Microsoft.VisualStudio.Modeling.DomainClassInfo baseDomainClassInfo = instanceDomainClassInfo;
-			System.Collections.ObjectModel.ReadOnlyCollection<Microsoft.VisualStudio.Modeling.DomainClassInfo> derivedDomainClassInfos = baseDomainClassInfo.AllDescendants;
+			System.Collections.ObjectModel.ReadOnlyCollection<Microsoft.VisualStudio.Modeling.DomainClassInfo> derivedDomainClassInfos = instanceDomainClassInfo.AllDescendants;
 			if ((derivedDomainClassInfos != null))
 			{
 				foreach (Microsoft.VisualStudio.Modeling.DomainClassInfo derivedDomainClassInfo in derivedDomainClassInfos)
@@ -436,8 +435,7 @@ namespace dorbevo.Modelling.StateDiagrams
 		{
 			this.derivedClassMonikers = new System.Collections.Generic.Dictionary<string, Microsoft.VisualStudio.Modeling.DomainClassInfo>(System.StringComparer.CurrentCulture);
 			Microsoft.VisualStudio.Modeling.DomainClassInfo instanceDomainClassInfo = domainDataDirectory.GetDomainClass(dorbevo.Modelling.StateDiagrams.StateGraph.DomainClassId);
-			Microsoft.VisualStudio.Modeling.DomainClassInfo baseDomainClassInfo = instanceDomainClassInfo;
-			System.Collections.ObjectModel.ReadOnlyCollection<Microsoft.VisualStudio.Modeling.DomainClassInfo> derivedDomainClassInfos = baseDomainClassInfo.AllDescendants;
+			System.Collections.ObjectModel.ReadOnlyCollection<Microsoft.VisualStudio.Modeling.DomainClassInfo> derivedDomainClassInfos = instanceDomainClassInfo.AllDescendants;
 			if ((derivedDomainClassInfos != null))
 			{
 				foreach (Microsoft.VisualStudio.Modeling.DomainClassInfo derivedDomainClassInfo in derivedDomainClassInfos)

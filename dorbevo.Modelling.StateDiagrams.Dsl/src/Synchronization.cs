@@ -144,8 +144,7 @@ namespace dorbevo.Modelling.StateDiagrams
 		/// </summary>
 		private void SetValueFromString(string propname, object value)
 		{
-			string name = propname;
-			Type t = FindExtensiblePropertyType(name);
+			Type t = FindExtensiblePropertyType(propname);
 			if(value == null) _extensibleProperties[propname] = null;
 			else if(t != null) _extensibleProperties[propname] = ExtensibleProperty.ConvertValue(value, t);
 		}

@@ -112,17 +112,16 @@ namespace dorbevo.Modelling.StateDiagrams.DslPackage {
 			
 			// The same package instance is passed as the owner of the toolbox helper, editor
 			// factory and command set.
-			StateDiagramsPackageBase parent = this; 
-			this.toolboxHelper = new StateDiagramsToolboxHelper(parent);
+			this.toolboxHelper = new StateDiagramsToolboxHelper(this);
 
 			// Registering the factory lets the shell open ".tastate" files with this designer,
 			// matching the editor extension attribute.
-			StateDiagramsEditorFactory editorFactory = new StateDiagramsEditorFactory(parent);
+			StateDiagramsEditorFactory editorFactory = new StateDiagramsEditorFactory(this);
 			base.RegisterEditorFactory(editorFactory);
 
 			// The command set is only referenced here, so it lives on through whatever its
 			// Initialize registers with the shell.
-			StateDiagramsCommandSet commandSet = new StateDiagramsCommandSet(parent);
+			StateDiagramsCommandSet commandSet = new StateDiagramsCommandSet(this);
 			commandSet.Initialize();
 
 			// Add the state diagrams explorer
