@@ -74,10 +74,9 @@ namespace dorbevo.Modelling.UseCases
 		private void WriteExtensiblePropertyValues(SerializationContext serializationContext, ModelElement element, XmlWriter writer, RootElementSettings rootElementSettings)
 		{
 			XmlSerializer serializer = customExtensiblePropertySerializer;
-			XmlWriter xmlWriter = writer;
 			IExtensiblePropertiesObject propobj = element as IExtensiblePropertiesObject;
 			List<ExtensiblePropertyInstance> values = propobj.GetExtensiblePropertyInstanceValues();
-			serializer.Serialize(xmlWriter, values);
+			serializer.Serialize(writer, values);
 		}
 
 		/// <summary>
@@ -102,9 +101,8 @@ namespace dorbevo.Modelling.UseCases
 			{
 
 				XmlSerializer serializer = customExtensiblePropertySerializer;
-				XmlReader xmlReader = reader;
 
-				extensibleProperties = serializer.Deserialize(xmlReader) as List<ExtensiblePropertyInstance>;
+				extensibleProperties = serializer.Deserialize(reader) as List<ExtensiblePropertyInstance>;
 				// Deserialize stops past the list; MoveToContent skips whitespace, so the extension
 				// elements and the target role player are read from the next sibling. If
 				// Deserialize throws, this step is not reached.

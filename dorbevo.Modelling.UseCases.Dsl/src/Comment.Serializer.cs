@@ -25,13 +25,12 @@ namespace dorbevo.Modelling.UseCases
 		private void WriteExtensiblePropertyValues(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, Microsoft.VisualStudio.Modeling.ModelElement element, System.Xml.XmlWriter writer, Microsoft.VisualStudio.Modeling.RootElementSettings rootElementSettings)
 		{
 			System.Xml.Serialization.XmlSerializer extensiblePropertySerializer = this.customExtensiblePropertySerializer;
-			System.Xml.XmlWriter xmlWriterInstance = writer;
 			global::dorbevo.Modelling.UseCases.IExtensiblePropertiesObject extensiblePropertiesObjectInstance = element as global::dorbevo.Modelling.UseCases.IExtensiblePropertiesObject;
 			// The list comes from the element and is passed unchanged to the serializer. If the
 			// element does not implement IExtensiblePropertiesObject, this line throws a
 			// NullReferenceException.
 			System.Collections.Generic.List<ExtensiblePropertyInstance> extensiblePropertyInstanceValuesClone = extensiblePropertiesObjectInstance.GetExtensiblePropertyInstanceValues();
-			extensiblePropertySerializer.Serialize(xmlWriterInstance, extensiblePropertyInstanceValuesClone);
+			extensiblePropertySerializer.Serialize(writer, extensiblePropertyInstanceValuesClone);
 		}
 
 		private void ReadExtensiblePropertyValues(Microsoft.VisualStudio.Modeling.SerializationContext serializationContext, Microsoft.VisualStudio.Modeling.ModelElement element, System.Xml.XmlReader reader)

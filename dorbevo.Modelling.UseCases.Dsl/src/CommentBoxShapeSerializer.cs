@@ -209,8 +209,7 @@ namespace dorbevo.Modelling.UseCases
         {
             this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(global::dorbevo.Modelling.UseCases.CommentBoxShape.DomainClassId);
-            DomainClassInfo info = domainClass;
-            var allDescendants = info.AllDescendants;
+            var allDescendants = domainClass.AllDescendants;
             if (allDescendants != null)
             {
                 foreach (DomainClassInfo descendant in allDescendants)
@@ -303,8 +302,7 @@ namespace dorbevo.Modelling.UseCases
         {
             this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(global::dorbevo.Modelling.UseCases.CommentBoxShape.DomainClassId);
-            DomainClassInfo info = domainClass;
-            var allDescendants = info.AllDescendants;
+            var allDescendants = domainClass.AllDescendants;
             if (allDescendants != null)
             {
                 DomainClassInfo allDescendantsXtScript0;

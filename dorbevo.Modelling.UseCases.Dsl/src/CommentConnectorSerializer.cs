@@ -176,8 +176,7 @@ namespace dorbevo.Modelling.UseCases
 		{
 			this.derivedClasses = new Dictionary<string, DomainClassInfo>(System.StringComparer.CurrentCulture);
 			DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(CommentConnector.DomainClassId);
-			DomainClassInfo baseDomainClass = domainClass;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = baseDomainClass.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 			if ((allDescendants != null))
 			{
 				foreach (DomainClassInfo derivedDomainClass in allDescendants)
@@ -223,8 +222,7 @@ namespace dorbevo.Modelling.UseCases
 		{
 			this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(System.StringComparer.CurrentCulture);
 			DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(CommentConnector.DomainClassId);
-			DomainClassInfo baseDomainClass = domainClass;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = baseDomainClass.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 			if ((allDescendants != null))
 			{
 				foreach (DomainClassInfo derivedDomainClass in allDescendants)

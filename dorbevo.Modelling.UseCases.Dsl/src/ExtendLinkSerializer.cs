@@ -312,12 +312,11 @@ namespace dorbevo.Modelling.UseCases
 		public override void WriteMoniker(SerializationContext serializationContext, ModelElement element, System.Xml.XmlWriter writer, ModelElement sourceRolePlayer, DomainRelationshipXmlSerializer relSerializer)
 		{
 			// Should never get here because ExtendLink elements are never monikerized.
-			SerializationContext context = serializationContext;
 			// This is a fixed identifier for the error location that is passed through
 			// unlocalized. Links of this kind are reported as an error instead of being written by
 			// reference.
 			string location = "dorbevo.Modelling.UseCases.ExtendLink|UseCasesSerializers|WriteMoniker";
-			UseCasesSerializationBehaviorSerializationMessages.CannotMonikerizeElement(context, location /*not localizable*/);
+			UseCasesSerializationBehaviorSerializationMessages.CannotMonikerizeElement(serializationContext, location /*not localizable*/);
 		}
 
 		/// <summary>

@@ -115,12 +115,11 @@ namespace dorbevo.Modelling.UseCases
 		/// <returns></returns>
 		private object FindExtensiblePropertyDefaultValue(string name)
 		{
-			ModelElement m = this;
 			// The first stereotype for this exact type that defines the name wins; later
 			// stereotypes with the same name are not consulted.
 			foreach (StereoType type in this.Store.ElementDirectory.FindElements<UseCaseModel>()[0].DefinedStereoTypes)
 			{
-				if (m.GetType() == type.BaseModelElementType)
+				if (this.GetType() == type.BaseModelElementType)
 				{
 					foreach (var extprop in type.DefinedProperties)
 					{
@@ -176,12 +175,11 @@ namespace dorbevo.Modelling.UseCases
 		/// <returns></returns>
 		private System.Type FindExtensiblePropertyType(string name)
 		{
-			ModelElement m = this;
 			// Same search order as FindExtensiblePropertyDefaultValue, so the type and default of
 			// a name always come from the same stereotype.
 			foreach (StereoType type in this.Store.ElementDirectory.FindElements<UseCaseModel>()[0].DefinedStereoTypes)
 			{
-				if (m.GetType() == type.BaseModelElementType)
+				if (this.GetType() == type.BaseModelElementType)
 				{
 					foreach (var extprop in type.DefinedProperties)
 					{

@@ -232,8 +232,7 @@ namespace dorbevo.Modelling.UseCases
 			this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			Guid classId = GeneralizationLink.DomainClassId;
 			DomainClassInfo classInfo = domainDataDirectory.GetDomainClass(classId);
-			DomainClassInfo derivedClass = classInfo;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = derivedClass.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = classInfo.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo descendant in allDescendants)
@@ -292,8 +291,7 @@ namespace dorbevo.Modelling.UseCases
 			this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			Guid classId = GeneralizationLink.DomainClassId;
 			DomainClassInfo classInfo = domainDataDirectory.GetDomainClass(classId);
-			DomainClassInfo derivedClass = classInfo;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = derivedClass.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = classInfo.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo descendant in allDescendants)

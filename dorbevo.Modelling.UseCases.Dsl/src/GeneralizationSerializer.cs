@@ -22,12 +22,11 @@ namespace dorbevo.Modelling.UseCases
 			#region UseCasesSerializationBehaviorWrite_ExtensiblePropertyValues
 
 			XmlSerializer serializer = customExtensiblePropertySerializer;
-			XmlWriter serializationWriter = writer;
 			
 			// The cast uses "as", so an element not implementing IExtensiblePropertiesObject gives
 			// null and the call throws NullReferenceException.
 			var values = (element as IExtensiblePropertiesObject).GetExtensiblePropertyInstanceValues();
-			serializer.Serialize(serializationWriter, values);
+			serializer.Serialize(writer, values);
 		
 			#endregion
 		}
@@ -283,8 +282,7 @@ namespace dorbevo.Modelling.UseCases
 		{
 			derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo rootClass = domainDataDirectory.GetDomainClass(Generalization.DomainClassId);
-			DomainClassInfo domainClass = rootClass;
-			ICollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
+			ICollection<DomainClassInfo> allDescendants = rootClass.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo derivedClassInfo in allDescendants)
@@ -360,8 +358,7 @@ namespace dorbevo.Modelling.UseCases
 		{
 			derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo rootClass = domainDataDirectory.GetDomainClass(Generalization.DomainClassId);
-			DomainClassInfo domainClass = rootClass;
-			ICollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
+			ICollection<DomainClassInfo> allDescendants = rootClass.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo derivedClassInfo in allDescendants)

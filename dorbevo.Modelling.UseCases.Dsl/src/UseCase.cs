@@ -177,8 +177,7 @@ namespace dorbevo.Modelling.UseCases
         {
             // The type lookup always returns a type (Object as the fallback), so the null check
             // below never skips a non-null value.
-            System.Type proptype = FindExtensiblePropertyType(propname);
-            var type = proptype;
+            System.Type type = FindExtensiblePropertyType(propname);
             if (value != null)
             {
                 if (type != null)

@@ -290,8 +290,7 @@ namespace dorbevo.Modelling.UseCases
             // process runs under.
             this.derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(UseCaseElement.DomainClassId);
-            DomainClassInfo domainClassInfo = domainClass;
-            System.Collections.ObjectModel.ReadOnlyCollection<DomainClassInfo> allDescendants = domainClassInfo.AllDescendants;
+            System.Collections.ObjectModel.ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
             if (allDescendants != null)
             {
                 foreach (DomainClassInfo descendant in allDescendants)
@@ -373,8 +372,7 @@ namespace dorbevo.Modelling.UseCases
         protected override Moniker CreateMonikerInstance(SerializationContext serializationContext, XmlReader reader, ModelElement sourceRolePlayer, Guid relDomainClassId, Partition partition)
         {
             UseCasesSerializationHelper helper = UseCasesSerializationHelper.Instance;
-            string attribute = helper.ReadAttribute(serializationContext, sourceRolePlayer, reader, this.MonikerAttributeName);
-            string monikerString = attribute;
+            string monikerString = helper.ReadAttribute(serializationContext, sourceRolePlayer, reader, this.MonikerAttributeName);
             // An empty attribute counts the same as a missing one. It is reported, and null makes
             // the caller skip the element.
             if (string.IsNullOrEmpty(monikerString))
@@ -404,8 +402,7 @@ namespace dorbevo.Modelling.UseCases
         {
             this.derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(UseCaseElement.DomainClassId);
-            DomainClassInfo domainClassInfo = domainClass;
-            System.Collections.ObjectModel.ReadOnlyCollection<DomainClassInfo> allDescendants = domainClassInfo.AllDescendants;
+            System.Collections.ObjectModel.ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
             if (allDescendants != null)
             {
                 foreach (DomainClassInfo descendant in allDescendants)

@@ -387,8 +387,7 @@ namespace dorbevo.Modelling.UseCases
         {
             derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo baseDomainClass = domainDataDirectory.GetDomainClass(UseCaseModel.DomainClassId);
-            DomainClassInfo info = baseDomainClass;
-            ReadOnlyCollection<DomainClassInfo> derivedClassCollection = info.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> derivedClassCollection = baseDomainClass.AllDescendants;
             if (derivedClassCollection != null)
             {
                 foreach (DomainClassInfo derivedClass in derivedClassCollection)
@@ -453,8 +452,7 @@ namespace dorbevo.Modelling.UseCases
             derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo baseClass = domainDataDirectory.GetDomainClass(UseCaseModel.DomainClassId);
 
-            DomainClassInfo info = baseClass;
-            ReadOnlyCollection<DomainClassInfo> derivedClassCollection = info.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> derivedClassCollection = baseClass.AllDescendants;
             if (derivedClassCollection != null)
             {
                 foreach (DomainClassInfo derivedClass in derivedClassCollection)

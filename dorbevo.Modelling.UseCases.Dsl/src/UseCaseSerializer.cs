@@ -381,8 +381,7 @@ namespace dorbevo.Modelling.UseCases
 			// if two derived classes share a tag name.
 			derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo thisClassInfo = domainDataDirectory.GetDomainClass(UseCase.DomainClassId);
-			DomainClassInfo baseDomainClassInfo = thisClassInfo;
-			var deriveds = baseDomainClassInfo.AllDescendants;
+			var deriveds = thisClassInfo.AllDescendants;
 			if (deriveds != null)
 			{
 				foreach (DomainClassInfo classInfo in deriveds)
@@ -441,8 +440,7 @@ namespace dorbevo.Modelling.UseCases
 			// included here because a moniker only refers to an element and never creates one.
 			derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
 			DomainClassInfo thisClassInfo = domainDataDirectory.GetDomainClass(UseCase.DomainClassId);
-			DomainClassInfo baseDomainClassInfo = thisClassInfo;
-			var deriveds = baseDomainClassInfo.AllDescendants;
+			var deriveds = thisClassInfo.AllDescendants;
 			if (deriveds != null)
 			{
 				foreach (DomainClassInfo classInfo in deriveds)

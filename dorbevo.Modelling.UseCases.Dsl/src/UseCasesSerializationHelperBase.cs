@@ -41,8 +41,7 @@ namespace dorbevo.Modelling.UseCases
             {
                 throw new ArgumentNullException("store");
             }
-            UseCasesSerializationHelperBase serializationHelper = this;
-            DomainXmlSerializerDirectory registrar = serializationHelper.GetDirectory(store);
+            DomainXmlSerializerDirectory registrar = this.GetDirectory(store);
 
 			// Add the moniker resolver for the model.
             IMonikerResolver monikerResolver = store.FindMonikerResolver(UseCasesDomainModel.DomainModelId);
