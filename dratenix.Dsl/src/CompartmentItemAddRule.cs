@@ -36,39 +36,36 @@ namespace dratenix.Dsl
 		/// </summary>
 		internal static void ElementAdded(ElementAddedEventArgs e, bool repaintOnly)
 		{
-			ElementAddedEventArgs eventArgs = e;
-
-			if (eventArgs == null)
+			if (e == null)
 			{
 				throw new System.ArgumentNullException("assertValue");
 			}
 
-			ModelElement element = eventArgs.ModelElement;
+			ModelElement element = e.ModelElement;
 			if (!element.IsDeleted)
 			{
-				element = eventArgs.ModelElement;
 				// Each link type is handled twice, once per shape type, because the same owner may
 				// be shown as either kind of shape and the type filter below picks which ones are
 				// touched.
 				if (element is PersistentObjectBaseHasProperties)
 				{
-					PersistentObjectBaseHasProperties moniker = (PersistentObjectBaseHasProperties)eventArgs.ModelElement;
+					PersistentObjectBaseHasProperties moniker = (PersistentObjectBaseHasProperties)e.ModelElement;
 					ICollection persistentObjectBaseHasProperties = GetPersistentObjectForPersistentObjectShapePropertiesCompartmentFromLastLink(moniker);
 					UpdateCompartments(persistentObjectBaseHasProperties, typeof(PersistentObjectShape), "Properties", repaintOnly);
 				}
-				if (eventArgs.ModelElement is PersistentObjectBaseHasMethods)
+				if (e.ModelElement is PersistentObjectBaseHasMethods)
 				{
 					PersistentObjectBaseHasMethods moniker = (PersistentObjectBaseHasMethods)(e.ModelElement);
 					ICollection persistentObjectBaseHasMethods = GetPersistentObjectForPersistentObjectShapeMethodsCompartmentFromLastLink(moniker);
 					UpdateCompartments(persistentObjectBaseHasMethods, typeof(PersistentObjectShape), "Methods", repaintOnly);
 				}
-				if (eventArgs.ModelElement is PersistentObjectBaseHasProperties)
+				if (e.ModelElement is PersistentObjectBaseHasProperties)
 				{
-					PersistentObjectBaseHasProperties moniker = (PersistentObjectBaseHasProperties)eventArgs.ModelElement;
+					PersistentObjectBaseHasProperties moniker = (PersistentObjectBaseHasProperties)e.ModelElement;
 					ICollection persistentRootObjectBaseHasProperties = GetPersistentRootObjectForPersistentRootObjectShapePropertiesCompartmentFromLastLink(moniker);
 					UpdateCompartments(persistentRootObjectBaseHasProperties, typeof(PersistentRootObjectShape), "Properties", repaintOnly);
 				}
-				if (eventArgs.ModelElement is PersistentObjectBaseHasMethods)
+				if (e.ModelElement is PersistentObjectBaseHasMethods)
 				{
 					PersistentObjectBaseHasMethods moniker = (PersistentObjectBaseHasMethods)(e.ModelElement);
 					ICollection persistentRootObjectBaseHasMethods = GetPersistentRootObjectForPersistentRootObjectShapeMethodsCompartmentFromLastLink(moniker);
@@ -83,8 +80,7 @@ namespace dratenix.Dsl
 		/// </summary>
 		internal static ICollection GetPersistentObjectForPersistentObjectShapePropertiesCompartmentFromLastLink(PersistentObjectBaseHasProperties root)
 		{
-			PersistentObjectBaseHasProperties dependentElement = root;
-			PersistentObjectBase referencedElement = dependentElement.PersistentObjectBase;
+			PersistentObjectBase referencedElement = root.PersistentObjectBase;
 			if (referencedElement == null)
 			{
 				return new ModelElement[] { };
@@ -99,8 +95,7 @@ namespace dratenix.Dsl
 		/// </summary>
 		internal static ICollection GetPersistentObjectForPersistentObjectShapePropertiesCompartment(Property root)
 		{
-			Property dependentElement = root;
-			PersistentObjectBase referencedElement = dependentElement.PersistentObjectBase;
+			PersistentObjectBase referencedElement = root.PersistentObjectBase;
 			if (referencedElement == null)
 			{
 				return new ModelElement[] { };
@@ -111,8 +106,7 @@ namespace dratenix.Dsl
 		}
 		internal static ICollection GetPersistentObjectForPersistentObjectShapeMethodsCompartmentFromLastLink(PersistentObjectBaseHasMethods root)
 		{
-			PersistentObjectBaseHasMethods dependentElement = root;
-			PersistentObjectBase referencedElement = dependentElement.PersistentObjectBase;
+			PersistentObjectBase referencedElement = root.PersistentObjectBase;
 			if (referencedElement == null)
 			{
 				return new ModelElement[] { };
@@ -123,8 +117,7 @@ namespace dratenix.Dsl
 		}
 		internal static ICollection GetPersistentObjectForPersistentObjectShapeMethodsCompartment(Method root)
 		{
-			Method dependentElement = root;
-			PersistentObjectBase referencedElement = dependentElement.PersistentObjectBase;
+			PersistentObjectBase referencedElement = root.PersistentObjectBase;
 			if (referencedElement == null)
 			{
 				return new ModelElement[] { };
@@ -135,8 +128,7 @@ namespace dratenix.Dsl
 		}
 		internal static ICollection GetPersistentRootObjectForPersistentRootObjectShapePropertiesCompartmentFromLastLink(PersistentObjectBaseHasProperties root)
 		{
-			PersistentObjectBaseHasProperties dependentElement = root;
-			PersistentObjectBase referencedElement = dependentElement.PersistentObjectBase;
+			PersistentObjectBase referencedElement = root.PersistentObjectBase;
 			if (referencedElement == null)
 			{
 				return new ModelElement[] { };
@@ -147,8 +139,7 @@ namespace dratenix.Dsl
 		}
 		internal static ICollection GetPersistentRootObjectForPersistentRootObjectShapePropertiesCompartment(Property root)
 		{
-			Property dependentElement = root;
-			PersistentObjectBase referencedElement = dependentElement.PersistentObjectBase;
+			PersistentObjectBase referencedElement = root.PersistentObjectBase;
 			if (referencedElement == null)
 			{
 				return new ModelElement[] { };
@@ -159,8 +150,7 @@ namespace dratenix.Dsl
 		}
 		internal static ICollection GetPersistentRootObjectForPersistentRootObjectShapeMethodsCompartmentFromLastLink(PersistentObjectBaseHasMethods root)
 		{
-			PersistentObjectBaseHasMethods dependentElement = root;
-			PersistentObjectBase referencedElement = dependentElement.PersistentObjectBase;
+			PersistentObjectBase referencedElement = root.PersistentObjectBase;
 			if (referencedElement == null)
 			{
 				return new ModelElement[] { };
@@ -171,8 +161,7 @@ namespace dratenix.Dsl
 		}
 		internal static ICollection GetPersistentRootObjectForPersistentRootObjectShapeMethodsCompartment(Method root)
 		{
-			Method dependentElement = root;
-			PersistentObjectBase referencedElement = dependentElement.PersistentObjectBase;
+			PersistentObjectBase referencedElement = root.PersistentObjectBase;
 			if (referencedElement == null)
 			{
 				return new ModelElement[] { };

@@ -26,14 +26,12 @@ namespace dratenix.Dsl
 		{
 			// The rule engine passes the arguments, so a null here is a caller error; the thrown
 			// parameter name does not match the method's own parameter.
-			ElementAddedEventArgs eventArgs = e;
-
-			if (eventArgs == null)
+			if (e == null)
 			{
 				throw new System.ArgumentNullException("assertValue");
 			}
 
-			ModelElement childElement = eventArgs.ModelElement;
+			ModelElement childElement = e.ModelElement;
 
 			// An element added and then deleted in the same transaction is still reported at
 			// top-level commit; it must get no shape.

@@ -80,48 +80,43 @@ namespace dratenix.Dsl
 		/// </summary>
 		private void CompartmentItemAdded(object sender, ElementAddedEventArgs e)
 		{
-			ElementAddedEventArgs args = e;
-			ModelElement element = args.ModelElement;
+			ModelElement element = e.ModelElement;
 			Store store = element.Store;
 			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
 
-			CompartmentItemAddRule.ElementAdded(args, isUndoingOrRedoing);
+			CompartmentItemAddRule.ElementAdded(e, isUndoingOrRedoing);
 		}
 		private void CompartmentItemDeleted(object sender, ElementDeletedEventArgs e)
 		{
-			ElementDeletedEventArgs args = e;
-			ModelElement element = args.ModelElement;
+			ModelElement element = e.ModelElement;
 			Store store = element.Store;
 			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
 
-			CompartmentItemDeleteRule.ElementDeleted(args, isUndoingOrRedoing);
+			CompartmentItemDeleteRule.ElementDeleted(e, isUndoingOrRedoing);
 		}
 		private void CompartmentItemPropertyChanged(object sender, ElementPropertyChangedEventArgs e)
 		{
-			ElementPropertyChangedEventArgs args = e;
-			ModelElement element = args.ModelElement;
+			ModelElement element = e.ModelElement;
 			Store store = element.Store;
 			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
 
-			CompartmentItemChangeRule.ElementPropertyChanged(args, isUndoingOrRedoing);
+			CompartmentItemChangeRule.ElementPropertyChanged(e, isUndoingOrRedoing);
 		}
 		private void CompartmentItemRolePlayerChanged(object sender, RolePlayerChangedEventArgs e)
 		{
-			RolePlayerChangedEventArgs args = e;
-			ModelElement link = args.ElementLink;
+			ModelElement link = e.ElementLink;
 			Store store = link.Store;
 			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
 
-			CompartmentItemRolePlayerChangeRule.RolePlayerChanged(args, isUndoingOrRedoing);
+			CompartmentItemRolePlayerChangeRule.RolePlayerChanged(e, isUndoingOrRedoing);
 		}
 		private void CompartmentItemRolePlayerOrderChanged(object sender, RolePlayerOrderChangedEventArgs e)
 		{
-			RolePlayerOrderChangedEventArgs args = e;
-			ModelElement link = args.Link;
+			ModelElement link = e.Link;
 			Store store = link.Store;
 			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
 
-			CompartmentItemRolePlayerPositionChangeRule.RolePlayerPositionChanged(args, isUndoingOrRedoing);
+			CompartmentItemRolePlayerPositionChangeRule.RolePlayerPositionChanged(e, isUndoingOrRedoing);
 		}
 		
 		/// <summary>
