@@ -82,41 +82,41 @@ namespace dratenix.Dsl
 		{
 			ModelElement element = e.ModelElement;
 			Store store = element.Store;
-			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
+			bool repaintOnly = !store.InUndoRedoOrRollback;
 
-			CompartmentItemAddRule.ElementAdded(e, isUndoingOrRedoing);
+			CompartmentItemAddRule.ElementAdded(e, repaintOnly);
 		}
 		private void CompartmentItemDeleted(object sender, ElementDeletedEventArgs e)
 		{
 			ModelElement element = e.ModelElement;
 			Store store = element.Store;
-			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
+			bool repaintOnly = !store.InUndoRedoOrRollback;
 
-			CompartmentItemDeleteRule.ElementDeleted(e, isUndoingOrRedoing);
+			CompartmentItemDeleteRule.ElementDeleted(e, repaintOnly);
 		}
 		private void CompartmentItemPropertyChanged(object sender, ElementPropertyChangedEventArgs e)
 		{
 			ModelElement element = e.ModelElement;
 			Store store = element.Store;
-			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
+			bool repaintOnly = !store.InUndoRedoOrRollback;
 
-			CompartmentItemChangeRule.ElementPropertyChanged(e, isUndoingOrRedoing);
+			CompartmentItemChangeRule.ElementPropertyChanged(e, repaintOnly);
 		}
 		private void CompartmentItemRolePlayerChanged(object sender, RolePlayerChangedEventArgs e)
 		{
 			ModelElement link = e.ElementLink;
 			Store store = link.Store;
-			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
+			bool repaintOnly = !store.InUndoRedoOrRollback;
 
-			CompartmentItemRolePlayerChangeRule.RolePlayerChanged(e, isUndoingOrRedoing);
+			CompartmentItemRolePlayerChangeRule.RolePlayerChanged(e, repaintOnly);
 		}
 		private void CompartmentItemRolePlayerOrderChanged(object sender, RolePlayerOrderChangedEventArgs e)
 		{
 			ModelElement link = e.Link;
 			Store store = link.Store;
-			bool isUndoingOrRedoing = !store.InUndoRedoOrRollback;
+			bool repaintOnly = !store.InUndoRedoOrRollback;
 
-			CompartmentItemRolePlayerPositionChangeRule.RolePlayerPositionChanged(e, isUndoingOrRedoing);
+			CompartmentItemRolePlayerPositionChangeRule.RolePlayerPositionChanged(e, repaintOnly);
 		}
 		
 		/// <summary>
