@@ -300,12 +300,12 @@ namespace dratenix.Dsl
 			[global::System.Diagnostics.DebuggerStepThrough]
 			get
 			{
-				return global::Microsoft.VisualStudio.Modeling.DomainRoleInfo.GetLinkedElement((PersistentObjectModel)this, global::dratenix.Dsl.PersistentObjectModelHasPersistentRootObject.PersistentObjectModelDomainRoleId) as global::dratenix.Dsl.PersistentRootObject;
+				return global::Microsoft.VisualStudio.Modeling.DomainRoleInfo.GetLinkedElement(this, global::dratenix.Dsl.PersistentObjectModelHasPersistentRootObject.PersistentObjectModelDomainRoleId) as global::dratenix.Dsl.PersistentRootObject;
 			}
 			[global::System.Diagnostics.DebuggerStepThrough]
 			set
 			{
-				global::Microsoft.VisualStudio.Modeling.DomainRoleInfo.SetLinkedElement((PersistentObjectModel)this, global::dratenix.Dsl.PersistentObjectModelHasPersistentRootObject.PersistentObjectModelDomainRoleId, (global::Microsoft.VisualStudio.Modeling.ModelElement)value);
+				global::Microsoft.VisualStudio.Modeling.DomainRoleInfo.SetLinkedElement(this, global::dratenix.Dsl.PersistentObjectModelHasPersistentRootObject.PersistentObjectModelDomainRoleId, value);
 			}
 		}
 
