@@ -182,13 +182,13 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// Decorators are per type, but host configuration runs for every instance so that each
 			// connector hosts its own decorators.
 			base.OnInitialize();
-			foreach (global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator in ((global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeElement)this).Decorators)
+			foreach (global::Microsoft.VisualStudio.Modeling.Diagrams.Decorator decorator in this.Decorators)
 			{
 				if (decorator.RequiresHost)
 				{
 					// Only decorators that ask for a host are bound; the others are drawn without
 					// being attached to this shape.
-					decorator.ConfigureHostShape((global::Microsoft.VisualStudio.Modeling.Diagrams.ShapeElement)this);
+					decorator.ConfigureHostShape(this);
 				}
 			}
 		}
