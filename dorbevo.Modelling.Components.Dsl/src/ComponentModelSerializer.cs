@@ -401,18 +401,18 @@ namespace dorbevo.Modelling.Components
 			ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 			if (allDescendants != null)
 			{
-				foreach (DomainClassInfo info2 in allDescendants)
+				foreach (DomainClassInfo descendantClass in allDescendants)
 				{
-					Type type = info2.ImplementationClass;
+					Type type = descendantClass.ImplementationClass;
 					if (!type.IsAbstract)
 					{
-						DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(info2.Id);
+						DomainClassXmlSerializer serializer = serializationContext.Directory.GetSerializer(descendantClass.Id);
 						if (serializer != null)
 						{
 							string s = serializer.XmlTagName;
 							if (!String.IsNullOrEmpty(s))
 							{
-								derivedClasses.Add(s, info2);
+								derivedClasses.Add(s, descendantClass);
 							}
 						}
 					}

@@ -637,12 +637,12 @@ namespace dorbevo.Modelling.Components
 		
 		private static void WriteChildElements(SerializationContext serializationContext, Component element, XmlWriter writer)
 		{
-			ReadOnlyCollection<ComponentHasPorts> list0 = ComponentHasPorts.GetLinksToPorts(element);
-			if (!serializationContext.Result.Failed && list0.Count > 0)
+			ReadOnlyCollection<ComponentHasPorts> portLinks = ComponentHasPorts.GetLinksToPorts(element);
+			if (!serializationContext.Result.Failed && portLinks.Count > 0)
 			{
 				writer.WriteStartElement("Ports");
 				System.Type knownType = typeof(ComponentHasPorts);
-				foreach (ComponentHasPorts relInst in list0)
+				foreach (ComponentHasPorts relInst in portLinks)
 				{
 					if (serializationContext.Result.Failed)
 					{
@@ -665,11 +665,11 @@ namespace dorbevo.Modelling.Components
 				}
 				writer.WriteEndElement();
 			}
-			ReadOnlyCollection<Generalization> list1 = Generalization.GetLinksToSubclasses(element);
-			if (!serializationContext.Result.Failed && list1.Count > 0)
+			ReadOnlyCollection<Generalization> generalizationLinks = Generalization.GetLinksToSubclasses(element);
+			if (!serializationContext.Result.Failed && generalizationLinks.Count > 0)
 			{
 				writer.WriteStartElement("Superclass");
-				foreach (Generalization relInst in list1)
+				foreach (Generalization relInst in generalizationLinks)
 				{
 					if (serializationContext.Result.Failed)
 					{
@@ -682,13 +682,13 @@ namespace dorbevo.Modelling.Components
 				}
 				writer.WriteEndElement();
 			}
-			ReadOnlyCollection<ComponentReferencesChildren> list2 = ComponentReferencesChildren.GetLinksToChildren(element);
-			if (!serializationContext.Result.Failed && list2.Count > 0)
+			ReadOnlyCollection<ComponentReferencesChildren> childLinks = ComponentReferencesChildren.GetLinksToChildren(element);
+			if (!serializationContext.Result.Failed && childLinks.Count > 0)
 			{
 				DomainRelationshipXmlSerializer knownRelationshipSerializer = serializationContext.Directory.GetSerializer(ComponentReferencesChildren.DomainClassId) as DomainRelationshipXmlSerializer;
 				writer.WriteStartElement("Components");
 				System.Type knownType = typeof(ComponentReferencesChildren);
-				foreach (ComponentReferencesChildren relInst in list2)
+				foreach (ComponentReferencesChildren relInst in childLinks)
 				{
 					if (serializationContext.Result.Failed)
 					{
