@@ -250,8 +250,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 
 			Guid domainClassId = ActivityDiagram.DomainClassId;
 			DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(domainClassId);
-			DomainClassInfo baseClass = domainClass;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = baseClass.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo derivedClass in allDescendants)
@@ -308,8 +307,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 
 			Guid domainClassId = ActivityDiagram.DomainClassId;
 			DomainClassInfo domainClass = domainDataDirectory.GetDomainClass(domainClassId);
-			DomainClassInfo baseClass = domainClass;
-			ReadOnlyCollection<DomainClassInfo> allDescendants = baseClass.AllDescendants;
+			ReadOnlyCollection<DomainClassInfo> allDescendants = domainClass.AllDescendants;
 			if (allDescendants != null)
 			{
 				foreach (DomainClassInfo derivedClass in allDescendants)

@@ -93,10 +93,9 @@ namespace dorbevo.Modelling.ActivityDiagram
             {
                 Guid domainClassId = Flow.DomainClassId;
 			    DomainClassXmlSerializer serializer = directory.GetSerializer(domainClassId);
-                DomainClassXmlSerializer nodeSerializer = serializer;
                 // TryCreateInstance returns null when the current node is not a full Flow element;
                 // that case falls through to the moniker attempt below.
-                Flow newInstance = nodeSerializer.TryCreateInstance(serializationContext, reader, element.Partition) as Flow;
+                Flow newInstance = serializer.TryCreateInstance(serializationContext, reader, element.Partition) as Flow;
                 if (newInstance != null)
                 {
                     // The source role is set before Read so that reading the flow's own content

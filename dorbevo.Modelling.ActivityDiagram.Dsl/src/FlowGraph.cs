@@ -106,12 +106,11 @@ namespace dorbevo.Modelling.ActivityDiagram
         {
             // first determine the type of the property, then convert the string to this type and save
             var type = FindExtensiblePropertyType(propname);
-            var newValue = value;
 
             // Null is stored as null without any conversion. A non-null value is converted to the
             // property's defined type, and Convert.ChangeType throws if the string cannot be
             // parsed as that type, for example "abc" to int.
-            if (newValue != null)
+            if (value != null)
             {
                 // FindExtensiblePropertyType never returns null, so in practice this test always
                 // passes.

@@ -183,15 +183,14 @@ namespace dorbevo.Modelling.ActivityDiagram
 		private void SetValueFromString(string propname, object value)
 		{
 			var t = FindExtensiblePropertyType(propname);
-			object o = value;
-			if (o != null)
+			if (value != null)
 			{
 				if (t != null)
 				{
 					// Convert.ChangeType needs an IConvertible source and uses the current
 					// culture. For example, "42" with type int stores the int 42, while "abc"
 					// throws FormatException.
-					_extensibleProperties[propname] = System.Convert.ChangeType(o, t);
+					_extensibleProperties[propname] = System.Convert.ChangeType(value, t);
 				}
 			}
 			else

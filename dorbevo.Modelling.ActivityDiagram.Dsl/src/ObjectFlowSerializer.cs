@@ -261,8 +261,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         {
             derivedClasses = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo relInfo = domainDataDirectory.GetDomainClass(ObjectFlow.DomainClassId);
-            DomainClassInfo current = relInfo;
-            ReadOnlyCollection<DomainClassInfo> descendantCollection = current.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> descendantCollection = relInfo.AllDescendants;
             if (descendantCollection != null)
             {
                 foreach (DomainClassInfo element in descendantCollection)
@@ -309,8 +308,7 @@ namespace dorbevo.Modelling.ActivityDiagram
         {
             derivedClassMonikers = new Dictionary<string, DomainClassInfo>(StringComparer.CurrentCulture);
             DomainClassInfo relInfo = domainDataDirectory.GetDomainClass(ObjectFlow.DomainClassId);
-            DomainClassInfo current = relInfo;
-            ReadOnlyCollection<DomainClassInfo> descendantCollection = current.AllDescendants;
+            ReadOnlyCollection<DomainClassInfo> descendantCollection = relInfo.AllDescendants;
             if (descendantCollection != null)
             {
                 foreach (DomainClassInfo element in descendantCollection)

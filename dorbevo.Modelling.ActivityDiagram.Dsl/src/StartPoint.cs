@@ -252,9 +252,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// property is defined is kept as object. It is not converted later.
 			Type propertyType = this.FindExtensiblePropertyType(propname);
 
-			Object valueAsType = value;
-
-			if(valueAsType != null)
+			if(value != null)
 			{
 			  if (propertyType != null)
 			  {

@@ -256,9 +256,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 			base.InitializeResources(classStyleSet);
 			// Black fill.
 			BrushSettings fillBrushSettings = new BrushSettings();
-			BrushSettings myNewBrush = fillBrushSettings;
-			KnownColor myNewColor = KnownColor.Black;
-			myNewBrush.Color = Color.FromKnownColor(myNewColor);
+			fillBrushSettings.Color = Color.FromKnownColor(KnownColor.Black);
 			classStyleSet.OverrideBrush(DiagramBrushes.ShapeBackground, fillBrushSettings);
 		}
 		/// <summary>

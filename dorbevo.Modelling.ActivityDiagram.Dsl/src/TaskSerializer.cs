@@ -150,8 +150,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		{
 			#region ReadPropertiesFromAttributes implementation
 			base.ReadPropertiesFromAttributes(serializationContext, element, reader);
-			Task artifactParentElement = element as Task;
-			Task actualElement = artifactParentElement;
+			Task actualElement = element as Task;
 			// Each attribute is only read while the context has no failure yet. Once an earlier
 			// error is recorded, the remaining properties are left at their defaults.
 			if(!serializationContext.Result.Failed)
@@ -548,8 +547,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 		protected override void WritePropertiesAsAttributes(SerializationContext serializationContext, ModelElement element, XmlWriter writer)
 		{
 			base.WritePropertiesAsAttributes(serializationContext, element, writer);
-			Task artifactParentElement = element as Task;
-			Task actualElement = artifactParentElement;
+			Task actualElement = element as Task;
 			if(!serializationContext.Result.Failed)
 			{
 				// Sort
