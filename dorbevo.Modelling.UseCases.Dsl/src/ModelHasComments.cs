@@ -142,7 +142,7 @@ namespace dorbevo.Modelling.UseCases
 			System.Collections.Generic.List<global::dorbevo.Modelling.UseCases.ModelHasComments> retVal = new System.Collections.Generic.List<global::dorbevo.Modelling.UseCases.ModelHasComments>();
 			for (int i = 0; i < count; ++i)
 			{
-				global::dorbevo.Modelling.UseCases.ModelHasComments currentLink = (global::dorbevo.Modelling.UseCases.ModelHasComments)(linkList[i]);
+				global::dorbevo.Modelling.UseCases.ModelHasComments currentLink = linkList[i];
 				// Equals is called on target, so a null target throws NullReferenceException as
 				// soon as the model owns at least one comment; an empty link list returns an empty
 				// collection and never reaches this call.
