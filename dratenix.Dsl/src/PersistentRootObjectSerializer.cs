@@ -33,12 +33,11 @@ namespace dratenix.Dsl
 		private void WriteExtensiblePropertyValues(SerializationContext serializationContext, ModelElement element, XmlWriter writer, RootElementSettings rootElementSettings)
 		{
 		    XmlSerializer ____xmlSerializer = customExtensiblePropertySerializer;
-		    XmlWriter ____xmlWriter = writer;
 		    IExtensiblePropertiesObject extensibleElement = element as IExtensiblePropertiesObject;
 		    // Both methods cast the element to IExtensiblePropertiesObject, so the element must
 		    // implement it.
 		    System.Collections.Generic.List< ExtensiblePropertyInstance > extensibleEntries = extensibleElement.GetExtensiblePropertyInstanceValues();
-		    ____xmlSerializer.Serialize(____xmlWriter, extensibleEntries);
+		    ____xmlSerializer.Serialize(writer, extensibleEntries);
 		}
 
 		private void ReadExtensiblePropertyValues(SerializationContext serializationContext, ModelElement element, XmlReader reader)
@@ -47,8 +46,7 @@ namespace dratenix.Dsl
 		    try
 		    {
 		        XmlSerializer ____xmlSerializer = customExtensiblePropertySerializer;
-		        XmlReader ____xmlReader = reader;
-		        object value = ____xmlSerializer.Deserialize(____xmlReader);
+		        object value = ____xmlSerializer.Deserialize(reader);
 		        extensibleEntries = (System.Collections.Generic.List< ExtensiblePropertyInstance >)value;
 		        
 		        // After the list is deserialized, whitespace is skipped before the
