@@ -143,10 +143,9 @@ namespace dorbevo.Modelling.ClassDiagrams {
 			set
 			{
 				global::System.Guid roleId = global::dorbevo.Modelling.ClassDiagrams.Generalization.SuperclassDomainRoleId;
-                dorbevo.Modelling.ClassDiagrams.ModelClass tmp_value = value;
 				// Assigning a role player goes through the modeling framework, so it has to run
 				// inside a store transaction.
-				global::Microsoft.VisualStudio.Modeling.DomainRoleInfo.SetRolePlayer(this, roleId, tmp_value);
+				global::Microsoft.VisualStudio.Modeling.DomainRoleInfo.SetRolePlayer(this, roleId, value);
 			}
 		}
 
