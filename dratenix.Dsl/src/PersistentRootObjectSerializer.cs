@@ -32,12 +32,12 @@ namespace dratenix.Dsl
 
 		private void WriteExtensiblePropertyValues(SerializationContext serializationContext, ModelElement element, XmlWriter writer, RootElementSettings rootElementSettings)
 		{
-		    XmlSerializer ____xmlSerializer = customExtensiblePropertySerializer;
+		    XmlSerializer serializer = customExtensiblePropertySerializer;
 		    IExtensiblePropertiesObject extensibleElement = element as IExtensiblePropertiesObject;
 		    // Both methods cast the element to IExtensiblePropertiesObject, so the element must
 		    // implement it.
 		    System.Collections.Generic.List< ExtensiblePropertyInstance > extensibleEntries = extensibleElement.GetExtensiblePropertyInstanceValues();
-		    ____xmlSerializer.Serialize(writer, extensibleEntries);
+		    serializer.Serialize(writer, extensibleEntries);
 		}
 
 		private void ReadExtensiblePropertyValues(SerializationContext serializationContext, ModelElement element, XmlReader reader)
@@ -45,8 +45,8 @@ namespace dratenix.Dsl
 		    System.Collections.Generic.List< ExtensiblePropertyInstance > extensibleEntries = null;
 		    try
 		    {
-		        XmlSerializer ____xmlSerializer = customExtensiblePropertySerializer;
-		        object value = ____xmlSerializer.Deserialize(reader);
+		        XmlSerializer serializer = customExtensiblePropertySerializer;
+		        object value = serializer.Deserialize(reader);
 		        extensibleEntries = (System.Collections.Generic.List< ExtensiblePropertyInstance >)value;
 		        
 		        // After the list is deserialized, whitespace is skipped before the
