@@ -14,66 +14,37 @@ using LLParserSR = QuaneniaSoftware.Products.Text.LLParser.SR;
 using LLParserSRName = QuaneniaSoftware.Products.Text.LLParser.SRName;
 namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
   public class XmlGrammar : Grammar {
-    private const int StartTagStartDelimiterId = 12005;
-    private const int StartTagEndDelimiterId = 12006;
-    private const int StartTagNameId = 12007;
-    private const int StartTagAttributeNameId = 12008;
-    private const int StartTagTextId = 12009;
-    private const int StartTagAttributeValueTextId = 12010;
-    private const int StartTagAttributeValueStartDelimiterId = 12011;
-    private const int StartTagAttributeValueEndDelimiterId = 12012;
-    private const int EndTagTextId = 12013;
-    private const int EndTagStartDelimiterId = 12014;
-    private const int EndTagEndDelimiterId = 12015;
-    private const int CommentTextId = 12016;
-    private const int CommentStartDelimiterId = 12017;
-    private const int CommentEndDelimiterId = 12018;
-    private const int PITextId = 12019;
-    private const int PIStartDelimiterId = 12020;
-    private const int PIEndDelimiterId = 12021;
-    private const int DeclarationTextId = 12022;
-    private const int DeclarationStartDelimiterId = 12023;
-    private const int DeclarationEndDelimiterId = 12024;
-    private const int CDataTextId = 12025;
-    private const int CDataStartDelimiterId = 12026;
-    private const int CDataEndDelimiterId = 12027;
-    private const int DocTypeDeclarationStartDelimiterId = 12028;
-    private const int DocTypeDeclarationEndDelimiterId = 12029;
-    private const int DocTypeDeclarationInternalSubsetTextId = 12030;
-    private const int DocTypeDeclarationInternalSubsetStartDelimiterId = 12031;
-    private const int DocTypeDeclarationInternalSubsetEndDelimiterId = 12032;
-
     [SuppressMessage("Microsoft.Performance", "CA1809:AvoidExcessiveLocals")]
     public XmlGrammar() : base(StringLookup.GetString(5371)) {
       var idProvider = new XmlTokenId();
-      var terminalCDataEnd = new Terminal(CDataEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCDataEndDelimiterErrorAlias) };
-      var terminalCDataStart = new Terminal(CDataStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCDataStartDelimiterErrorAlias) };
-      var terminalCDataText = new Terminal(CDataTextId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCDataTextErrorAlias) };
-      var terminalCommentEnd = new Terminal(CommentEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCommentEndDelimiterErrorAlias) };
-      var terminalCommentStart = new Terminal(CommentStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCommentStartDelimiterErrorAlias) };
-      var terminalCommentText = new Terminal(CommentTextId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCommentTextErrorAlias) };
-      var terminalEndTagEnd = new Terminal(EndTagEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalEndTagEndDelimiterErrorAlias) };
-      var terminalEndTagStart = new Terminal(EndTagStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalEndTagStartDelimiterErrorAlias) };
-      var terminalEndTagText = new Terminal(EndTagTextId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalEndTagTextErrorAlias) };
-      var terminalDeclarationEnd = new Terminal(DeclarationEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDeclarationEndDelimiterErrorAlias) };
-      var terminalDeclarationStart = new Terminal(DeclarationStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDeclarationStartDelimiterErrorAlias) };
-      var terminalDeclarationText = new Terminal(DeclarationTextId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDeclarationTextErrorAlias) };
-      var terminalDocTypeDeclarationEnd = new Terminal(DocTypeDeclarationEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationEndDelimiterErrorAlias) };
-      var terminalDocTypeDeclarationInternalSubsetEndDelimiter = new Terminal(DocTypeDeclarationInternalSubsetEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationInternalSubsetEndDelimiterErrorAlias) };
-      var terminalDocTypeDeclarationInternalSubsetStartDelimiter = new Terminal(DocTypeDeclarationInternalSubsetStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationInternalSubsetStartDelimiterErrorAlias) };
-      var terminalDocTypeDeclarationInternalSubsetText = new Terminal(DocTypeDeclarationInternalSubsetTextId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationInternalSubsetTextErrorAlias) };
-      var terminalDocTypeDeclarationStart = new Terminal(DocTypeDeclarationStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationStartDelimiterErrorAlias) };
-      var terminalPIEnd = new Terminal(PIEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalPIEndDelimiterErrorAlias) };
-      var terminalPIStart = new Terminal(PIStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalPIStartDelimiterErrorAlias) };
-      var terminalPIText = new Terminal(PITextId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalPITextErrorAlias) };
-      var terminalStartTagAttributeValueEnd = new Terminal(StartTagAttributeValueEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeValueEndDelimiterErrorAlias) };
-      var terminalStartTagAttributeValueStart = new Terminal(StartTagAttributeValueStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeValueStartDelimiterErrorAlias) };
-      var terminalStartTagAttributeValueText = new Terminal(StartTagAttributeValueTextId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeValueTextErrorAlias) };
-      var terminalStartTagAttributeName = new Terminal(StartTagAttributeNameId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeNameErrorAlias) };
-      var terminalStartTagEnd = new Terminal(StartTagEndDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagEndDelimiterErrorAlias) };
-      var terminalStartTagName = new Terminal(StartTagNameId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagNameErrorAlias) };
-      var terminalStartTagText = new Terminal(StartTagTextId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagStartDelimiterErrorAlias) };
-      var terminalStartTagStart = new Terminal(StartTagStartDelimiterId, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagStartDelimiterErrorAlias) };
+      var terminalCDataEnd = new Terminal(XmlTokenId.CDataSectionEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCDataEndDelimiterErrorAlias) };
+      var terminalCDataStart = new Terminal(XmlTokenId.CDataSectionStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCDataStartDelimiterErrorAlias) };
+      var terminalCDataText = new Terminal(XmlTokenId.CDataSectionText, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCDataTextErrorAlias) };
+      var terminalCommentEnd = new Terminal(XmlTokenId.CommentEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCommentEndDelimiterErrorAlias) };
+      var terminalCommentStart = new Terminal(XmlTokenId.CommentStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCommentStartDelimiterErrorAlias) };
+      var terminalCommentText = new Terminal(XmlTokenId.CommentText, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalCommentTextErrorAlias) };
+      var terminalEndTagEnd = new Terminal(XmlTokenId.EndTagEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalEndTagEndDelimiterErrorAlias) };
+      var terminalEndTagStart = new Terminal(XmlTokenId.EndTagStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalEndTagStartDelimiterErrorAlias) };
+      var terminalEndTagText = new Terminal(XmlTokenId.EndTagText, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalEndTagTextErrorAlias) };
+      var terminalDeclarationEnd = new Terminal(XmlTokenId.DeclarationEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDeclarationEndDelimiterErrorAlias) };
+      var terminalDeclarationStart = new Terminal(XmlTokenId.DeclarationStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDeclarationStartDelimiterErrorAlias) };
+      var terminalDeclarationText = new Terminal(XmlTokenId.DeclarationText, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDeclarationTextErrorAlias) };
+      var terminalDocTypeDeclarationEnd = new Terminal(XmlTokenId.DocTypeDeclarationEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationEndDelimiterErrorAlias) };
+      var terminalDocTypeDeclarationInternalSubsetEndDelimiter = new Terminal(XmlTokenId.DocTypeDeclarationInternalSubsetEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationInternalSubsetEndDelimiterErrorAlias) };
+      var terminalDocTypeDeclarationInternalSubsetStartDelimiter = new Terminal(XmlTokenId.DocTypeDeclarationInternalSubsetStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationInternalSubsetStartDelimiterErrorAlias) };
+      var terminalDocTypeDeclarationInternalSubsetText = new Terminal(XmlTokenId.DocTypeDeclarationInternalSubsetText, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationInternalSubsetTextErrorAlias) };
+      var terminalDocTypeDeclarationStart = new Terminal(XmlTokenId.DocTypeDeclarationStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalDocTypeDeclarationStartDelimiterErrorAlias) };
+      var terminalPIEnd = new Terminal(XmlTokenId.ProcessingInstructionEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalPIEndDelimiterErrorAlias) };
+      var terminalPIStart = new Terminal(XmlTokenId.ProcessingInstructionStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalPIStartDelimiterErrorAlias) };
+      var terminalPIText = new Terminal(XmlTokenId.ProcessingInstructionText, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalPITextErrorAlias) };
+      var terminalStartTagAttributeValueEnd = new Terminal(XmlTokenId.StartTagAttributeValueEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeValueEndDelimiterErrorAlias) };
+      var terminalStartTagAttributeValueStart = new Terminal(XmlTokenId.StartTagAttributeValueStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeValueStartDelimiterErrorAlias) };
+      var terminalStartTagAttributeValueText = new Terminal(XmlTokenId.StartTagAttributeValueText, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeValueTextErrorAlias) };
+      var terminalStartTagAttributeName = new Terminal(XmlTokenId.StartTagAttributeName, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeNameErrorAlias) };
+      var terminalStartTagEnd = new Terminal(XmlTokenId.StartTagEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagEndDelimiterErrorAlias) };
+      var terminalStartTagName = new Terminal(XmlTokenId.StartTagName, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagNameErrorAlias) };
+      var terminalStartTagText = new Terminal(XmlTokenId.StartTagNextTagStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagStartDelimiterErrorAlias) };
+      var terminalStartTagStart = new Terminal(XmlTokenId.StartTagStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagStartDelimiterErrorAlias) };
 
       var documentName = StringLookup.GetString(5234);
       var elementName = StringLookup.GetString(5255);
@@ -230,13 +201,13 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     /// </summary>
     IParserErrorResult AdvanceToNextChild(IParserState state) {
       state.TokenReader.AdvanceTo(new[] {
-        StartTagStartDelimiterId,
-        EndTagStartDelimiterId,
-        CDataStartDelimiterId,
-        CommentStartDelimiterId,
-        DocTypeDeclarationStartDelimiterId,
-        DeclarationStartDelimiterId,
-        PIStartDelimiterId
+        XmlTokenId.StartTagStartDelimiter,
+        XmlTokenId.EndTagStartDelimiter,
+        XmlTokenId.CDataSectionStartDelimiter,
+        XmlTokenId.CommentStartDelimiter,
+        XmlTokenId.DocTypeDeclarationStartDelimiter,
+        XmlTokenId.DeclarationStartDelimiter,
+        XmlTokenId.ProcessingInstructionStartDelimiter
       });
       return ParserErrorResults.Continue;
     }
@@ -247,10 +218,10 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     /// </summary>
     IParserErrorResult InternalSubsetChild_Error(IParserState state) {
       state.TokenReader.AdvanceTo(new[] {
-        CommentStartDelimiterId,
-        DeclarationStartDelimiterId,
-        PIStartDelimiterId,
-        DocTypeDeclarationInternalSubsetEndDelimiterId
+        XmlTokenId.CommentStartDelimiter,
+        XmlTokenId.DeclarationStartDelimiter,
+        XmlTokenId.ProcessingInstructionStartDelimiter,
+        XmlTokenId.DocTypeDeclarationInternalSubsetEndDelimiter
       });
       return ParserErrorResults.Continue;
     }
@@ -261,8 +232,8 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     /// </summary>
     IParserErrorResult Attribute_Error(IParserState state) {
       state.TokenReader.AdvanceTo(new[] {
-        StartTagEndDelimiterId,
-        StartTagTextId
+        XmlTokenId.StartTagEndDelimiter,
+        XmlTokenId.StartTagNextTagStartDelimiter
       });
       return ParserErrorResults.Continue;
     }
@@ -289,7 +260,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     /// </summary>
     bool Content_CanMatch(IParserState state) {
       var token = state.TokenReader.LookAheadToken;
-      return token.Id == StartTagEndDelimiterId && token.Length == 1;
+      return token.Id == XmlTokenId.StartTagEndDelimiter && token.Length == 1;
     }
 
     /// <summary>
@@ -300,11 +271,11 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     /// </summary>
     bool EndTag_CanMatch(IParserState state) {
       var data = state.CustomData as XmlParserContext;
-      if((data != null) && (state.TokenReader.LookAheadToken.Id == EndTagStartDelimiterId)) {
+      if((data != null) && (state.TokenReader.LookAheadToken.Id == XmlTokenId.EndTagStartDelimiter)) {
         // The end tag name is the second look-ahead token, right after the end-tag start
         // delimiter. Names are compared after trimming.
         var token = state.TokenReader.GetLookAheadToken(2);
-        if(token.Id == EndTagTextId) {
+        if(token.Id == XmlTokenId.EndTagText) {
           var startTagName = data.ElementStack.Peek().Value;
           var endTagName = state.TokenReader.GetTokenText(token).Trim();
           if(startTagName == endTagName)
@@ -327,9 +298,9 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     /// </summary>
     bool UnmatchedEndTag_CanMatch(IParserState state) {
       var data = state.CustomData as XmlParserContext;
-      if((data != null) && (state.TokenReader.LookAheadToken.Id == EndTagStartDelimiterId)) {
+      if((data != null) && (state.TokenReader.LookAheadToken.Id == XmlTokenId.EndTagStartDelimiter)) {
         var token = state.TokenReader.GetLookAheadToken(2);
-        if(token.Id == EndTagTextId) {
+        if(token.Id == XmlTokenId.EndTagText) {
           var endTagName = state.TokenReader.GetTokenText(token).Trim();
           IAstNode openTag = null;
           foreach(var tag in data.ElementStack) {
