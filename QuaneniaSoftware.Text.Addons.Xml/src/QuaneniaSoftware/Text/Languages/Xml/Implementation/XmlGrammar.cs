@@ -43,7 +43,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
       var terminalStartTagAttributeName = new Terminal(XmlTokenId.StartTagAttributeName, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagAttributeNameErrorAlias) };
       var terminalStartTagEnd = new Terminal(XmlTokenId.StartTagEndDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagEndDelimiterErrorAlias) };
       var terminalStartTagName = new Terminal(XmlTokenId.StartTagName, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagNameErrorAlias) };
-      var terminalStartTagText = new Terminal(XmlTokenId.StartTagNextTagStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagStartDelimiterErrorAlias) };
+      var terminalStartTagNextTagStart = new Terminal(XmlTokenId.StartTagNextTagStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagStartDelimiterErrorAlias) };
       var terminalStartTagStart = new Terminal(XmlTokenId.StartTagStartDelimiter, idProvider) { ErrorAlias = XmlStrings.GetString(SRName.TerminalStartTagStartDelimiterErrorAlias) };
 
       var documentName = StringLookup.GetString(5234);
@@ -101,15 +101,15 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
         .OnInitialize(this.Root_Initialize)
         .OnComplete(this.Root_Complete);
 
-      // An element is a start delimiter, an optional piece of stray text, the name, and zero or
-      // more attributes (stray text among them is dropped). It ends either in content followed by
+      // An element is a start delimiter, an optional stray next-tag start, the name, and zero or
+      // more attributes (stray next-tag starts among them are dropped). It ends either in content followed by
       // an optional end tag, or in a bare start-tag end.
       element.Production =
         terminalStartTagStart
-        + terminalStartTagText.OnSuccess(this.StartTagText_Success).Optional()
+        + terminalStartTagNextTagStart.OnSuccess(this.StartTagNextTagStart_Success).Optional()
         + terminalStartTagName[nameLabel]
         + (
-          (terminalStartTagText.OnSuccess(this.StartTagText_Success) > null)
+          (terminalStartTagNextTagStart.OnSuccess(this.StartTagNextTagStart_Success) > null)
           | ((terminalStartTagAttributeName[attributeNameLabel]
             + terminalStartTagAttributeValueStart
             + terminalStartTagAttributeValueText[attributeValueLabel].Optional().OnSuccess(this.AttributeValue_Success)
@@ -227,7 +227,7 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     }
 
     /// <summary>
-    /// Recovery for a bad attribute skips to the end of the start tag or to stray tag text. The
+    /// Recovery for a bad attribute skips to the end of the start tag or to a stray next-tag start. The
     /// element rule can then continue with its content alternatives.
     /// </summary>
     IParserErrorResult Attribute_Error(IParserState state) {
@@ -473,10 +473,10 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     }
 
     /// <summary>
-    /// Stray text inside a start tag is reported, then skipped with the same recovery as a bad
+    /// A stray next-tag start delimiter inside a start tag is reported, then skipped with the same recovery as a bad
     /// attribute.
     /// </summary>
-    void StartTagText_Success(IParserState state) {
+    void StartTagNextTagStart_Success(IParserState state) {
       state.ReportError(new ParseError(ParseErrorLevel.Error,
         LLParserSR.GetString(LLParserSRName.ParseErrorExpected, StringLookup.GetString(5523)),
         state.TokenReader.Token.PositionRange));
