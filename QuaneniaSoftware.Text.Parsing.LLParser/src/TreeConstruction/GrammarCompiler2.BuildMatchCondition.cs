@@ -36,7 +36,7 @@ namespace TreeConstruction
               foreach (EbnfProduction production in alternation.Productions)
               {
                 var terminalMatchFinder = new TerminalMatchFinder();
-                MatchCondition matchCondition = GrammarCompiler2.BuildMatchCondition(e, nonTerminalStack, production, isTrailing);
+                MatchCondition matchCondition = BuildMatchCondition(e, nonTerminalStack, production, isTrailing);
                 // A non-null result means this alternative overlaps a terminal already merged from
                 // an earlier alternative, which makes the alternation ambiguous. The error shows
                 // the terminal's key if it can be found, otherwise a fallback text followed by the
@@ -72,7 +72,7 @@ namespace TreeConstruction
               bool allMatchesAddedToLeadingIndex = true;
               foreach (EbnfTerm term in concatenation.Terms)
               {
-                MatchCondition matchCondition = GrammarCompiler2.BuildMatchCondition(e, nonTerminalStack, term, isTrailing);
+                MatchCondition matchCondition = BuildMatchCondition(e, nonTerminalStack, term, isTrailing);
                 if (allMatchesAddedToLeadingIndex)
                 {
                   concatenation.MatchConditionCore.Merge(matchCondition);
@@ -98,28 +98,28 @@ namespace TreeConstruction
         case SymbolKind.EbnfNonTerminal:
           var ebnfNonTerminal = (EbnfNonTerminal)node;
           if (ebnfNonTerminal.MatchConditionCore == null)
-            ebnfNonTerminal.MatchConditionCore = GrammarCompiler2.BuildMatchCondition(e, nonTerminalStack, ebnfNonTerminal.NonTerminal, isTrailing);
+            ebnfNonTerminal.MatchConditionCore = BuildMatchCondition(e, nonTerminalStack, ebnfNonTerminal.NonTerminal, isTrailing);
           return ebnfNonTerminal.MatchConditionCore;
 
         // Process EBNF production
         case SymbolKind.EbnfProduction:
           var ebnfProduction = (EbnfProduction)node;
           if ((ebnfProduction.MatchConditionCore == null) || (isTrailing))
-            ebnfProduction.MatchConditionCore = GrammarCompiler2.BuildMatchCondition(e, nonTerminalStack, ebnfProduction.PatternExpression, isTrailing);
+            ebnfProduction.MatchConditionCore = BuildMatchCondition(e, nonTerminalStack, ebnfProduction.PatternExpression, isTrailing);
           return ebnfProduction.MatchConditionCore;
 
         // Process EBNF quantifier
         case SymbolKind.EbnfQuantifier:
           var ebnfQuantifier = (EbnfQuantifier)node;
           if ((ebnfQuantifier.MatchConditionCore == null) || (isTrailing))
-            ebnfQuantifier.MatchConditionCore = GrammarCompiler2.BuildMatchCondition(e, nonTerminalStack, ebnfQuantifier.Child, isTrailing);
+            ebnfQuantifier.MatchConditionCore = BuildMatchCondition(e, nonTerminalStack, ebnfQuantifier.Child, isTrailing);
           return ebnfQuantifier.MatchConditionCore;
 
         // Process EBNF terminal
         case SymbolKind.EbnfTerminal:
           var ebnfTerminal = (EbnfTerminal)node;
           if (ebnfTerminal.MatchConditionCore == null)
-            ebnfTerminal.MatchConditionCore = GrammarCompiler2.BuildMatchCondition(e, nonTerminalStack, ebnfTerminal.Terminal, isTrailing);
+            ebnfTerminal.MatchConditionCore = BuildMatchCondition(e, nonTerminalStack, ebnfTerminal.Terminal, isTrailing);
           return ebnfTerminal.MatchConditionCore;
 
         // Run on-demand calculation on non-terminal
@@ -156,7 +156,7 @@ namespace TreeConstruction
               // chain. If the call throws, the pop is skipped, which is acceptable only because
               // the exception ends the compile.
               nonTerminalStack.Push(nonTerminal);
-              nonTerminal.MatchCondition = GrammarCompiler2.BuildMatchCondition(e, nonTerminalStack, nonTerminal.Production.PatternExpression, isTrailing);
+              nonTerminal.MatchCondition = BuildMatchCondition(e, nonTerminalStack, nonTerminal.Production.PatternExpression, isTrailing);
               nonTerminalStack.Pop();
             }
           }
