@@ -21,7 +21,7 @@ namespace TreeConstruction
     /// quantifiers are rebuilt, while the results on terminals and non-terminals are reused.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
-    private static MatchCondition BuildMatchCondition(CompilationContext e, Stack<NonTerminal> nonTerminalStack, IGrammarNode node, bool isTrailing)
+    private static MatchCondition BuildMatchCondition(CompilationContext data, Stack<NonTerminal> nonTerminalStack, IGrammarNode node, bool isTrailing)
     {
       switch (node.Type)
       {
@@ -36,7 +36,7 @@ namespace TreeConstruction
               foreach (EbnfProduction production in alternation.Productions)
               {
                 var terminalMatchFinder = new TerminalMatchFinder();
-                MatchCondition matchCondition = BuildMatchCondition(e, nonTerminalStack, production, isTrailing);
+                MatchCondition matchCondition = BuildMatchCondition(data, nonTerminalStack, production, isTrailing);
                 // A non-null result means this alternative overlaps a terminal already merged from
                 // an earlier alternative, which makes the alternation ambiguous. The error shows
                 // the terminal's key if it can be found, otherwise a fallback text followed by the
@@ -46,7 +46,7 @@ namespace TreeConstruction
                 {
                   // Looks up the first known terminal matching the id, only to name it in the
                   // error message.
-                  var ambiguousTerminal = e.Terminals.Where(terminalMatchFinder.Matches).FirstOrDefault();
+                  var ambiguousTerminal = data.Terminals.Where(terminalMatchFinder.Matches).FirstOrDefault();
                   throw new InvalidGrammarException(SR.GetString(SRName.Grammar_X_Ambiguous_Y_Alternation, nonTerminalStack.Peek().Key, (ambiguousTerminal != null) ? ambiguousTerminal.Key : ResourceStore.LoadString(2740) + terminalMatchFinder.terminalId.Value, production.ToEbnfString()));
                 }
                 else
@@ -72,7 +72,7 @@ namespace TreeConstruction
               bool allMatchesAddedToLeadingIndex = true;
               foreach (EbnfTerm term in concatenation.Terms)
               {
-                MatchCondition matchCondition = BuildMatchCondition(e, nonTerminalStack, term, isTrailing);
+                MatchCondition matchCondition = BuildMatchCondition(data, nonTerminalStack, term, isTrailing);
                 if (allMatchesAddedToLeadingIndex)
                 {
                   concatenation.MatchConditionCore.Merge(matchCondition);
@@ -98,28 +98,28 @@ namespace TreeConstruction
         case SymbolKind.EbnfNonTerminal:
           var ebnfNonTerminal = (EbnfNonTerminal)node;
           if (ebnfNonTerminal.MatchConditionCore == null)
-            ebnfNonTerminal.MatchConditionCore = BuildMatchCondition(e, nonTerminalStack, ebnfNonTerminal.NonTerminal, isTrailing);
+            ebnfNonTerminal.MatchConditionCore = BuildMatchCondition(data, nonTerminalStack, ebnfNonTerminal.NonTerminal, isTrailing);
           return ebnfNonTerminal.MatchConditionCore;
 
         // Process EBNF production
         case SymbolKind.EbnfProduction:
           var ebnfProduction = (EbnfProduction)node;
           if ((ebnfProduction.MatchConditionCore == null) || (isTrailing))
-            ebnfProduction.MatchConditionCore = BuildMatchCondition(e, nonTerminalStack, ebnfProduction.PatternExpression, isTrailing);
+            ebnfProduction.MatchConditionCore = BuildMatchCondition(data, nonTerminalStack, ebnfProduction.PatternExpression, isTrailing);
           return ebnfProduction.MatchConditionCore;
 
         // Process EBNF quantifier
         case SymbolKind.EbnfQuantifier:
           var ebnfQuantifier = (EbnfQuantifier)node;
           if ((ebnfQuantifier.MatchConditionCore == null) || (isTrailing))
-            ebnfQuantifier.MatchConditionCore = BuildMatchCondition(e, nonTerminalStack, ebnfQuantifier.Child, isTrailing);
+            ebnfQuantifier.MatchConditionCore = BuildMatchCondition(data, nonTerminalStack, ebnfQuantifier.Child, isTrailing);
           return ebnfQuantifier.MatchConditionCore;
 
         // Process EBNF terminal
         case SymbolKind.EbnfTerminal:
           var ebnfTerminal = (EbnfTerminal)node;
           if (ebnfTerminal.MatchConditionCore == null)
-            ebnfTerminal.MatchConditionCore = BuildMatchCondition(e, nonTerminalStack, ebnfTerminal.Terminal, isTrailing);
+            ebnfTerminal.MatchConditionCore = BuildMatchCondition(data, nonTerminalStack, ebnfTerminal.Terminal, isTrailing);
           return ebnfTerminal.MatchConditionCore;
 
         // Run on-demand calculation on non-terminal
@@ -156,7 +156,7 @@ namespace TreeConstruction
               // chain. If the call throws, the pop is skipped, which is acceptable only because
               // the exception ends the compile.
               nonTerminalStack.Push(nonTerminal);
-              nonTerminal.MatchCondition = BuildMatchCondition(e, nonTerminalStack, nonTerminal.Production.PatternExpression, isTrailing);
+              nonTerminal.MatchCondition = BuildMatchCondition(data, nonTerminalStack, nonTerminal.Production.PatternExpression, isTrailing);
               nonTerminalStack.Pop();
             }
           }
