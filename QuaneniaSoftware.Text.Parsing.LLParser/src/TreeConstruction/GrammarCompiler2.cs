@@ -25,14 +25,12 @@ namespace TreeConstruction
 					case SymbolKind.Production:
 					case SymbolKind.Quantifier:
 					case SymbolKind.EbnfTerminal:
-						EbnfTerm term = ((EbnfTerm)(node));
-						term.MatchConditionCore = null;
+						((EbnfTerm)node).MatchConditionCore = null;
 						break;
 
 					case SymbolKind.NonTerminal:
 					case SymbolKind.Terminal:
-						Symbol x = ((Symbol)(node));
-						x.MatchCondition = null;
+						((Symbol)node).MatchCondition = null;
 						break;
 				}
 			}
@@ -42,8 +40,7 @@ namespace TreeConstruction
 		#region AssignGrammar
 
 		private static void AssignGrammar(CompilationContext data) {
-			IList<IGrammarNode> allNodes = data.AllNodes;
-			foreach (IGrammarNode node in allNodes) {
+			foreach (IGrammarNode node in data.AllNodes) {
 				if (node != null) {
 					node.Grammar = data.Grammar;
 				}
