@@ -11,25 +11,25 @@ namespace TreeConstruction
     using System.Diagnostics.CodeAnalysis;
     using System.Linq.Expressions;
 
-    internal abstract partial class TypedNodeBase<T0>
+    internal abstract partial class TypedNodeBase<TAstNode>
       : TreeConstructionNodeBase
-      , ITypedTreeConstructionNode<T0>
+      , ITypedTreeConstructionNode<TAstNode>
       , IGrammarNode
       , ITreeConstructionNode
-      where T0 : class, IAstNode
+      where TAstNode : class, IAstNode
     {
         /// <summary>
         /// Records a binding of the given nodes to a property of T; the list is created lazily, so
         /// nodes without bindings carry no list. Returns this so calls can be chained.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1006:DoNotNestGenericTypesInMemberSignatures")]
-        public ITypedTreeConstructionNode<T0> AppendToProperty<T1>(Expression<Func<T0, T1>> property, params ITreeConstructionNode[] nodes)
+        public ITypedTreeConstructionNode<TAstNode> AppendToProperty<TProperty>(Expression<Func<TAstNode, TProperty>> property, params ITreeConstructionNode[] nodes)
         {
             if (propertyList == null)
-                propertyList = new List<ICompilableNode<T0>>();
+                propertyList = new List<ICompilableNode<TAstNode>>();
             // Bindings are kept in call order, and repeated calls for the same property add
             // separate entries.
-            propertyList.Add(new PropertyBindingNode2<T0, T1>(property, nodes));
+            propertyList.Add(new PropertyBindingNode2<TAstNode, TProperty>(property, nodes));
             return this;
         }
     }
