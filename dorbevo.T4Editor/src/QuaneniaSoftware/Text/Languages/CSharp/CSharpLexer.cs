@@ -594,10 +594,10 @@ namespace QuaneniaSoftware.Text.Languages.CSharp {
             return CSharpTokenId.IsKeywordClassificationType(tokenId);
         }
         bool IGenericTokenClassifier.IsKindThree(int tokenId) {
-            return CSharpTokenId.IsCSharpVerbatimStringClassificationType(tokenId) || tokenId == 29 || tokenId == 30 || CSharpTokenId.IsStringClassificationType(tokenId) || tokenId == 31 || tokenId == 25 || tokenId == 26 || tokenId == 27;
+            return CSharpTokenId.IsCSharpVerbatimStringClassificationType(tokenId) || tokenId == CSharpTokenId.VerbatimStringStartDelimiter || tokenId == CSharpTokenId.VerbatimStringEndDelimiter || CSharpTokenId.IsStringClassificationType(tokenId) || tokenId == CSharpTokenId.VerbatimStringEscapedDelimiter || tokenId == CSharpTokenId.StringStartDelimiter || tokenId == CSharpTokenId.StringEndDelimiter || tokenId == CSharpTokenId.StringEscapedCharacter;
         }
         bool IGenericTokenClassifier.IsKindFour(int tokenId) {
-            return CSharpTokenId.IsCommentClassificationType(tokenId) || tokenId == 34 || tokenId == 35 || tokenId == 36 || tokenId == 42 || tokenId == 43 || tokenId == 46 || CSharpTokenId.IsXmlDocumentationCommentClassificationType(tokenId) || CSharpTokenId.IsXmlDocumentationTagClassificationType(tokenId) || tokenId == 38 || tokenId == 39 || tokenId == 40;
+            return CSharpTokenId.IsCommentClassificationType(tokenId) || tokenId == CSharpTokenId.CommentStartDelimiter || tokenId == CSharpTokenId.CommentEndDelimiter || tokenId == CSharpTokenId.CommentLineTerminator || tokenId == CSharpTokenId.XmlCommentStartDelimiter || tokenId == CSharpTokenId.XmlCommentEndDelimiter || tokenId == CSharpTokenId.XmlCommentLineTerminator || CSharpTokenId.IsXmlDocumentationCommentClassificationType(tokenId) || CSharpTokenId.IsXmlDocumentationTagClassificationType(tokenId) || tokenId == CSharpTokenId.MultiLineCommentStartDelimiter || tokenId == CSharpTokenId.MultiLineCommentEndDelimiter || tokenId == CSharpTokenId.MultiLineCommentLineTerminator;
         }
         bool IGenericTokenClassifier.IsKindFive(int tokenId) {
             return CSharpTokenId.IsNumberClassificationType(tokenId);
