@@ -313,7 +313,7 @@ namespace T4Editor
                 // Only tokens with this id are looked up in the completion entries, by their
                 // lower-cased text. Every other token, and any lookup miss or entry without a help
                 // link, falls through to the default topic below.
-                if (tagSpan.Tag.token.Id == 9)
+                if (tagSpan.Tag.token.Id == T4PragmaTokenId.NativeType)
                 {
                     string name = tagSpan.Span.GetText().ToLower();
                     T4CompletionEntry entry = null;

@@ -215,7 +215,7 @@ namespace T4Editor
                         }
                     }
                 }
-                else if (token.Lexer is QuaneniaSoftware.Text.Languages.T4Pragma.T4PragmaLexer && tagSpan.Tag.token.Id == 9)
+                else if (token.Lexer is QuaneniaSoftware.Text.Languages.T4Pragma.T4PragmaLexer && tagSpan.Tag.token.Id == QuaneniaSoftware.Text.Languages.T4Pragma.T4PragmaTokenId.NativeType)
                 {
                     string keyword = tagSpan.Span.GetText().ToLower();
                     T4CompletionEntry entry = null;

@@ -57,7 +57,7 @@ namespace T4Editor
         private static bool IsCompletionTriggerTag(ITagSpan<T4Tag> tagSpan)
         {
             var token = tagSpan.Tag.token as MergableToken;
-            return token != null && (token.Id == SyntaxLanguages.BlockStartTokenId || (token.Lexer is T4PragmaLexer && token.Id == 9));
+            return token != null && (token.Id == SyntaxLanguages.BlockStartTokenId || (token.Lexer is T4PragmaLexer && token.Id == T4PragmaTokenId.NativeType));
         }
 
         /// <summary>
