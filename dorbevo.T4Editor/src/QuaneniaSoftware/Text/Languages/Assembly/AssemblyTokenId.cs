@@ -185,11 +185,9 @@ namespace QuaneniaSoftware.Text.Languages.Assembly
 		/// <param name="id">The id to check</param>
 		/// <returns><c>true</c> if the id represents a comment classification type; otherwise, <c>false</c>.</returns>
 		public static bool IsCommentClassificationType(int id) {
-			// Tests the literal 23 rather than the named constant, so renumbering
-			// SingleLineCommentText needs this updated too; the start and end delimiters (24, 25)
-			// are not classed as comment.
+			// The start and end delimiters (24, 25) are not classed as comment.
 			return (
-				(id == 23) //SingleLineCommentText
+				(id == SingleLineCommentText)
 			);
 		}
 
@@ -199,9 +197,8 @@ namespace QuaneniaSoftware.Text.Languages.Assembly
 		/// <param name="id">The id to check</param>
 		/// <returns><c>true</c> if the id represents a identifier classification type; otherwise, <c>false</c>.</returns>
 		public static bool IsIdentifierClassificationType(int id) {
-			// Literal 9 must track the Identifier constant if ids are renumbered.
 			return (
-				(id == 9) //Identifier
+				(id == Identifier)
 			);
 		}
 
@@ -211,9 +208,8 @@ namespace QuaneniaSoftware.Text.Languages.Assembly
 		/// <param name="id">The id to check</param>
 		/// <returns><c>true</c> if the id represents a keyword classification type; otherwise, <c>false</c>.</returns>
 		public static bool IsKeywordClassificationType(int id) {
-			// Literal 7 must track the Keyword constant.
 			return (
-				(id == 7) //Keyword
+				(id == Keyword)
 			);
 		}
 
@@ -223,9 +219,8 @@ namespace QuaneniaSoftware.Text.Languages.Assembly
 		/// <param name="id">The id to check</param>
 		/// <returns><c>true</c> if the id represents a label classification type; otherwise, <c>false</c>.</returns>
 		public static bool IsLabelClassificationType(int id) {
-			// Literal 8 must track the Label constant.
 			return (
-				(id == 8) //Label
+				(id == Label)
 			);
 		}
 
@@ -247,12 +242,11 @@ namespace QuaneniaSoftware.Text.Languages.Assembly
 		/// <returns><c>true</c> if the id represents a string classification type; otherwise, <c>false</c>.</returns>
 		public static bool IsStringClassificationType(int id) {
 			// Only the text tokens 15 and 19 count as string; the delimiters and escaped
-			// delimiters (16 to 18, 20 to 22) do not, and both literals must track their
-			// constants.
+			// delimiters (16 to 18, 20 to 22) do not.
 			return (
-				(id == 15) //PrimaryStringText
+				(id == PrimaryStringText)
 				|| 
-				(id == 19) //AlternateStringText
+				(id == AlternateStringText)
 			);
 		}
 	}
