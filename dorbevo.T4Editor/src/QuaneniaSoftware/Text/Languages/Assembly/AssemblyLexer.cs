@@ -685,16 +685,16 @@ namespace QuaneniaSoftware.Text.Languages.Assembly
 		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindTwo(int tokenId) => global::QuaneniaSoftware.Text.Languages.Assembly.AssemblyTokenId.IsKeywordClassificationType(tokenId);
 
 		/// <inheritdoc />
-		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindThree(int tokenId) => ((15 <= tokenId) && (tokenId <= 22));
+		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindThree(int tokenId) => ((AssemblyTokenId.PrimaryStringText <= tokenId) && (tokenId <= AssemblyTokenId.AlternateStringEscapedDelimiter));
 
 		/// <inheritdoc />
-		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindFour(int tokenId) => ((23 <= tokenId) && (tokenId <= 25));
+		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindFour(int tokenId) => ((AssemblyTokenId.SingleLineCommentText <= tokenId) && (tokenId <= AssemblyTokenId.SingleLineCommentEndDelimiter));
 
 		/// <inheritdoc />
 		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindFive(int tokenId) => global::QuaneniaSoftware.Text.Languages.Assembly.AssemblyTokenId.IsNumberClassificationType(tokenId);
 
 		/// <inheritdoc />
-		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindSix(int tokenId) => (tokenId == 10);
+		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindSix(int tokenId) => (tokenId == AssemblyTokenId.Punctuation);
 
 		/// <inheritdoc />
 		bool global::QuaneniaSoftware.Text.Languages.IGenericTokenClassifier.IsKindSeven(int tokenId) => global::QuaneniaSoftware.Text.Languages.Assembly.AssemblyTokenId.IsLabelClassificationType(tokenId);
