@@ -30,27 +30,27 @@ namespace T4Editor
 			matchingTokens = new Dictionary<Type, Dictionary<int, int>>();
 
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.CSharp.Implementation.CSharpLexer),
-				new Dictionary<int, int>() { { 10002, 10003 }, 
-				{ 10004, 10005 }, 
-				{ 10006, 10007 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.CSharp.Implementation.CSharpTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.CSharp.Implementation.CSharpTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.CSharp.Implementation.CSharpTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.CSharp.Implementation.CSharpTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.CSharp.Implementation.CSharpTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.CSharp.Implementation.CSharpTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.VB.Implementation.VBLexer),
-				new Dictionary<int, int>() { { 11005, 11006 }, 
-				{ 11007, 11008 }, 
-				{ 11003, 11004 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.VB.Implementation.VBTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.VB.Implementation.VBTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.VB.Implementation.VBTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.VB.Implementation.VBTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.VB.Implementation.VBTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.VB.Implementation.VBTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Xml.Implementation.XmlLexer),
-				new Dictionary<int, int>() { { 12005, 12006 }, 
-				{ 12014, 12015 }, 
-				{ 12011, 12012 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Xml.Implementation.XmlTokenId.StartTagStartDelimiter, QuaneniaSoftware.Text.Languages.Xml.Implementation.XmlTokenId.StartTagEndDelimiter }, 
+				{ QuaneniaSoftware.Text.Languages.Xml.Implementation.XmlTokenId.EndTagStartDelimiter, QuaneniaSoftware.Text.Languages.Xml.Implementation.XmlTokenId.EndTagEndDelimiter }, 
+				{ QuaneniaSoftware.Text.Languages.Xml.Implementation.XmlTokenId.StartTagAttributeValueStartDelimiter, QuaneniaSoftware.Text.Languages.Xml.Implementation.XmlTokenId.StartTagAttributeValueEndDelimiter } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.CSharp.CSharpLexer),
-				new Dictionary<int, int>() { { 5, 6 }, 
-				{ 7, 8 }, 
-				{ 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.CSharp.CSharpTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.VB.VBLexer),
-				new Dictionary<int, int>() { { 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.VB.VBTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.VB.VBTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Javascript.JScriptLexer),
 				new Dictionary<int, int>() { { 5, 6 }, 
@@ -58,50 +58,50 @@ namespace T4Editor
 				{ 3, 4 } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Java.JavaLexer),
-				new Dictionary<int, int>() { { 5, 6 }, 
-				{ 7, 8 }, 
-				{ 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Java.JavaTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.Java.JavaTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Java.JavaTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.Java.JavaTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Java.JavaTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.Java.JavaTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Cpp.CppLexer),
-				new Dictionary<int, int>() { { 5, 6 }, 
-				{ 7, 8 }, 
-				{ 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Cpp.CppTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.Cpp.CppTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Cpp.CppTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.Cpp.CppTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Cpp.CppTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.Cpp.CppTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.C.CLexer),
-				new Dictionary<int, int>() { { 5, 6 }, 
-				{ 7, 8 }, 
-				{ 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.C.CTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.C.CTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.C.CTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.C.CTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.C.CTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.C.CTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Pascal.PascalLexer),
-				new Dictionary<int, int>() { { 5, 6 }, 
-				{ 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Pascal.PascalTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.Pascal.PascalTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Pascal.PascalTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.Pascal.PascalTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Perl.PerlLexer),
-				new Dictionary<int, int>() { { 5, 6 }, 
-				{ 7, 8 },
-				{ 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Perl.PerlTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.Perl.PerlTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Perl.PerlTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.Perl.PerlTokenId.CloseSquareBrace },
+				{ QuaneniaSoftware.Text.Languages.Perl.PerlTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.Perl.PerlTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Php.PhpLexer),
-				new Dictionary<int, int>() { { 5, 6 }, 
-				{ 7, 8 }, 
-				{ 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Php.PhpTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.Php.PhpTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Php.PhpTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.Php.PhpTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Php.PhpTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.Php.PhpTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Python.PythonLexer),
-				new Dictionary<int, int>() { { 6, 7 }, 
-				{ 8, 9 }, 
-				{ 4, 5 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Python.PythonTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.Python.PythonTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Python.PythonTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.Python.PythonTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Python.PythonTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.Python.PythonTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Ruby.RubyLexer),
-				new Dictionary<int, int>() { { 6, 7 }, 
-				{ 8, 9 }, 
-				{ 4, 5 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Ruby.RubyTokenId.OpenCurlyBrace, QuaneniaSoftware.Text.Languages.Ruby.RubyTokenId.CloseCurlyBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Ruby.RubyTokenId.OpenSquareBrace, QuaneniaSoftware.Text.Languages.Ruby.RubyTokenId.CloseSquareBrace }, 
+				{ QuaneniaSoftware.Text.Languages.Ruby.RubyTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.Ruby.RubyTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.Sql.SqlLexer),
-				new Dictionary<int, int>() { { 3, 4 } 
+				new Dictionary<int, int>() { { QuaneniaSoftware.Text.Languages.Sql.SqlTokenId.OpenParenthesis, QuaneniaSoftware.Text.Languages.Sql.SqlTokenId.CloseParenthesis } 
 			});
 			matchingTokens.Add(typeof(QuaneniaSoftware.Text.Languages.T4Pragma.T4PragmaLexer),
-				new Dictionary<int, int>() { { 990003, 990004 }, 
-				{ 990001, 990002 } 
+				new Dictionary<int, int>() { { SyntaxLanguages.BlockStartTokenId, SyntaxLanguages.BlockEndTokenId }, 
+				{ SyntaxLanguages.ScopeStartTokenId, SyntaxLanguages.ScopeEndTokenId } 
 			});
 		}
 
