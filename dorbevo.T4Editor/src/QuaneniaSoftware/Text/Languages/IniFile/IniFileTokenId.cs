@@ -104,10 +104,10 @@ namespace QuaneniaSoftware.Text.Languages.IniFile
       // lookup is linear in the number of constants.
       foreach (FieldInfo fieldInfo in typeof (IniFileTokenId).GetFields(BindingFlags.Static | BindingFlags.Public))
       {
-        object obj = fieldInfo.GetValue((object) null);
+        object value = fieldInfo.GetValue(null);
         // The id is boxed as an int, so only int fields with the same value match; a field of
         // another numeric type never matches.
-        if (id.Equals(obj))
+        if (id.Equals(value))
         {
           object[] customAttributes = fieldInfo.GetCustomAttributes(typeof (DescriptionAttribute), false);
           // None of the shown constants carry a DescriptionAttribute, so the field name is what
@@ -118,7 +118,7 @@ namespace QuaneniaSoftware.Text.Languages.IniFile
         }
       }
       // Ids outside 1..18, for example 0 or 19, yield null instead of throwing.
-      return (string) null;
+      return null;
     }
 
     /// <inheritdoc />
@@ -128,11 +128,11 @@ namespace QuaneniaSoftware.Text.Languages.IniFile
       // has that value.
       foreach (FieldInfo fieldInfo in typeof (IniFileTokenId).GetFields(BindingFlags.Static | BindingFlags.Public))
       {
-        object obj = fieldInfo.GetValue((object) null);
-        if (id.Equals(obj))
+        object value = fieldInfo.GetValue(null);
+        if (id.Equals(value))
           return fieldInfo.Name;
       }
-      return (string) null;
+      return null;
     }
 
     /// <summary>
