@@ -186,7 +186,7 @@ namespace QuaneniaSoftware.Text.Languages.Javascript
     /// </summary>
     public IEnumerable<IClassificationType> RegisterAll()
     {
-      IClassificationType[] classificationTypeArray = new IClassificationType[6]
+      return new IClassificationType[6]
       {
         this.Comment,
         this.Identifier,
@@ -195,7 +195,6 @@ namespace QuaneniaSoftware.Text.Languages.Javascript
         this.Operator,
         this.String
       };
-      return (IEnumerable<IClassificationType>) classificationTypeArray;
     }
   }
 }
