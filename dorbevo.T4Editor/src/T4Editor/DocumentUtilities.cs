@@ -121,17 +121,17 @@ namespace T4Editor
         /// Builds the tagger first so a tagger stored under the type key can be found on the
         /// buffer. Returns null for a null buffer or when no such property exists.
         /// </summary>
-        internal static T0 GetTagger<T0>(ITextBuffer textBuffer) where T0 : class
+        internal static TTagger GetTagger<TTagger>(ITextBuffer textBuffer) where TTagger : class
         {
 	        while (textBuffer != null)
 	        {
-	        	T0 result = default(T0);
+	        	TTagger result = default(TTagger);
 	        	T4TaggerProvider.GetOrCreateTagger(textBuffer);
-	        	if (textBuffer.Properties.TryGetProperty<T0>(typeof (T0), out result))
+	        	if (textBuffer.Properties.TryGetProperty<TTagger>(typeof (TTagger), out result))
 	        		return result;
-		        return default(T0);
+		        return default(TTagger);
 	        }
-	        return default(T0);
+	        return default(TTagger);
         }
 
         internal static ICodeDocument FindLinkedDocument(ICodeDocument codeDocument)
