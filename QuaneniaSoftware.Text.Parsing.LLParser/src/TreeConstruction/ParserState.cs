@@ -111,11 +111,9 @@ namespace TreeConstruction
 		/// <returns>An <see cref="IParseError"/>.</returns>
 		public IParseError ReportError(ParseErrorLevel level, string message, IToken currentToken)
 		{
-			ITokenReader tokenReader = this.tokenReader;
-			IToken currentToken2 = currentToken;
 			// The range comes from the given token, or from the token reader when the token is
 			// null, so the overloads that pass null report at the reader's position.
-			ParseError parseError = new ParseError(level, message, this.GetPositionRange(tokenReader, currentToken2));
+			ParseError parseError = new ParseError(level, message, this.GetPositionRange(this.tokenReader, currentToken));
 			this.ReportError(parseError);
 			return parseError;
 		}
@@ -180,9 +178,7 @@ namespace TreeConstruction
 		/// <returns>An <see cref="IParseError"/>.</returns>
 		public IParseError ReportNonTerminalExpectedError(NonTerminal nonTerminal, IToken currentToken)
 		{
-			ITokenReader tokenReader = this.tokenReader;
-			IToken currentToken2 = currentToken;
-			return this.ReportNonTerminalExpectedError(nonTerminal, this.GetPositionRange(tokenReader, currentToken2));
+			return this.ReportNonTerminalExpectedError(nonTerminal, this.GetPositionRange(this.tokenReader, currentToken));
 		}
 		/// <summary>
 		/// Reports an expected error for a <see cref="NonTerminal"/>.
@@ -230,9 +226,7 @@ namespace TreeConstruction
 		/// <returns>An <see cref="IParseError"/>.</returns>
 		public IParseError ReportTerminalExpectedError(Terminal terminal, IToken currentToken)
 		{
-			ITokenReader tokenReader = this.tokenReader;
-			IToken currentToken2 = currentToken;
-			return this.ReportTerminalExpectedError(terminal, this.GetPositionRange(tokenReader, currentToken2));
+			return this.ReportTerminalExpectedError(terminal, this.GetPositionRange(this.tokenReader, currentToken));
 		}
 		/// <summary>
 		/// Reports an expected error for a <see cref="Terminal"/>.
