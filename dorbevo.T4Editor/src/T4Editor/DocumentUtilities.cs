@@ -56,14 +56,14 @@ namespace T4Editor
         /// </summary>
         private static void AssignHierarchy(ICodeDocument codeDocument, ICodeDocument mirrorCodeDocument)
         {
-            IVsHierarchy localReference = null;
+            IVsHierarchy projectHierarchy = null;
             IVsSolution solution = Package.GetGlobalService(typeof(IVsSolution)) as IVsSolution;
             DTE dte = EditorPackage.Dte;
             Solution loadedSolution = dte.Solution;
             ProjectItem projItem = loadedSolution.FindProjectItem(codeDocument.FileName);
             if (projItem != null)
             {
-                solution.GetProjectOfUniqueName(projItem.ContainingProject.UniqueName, out localReference);
+                solution.GetProjectOfUniqueName(projItem.ContainingProject.UniqueName, out projectHierarchy);
             }
             else
             {
@@ -71,8 +71,8 @@ namespace T4Editor
                 mirrorCodeDocument.Properties[typeof(IVsHierarchy)] = null;
             }
 
-            codeDocument.Properties[typeof(IVsHierarchy)] = localReference;
-            mirrorCodeDocument.Properties[typeof(IVsHierarchy)] = localReference;
+            codeDocument.Properties[typeof(IVsHierarchy)] = projectHierarchy;
+            mirrorCodeDocument.Properties[typeof(IVsHierarchy)] = projectHierarchy;
         }
         #endregion
         
@@ -283,7 +283,7 @@ namespace T4Editor
         {
             try
             {
-                IVsHierarchy localReference = null;
+                IVsHierarchy projectHierarchy = null;
                 IVsSolution solution = Package.GetGlobalService(typeof(IVsSolution)) as IVsSolution;
                 DTE dte = EditorPackage.Dte;
                 Solution loadedSolution = dte.Solution;
@@ -291,10 +291,9 @@ namespace T4Editor
 
                 // Throws when the file belongs to no project. The catch below then stores null,
                 // the same as when the environment is not ready.
-                solution.GetProjectOfUniqueName(projItem.ContainingProject.UniqueName, out localReference);
+                solution.GetProjectOfUniqueName(projItem.ContainingProject.UniqueName, out projectHierarchy);
 
-                IVsBuildMacroInfo val = localReference as IVsBuildMacroInfo;
-                codeDocument.Properties[typeof(IVsBuildMacroInfo)] = val;
+                codeDocument.Properties[typeof(IVsBuildMacroInfo)] = projectHierarchy as IVsBuildMacroInfo;
             }
             catch(Exception) // dte not ready
             {
