@@ -291,8 +291,8 @@ namespace T4Editor
 
         // Scroll the view to the desired line
         IVsTextManager textManager = (IVsTextManager)Package.GetGlobalService(typeof(SVsTextManager));
-        Guid v = VSConstants.LOGVIEWID_TextView;
-        textManager.NavigateToLineAndColumn(this.editorAdapterService.GetBufferAdapter(this.textView.TextBuffer), ref v, task.Line, task.Column, task.Line, task.Column);
+        Guid logicalView = VSConstants.LOGVIEWID_TextView;
+        textManager.NavigateToLineAndColumn(this.editorAdapterService.GetBufferAdapter(this.textView.TextBuffer), ref logicalView, task.Line, task.Column, task.Line, task.Column);
       }
     }
     #endregion WeakOnErrorTaskNavigate

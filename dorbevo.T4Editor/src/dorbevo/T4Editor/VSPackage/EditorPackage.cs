@@ -89,9 +89,9 @@ ProvideAutoLoadAttribute("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}"),
         internal event Action OptionsChanged;
         internal static void RaiseOptionsChanged()
         {
-            var e = Instance.OptionsChanged;
-            if (e != null)
-                e();
+            var handler = Instance.OptionsChanged;
+            if (handler != null)
+                handler();
         }
 
         // Once the shell leaves the zombie state DTE is available, so the subscription is removed
