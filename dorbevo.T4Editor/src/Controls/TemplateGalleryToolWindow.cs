@@ -85,9 +85,9 @@ namespace Controls
                     {
                         // With the solution selected, the first project that has a ProjectItems
                         // collection is used.
-                        if (((_Solution)((_DTE)EditorPackage.Dte).Solution).Projects.Count > 0)
+                        if (EditorPackage.Dte.Solution.Projects.Count > 0)
                         {
-                            foreach (Project solutionProject in ((_Solution)((_DTE)EditorPackage.Dte).Solution).Projects)
+                            foreach (Project solutionProject in EditorPackage.Dte.Solution.Projects)
                             {
                                 if (solutionProject != null && solutionProject.ProjectItems != null)
                                 { targetItems = solutionProject.ProjectItems; break; }
@@ -101,16 +101,16 @@ namespace Controls
                 Project activeProject = null;
                 // With nothing selected, the first active solution project wins. Failing that, the
                 // first project with items is used.
-                Array array = (Array)((DTE)EditorPackage.Dte).ActiveSolutionProjects;
+                Array activeProjects = (Array)EditorPackage.Dte.ActiveSolutionProjects;
 
-                if (array != null && array.Length > 0)
-                    activeProject = array.GetValue(0) as Project;
+                if (activeProjects != null && activeProjects.Length > 0)
+                    activeProject = activeProjects.GetValue(0) as Project;
                 else
                 {
                     //Test all projects
-                    if (((_Solution)((_DTE)EditorPackage.Dte).Solution).Projects.Count > 0)
+                    if (EditorPackage.Dte.Solution.Projects.Count > 0)
                     {
-                        foreach (Project candidate in ((_Solution)((_DTE)EditorPackage.Dte).Solution).Projects)
+                        foreach (Project candidate in EditorPackage.Dte.Solution.Projects)
                         {
                             if (candidate != null && candidate.ProjectItems != null)
                             { activeProject = candidate; break; }
