@@ -241,9 +241,9 @@ namespace Controls
 
                     // Any running debug session is stopped first, since the previous container may
                     // be its debuggee and would otherwise stay locked.
-                    if (((_DTE)EditorPackage.Dte).Debugger.CurrentProcess != null)
+                    if (EditorPackage.Dte.Debugger.CurrentProcess != null)
                     {
-                        ((_DTE)EditorPackage.Dte).Debugger.Stop(true);
+                        EditorPackage.Dte.Debugger.Stop(true);
                     }
 
                     // Containers from earlier runs share this name, which carries this editor's
@@ -333,7 +333,7 @@ namespace Controls
             {
                 if (process.ProcessID == processId)
                 {
-                    foreach (object transportItem in ((Debugger2)((_DTE)EditorPackage.Dte).Debugger).Transports)
+                    foreach (object transportItem in ((Debugger2)EditorPackage.Dte.Debugger).Transports)
                     {
                         var transport = transportItem as Transport;
 
