@@ -508,9 +508,9 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation
       if ((attribute != null) && (attribute.RefName != null)) {
         set = this.SchemaSet;
         if ((set != null) && (set.GlobalAttributes != null)) {
-          XmlSchemaAttribute attribute2 = set.GlobalAttributes[attribute.RefName] as XmlSchemaAttribute;
-          if (attribute2 != null) {
-            return attribute2;
+          XmlSchemaAttribute globalAttribute = set.GlobalAttributes[attribute.RefName] as XmlSchemaAttribute;
+          if (globalAttribute != null) {
+            return globalAttribute;
           }
         }
       }
