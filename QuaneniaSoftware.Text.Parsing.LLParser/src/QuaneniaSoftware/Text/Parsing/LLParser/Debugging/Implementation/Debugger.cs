@@ -44,8 +44,8 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Debugging.Implementation
                 do
                 {
                     comparand = handler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(comparand, value);
-                    handler = Interlocked.CompareExchange<EventHandler>(ref this.modeChanged, value2, comparand);
+                    EventHandler newHandler = (EventHandler)Delegate.Combine(comparand, value);
+                    handler = Interlocked.CompareExchange<EventHandler>(ref this.modeChanged, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -58,8 +58,8 @@ namespace QuaneniaSoftware.Text.Parsing.LLParser.Debugging.Implementation
                 do
                 {
                     comparand = handler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange<EventHandler>(ref this.modeChanged, value2, comparand);
+                    EventHandler newHandler = (EventHandler)Delegate.Remove(comparand, value);
+                    handler = Interlocked.CompareExchange<EventHandler>(ref this.modeChanged, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
