@@ -374,26 +374,26 @@ namespace T4Editor
             if (customLanguage == null)
             {
                 // Create new language from both optimized languages
-                ISyntaxLanguage customLanguage2 = defaultLanguageKey.Key.CreateLanguage(false, false);
+                ISyntaxLanguage mergedLanguage = defaultLanguageKey.Key.CreateLanguage(false, false);
                 ISyntaxLanguage hostLanguage = defaultLanguageKey.Value.CreateLanguage(true, false);
 
                 // Merge the lexers
-                customLanguage2.MergeLanguage(hostLanguage, reset);
-                customLanguage2.MergeT4Language();
+                mergedLanguage.MergeLanguage(hostLanguage, reset);
+                mergedLanguage.MergeT4Language();
 
                 if (reset)
                 {
                     // Add throws on a duplicate key. It is reached only after a lookup miss on the
                     // same dictionary, and the code takes no lock, so concurrent callers could
                     // both miss and race here.
-                    SyntaxLanguages.resetLanguages.Add(combinedLanguageKey, customLanguage2);
+                    SyntaxLanguages.resetLanguages.Add(combinedLanguageKey, mergedLanguage);
                 }
                 else
                 {
-                    SyntaxLanguages.cachedLanguages.Add(combinedLanguageKey, customLanguage2);
+                    SyntaxLanguages.cachedLanguages.Add(combinedLanguageKey, mergedLanguage);
                 }
 
-                customLanguage = customLanguage2;
+                customLanguage = mergedLanguage;
             }
 
             return customLanguage;
