@@ -114,7 +114,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				int index;
 
 				switch (signatureMatch.Node.Id) {
-					case 10022: {
+					case DotNetAstNodeId.ClassDeclaration: {
 						if (value == null)
 							break;
 						// The lookup tables are built lazily on first use and shared through
@@ -137,8 +137,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							continue;
 						break;
 					}
-					case 10030:
-					case 10047: {
+					case DotNetAstNodeId.DelegateDeclaration:
+					case DotNetAstNodeId.FixedSizeBufferDeclaration: {
 						if (value == null)
 							break;
 						if ((value == Resources2.ResourceStrings.GetStringAt(4502)) || (value == Resources2.ResourceStrings.GetStringAt(5788)) || (value == Resources2.ResourceStrings.GetStringAt(5832)) ||
@@ -146,7 +146,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							continue;
 						break;
 					}
-					case 10037: {
+					case DotNetAstNodeId.EnumerationDeclaration: {
 						if (value == null)
 							break;
 						if ((value == Resources2.ResourceStrings.GetStringAt(4502)) || (value == Resources2.ResourceStrings.GetStringAt(5788)) || (value == Resources2.ResourceStrings.GetStringAt(5832)) ||
@@ -154,8 +154,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							continue;
 						break;
 					}
-					case 10060:
-					case 10107: {
+					case DotNetAstNodeId.InterfaceDeclaration:
+					case DotNetAstNodeId.StructureDeclaration: {
 						if (value == null)
 							break;
 						if (TokenIndexTables.keywordIndexD == null) {
@@ -173,7 +173,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							continue;
 						break;
 					}
-					case 10027: {
+					case DotNetAstNodeId.ConstructorDeclaration: {
 						if (value == null)
 							break;
 						if (TokenIndexTables.keywordIndexE == null) {
@@ -199,8 +199,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							continue;
 						break;
 					}
-					case 10040:
-					case 10088: {
+					case DotNetAstNodeId.EventDeclaration:
+					case DotNetAstNodeId.PropertyDeclaration: {
 						if (value == null)
 							break;
 						if (TokenIndexTables.keywordIndexF == null) {
@@ -231,7 +231,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						continue;
 					}
-					case 10046: {
+					case DotNetAstNodeId.FieldDeclaration: {
 						if (value == null)
 							break;
 						if (TokenIndexTables.keywordIndexG == null) {
@@ -251,7 +251,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							continue;
 						break;
 					}
-					case 10076: {
+					case DotNetAstNodeId.MethodDeclaration: {
 						if (value == null)
 							break;
 						if (TokenIndexTables.keywordIndexH == null) {
@@ -286,7 +286,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						continue;
 					}
-					case 10081: {
+					case DotNetAstNodeId.OperatorDeclaration: {
 						if ((value != null) && ((value == Resources2.ResourceStrings.GetStringAt(4515)) || (value == Resources2.ResourceStrings.GetStringAt(5845)) ||
 							(value == Resources2.ResourceStrings.GetStringAt(5854)) || (value == Resources2.ResourceStrings.GetStringAt(5863))))
 							continue;

@@ -97,19 +97,19 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								// These node ids all count as namespace members, so any later
 								// extern alias or using directive is out of order; both flags are
 								// set because members must follow both kinds of directive.
-								case 10022:
-								case 10030:
-								case 10037:
-								case 10060:
-								case 10078:
-								case 10107:
+								case DotNetAstNodeId.ClassDeclaration:
+								case DotNetAstNodeId.DelegateDeclaration:
+								case DotNetAstNodeId.EnumerationDeclaration:
+								case DotNetAstNodeId.InterfaceDeclaration:
+								case DotNetAstNodeId.NamespaceDeclaration:
+								case DotNetAstNodeId.StructureDeclaration:
 									externAliasMemberFound = true;
 									usingDirectiveFound = true;
 									break;
 								// An extern alias is reported only when a namespace member came
 								// before it; a preceding using directive does not set this flag,
 								// so that order is not flagged here.
-								case 10045:
+								case DotNetAstNodeId.ExternalAliasDirectiveSection:
 									if (externAliasMemberFound)
 									{
 										tp = e.TokenReader.OffsetToPosition(child.StartOffset.Value);
@@ -120,7 +120,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 									break;
 								// A using directive marks the extern alias section as closed, so
 								// any extern alias after it is reported by the case above.
-								case 10127:
+								case DotNetAstNodeId.UsingDirectiveSection:
 									externAliasMemberFound = true;
 									if (usingDirectiveFound)
 									{
@@ -187,15 +187,15 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				if ((typeName != null) && (typeName.ToString() == Resources2.ResourceStrings.GetStringAt(5038)))
 					switch (memberMatch.Node.Id)
 					{
-						case 10046:
+						case DotNetAstNodeId.FieldDeclaration:
 							ReportParseError(e, ParseErrorLevel.Error, SR.GetString(SRName.CSharpParseErrorFieldVoidTypeInvalid), typeName);
 							break;
 						// Two node ids are reported with the same property message.
-						case 10064:
-						case 10088:
+						case DotNetAstNodeId.InterfacePropertyDeclaration:
+						case DotNetAstNodeId.PropertyDeclaration:
 							ReportParseError(e, ParseErrorLevel.Error, SR.GetString(SRName.CSharpParseErrorPropertyVoidTypeInvalid), typeName);
 							break;
-						case 10081:
+						case DotNetAstNodeId.OperatorDeclaration:
 							ReportParseError(e, ParseErrorLevel.Error, SR.GetString(SRName.CSharpParseErrorOperatorVoidTypeInvalid), typeName);
 							break;
 					}
@@ -213,10 +213,10 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			// These node kinds are always valid as statements and need no further check.
 			switch (match.Node.Id)
 			{
-				case 10009:
-				case 10013:
-				case 10065:
-				case 10079:
+				case DotNetAstNodeId.AssignmentExpression:
+				case DotNetAstNodeId.AwaitExpression:
+				case DotNetAstNodeId.InvocationExpression:
+				case DotNetAstNodeId.ObjectCreationExpression:
 					return;
 			}
 			

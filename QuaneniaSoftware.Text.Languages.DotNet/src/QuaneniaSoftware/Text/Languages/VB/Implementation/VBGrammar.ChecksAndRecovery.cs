@@ -1,5 +1,6 @@
 using System.Linq;
 using QuaneniaSoftware.Products.Text.Addons.DotNet;
+using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Text.Languages.DotNet.Implementation;
 using QuaneniaSoftware.Text.Parsing;
 
@@ -68,11 +69,11 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 						{
 							// These node ids are expected to be TypeDeclaration. If the cast
 							// fails, the method returns without attaching the comment.
-							case 10022:
-							case 10030:
-							case 10037:
-							case 10060:
-							case 10107:
+							case DotNetAstNodeId.ClassDeclaration:
+							case DotNetAstNodeId.DelegateDeclaration:
+							case DotNetAstNodeId.EnumerationDeclaration:
+							case DotNetAstNodeId.InterfaceDeclaration:
+							case DotNetAstNodeId.StructureDeclaration:
 								{
 									QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.TypeDeclaration typeDeclaration = (match.Node as QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.TypeDeclaration);
 									if (typeDeclaration == null)
@@ -83,17 +84,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 								}
 							// These node ids are expected to be TypeMemberDeclaration. Any node id
 							// not listed in the switch leaves the comment unattached.
-							case 10027:
-							case 10038:
-							case 10040:
-							case 10046:
-							case 10047:
-							case 10061:
-							case 10063:
-							case 10064:
-							case 10076:
-							case 10081:
-							case 10088:
+							case DotNetAstNodeId.ConstructorDeclaration:
+							case DotNetAstNodeId.EnumerationMemberDeclaration:
+							case DotNetAstNodeId.EventDeclaration:
+							case DotNetAstNodeId.FieldDeclaration:
+							case DotNetAstNodeId.FixedSizeBufferDeclaration:
+							case DotNetAstNodeId.InterfaceEventDeclaration:
+							case DotNetAstNodeId.InterfaceMethodDeclaration:
+							case DotNetAstNodeId.InterfacePropertyDeclaration:
+							case DotNetAstNodeId.MethodDeclaration:
+							case DotNetAstNodeId.OperatorDeclaration:
+							case DotNetAstNodeId.PropertyDeclaration:
 								{
 									QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.TypeMemberDeclaration typeMemberDeclaration = (match.Node as QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.TypeMemberDeclaration);
 									if (typeMemberDeclaration != null)
@@ -264,7 +265,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 								// Every flag is set here, so any Option or Imports child that
 								// comes later is reported. The error covers a span as long as
 								// resource string 6874, starting where the child starts.
-								case 10012:
+								case DotNetAstNodeId.AttributeSection:
 									bOptionFound = true;
 									bImportFound = true;
 									if (bAttributeFound)
@@ -277,9 +278,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 									break;
 								// These declaration kinds set all three flags, so anything the
 								// switch checks is out of order once it follows them.
-								case 10022:
-								case 10030:
-								case 10037:
+								case DotNetAstNodeId.ClassDeclaration:
+								case DotNetAstNodeId.DelegateDeclaration:
+								case DotNetAstNodeId.EnumerationDeclaration:
 									bOptionFound = true;
 									bImportFound = true;
 									bAttributeFound = true;
@@ -287,7 +288,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 								// This child is reported only when an earlier child has already
 								// set bOptionFound. The error span is as long as resource string
 								// 25391.
-								case 10024:
+								case DotNetAstNodeId.CompilationUnitOption:
 									if (bOptionFound)
 									{
 										position = e.TokenReader.OffsetToPosition(child.StartOffset.Value);
@@ -296,17 +297,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 											new TextPositionRange(position.Line, position.Character, position.Line, position.Character + Resources2.ResourceStrings.GetStringAt(25391).Length)));
 									}
 									break;
-								case 10060:
-								case 10078:
-								case 10107:
+								case DotNetAstNodeId.InterfaceDeclaration:
+								case DotNetAstNodeId.NamespaceDeclaration:
+								case DotNetAstNodeId.StructureDeclaration:
 									bOptionFound = true;
 									bImportFound = true;
 									bAttributeFound = true;
 									break;
 								// This child sets bOptionFound but not bImportFound, so later
-								// 10024 children are reported and later 10127 children are not. It
+								// CompilationUnitOption children are reported and later UsingDirectiveSection children are not. It
 								// is reported itself only after a child that set bImportFound.
-								case 10127:
+								case DotNetAstNodeId.UsingDirectiveSection:
 									bOptionFound = true;
 									if (bImportFound)
 									{

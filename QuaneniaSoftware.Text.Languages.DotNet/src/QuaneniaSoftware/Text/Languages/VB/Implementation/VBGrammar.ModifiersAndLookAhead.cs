@@ -88,7 +88,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				string modifier = modifierNode.Value;
 				
 				switch (targetMatch.Node.Id) {
-					case 10022:
+					case DotNetAstNodeId.ClassDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(4502)) || (modifier == ResourceStrings.GetStringAt(5806)) || (modifier == ResourceStrings.GetStringAt(4537)) ||
 							(modifier == ResourceStrings.GetStringAt(5819)) || (modifier == ResourceStrings.GetStringAt(5832)) || (modifier == ResourceStrings.GetStringAt(4528)) ||
 							(modifier == ResourceStrings.GetStringAt(5845)) || (modifier == ResourceStrings.GetStringAt(5788))
@@ -97,9 +97,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10030:
-					case 10037:
-					case 10060:
+					case DotNetAstNodeId.DelegateDeclaration:
+					case DotNetAstNodeId.EnumerationDeclaration:
+					case DotNetAstNodeId.InterfaceDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(4502)) || (modifier == ResourceStrings.GetStringAt(5832)) || (modifier == ResourceStrings.GetStringAt(4528)) ||
 							(modifier == ResourceStrings.GetStringAt(5845)) || (modifier == ResourceStrings.GetStringAt(5788))
 							) {
@@ -107,7 +107,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10107:
+					case DotNetAstNodeId.StructureDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(4502)) || (modifier == ResourceStrings.GetStringAt(5819)) || (modifier == ResourceStrings.GetStringAt(5832)) ||
 							(modifier == ResourceStrings.GetStringAt(4528)) || (modifier == ResourceStrings.GetStringAt(5845)) || (modifier == ResourceStrings.GetStringAt(5788))
 							) {
@@ -115,7 +115,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10027:
+					case DotNetAstNodeId.ConstructorDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(4502)) || (modifier == ResourceStrings.GetStringAt(5832)) || (modifier == ResourceStrings.GetStringAt(4528)) ||
 							(modifier == ResourceStrings.GetStringAt(5845)) || (modifier == ResourceStrings.GetStringAt(5854))
 							) {
@@ -123,7 +123,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10040:
+					case DotNetAstNodeId.EventDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(4502)) || (modifier == ResourceStrings.GetStringAt(5832)) || (modifier == ResourceStrings.GetStringAt(4528)) ||
 							(modifier == ResourceStrings.GetStringAt(5845)) || (modifier == ResourceStrings.GetStringAt(5788)) || (modifier == ResourceStrings.GetStringAt(5854))
 							) {
@@ -131,7 +131,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10046:
+					case DotNetAstNodeId.FieldDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(4502)) || (modifier == ResourceStrings.GetStringAt(5832)) || (modifier == ResourceStrings.GetStringAt(4528)) ||
 							(modifier == ResourceStrings.GetStringAt(5845)) || (modifier == ResourceStrings.GetStringAt(5898)) || (modifier == ResourceStrings.GetStringAt(5788)) ||
 							(modifier == ResourceStrings.GetStringAt(5854)) || (modifier == ResourceStrings.GetStringAt(25557))
@@ -140,17 +140,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10061:
+					case DotNetAstNodeId.InterfaceEventDeclaration:
 						if (modifier == ResourceStrings.GetStringAt(5788))
 							continue;
 						break;
 						
-					case 10063:
+					case DotNetAstNodeId.InterfaceMethodDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(25574)) || (modifier == ResourceStrings.GetStringAt(5788)))
 							continue;
 						break;
 						
-					case 10064:
+					case DotNetAstNodeId.InterfacePropertyDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(14720)) || (modifier == ResourceStrings.GetStringAt(5788)) || (modifier == ResourceStrings.GetStringAt(25574)) ||
 							(modifier == ResourceStrings.GetStringAt(5898)) || (modifier == ResourceStrings.GetStringAt(25587))
 							) {
@@ -158,7 +158,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10076:
+					case DotNetAstNodeId.MethodDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(4502)) || (modifier == ResourceStrings.GetStringAt(25574)) || (modifier == ResourceStrings.GetStringAt(5832)) ||
 							(modifier == ResourceStrings.GetStringAt(4528)) || (modifier == ResourceStrings.GetStringAt(5845)) || (modifier == ResourceStrings.GetStringAt(5788))
 							) {
@@ -188,7 +188,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10081:
+					case DotNetAstNodeId.OperatorDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(25613)) || (modifier == ResourceStrings.GetStringAt(25574)) || (modifier == ResourceStrings.GetStringAt(5845)) ||
 							(modifier == ResourceStrings.GetStringAt(5788)) || (modifier == ResourceStrings.GetStringAt(5854)) || (modifier == ResourceStrings.GetStringAt(25626))
 							) {
@@ -196,7 +196,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 						}
 						break;
 						
-					case 10088:
+					case DotNetAstNodeId.PropertyDeclaration:
 						if ((modifier == ResourceStrings.GetStringAt(4502)) || (modifier == ResourceStrings.GetStringAt(4537)) || (modifier == ResourceStrings.GetStringAt(25574)) ||
 							(modifier == ResourceStrings.GetStringAt(5885)) || (modifier == ResourceStrings.GetStringAt(5872)) || (modifier == ResourceStrings.GetStringAt(5832)) ||
 							(modifier == ResourceStrings.GetStringAt(4528)) || (modifier == ResourceStrings.GetStringAt(5845)) || (modifier == ResourceStrings.GetStringAt(5788)) ||
