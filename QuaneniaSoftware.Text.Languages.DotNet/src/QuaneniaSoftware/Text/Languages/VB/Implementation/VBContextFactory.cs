@@ -27,8 +27,6 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		private const int MaxInvocationSearchLookbackTokens = 200;
 		private const int MaxNestedScopeSearchTokens = 500;
 
-		private const int AttributeAstNodeId = 10012;
-
 		private const int InvalidTokenId = -1;
 
 		[SuppressMessage("Microsoft.Globalization", "CA1303:Do not pass literals as localized parameters", MessageId = "QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.SimpleName.#ctor(System.String,QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.QualifiedName[])")]
@@ -626,8 +624,8 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				case VBTokenId.OperatorExponentiationAssignment:
 				case VBTokenId.OperatorLeftShiftAssignment:
 				case VBTokenId.OperatorRightShiftAssignment:
-					// "<" inside an attribute AST node opens an attribute, not a comparison.
-					if (relevantToken.Id == VBTokenId.OperatorLessThan && context.Location == null && context.ContainingAstNode != null && context.ContainingAstNode.Id == AttributeAstNodeId)
+					// "<" inside an attribute section AST node opens an attribute, not a comparison.
+					if (relevantToken.Id == VBTokenId.OperatorLessThan && context.Location == null && context.ContainingAstNode != null && context.ContainingAstNode.Id == DotNetAstNodeId.AttributeSection)
 					{
 						context.Location = VBContextLocations.Attribute;
 						return;
@@ -749,7 +747,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					return;
 
 				default:
-					if (context.Location == null && context.ContainingAstNode != null && context.ContainingAstNode.Id == AttributeAstNodeId)
+					if (context.Location == null && context.ContainingAstNode != null && context.ContainingAstNode.Id == DotNetAstNodeId.AttributeSection)
 						context.Location = VBContextLocations.Attribute;
 					return;
 			}
