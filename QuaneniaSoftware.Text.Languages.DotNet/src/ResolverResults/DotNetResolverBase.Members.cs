@@ -272,7 +272,7 @@ namespace ResolverResults {
 
 		private IAstNode GetOwningWithStatement(WithTargetExpression withTargetExpression) {
 			for (IAstNode current = withTargetExpression.Parent; current != null; current = current.Parent) {
-				if (current.Id == DotNetAstNodeIds.WithStatement)
+				if (current.Id == DotNetAstNodeId.WithStatement)
 					return current;
 			}
 

@@ -174,7 +174,7 @@ namespace ResolverResults {
 			// is treated like "x => ...".
 			while (container != null) {
 				switch (container.Id) {
-					case DotNetAstNodeIds.Argument: {
+					case DotNetAstNodeId.Argument: {
 						Argument argument = container as Argument;
 						if (argument != null) {
 							InvocationExpression invocationExpression = argument.Parent as InvocationExpression;
@@ -201,7 +201,7 @@ namespace ResolverResults {
 						break;
 					}
 
-					case DotNetAstNodeIds.AssignmentExpression: {
+					case DotNetAstNodeId.AssignmentExpression: {
 						AssignmentExpression assignmentExpression = container as AssignmentExpression;
 						// Only the right-hand side of an assignment takes its type from the
 						// left-hand side, as in "handler = x => ...".
@@ -212,12 +212,12 @@ namespace ResolverResults {
 					}
 
 					// Parenthesized expression - continue searching up the chain
-					case DotNetAstNodeIds.ParenthesizedExpression:
+					case DotNetAstNodeId.ParenthesizedExpression:
 						node = container;
 						container = node.Parent;
 						continue;
 
-					case DotNetAstNodeIds.VariableDeclarator: {
+					case DotNetAstNodeId.VariableDeclarator: {
 						VariableDeclarator variableDeclarator = container as VariableDeclarator;
 						// Only an initializer of a declarator with an explicit type gives a target
 						// type. An implicitly typed declaration yields nothing here.
@@ -309,7 +309,7 @@ namespace ResolverResults {
 			// inserted into it, and the declaration's own name must not change.
 			QualifiedName qualifiedName = namespaceDeclaration.Name.Clone();
 			for (IAstNode containerNode = namespaceDeclaration.Parent; containerNode != null; containerNode = containerNode.Parent) {
-				if (containerNode.Id == DotNetAstNodeIds.NamespaceDeclaration) {
+				if (containerNode.Id == DotNetAstNodeId.NamespaceDeclaration) {
 					NamespaceDeclaration containingNamespaceDeclaration = containerNode as NamespaceDeclaration;
 					if ((containingNamespaceDeclaration != null) && (containingNamespaceDeclaration.Name != null) && (containingNamespaceDeclaration.Name.HasIdentifiers)) {
 						IList<SimpleName> identifierList = containingNamespaceDeclaration.Name.Identifiers;
@@ -392,19 +392,19 @@ namespace ResolverResults {
 			bool allowUnrootedSimpleName = true;
 			while (containerNode != null) {
 				switch (containerNode.Id) {
-					case DotNetAstNodeIds.AggregateQueryOperator:
-					case DotNetAstNodeIds.DistinctQueryOperator:
-					case DotNetAstNodeIds.FromQueryOperator:
-					case DotNetAstNodeIds.GroupQueryOperator:
-					case DotNetAstNodeIds.JoinQueryOperator:
-					case DotNetAstNodeIds.LetQueryOperator:
-					case DotNetAstNodeIds.OrderByQueryOperator:
-					case DotNetAstNodeIds.SelectQueryOperator:
-					case DotNetAstNodeIds.SkipQueryOperator:
-					case DotNetAstNodeIds.SkipWhileQueryOperator:
-					case DotNetAstNodeIds.TakeQueryOperator:
-					case DotNetAstNodeIds.TakeWhileQueryOperator:
-					case DotNetAstNodeIds.WhereQueryOperator:
+					case DotNetAstNodeId.AggregateQueryOperator:
+					case DotNetAstNodeId.DistinctQueryOperator:
+					case DotNetAstNodeId.FromQueryOperator:
+					case DotNetAstNodeId.GroupQueryOperator:
+					case DotNetAstNodeId.JoinQueryOperator:
+					case DotNetAstNodeId.LetQueryOperator:
+					case DotNetAstNodeId.OrderByQueryOperator:
+					case DotNetAstNodeId.SelectQueryOperator:
+					case DotNetAstNodeId.SkipQueryOperator:
+					case DotNetAstNodeId.SkipWhileQueryOperator:
+					case DotNetAstNodeId.TakeQueryOperator:
+					case DotNetAstNodeId.TakeWhileQueryOperator:
+					case DotNetAstNodeId.WhereQueryOperator:
 						// Range variables are looked up only when the name sits inside a query
 						// operator. Each operator kind listed here is a container through which
 						// earlier range variables can be seen.
@@ -412,7 +412,7 @@ namespace ResolverResults {
 							return true;
 						break;
 
-					case DotNetAstNodeIds.ForEachStatement:
+					case DotNetAstNodeId.ForEachStatement:
 						// Each statement or declaration checks that the name lies in the part that
 						// has the variable or parameter in scope, such as the body and not the
 						// header.
@@ -420,51 +420,51 @@ namespace ResolverResults {
 							return true;
 						break;
 
-					case DotNetAstNodeIds.ForStatement:
+					case DotNetAstNodeId.ForStatement:
 						if (this.TryResolveForVariable(context, containerNode, childSyntaxNode, simpleName))
 							return true;
 						break;
 
-					case DotNetAstNodeIds.UsingStatement:
+					case DotNetAstNodeId.UsingStatement:
 						if (this.TryResolveUsingStatementVariable(context, containerNode, childSyntaxNode, simpleName))
 							return true;
 						break;
 
-					case DotNetAstNodeIds.CatchClause:
+					case DotNetAstNodeId.CatchClause:
 						if (this.TryResolveCatchVariable(context, containerNode, childSyntaxNode, simpleName))
 							return true;
 						break;
 
-					case DotNetAstNodeIds.AccessorDeclaration:
+					case DotNetAstNodeId.AccessorDeclaration:
 						if (this.TryResolveAccessorParameter(context, containerNode, simpleName))
 							return true;
 						break;
 
-					case DotNetAstNodeIds.ConstructorDeclaration:
+					case DotNetAstNodeId.ConstructorDeclaration:
 						if (this.TryResolveConstructorParameter(context, containerNode, childSyntaxNode, simpleName))
 							return true;
 						break;
 
-					case DotNetAstNodeIds.MethodDeclaration:
+					case DotNetAstNodeId.MethodDeclaration:
 						if (this.TryResolveMethodTypeParameter(context, containerNode, childSyntaxNode, simpleName))
 							return true;
 						break;
 
-					case DotNetAstNodeIds.OperatorDeclaration:
+					case DotNetAstNodeId.OperatorDeclaration:
 						if (this.TryResolveOperatorParameter(context, containerNode, childSyntaxNode, simpleName))
 							return true;
 						break;
 
-					case DotNetAstNodeIds.PropertyDeclaration:
+					case DotNetAstNodeId.PropertyDeclaration:
 						if (this.TryResolvePropertyParameter(context, containerNode, childSyntaxNode, simpleName))
 							return true;
 						break;
 
-					case DotNetAstNodeIds.ClassDeclaration:
-					case DotNetAstNodeIds.DelegateDeclaration:
-					case DotNetAstNodeIds.EnumerationDeclaration:
-					case DotNetAstNodeIds.InterfaceDeclaration:
-					case DotNetAstNodeIds.StructureDeclaration: {
+					case DotNetAstNodeId.ClassDeclaration:
+					case DotNetAstNodeId.DelegateDeclaration:
+					case DotNetAstNodeId.EnumerationDeclaration:
+					case DotNetAstNodeId.InterfaceDeclaration:
+					case DotNetAstNodeId.StructureDeclaration: {
 						TypeDeclaration typeDeclaration = containerNode as TypeDeclaration;
 						if (typeDeclaration != null) {
 							// The enclosing type is resolved to its definition first, so its
@@ -487,7 +487,7 @@ namespace ResolverResults {
 						break;
 					}
 
-					case DotNetAstNodeIds.NamespaceBody: {
+					case DotNetAstNodeId.NamespaceBody: {
 						NamespaceBody namespaceBody = containerNode as NamespaceBody;
 						if (namespaceBody != null) {
 							// In a namespace body, using aliases win over the namespace's own
@@ -523,7 +523,7 @@ namespace ResolverResults {
 						break;
 					}
 
-					case DotNetAstNodeIds.CompilationUnit: {
+					case DotNetAstNodeId.CompilationUnit: {
 						CompilationUnit compilationUnit = containerNode as CompilationUnit;
 						if (compilationUnit != null) {
 							if ((!context.CanUnrootedSimpleNameIgnoreUsings) && (!simpleName.HasTypeArguments) && (this.TryResolveUsingAlias(context, containerNode, childSyntaxNode, simpleName.Text))) {
@@ -567,12 +567,12 @@ namespace ResolverResults {
 							// passes up from the expression node itself, which is why the child's
 							// kind is checked and not the container's.
 							switch (childSyntaxNode.Id) {
-								case DotNetAstNodeIds.AnonymousMethodExpression:
+								case DotNetAstNodeId.AnonymousMethodExpression:
 									if (this.TryResolveAnonymousMethodParameter(context, childSyntaxNode as AnonymousMethodExpression, simpleName)) {
 										return true;
 									}
 									break;
-								case DotNetAstNodeIds.LambdaExpression:
+								case DotNetAstNodeId.LambdaExpression:
 									if (this.TryResolveLambdaParameter(context, childSyntaxNode as LambdaExpression, simpleName)) {
 										return true;
 									}
@@ -639,13 +639,13 @@ namespace ResolverResults {
 
 			IEnumerable<IAstNode> members = null;
 			switch (container.Id) {
-				case DotNetAstNodeIds.CompilationUnit: {
+				case DotNetAstNodeId.CompilationUnit: {
 					CompilationUnit compilationUnit = container as CompilationUnit;
 					if (compilationUnit != null)
 						members = compilationUnit.Members;
 					break;
 				}
-				case DotNetAstNodeIds.NamespaceBody: {
+				case DotNetAstNodeId.NamespaceBody: {
 					NamespaceBody namespaceBody = container as NamespaceBody;
 					if (namespaceBody != null)
 						members = namespaceBody.Members;
@@ -661,7 +661,7 @@ namespace ResolverResults {
 						if (member == childSyntaxNode)
 							break;
 
-						if (member.Id == DotNetAstNodeIds.UsingDirectiveSection) {
+						if (member.Id == DotNetAstNodeId.UsingDirectiveSection) {
 							UsingDirectiveSection usingDirectiveSection = member as UsingDirectiveSection;
 							if ((usingDirectiveSection != null) && (usingDirectiveSection.HasDirectives)) {
 								foreach (UsingDirective usingDirective in usingDirectiveSection.Directives) {
@@ -894,7 +894,7 @@ namespace ResolverResults {
 						if (typeDefinition != null)
 							parameterDefinition.parameterType = typeDefinition;
 					}
-					else if ((node.Id == DotNetAstNodeIds.LambdaExpression) && (node.Parent != null)) {
+					else if ((node.Id == DotNetAstNodeId.LambdaExpression) && (node.Parent != null)) {
 						parameterDefinition.parameterType = this.ResolveArgumentParameterType(context, node, index);
 					}
 
@@ -1070,7 +1070,7 @@ namespace ResolverResults {
 				return null;
 
 			switch (queryOperator.Id) {
-				case DotNetAstNodeIds.AggregateQueryOperator: {
+				case DotNetAstNodeId.AggregateQueryOperator: {
 					AggregateQueryOperator aggregateOp = queryOperator as AggregateQueryOperator;
 					if (aggregateOp == null)
 						return null;
@@ -1098,7 +1098,7 @@ namespace ResolverResults {
 					return null;
 				}
 
-				case DotNetAstNodeIds.FromQueryOperator: {
+				case DotNetAstNodeId.FromQueryOperator: {
 					if (targetOffset.HasValue)
 						return null;
 
@@ -1113,7 +1113,7 @@ namespace ResolverResults {
 					return null;
 				}
 
-				case DotNetAstNodeIds.GroupQueryOperator: {
+				case DotNetAstNodeId.GroupQueryOperator: {
 					if (targetOffset.HasValue)
 						return null;
 
@@ -1185,7 +1185,7 @@ namespace ResolverResults {
 					return false;
 				}
 
-				case DotNetAstNodeIds.JoinQueryOperator: {
+				case DotNetAstNodeId.JoinQueryOperator: {
 					if (targetOffset.HasValue)
 						return null;
 
@@ -1209,7 +1209,7 @@ namespace ResolverResults {
 					return null;
 				}
 
-				case DotNetAstNodeIds.LetQueryOperator: {
+				case DotNetAstNodeId.LetQueryOperator: {
 					if (targetOffset.HasValue)
 						return null;
 
@@ -1224,7 +1224,7 @@ namespace ResolverResults {
 					return null;
 				}
 
-				case DotNetAstNodeIds.SelectQueryOperator: {
+				case DotNetAstNodeId.SelectQueryOperator: {
 					if (!targetOffset.HasValue) {
 						SelectQueryOperator selectClause = queryOperator as SelectQueryOperator;
 						if ((selectClause != null) && (selectClause.Projection != null) && (selectClause.Projection.HasDeclarators)) {
@@ -1281,7 +1281,7 @@ namespace ResolverResults {
 							typeDefinition = this.ResolveForEachElementType(context, queryOperator, declarator.Source);
 						}
 						else {
-							if ((isAggregate) && (declarator.Source.Id == DotNetAstNodeIds.InvocationExpression)) {
+							if ((isAggregate) && (declarator.Source.Id == DotNetAstNodeId.InvocationExpression)) {
 								Expression aggregateSource = declarator.Source;
 								string aggregateName = null;
 								if (TryExtractNameFromExpression(isAggregate, ref aggregateName, ref aggregateSource))
@@ -1337,49 +1337,49 @@ namespace ResolverResults {
 
 			IEnumerable<Statement> statements = null;
 			switch (container.Id) {
-				case DotNetAstNodeIds.AccessorBody: {
+				case DotNetAstNodeId.AccessorBody: {
 					AccessorBody accessorBody = container as AccessorBody;
 					if (accessorBody != null)
 						statements = accessorBody.Statements;
 					break;
 				}
-				case DotNetAstNodeIds.AnonymousMethodExpression: {
+				case DotNetAstNodeId.AnonymousMethodExpression: {
 					AnonymousMethodExpression anonymousMethodExpression = container as AnonymousMethodExpression;
 					if (anonymousMethodExpression != null)
 						statements = anonymousMethodExpression.Statements;
 					break;
 				}
-				case DotNetAstNodeIds.BlockStatement: {
+				case DotNetAstNodeId.BlockStatement: {
 					BlockStatement blockStatement = container as BlockStatement;
 					if (blockStatement != null)
 						statements = blockStatement.ChildStatements;
 					break;
 				}
-				case DotNetAstNodeIds.ConstructorBody: {
+				case DotNetAstNodeId.ConstructorBody: {
 					ConstructorBody constructorBody = container as ConstructorBody;
 					if (constructorBody != null)
 						statements = constructorBody.Statements;
 					break;
 				}
-				case DotNetAstNodeIds.LambdaExpression: {
+				case DotNetAstNodeId.LambdaExpression: {
 					LambdaExpression lambdaExpression = container as LambdaExpression;
 					if (lambdaExpression != null)
 						statements = lambdaExpression.Statements;
 					break;
 				}
-				case DotNetAstNodeIds.MethodBody: {
+				case DotNetAstNodeId.MethodBody: {
 					MethodBody methodBody = container as MethodBody;
 					if (methodBody != null)
 						statements = methodBody.Statements;
 					break;
 				}
-				case DotNetAstNodeIds.OperatorBody: {
+				case DotNetAstNodeId.OperatorBody: {
 					OperatorBody operatorBody = container as OperatorBody;
 					if (operatorBody != null)
 						statements = operatorBody.Statements;
 					break;
 				}
-				case DotNetAstNodeIds.SwitchSection: {
+				case DotNetAstNodeId.SwitchSection: {
 					SwitchSection switchSection = container as SwitchSection;
 					if (switchSection != null)
 						statements = switchSection.Statements;
@@ -1401,7 +1401,7 @@ namespace ResolverResults {
 						if ((targetOffset.HasValue) && (statement.StartOffset.HasValue) && (statement.StartOffset.Value >= targetOffset.Value))
 							break;
 
-						if (statement.Id == DotNetAstNodeIds.LocalVariableDeclaration) {
+						if (statement.Id == DotNetAstNodeId.LocalVariableDeclaration) {
 							LocalVariableDeclaration localVariableDeclaration = statement as LocalVariableDeclaration;
 							if ((localVariableDeclaration != null) && (localVariableDeclaration.HasDeclarators)) {
 								foreach (VariableDeclarator declNode in localVariableDeclaration.Declarators) {
@@ -1429,13 +1429,13 @@ namespace ResolverResults {
 
 			IEnumerable<IAstNode> members = null;
 			switch (container.Id) {
-				case DotNetAstNodeIds.CompilationUnit: {
+				case DotNetAstNodeId.CompilationUnit: {
 					CompilationUnit compilationUnit = container as CompilationUnit;
 					if (compilationUnit != null)
 						members = compilationUnit.Members;
 					break;
 				}
-				case DotNetAstNodeIds.NamespaceBody: {
+				case DotNetAstNodeId.NamespaceBody: {
 					NamespaceBody namespaceBody = container as NamespaceBody;
 					if (namespaceBody != null)
 						members = namespaceBody.Members;
@@ -1449,7 +1449,7 @@ namespace ResolverResults {
 						if (member == childSyntaxNode)
 							break;
 
-						if (member.Id == DotNetAstNodeIds.UsingDirectiveSection) {
+						if (member.Id == DotNetAstNodeId.UsingDirectiveSection) {
 							UsingDirectiveSection usingDirectiveSection = member as UsingDirectiveSection;
 							if ((usingDirectiveSection != null) && (usingDirectiveSection.HasDirectives)) {
 								foreach (UsingDirective usingDirective in usingDirectiveSection.Directives) {
@@ -1751,7 +1751,7 @@ namespace ResolverResults {
 				QueryOperator queryOperator = query.QueryOperators[i];
 				if (queryOperator != null) {
 					switch (queryOperator.Id) {
-						case DotNetAstNodeIds.AggregateQueryOperator: {
+						case DotNetAstNodeId.AggregateQueryOperator: {
 							if (!this.CanResolveImplicitQueryExpressionProjections)
 								break;
 
@@ -1769,7 +1769,7 @@ namespace ResolverResults {
 							break;
 						}
 
-						case DotNetAstNodeIds.FromQueryOperator: {
+						case DotNetAstNodeId.FromQueryOperator: {
 							// Any operator other than aggregate marks the query as producing a
 							// sequence, so the result is wrapped as enumerable.
 							isAggregateOnly = false;
@@ -1790,7 +1790,7 @@ namespace ResolverResults {
 							break;
 						}
 
-						case DotNetAstNodeIds.GroupQueryOperator: {
+						case DotNetAstNodeId.GroupQueryOperator: {
 							isAggregateOnly = false;
 							GroupQueryOperator groupOp = queryOperator as GroupQueryOperator;
 							if (groupOp != null) {
@@ -1845,7 +1845,7 @@ namespace ResolverResults {
 							return false;
 						}
 
-						case DotNetAstNodeIds.JoinQueryOperator: {
+						case DotNetAstNodeId.JoinQueryOperator: {
 							isAggregateOnly = false;
 							if (!this.CanResolveImplicitQueryExpressionProjections)
 								break;
@@ -1861,7 +1861,7 @@ namespace ResolverResults {
 							break;
 						}
 
-						case DotNetAstNodeIds.LetQueryOperator: {
+						case DotNetAstNodeId.LetQueryOperator: {
 							isAggregateOnly = false;
 							if (!this.CanResolveImplicitQueryExpressionProjections)
 								break;
@@ -1880,7 +1880,7 @@ namespace ResolverResults {
 							break;
 						}
 
-						case DotNetAstNodeIds.SelectQueryOperator: {
+						case DotNetAstNodeId.SelectQueryOperator: {
 							isAggregateOnly = false;
 							SelectQueryOperator selectClause = queryOperator as SelectQueryOperator;
 							if ((selectClause != null) && (selectClause.Projection != null) && (selectClause.Projection.HasDeclarators)) {
@@ -2084,22 +2084,22 @@ namespace ResolverResults {
 			IAstNode excludedStatement = this.GetOwningWithStatement(withTargetExpression);
 			while (containerNode != null) {
 				switch (containerNode.Id) {
-					case DotNetAstNodeIds.AccessorBody:
-					case DotNetAstNodeIds.ClassBody:
-					case DotNetAstNodeIds.ConstructorBody:
-					case DotNetAstNodeIds.EnumerationBody:
-					case DotNetAstNodeIds.EventBody:
-					case DotNetAstNodeIds.InterfaceBody:
-					case DotNetAstNodeIds.MethodBody:
-					case DotNetAstNodeIds.NamespaceBody:
-					case DotNetAstNodeIds.OperatorBody:
-					case DotNetAstNodeIds.PropertyBody:
-					case DotNetAstNodeIds.StructureBody:
+					case DotNetAstNodeId.AccessorBody:
+					case DotNetAstNodeId.ClassBody:
+					case DotNetAstNodeId.ConstructorBody:
+					case DotNetAstNodeId.EnumerationBody:
+					case DotNetAstNodeId.EventBody:
+					case DotNetAstNodeId.InterfaceBody:
+					case DotNetAstNodeId.MethodBody:
+					case DotNetAstNodeId.NamespaceBody:
+					case DotNetAstNodeId.OperatorBody:
+					case DotNetAstNodeId.PropertyBody:
+					case DotNetAstNodeId.StructureBody:
 						// Reaching a body or a declaration boundary ends the search. A With
 						// statement outside the current member never supplies a target.
 						return false;
 
-					case DotNetAstNodeIds.WithStatement: {
+					case DotNetAstNodeId.WithStatement: {
 						WithStatement withStatement = containerNode as WithStatement;
 						if ((withStatement != null) && (withStatement != excludedStatement)) {
 							Expression expression = withStatement.Expression;
@@ -2135,7 +2135,7 @@ namespace ResolverResults {
 				return false;
 
 			switch (expression.Id) {
-				case DotNetAstNodeIds.AssignmentExpression: {
+				case DotNetAstNodeId.AssignmentExpression: {
 					AssignmentExpression assignmentExpression = expression as AssignmentExpression;
 					if (assignmentExpression == null)
 						return false;
@@ -2153,7 +2153,7 @@ namespace ResolverResults {
 					return (!string.IsNullOrEmpty(name)) && (expression != null);
 				}
 
-				case DotNetAstNodeIds.InvocationExpression: {
+				case DotNetAstNodeId.InvocationExpression: {
 					if (!isAggregate)
 						return false;
 
@@ -2211,7 +2211,7 @@ namespace ResolverResults {
 					return false;
 				}
 
-				case DotNetAstNodeIds.MemberAccess: {
+				case DotNetAstNodeId.MemberAccess: {
 					MemberAccess memberAccess = expression as MemberAccess;
 					if (memberAccess == null)
 						return false;
@@ -2229,7 +2229,7 @@ namespace ResolverResults {
 					return (!string.IsNullOrEmpty(name)) && (expression != null);
 				}
 
-				case DotNetAstNodeIds.SimpleName: {
+				case DotNetAstNodeId.SimpleName: {
 					SimpleName simpleName = expression as SimpleName;
 					if (simpleName == null)
 						return false;

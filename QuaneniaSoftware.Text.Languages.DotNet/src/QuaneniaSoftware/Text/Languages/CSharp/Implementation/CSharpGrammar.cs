@@ -130,7 +130,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						// An attribute section closes the extern alias and using sections, so any
 						// later directive of those kinds is reported. It is itself reported only
 						// when a type or namespace declaration has already been seen.
-						case DotNetAstNodeIds.AttributeSection:
+						case DotNetAstNodeId.AttributeSection:
 							foundExternAlias = true;
 							foundUsing = true;
 							if (foundGlobalAttribute) {
@@ -140,17 +140,17 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 								e.ReportError(new ParseError(ParseErrorLevel.Error, SR.GetString(SRName.CSharpParseErrorGlobalAttributeOrder), new TextPositionRange(offsetToPosition.Line, offsetToPosition.Character, offsetToPosition.Line, offsetToPosition.Character + ResourceStrings.GetStringAt(5739).Length)));
 							}
 							break;
-						case DotNetAstNodeIds.ClassDeclaration:
-						case DotNetAstNodeIds.DelegateDeclaration:
-						case DotNetAstNodeIds.EnumerationDeclaration:
-						case DotNetAstNodeIds.InterfaceDeclaration:
-						case DotNetAstNodeIds.NamespaceDeclaration:
-						case DotNetAstNodeIds.StructureDeclaration:
+						case DotNetAstNodeId.ClassDeclaration:
+						case DotNetAstNodeId.DelegateDeclaration:
+						case DotNetAstNodeId.EnumerationDeclaration:
+						case DotNetAstNodeId.InterfaceDeclaration:
+						case DotNetAstNodeId.NamespaceDeclaration:
+						case DotNetAstNodeId.StructureDeclaration:
 							foundExternAlias = true;
 							foundUsing = true;
 							foundGlobalAttribute = true;
 							break;
-						case DotNetAstNodeIds.ExternalAliasDirective:
+						case DotNetAstNodeId.ExternalAliasDirective:
 							if (foundExternAlias) {
 								TextPosition offsetToPosition = e.TokenReader.OffsetToPosition(node.StartOffset.Value);
 								e.ReportError(new ParseError(ParseErrorLevel.Error, SR.GetString(SRName.CSharpParseErrorExternAliasDirectiveOrder), new TextPositionRange(offsetToPosition.Line, offsetToPosition.Character, offsetToPosition.Line, offsetToPosition.Character + ResourceStrings.GetStringAt(4559).Length)));
@@ -159,7 +159,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						// A using directive sets only the extern alias flag, so several using
 						// directives in a row are accepted. It is reported only after an attribute
 						// section or a declaration.
-						case DotNetAstNodeIds.UsingDirective:
+						case DotNetAstNodeId.UsingDirective:
 							foundExternAlias = true;
 							if (foundUsing) {
 								TextPosition offsetToPosition = e.TokenReader.OffsetToPosition(node.StartOffset.Value);

@@ -177,7 +177,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							// Find the most-recent RegionPreprocessorDirective and set its EndOffset
 							for (int i = this.PreprocessorDirectives.Count - 1; i >= 0; i--) {
 								PreprocessorDirective item = this.PreprocessorDirectives[i];
-								if (item.Id == DotNetAstNodeIds.RegionPreprocessorDirective) {
+								if (item.Id == DotNetAstNodeId.RegionPreprocessorDirective) {
 									if (!item.EndOffset.HasValue) {
 										item.EndOffset = token.EndOffset;
 										break;

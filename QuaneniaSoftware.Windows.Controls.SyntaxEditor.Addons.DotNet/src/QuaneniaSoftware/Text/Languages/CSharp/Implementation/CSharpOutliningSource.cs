@@ -62,81 +62,81 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
       if (astNode == null) return;
       switch (astNode.Id) {
         // Accessors return rather than recurse, so the walk stops at an accessor body.
-        case DotNetAstNodeIds.AccessorDeclaration:
+        case DotNetAstNodeId.AccessorDeclaration:
           var accessorDeclaration = astNode as AccessorDeclaration;
           if (accessorDeclaration != null) AddAccessorDeclarationNodes(reader, accessorDeclaration);
           return;
-        case DotNetAstNodeIds.ClassDeclaration:
+        case DotNetAstNodeId.ClassDeclaration:
           var classDeclaration = astNode as ClassDeclaration;
           if (classDeclaration != null) AddClassDeclarationNodes(reader, classDeclaration);
           break;
-        case DotNetAstNodeIds.DocumentationComment:
+        case DotNetAstNodeId.DocumentationComment:
           var documentationComment = astNode as DocumentationComment;
           if (documentationComment != null) AddDocumentationCommentNodes(documentationComment);
           return;
-        case DotNetAstNodeIds.EnumerationDeclaration:
+        case DotNetAstNodeId.EnumerationDeclaration:
           var enumerationDeclaration = astNode as EnumerationDeclaration;
           if (enumerationDeclaration != null) AddEnumerationDeclarationNodes(reader, enumerationDeclaration);
           break;
-        case DotNetAstNodeIds.EventDeclaration:
+        case DotNetAstNodeId.EventDeclaration:
           var eventDeclaration = astNode as EventDeclaration;
           if (eventDeclaration != null) AddEventDeclarationNodes(reader, eventDeclaration);
           break;
-        case DotNetAstNodeIds.ExternalAliasDirectiveSection:
+        case DotNetAstNodeId.ExternalAliasDirectiveSection:
           var externalAliasDirectiveSection = astNode as ExternalAliasDirectiveSection;
           if (externalAliasDirectiveSection != null) AddExternalAliasDirectiveSectionNodes(externalAliasDirectiveSection);
           return;
-        case DotNetAstNodeIds.InterfaceDeclaration:
+        case DotNetAstNodeId.InterfaceDeclaration:
           var interfaceDeclaration = astNode as InterfaceDeclaration;
           if (interfaceDeclaration != null) AddInterfaceDeclarationNodes(reader, interfaceDeclaration);
           break;
-        case DotNetAstNodeIds.MethodDeclaration:
+        case DotNetAstNodeId.MethodDeclaration:
           var methodDeclaration = astNode as MethodDeclaration;
           if (methodDeclaration != null) AddMethodDeclarationNodes(reader, methodDeclaration);
           break;
-        case DotNetAstNodeIds.NamespaceDeclaration:
+        case DotNetAstNodeId.NamespaceDeclaration:
           var namespaceDeclaration = astNode as NamespaceDeclaration;
           if (namespaceDeclaration != null) AddNamespaceDeclarationNodes(reader, namespaceDeclaration);
           break;
-        case DotNetAstNodeIds.OperatorDeclaration:
+        case DotNetAstNodeId.OperatorDeclaration:
           var operatorDeclaration = astNode as OperatorDeclaration;
           if (operatorDeclaration != null) AddOperatorDeclarationNodes(reader, operatorDeclaration);
           break;
-        case DotNetAstNodeIds.PropertyDeclaration:
+        case DotNetAstNodeId.PropertyDeclaration:
           var propertyDeclaration = astNode as PropertyDeclaration;
           if (propertyDeclaration != null) AddPropertyDeclarationNodes(reader, propertyDeclaration);
           break;
-        case DotNetAstNodeIds.RegionPreprocessorDirective:
+        case DotNetAstNodeId.RegionPreprocessorDirective:
           var regionPreprocessorDirective = astNode as RegionPreprocessorDirective;
           if (regionPreprocessorDirective != null) AddRegionPreprocessorDirectiveNodes(regionPreprocessorDirective);
           break;
-        case DotNetAstNodeIds.ConstructorDeclaration:
+        case DotNetAstNodeId.ConstructorDeclaration:
           var constructorDeclaration = astNode as ConstructorDeclaration;
           if (constructorDeclaration != null) AddConstructorDeclarationNodes(reader, constructorDeclaration);
           break;
-        case DotNetAstNodeIds.StructureDeclaration:
+        case DotNetAstNodeId.StructureDeclaration:
           var structDeclaration = astNode as StructureDeclaration;
           if (structDeclaration != null) AddStructDeclarationNodes(reader, structDeclaration);
           break;
-        case DotNetAstNodeIds.UsingDirectiveSection:
+        case DotNetAstNodeId.UsingDirectiveSection:
           var usingDirectiveSection = astNode as UsingDirectiveSection;
           if (usingDirectiveSection != null) AddUsingDirectiveSectionNodes(usingDirectiveSection);
           return;
         // These container and member kinds add no region themselves but are walked so nested
         // declarations inside them are still found.
-        case DotNetAstNodeIds.ClassBody:
-        case DotNetAstNodeIds.DelegateDeclaration:
-        case DotNetAstNodeIds.EnumerationBody:
-        case DotNetAstNodeIds.EnumerationMemberDeclaration:
-        case DotNetAstNodeIds.EventBody:
-        case DotNetAstNodeIds.FieldDeclaration:
-        case DotNetAstNodeIds.InterfaceBody:
-        case DotNetAstNodeIds.InterfaceEventDeclaration:
-        case DotNetAstNodeIds.InterfaceMethodDeclaration:
-        case DotNetAstNodeIds.InterfacePropertyDeclaration:
-        case DotNetAstNodeIds.NamespaceBody:
-        case DotNetAstNodeIds.PropertyBody:
-        case DotNetAstNodeIds.StructureBody:
+        case DotNetAstNodeId.ClassBody:
+        case DotNetAstNodeId.DelegateDeclaration:
+        case DotNetAstNodeId.EnumerationBody:
+        case DotNetAstNodeId.EnumerationMemberDeclaration:
+        case DotNetAstNodeId.EventBody:
+        case DotNetAstNodeId.FieldDeclaration:
+        case DotNetAstNodeId.InterfaceBody:
+        case DotNetAstNodeId.InterfaceEventDeclaration:
+        case DotNetAstNodeId.InterfaceMethodDeclaration:
+        case DotNetAstNodeId.InterfacePropertyDeclaration:
+        case DotNetAstNodeId.NamespaceBody:
+        case DotNetAstNodeId.PropertyBody:
+        case DotNetAstNodeId.StructureBody:
           break;
         // Any other node kind, such as statements and expressions, ends the walk, which keeps
         // method bodies from being searched.
@@ -403,7 +403,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 					// Only region directives are outlined; other preprocessor directives and null
 					// entries are ignored.
 					if ((preprocessorDirective != null) &&
-							(preprocessorDirective.Id == DotNetAstNodeIds.RegionPreprocessorDirective)) {
+							(preprocessorDirective.Id == DotNetAstNodeId.RegionPreprocessorDirective)) {
 						this.AddRegionPreprocessorDirectiveNodes((preprocessorDirective as RegionPreprocessorDirective));
 					}
 				}

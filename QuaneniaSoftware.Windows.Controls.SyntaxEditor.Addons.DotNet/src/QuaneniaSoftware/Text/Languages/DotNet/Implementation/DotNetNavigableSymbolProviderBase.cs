@@ -55,10 +55,10 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 			TypeDeclaration typeDecl = null;
 			for (IAstNode parentNode = node.FindDescendantNode(!parentSymbol.NavigationSnapshotOffset.HasValue ? parentSymbol.SnapshotRange.StartOffset : (int)parentSymbol.NavigationSnapshotOffset.Value); (parentNode != null) && (typeDecl == null); parentNode = parentNode.Parent) {
 				switch (parentNode.Id) {
-					case DotNetAstNodeIds.ClassDeclaration:
-					case DotNetAstNodeIds.EnumerationDeclaration:
-					case DotNetAstNodeIds.InterfaceDeclaration:
-					case DotNetAstNodeIds.StructureDeclaration:
+					case DotNetAstNodeId.ClassDeclaration:
+					case DotNetAstNodeId.EnumerationDeclaration:
+					case DotNetAstNodeId.InterfaceDeclaration:
+					case DotNetAstNodeId.StructureDeclaration:
 						typeDecl = parentNode as TypeDeclaration;
 						break;
 				}
@@ -68,22 +68,22 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 				// Get the member declarations
 				IEnumerable<IAstNode> memberList = null;
 				switch (typeDecl.Id) {
-					case DotNetAstNodeIds.ClassDeclaration:
+					case DotNetAstNodeId.ClassDeclaration:
 						var classDecl = typeDecl as ClassDeclaration;
 						if ((classDecl != null) && (classDecl.Body != null) && classDecl.Body.HasMembers)
 							memberList = classDecl.Body.Members;
 						break;
-					case DotNetAstNodeIds.EnumerationDeclaration:
+					case DotNetAstNodeId.EnumerationDeclaration:
 						var enumDecl = typeDecl as EnumerationDeclaration;
 						if ((enumDecl != null) && (enumDecl.Body != null) && enumDecl.Body.HasMembers)
 							memberList = enumDecl.Body.Members.Cast<IAstNode>();
 						break;
-					case DotNetAstNodeIds.InterfaceDeclaration:
+					case DotNetAstNodeId.InterfaceDeclaration:
 						var interfaceDecl = typeDecl as InterfaceDeclaration;
 						if ((interfaceDecl != null) && (interfaceDecl.Body != null) && interfaceDecl.Body.HasMembers)
 							memberList = interfaceDecl.Body.Members;
 						break;
-					case DotNetAstNodeIds.StructureDeclaration:
+					case DotNetAstNodeId.StructureDeclaration:
 						var structureDecl = typeDecl as StructureDeclaration;
 						if ((structureDecl != null) && (structureDecl.Body != null) && structureDecl.Body.HasMembers)
 							memberList = structureDecl.Body.Members;
@@ -117,15 +117,15 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 				case CompilationUnitId:
 				case InterfaceBodyId:
 				case NamespaceBodyId:
-				case DotNetAstNodeIds.NamespaceDeclaration:
+				case DotNetAstNodeId.NamespaceDeclaration:
 				case StructureBodyId:
 					createdChildSymbols = true;
 					break;
-				case DotNetAstNodeIds.ClassDeclaration:
-				case DotNetAstNodeIds.DelegateDeclaration:
-				case DotNetAstNodeIds.EnumerationDeclaration:
-				case DotNetAstNodeIds.InterfaceDeclaration:
-				case DotNetAstNodeIds.StructureDeclaration: {
+				case DotNetAstNodeId.ClassDeclaration:
+				case DotNetAstNodeId.DelegateDeclaration:
+				case DotNetAstNodeId.EnumerationDeclaration:
+				case DotNetAstNodeId.InterfaceDeclaration:
+				case DotNetAstNodeId.StructureDeclaration: {
 					var typeDecl = (node as TypeDeclaration);
 					if (typeDecl != null) {
 						if (typeDecl.StartOffset.HasValue &&
@@ -135,9 +135,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 							INavigableSymbol symbol = CreateTypeSymbol(typeDecl, snapshot);
 							if (symbol != null) {
 								switch (typeDecl.Id) {
-									case DotNetAstNodeIds.ClassDeclaration:
-									case DotNetAstNodeIds.InterfaceDeclaration:
-									case DotNetAstNodeIds.StructureDeclaration:
+									case DotNetAstNodeId.ClassDeclaration:
+									case DotNetAstNodeId.InterfaceDeclaration:
+									case DotNetAstNodeId.StructureDeclaration:
 										// The symbol type contains child symbols
 										createdChildSymbols = true;
 										break;
@@ -180,7 +180,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 			// Walk up the node chain inserting the parent context from outer to inner
 			for (; node != null; node = node.Parent) {
 				switch (node.Id) {
-					case DotNetAstNodeIds.ClassDeclaration:
+					case DotNetAstNodeId.ClassDeclaration:
 						var classDecl = (node as ClassDeclaration);
 						if ((classDecl != null) &&
 							(classDecl.Name != null)) {
@@ -198,12 +198,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 							}
 						}
 						break;
-					case DotNetAstNodeIds.EnumerationDeclaration:
+					case DotNetAstNodeId.EnumerationDeclaration:
 						var enumDecl = (node as EnumerationDeclaration);
 						if ((enumDecl != null) && (enumDecl.Name != null))
 							qualifiedName.Identifiers.Insert(0, enumDecl.Name.Clone());
 						break;
-					case DotNetAstNodeIds.DelegateDeclaration:
+					case DotNetAstNodeId.DelegateDeclaration:
 						var delegateDecl = (node as DelegateDeclaration);
 						if ((delegateDecl != null) &&
 							(delegateDecl.Name != null)) {
@@ -221,7 +221,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 							}
 						}
 						break;
-					case DotNetAstNodeIds.InterfaceDeclaration:
+					case DotNetAstNodeId.InterfaceDeclaration:
 						var interfaceDecl = (node as InterfaceDeclaration);
 						if ((interfaceDecl != null) &&
 							(interfaceDecl.Name != null)) {
@@ -239,7 +239,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 							}
 						}
 						break;
-					case DotNetAstNodeIds.NamespaceDeclaration:
+					case DotNetAstNodeId.NamespaceDeclaration:
 						var namespaceDecl = (node as NamespaceDeclaration);
 						if ((namespaceDecl != null) && (namespaceDecl.Name != null) && namespaceDecl.Name.HasIdentifiers) {
 							int index = 0;
@@ -247,7 +247,7 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 								qualifiedName.Identifiers.Insert(index++, identifier.Clone());
 						}
 						break;
-					case DotNetAstNodeIds.StructureDeclaration:
+					case DotNetAstNodeId.StructureDeclaration:
 						var structDecl = (node as StructureDeclaration);
 						if ((structDecl != null) &&
 							(structDecl.Name != null)) {

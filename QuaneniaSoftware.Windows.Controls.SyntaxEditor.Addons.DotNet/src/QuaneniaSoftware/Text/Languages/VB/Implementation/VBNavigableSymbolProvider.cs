@@ -188,7 +188,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			// "</span> " after its keyword and modifiers so the span closes before the name; the
 			// default case returns null and no symbol is produced for unlisted node kinds.
 			switch (memberDecl.Id) {
-				case DotNetAstNodeIds.ConstructorDeclaration:
+				case DotNetAstNodeId.ConstructorDeclaration:
 
 					// Subroutine keyword
 					sb.Append("Sub ");
@@ -214,7 +214,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case DotNetAstNodeIds.EnumerationMemberDeclaration:
+				case DotNetAstNodeId.EnumerationMemberDeclaration:
 					sb.Append("Member ");
 					sb.Append("</span> ");
 
@@ -227,7 +227,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case DotNetAstNodeIds.EventDeclaration:
+				case DotNetAstNodeId.EventDeclaration:
 
 					// Event keyword
 					sb.Append("Event ");
@@ -258,7 +258,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case DotNetAstNodeIds.FieldDeclaration:
+				case DotNetAstNodeId.FieldDeclaration:
 
 					// Field keyword
 					FieldDeclaration fieldDecl = memberDecl as FieldDeclaration;
@@ -291,7 +291,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case DotNetAstNodeIds.InterfaceEventDeclaration:
+				case DotNetAstNodeId.InterfaceEventDeclaration:
 
 					// Event keyword
 					sb.Append("Event ");
@@ -309,7 +309,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case DotNetAstNodeIds.InterfaceMethodDeclaration:
+				case DotNetAstNodeId.InterfaceMethodDeclaration:
 
 					// Subroutine keyword
 					sb.Append("Sub ");
@@ -345,7 +345,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case DotNetAstNodeIds.MethodDeclaration:
+				case DotNetAstNodeId.MethodDeclaration:
 
 					// Subroutine keyword
 					sb.Append("Sub ");
@@ -380,7 +380,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case DotNetAstNodeIds.PropertyDeclaration:
+				case DotNetAstNodeId.PropertyDeclaration:
 
 					// Property keyword
 					sb.Append("Property ");
@@ -405,7 +405,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					}
 
 					break;
-				case DotNetAstNodeIds.InterfacePropertyDeclaration:
+				case DotNetAstNodeId.InterfacePropertyDeclaration:
 
 					// Property keyword
 					sb.Append("Property ");
@@ -466,19 +466,19 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			StringBuilder sb = new StringBuilder("<pre><span style=\"font-size: 110%\">");
 			// Kinds not listed here get no keyword, yet still show modifiers and name.
 			switch (typeDecl.Id) {
-				case DotNetAstNodeIds.ClassDeclaration:
+				case DotNetAstNodeId.ClassDeclaration:
 					sb.Append("Class ");
 					break;
-				case DotNetAstNodeIds.DelegateDeclaration:
+				case DotNetAstNodeId.DelegateDeclaration:
 					sb.Append("Delegate ");
 					break;
-				case DotNetAstNodeIds.StructureDeclaration:
+				case DotNetAstNodeId.StructureDeclaration:
 					sb.Append("Structure ");
 					break;
-				case DotNetAstNodeIds.EnumerationDeclaration:
+				case DotNetAstNodeId.EnumerationDeclaration:
 					sb.Append("Enum ");
 					break;
-				case DotNetAstNodeIds.InterfaceDeclaration:
+				case DotNetAstNodeId.InterfaceDeclaration:
 					sb.Append("Interface ");
 					break;
 			}
