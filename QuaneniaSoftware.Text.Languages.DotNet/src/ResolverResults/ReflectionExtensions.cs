@@ -16,10 +16,6 @@ namespace ResolverResults
   internal static class ReflectionExtensions
   {
 
-    private const int ClassDeclarationNodeId = 10022;
-    private const int InterfaceDeclarationNodeId = 10060;
-    private const int NamespaceDeclarationNodeId = 10078;
-    private const int StructureDeclarationNodeId = 10107;
     private const int AnonymousFunctionModifierFlag = 512;
 
     #region Qualified names generation
@@ -50,7 +46,7 @@ namespace ResolverResults
 			// contribute identifiers.
 			switch (node.Id)
 			{
-				case NamespaceDeclarationNodeId:
+				case DotNetAstNodeId.NamespaceDeclaration:
 					NamespaceDeclaration namespaceDeclaration = node as NamespaceDeclaration;
 					if ((namespaceDeclaration != null) && (namespaceDeclaration.Name != null) && (namespaceDeclaration.Name.HasIdentifiers))
 					{
@@ -64,9 +60,9 @@ namespace ResolverResults
 						}
 					}
 					break;
-				case ClassDeclarationNodeId:
-				case InterfaceDeclarationNodeId:
-				case StructureDeclarationNodeId:
+				case DotNetAstNodeId.ClassDeclaration:
+				case DotNetAstNodeId.InterfaceDeclaration:
+				case DotNetAstNodeId.StructureDeclaration:
 					// Enclosing types are renamed through ToSimpleName so that each nesting level
 					// carries its own type parameter count suffix.
 					typeSimpleName = (node as TypeDeclaration).ToSimpleName();

@@ -12,7 +12,6 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
     /// </summary>
     public class VBTokenReader : MergableTokenReader {
         private const int DocumentEndTokenId = -1;
-        private const int RegionDirectiveNodeId = 10094;
 
         private TextRange? documentationRange;
         private Stack<DocumentationComment> documentationStack;
@@ -278,7 +277,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
                             // pairs nested regions inner to outer; an end directive with no open
                             // region changes nothing.
                             for (int index = this.PreprocessorDirectives.Count - 1; index >= 0; index--) {
-                                if (this.PreprocessorDirectives[index].Id == RegionDirectiveNodeId) {
+                                if (this.PreprocessorDirectives[index].Id == DotNetAstNodeId.RegionPreprocessorDirective) {
                                     if (!this.PreprocessorDirectives[index].EndOffset.HasValue) {
                                         this.PreprocessorDirectives[index].EndOffset = token.EndOffset;
                                         break;

@@ -22,12 +22,6 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 	/// </summary>
 	public abstract class DotNetNavigableSymbolProviderBase : INavigableSymbolProvider {
 
-		private const int ClassBodyId = 10021;
-		private const int CompilationUnitId = 10023;
-		private const int InterfaceBodyId = 10059;
-		private const int NamespaceBodyId = 10077;
-		private const int StructureBodyId = 10106;
-
 		/// <summary>
 		/// Creates a type member symbol.
 		/// </summary>
@@ -113,12 +107,12 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 
 			bool createdChildSymbols = false;
 			switch (node.Id) {
-				case ClassBodyId:
-				case CompilationUnitId:
-				case InterfaceBodyId:
-				case NamespaceBodyId:
+				case DotNetAstNodeId.ClassBody:
+				case DotNetAstNodeId.CompilationUnit:
+				case DotNetAstNodeId.InterfaceBody:
+				case DotNetAstNodeId.NamespaceBody:
 				case DotNetAstNodeId.NamespaceDeclaration:
-				case StructureBodyId:
+				case DotNetAstNodeId.StructureBody:
 					createdChildSymbols = true;
 					break;
 				case DotNetAstNodeId.ClassDeclaration:
