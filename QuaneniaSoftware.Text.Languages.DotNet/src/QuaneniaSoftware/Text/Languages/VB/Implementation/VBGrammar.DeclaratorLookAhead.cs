@@ -10,7 +10,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// <summary>Initializes a new instance of the VBGrammar class.</summary>
 		public VBGrammar() : this(new VBGrammarOptions()) { }
 
-		private bool CanMatchOptionalDeclarator(IParserState state) {
+		private bool IsAggregateOrFromBeforeDeclarator(IParserState state) {
 			int tokenId = state.TokenReader.LookAheadToken.Id;
 			if (tokenId != VBTokenId.ContextualKeywordAggregate && tokenId != VBTokenId.ContextualKeywordFrom)
 				return false;
@@ -81,7 +81,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				&& lastMatch.Label == Resources2.ResourceStrings.GetStringAt(5985);
 		}
 
-		private bool MatchesArrayDeclaration(IParserState state) {
+		private bool MatchesAttribute(IParserState state) {
 			ITokenReader reader = state.TokenReader;
 			// When a special keyword starts the declaration, it and the token after it are
 			// consumed before the declarator list is checked.
@@ -90,7 +90,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				reader.Advance();
 			}
 
-			if (MatchesDeclaratorList(state) == false)
+			if (MatchesTypeName(state) == false)
 				return false;
 			if (reader.LookAheadToken.Id == VBTokenId.OpenParenthesis && !SkipParenthesizedGroup(state))
 				return false;
@@ -102,17 +102,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		/// This method and the helpers it calls advance the reader without restoring it, so callers
 		/// must save and restore the position themselves.
 		/// </summary>
-		private bool MatchesAsClause(IParserState state) {
+		private bool MatchesAttributeBlock(IParserState state) {
 			ITokenReader reader = state.TokenReader;
 			if (reader.LookAheadToken.Id != VBTokenId.OperatorLessThan)
 				return false;
 			reader.Advance();
-			if (MatchesArrayDeclaration(state) == false)
+			if (MatchesAttribute(state) == false)
 				return false;
 
 			while (reader.LookAheadToken.Id == VBTokenId.Comma) {
 				reader.Advance();
-				if (MatchesArrayDeclaration(state) == false)
+				if (MatchesAttribute(state) == false)
 					return false;
 			}
 
@@ -129,7 +129,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		}
 
 		[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
-		private bool MatchesDeclaratorList(IParserState state) {
+		private bool MatchesTypeName(IParserState state) {
 			ITokenReader reader = state.TokenReader;
 			switch (reader.LookAheadToken.Id) {
 				case VBTokenId.KeywordBoolean:

@@ -267,11 +267,11 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			tr.Push();
 			try
 			{
-				// Each pass relies on MatchesAsClause moving the reader, because this loop never
+				// Each pass relies on MatchesAttributeBlock moving the reader, because this loop never
 				// advances on its own.
 				while (t.LookAheadToken.Id == VBTokenId.OperatorLessThan)
 				{
-					if (!this.MatchesAsClause(e)) return false;
+					if (!this.MatchesAttributeBlock(e)) return false;
 				}
 				while (!t.IsAtEnd)
 				{

@@ -309,10 +309,10 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 			return ((lookAheadId == VBTokenId.CloseParenthesis) || (lookAheadId == VBTokenId.Comma));
 		}
 		
-		/// <summary>Checks whether an as clause is matched next.</summary>
+		/// <summary>Checks whether an attribute block opened by a special keyword starts next.</summary>
 		/// <param name="context">A <see cref="IParserState"/> object used by a parser.</param>
-		/// <returns>Whether an as clause is matched next.</returns>
-		private bool TryParseAsClause(IParserState context) {
+		/// <returns>Whether an attribute block opened by a special keyword starts next.</returns>
+		private bool IsAttributeBlockWithSpecialKeywordStart(IParserState context) {
 			ITokenReader reader = context.TokenReader;
 			if (reader.LookAheadToken.Id != VBTokenId.OperatorLessThan)
 				return false;
