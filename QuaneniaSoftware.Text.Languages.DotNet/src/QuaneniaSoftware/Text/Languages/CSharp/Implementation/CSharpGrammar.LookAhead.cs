@@ -203,7 +203,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
       }
     }
 
-    private bool IsIdentifierAfterMatch(IParserState e) {
+    private bool IsColonAfterMatch(IParserState e) {
       return this.ExpressionRule.CanMatch(e) && e.TokenReader.GetLookAheadToken(2).Id == CSharpTokenId.Colon;
     }
 
@@ -241,7 +241,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
       }
     }
 
-    private bool IsColonFollowing(IParserState e) {
+    private bool IsTupleOrArrayBetweenDots(IParserState e) {
       if (e.TokenReader.LookAheadToken.Id != CSharpTokenId.Dot)
         return false;
       {
