@@ -42,23 +42,23 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				if (!context.ArgumentIndex.HasValue && startOffset - reader.Offset > MaxExpressionSteps)
 					return false;
 				switch (token.Id) {
-					case 10003:
+					case CSharpTokenId.CloseCurlyBrace:
 						// A closing token seen in reverse means a nested group lies before the
 						// caret. Jumping to its matching opener keeps separators inside the group
 						// from counting toward the argument index. If no match is found, the walk
 						// gives up.
-						if (!reader.GoToPreviousMatchingTokenById(10003, 10002))
+						if (!reader.GoToPreviousMatchingTokenById(CSharpTokenId.CloseCurlyBrace, CSharpTokenId.OpenCurlyBrace))
 							return false;
 						break;
-					case 10007:
-						if (!reader.GoToPreviousMatchingTokenById(10007, 10006))
+					case CSharpTokenId.CloseParenthesis:
+						if (!reader.GoToPreviousMatchingTokenById(CSharpTokenId.CloseParenthesis, CSharpTokenId.OpenParenthesis))
 							return false;
 						break;
-					case 10005:
-						if (!reader.GoToPreviousMatchingTokenById(10005, 10004))
+					case CSharpTokenId.CloseSquareBrace:
+						if (!reader.GoToPreviousMatchingTokenById(CSharpTokenId.CloseSquareBrace, CSharpTokenId.OpenSquareBrace))
 							return false;
 						break;
-					case 10009:
+					case CSharpTokenId.Comma:
 						// Each separator passed while walking backward adds one to the index, so
 						// the index counts separators between the list opening and the caret. For
 						// example, two separators before the caret give index 2.
@@ -72,8 +72,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							context.ArgumentSnapshotOffset = new TextSnapshotOffset(reader.Snapshot, token.EndOffset);
 						}
 						break;
-					case 10004:
-					case 10006:
+					case CSharpTokenId.OpenSquareBrace:
+					case CSharpTokenId.OpenParenthesis:
 						// Reaching an opening token with no matching closer means the caret is
 						// inside this list. Its end offset marks where the arguments begin.
 						context.ArgumentListSnapshotOffset = new TextSnapshotOffset(reader.Snapshot, token.EndOffset);
@@ -87,18 +87,18 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						token = reader.Token;
 						// Type arguments between the name and the list are skipped, so a generic
 						// call still reports the token that precedes them.
-						if (token != null && token.Id == 10139) {
+						if (token != null && token.Id == CSharpTokenId.OperatorGreaterThan) {
 							if (!SkipTypeArgumentsReverse(reader))
 								return false;
 							token = reader.Token;
 						}
 						if (token != null) {
 							switch (token.Id) {
-								case 10024:
-								case 10025:
-								case 10026:
-								case 10029:
-								case 10090:
+								case CSharpTokenId.LiteralString:
+								case CSharpTokenId.LiteralVerbatimString:
+								case CSharpTokenId.Identifier:
+								case CSharpTokenId.KeywordBase:
+								case CSharpTokenId.KeywordThis:
 									return true;
 							}
 							// Only a punctuation token or one of the listed ids before the list
@@ -121,58 +121,58 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 
 		private static bool CanBeInArgumentList(int tokenId) {
 			switch (tokenId) {
-				case 10002:
-				case 10011:
-				case 10017:
-				case 10018:
-				case 10019:
-				case 10027:
-				case 10031:
-				case 10033:
-				case 10034:
-				case 10037:
-				case 10038:
-				case 10039:
-				case 10043:
-				case 10046:
-				case 10047:
-				case 10048:
-				case 10049:
-				case 10050:
-				case 10052:
-				case 10053:
-				case 10055:
-				case 10056:
-				case 10057:
-				case 10058:
-				case 10059:
-				case 10062:
-				case 10063:
-				case 10065:
-				case 10067:
-				case 10071:
-				case 10073:
-				case 10075:
-				case 10076:
-				case 10077:
-				case 10078:
-				case 10080:
-				case 10082:
-				case 10085:
-				case 10086:
-				case 10088:
-				case 10089:
-				case 10091:
-				case 10093:
-				case 10098:
-				case 10100:
-				case 10101:
-				case 10103:
-				case 10104:
-				case 10113:
-				case 10123:
-				case 10125:
-				case 10126:
+				case CSharpTokenId.OpenCurlyBrace:
+				case CSharpTokenId.SemiColon:
+				case CSharpTokenId.DocumentationCommentDelimiter:
+				case CSharpTokenId.DocumentationCommentTag:
+				case CSharpTokenId.DocumentationCommentText:
+				case CSharpTokenId.KeywordAbstract:
+				case CSharpTokenId.KeywordBreak:
+				case CSharpTokenId.KeywordCase:
+				case CSharpTokenId.KeywordCatch:
+				case CSharpTokenId.KeywordClass:
+				case CSharpTokenId.KeywordConst:
+				case CSharpTokenId.KeywordContinue:
+				case CSharpTokenId.KeywordDo:
+				case CSharpTokenId.KeywordElse:
+				case CSharpTokenId.KeywordEnum:
+				case CSharpTokenId.KeywordEvent:
+				case CSharpTokenId.KeywordExplicit:
+				case CSharpTokenId.KeywordExtern:
+				case CSharpTokenId.KeywordFinally:
+				case CSharpTokenId.KeywordFixed:
+				case CSharpTokenId.KeywordFor:
+				case CSharpTokenId.KeywordForEach:
+				case CSharpTokenId.KeywordGoto:
+				case CSharpTokenId.KeywordIf:
+				case CSharpTokenId.KeywordImplicit:
+				case CSharpTokenId.KeywordInterface:
+				case CSharpTokenId.KeywordInternal:
+				case CSharpTokenId.KeywordLock:
+				case CSharpTokenId.KeywordNamespace:
+				case CSharpTokenId.KeywordOperator:
+				case CSharpTokenId.KeywordOverride:
+				case CSharpTokenId.KeywordPrivate:
+				case CSharpTokenId.KeywordProtected:
+				case CSharpTokenId.KeywordPublic:
+				case CSharpTokenId.KeywordReadOnly:
+				case CSharpTokenId.KeywordReturn:
+				case CSharpTokenId.KeywordSealed:
+				case CSharpTokenId.KeywordStackAlloc:
+				case CSharpTokenId.KeywordStatic:
+				case CSharpTokenId.KeywordStruct:
+				case CSharpTokenId.KeywordSwitch:
+				case CSharpTokenId.KeywordThrow:
+				case CSharpTokenId.KeywordTry:
+				case CSharpTokenId.KeywordUnsafe:
+				case CSharpTokenId.KeywordUsing:
+				case CSharpTokenId.KeywordVirtual:
+				case CSharpTokenId.KeywordVolatile:
+				case CSharpTokenId.KeywordWhile:
+				case CSharpTokenId.ContextualKeywordGet:
+				case CSharpTokenId.ContextualKeywordSet:
+				case CSharpTokenId.ContextualKeywordVar:
+				case CSharpTokenId.ContextualKeywordYield:
 					return false;
 			}
 			return true;
@@ -182,10 +182,10 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			if (token == null)
 				return true;
 			switch (token.Id) {
-				case 10000:
-				case 10001:
-				case 10015:
-				case 10016:
+				case CSharpTokenId.Whitespace:
+				case CSharpTokenId.LineTerminator:
+				case CSharpTokenId.CommentSingleLine:
+				case CSharpTokenId.CommentMultiLine:
 					return false;
 			}
 			return true;
@@ -212,27 +212,27 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			int braceDepth = 0, bracketDepth = 0, parenDepth = 0;
 			// The direction token the walk started from decides the result. An unmatched opener of
 			// the other kind reports false, so a mismatched pair is never accepted.
-			bool startsWithParenthesis = (token != null && token.Id == 10007);
+			bool startsWithParenthesis = (token != null && token.Id == CSharpTokenId.CloseParenthesis);
 			reader.GoToPreviousToken(IsSignificantToken);
 			token = reader.Token;
 			for (int steps = 0; token != null; token = reader.Token) {
 				switch (token.Id) {
-					case 10003:
+					case CSharpTokenId.CloseCurlyBrace:
 						braceDepth++;
 						break;
-					case 10007:
+					case CSharpTokenId.CloseParenthesis:
 						parenDepth++;
 						break;
-					case 10005:
+					case CSharpTokenId.CloseSquareBrace:
 						bracketDepth++;
 						break;
-					case 10002:
+					case CSharpTokenId.OpenCurlyBrace:
 						// Going below zero on this kind means the walk has left an enclosing block
 						// without finding the opener, so the search fails.
 						if (--braceDepth < 0)
 							return false;
 						break;
-					case 10006:
+					case CSharpTokenId.OpenParenthesis:
 						if (--parenDepth < 0) {
 							// When asked, the reader steps past the opener so the caller lands on
 							// the token before the group.
@@ -241,7 +241,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							return startsWithParenthesis;
 						}
 						break;
-					case 10004:
+					case CSharpTokenId.OpenSquareBrace:
 						if (--bracketDepth < 0) {
 							if (moveBeforeOpeningToken)
 								reader.GoToPreviousToken(IsSignificantToken);
@@ -265,7 +265,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 		private static IToken FindExpressionStartToken(ITextSnapshotReader reader, out int expressionEndOffset) {
 			IToken token = reader.Token;
 			expressionEndOffset = ((token != null) ? token.EndOffset : reader.Offset);
-			if ((token != null) && (token.Id == 10007) && SkipToOpeningToken(reader, false))
+			if ((token != null) && (token.Id == CSharpTokenId.CloseParenthesis) && SkipToOpeningToken(reader, false))
 				token = reader.Token;
 			return token;
 		}
@@ -276,29 +276,29 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			reader.GoToNextToken(IsSignificantToken);
 			for (int steps = 0; (reader.Token != null) && !reader.IsAtSnapshotEnd; steps++) {
 				switch (reader.Token.Id) {
-					case 10002:
+					case CSharpTokenId.OpenCurlyBrace:
 						braceDepth++;
 						break;
-					case 10003:
+					case CSharpTokenId.CloseCurlyBrace:
 						if (--braceDepth < 0) {
 							reader.Offset = offset;
 							return false;
 						}
 						break;
-					case 10006:
+					case CSharpTokenId.OpenParenthesis:
 						parenDepth++;
 						break;
-					case 10007:
+					case CSharpTokenId.CloseParenthesis:
 						if (--parenDepth < 0) {
 							reader.GoToNextToken(IsSignificantToken);
 							return true;
 						}
 						break;
-					case 10009:
+					case CSharpTokenId.Comma:
 						if (parenDepth == 0)
 							offset = reader.Token.EndOffset;
 						break;
-					case 10011:
+					case CSharpTokenId.SemiColon:
 						reader.Offset = offset;
 						return false;
 				}
@@ -319,20 +319,20 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			// type-argument list.
 			for (int steps = 0; token != null && !reader.IsAtSnapshotStart; token = reader.Token) {
 				switch (token.Id) {
-					case 10004:
+					case CSharpTokenId.OpenSquareBrace:
 						if (--bracketDepth < 0)
 							return false;
 						break;
-					case 10005:
+					case CSharpTokenId.CloseSquareBrace:
 						bracketDepth++;
 						break;
-					case 10008:
-					case 10009:
-					case 10012:
-					case 10026:
-					case 10129:
+					case CSharpTokenId.Dot:
+					case CSharpTokenId.Comma:
+					case CSharpTokenId.QuestionMark:
+					case CSharpTokenId.Identifier:
+					case CSharpTokenId.OperatorMultiplication:
 						break;
-					case 10138:
+					case CSharpTokenId.OperatorLessThan:
 						if (--angleDepth < 0) {
 							// On success the reader is left on the token before the list, which is
 							// normally the generic name.
@@ -340,7 +340,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							return true;
 						}
 						break;
-					case 10139:
+					case CSharpTokenId.OperatorGreaterThan:
 						angleDepth++;
 						break;
 					default:
@@ -365,23 +365,23 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			IToken token = reader.Token;
 			for (int steps = 0; token != null && !reader.IsAtSnapshotEnd; token = reader.Token) {
 				switch (token.Id) {
-					case 10004:
+					case CSharpTokenId.OpenSquareBrace:
 						bracketDepth++;
 						break;
-					case 10005:
+					case CSharpTokenId.CloseSquareBrace:
 						if (--bracketDepth < 0)
 							return false;
 						break;
-					case 10008:
-					case 10009:
-					case 10012:
-					case 10026:
-					case 10129:
+					case CSharpTokenId.Dot:
+					case CSharpTokenId.Comma:
+					case CSharpTokenId.QuestionMark:
+					case CSharpTokenId.Identifier:
+					case CSharpTokenId.OperatorMultiplication:
 						break;
-					case 10138:
+					case CSharpTokenId.OperatorLessThan:
 						angleDepth++;
 						break;
-					case 10139:
+					case CSharpTokenId.OperatorGreaterThan:
 						if (--angleDepth < 0) {
 							reader.GoToNextToken(IsSignificantToken);
 							return true;
@@ -403,7 +403,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			bool useTokenRange = false;
 			if (token != null) {
 				switch (token.Id) {
-					case 10026:
+					case CSharpTokenId.Identifier:
 						useTokenRange = true;
 						break;
 					default:
@@ -431,67 +431,67 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			if (token == null)
 				return;
 			switch (token.Id) {
-				case 10006:
+				case CSharpTokenId.OpenParenthesis:
 					reader.GoToPreviousToken(IsSignificantToken);
 					token = reader.Token;
 					if (token == null)
 						return;
 					switch (token.Id) {
-						case 10034:
-						case 10041:
-						case 10053:
-						case 10084:
+						case CSharpTokenId.KeywordCatch:
+						case CSharpTokenId.KeywordDefault:
+						case CSharpTokenId.KeywordFixed:
+						case CSharpTokenId.KeywordSizeOf:
 							context.Location = CSharpContextLocations.Type;
 							return;
-						case 10036:
-						case 10058:
-						case 10065:
-						case 10089:
-						case 10097:
-						case 10104:
+						case CSharpTokenId.KeywordChecked:
+						case CSharpTokenId.KeywordIf:
+						case CSharpTokenId.KeywordLock:
+						case CSharpTokenId.KeywordSwitch:
+						case CSharpTokenId.KeywordUnchecked:
+						case CSharpTokenId.KeywordWhile:
 							context.Location = CSharpContextLocations.ExpressionStart;
 							return;
-						case 10055:
-						case 10056:
+						case CSharpTokenId.KeywordFor:
+						case CSharpTokenId.KeywordForEach:
 							context.Location = CSharpContextLocations.LocalVariableType;
 							return;
-						case 10094:
+						case CSharpTokenId.KeywordTypeOf:
 							context.Location = CSharpContextLocations.ReturnType;
 							return;
 					}
 					return;
-				case 10028:
-				case 10038:
-				case 10048:
-				case 10053:
-				case 10064:
-				case 10085:
+				case CSharpTokenId.KeywordAs:
+				case CSharpTokenId.KeywordConst:
+				case CSharpTokenId.KeywordEvent:
+				case CSharpTokenId.KeywordFixed:
+				case CSharpTokenId.KeywordIs:
+				case CSharpTokenId.KeywordStackAlloc:
 					// While the caret sits inside or at the end of the keyword itself, the keyword
 					// is still being typed, so no location is set.
 					if (context.SnapshotOffset.Offset <= token.EndOffset)
 						return;
 					context.Location = CSharpContextLocations.Type;
 					return;
-				case 10033:
-				case 10060:
-				case 10080:
-				case 10091:
-				case 10109:
-				case 10111:
-				case 10114:
-				case 10118:
-				case 10119:
-				case 10122:
+				case CSharpTokenId.KeywordCase:
+				case CSharpTokenId.KeywordIn:
+				case CSharpTokenId.KeywordReturn:
+				case CSharpTokenId.KeywordThrow:
+				case CSharpTokenId.ContextualKeywordBy:
+				case CSharpTokenId.ContextualKeywordEquals:
+				case CSharpTokenId.ContextualKeywordGroup:
+				case CSharpTokenId.ContextualKeywordOn:
+				case CSharpTokenId.ContextualKeywordOrderBy:
+				case CSharpTokenId.ContextualKeywordSelect:
 					if (context.SnapshotOffset.Offset <= token.EndOffset)
 						return;
 					context.Location = CSharpContextLocations.ExpressionStart;
 					return;
-				case 10042:
+				case CSharpTokenId.KeywordDelegate:
 					if (context.SnapshotOffset.Offset <= token.EndOffset)
 						return;
 					context.Location = CSharpContextLocations.ReturnType;
 					return;
-				case 10068:
+				case CSharpTokenId.KeywordNew:
 					// Object creation type completion applies only when no target was found or the
 					// target is a plain qualified name. Other expressions leave the location
 					// unset.
@@ -499,74 +499,74 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						return;
 					context.Location = CSharpContextLocations.ObjectCreationExpressionType;
 					return;
-				case 10071:
+				case CSharpTokenId.KeywordOperator:
 					reader.GoToPreviousToken(IsSignificantToken);
 					token = reader.Token;
 					if (token == null)
 						return;
 					switch (token.Id) {
-						case 10049:
-						case 10059:
+						case CSharpTokenId.KeywordExplicit:
+						case CSharpTokenId.KeywordImplicit:
 							context.Location = CSharpContextLocations.Type;
 							return;
 					}
 					return;
-				case 10100:
+				case CSharpTokenId.KeywordUsing:
 					if (context.SnapshotOffset.Offset <= token.EndOffset)
 						return;
 					context.Location = CSharpContextLocations.UsingDirectiveNamespace;
 					return;
-				case 10127:
-				case 10128:
-				case 10130:
-				case 10131:
-				case 10132:
-				case 10133:
-				case 10134:
-				case 10135:
-				case 10136:
-				case 10140:
-				case 10141:
-				case 10142:
-				case 10143:
-				case 10144:
-				case 10145:
-				case 10146:
-				case 10147:
-				case 10148:
-				case 10149:
-				case 10150:
-				case 10151:
-				case 10152:
-				case 10153:
-				case 10154:
-				case 10155:
-				case 10156:
-				case 10157:
-				case 10159:
+				case CSharpTokenId.OperatorAddition:
+				case CSharpTokenId.OperatorSubtraction:
+				case CSharpTokenId.OperatorDivision:
+				case CSharpTokenId.OperatorModulus:
+				case CSharpTokenId.OperatorBitwiseAnd:
+				case CSharpTokenId.OperatorBitwiseOr:
+				case CSharpTokenId.OperatorExclusiveOr:
+				case CSharpTokenId.OperatorNegation:
+				case CSharpTokenId.OperatorOnesComplement:
+				case CSharpTokenId.OperatorIncrement:
+				case CSharpTokenId.OperatorDecrement:
+				case CSharpTokenId.OperatorConditionalAnd:
+				case CSharpTokenId.OperatorConditionalOr:
+				case CSharpTokenId.OperatorLeftShift:
+				case CSharpTokenId.OperatorEquality:
+				case CSharpTokenId.OperatorInequality:
+				case CSharpTokenId.OperatorLessThanOrEqual:
+				case CSharpTokenId.OperatorGreaterThanOrEqual:
+				case CSharpTokenId.OperatorAdditionAssignment:
+				case CSharpTokenId.OperatorSubtractionAssignment:
+				case CSharpTokenId.OperatorMultiplicationAssignment:
+				case CSharpTokenId.OperatorDivisionAssignment:
+				case CSharpTokenId.OperatorModulusAssignment:
+				case CSharpTokenId.OperatorBitwiseAndAssignment:
+				case CSharpTokenId.OperatorBitwiseOrAssignment:
+				case CSharpTokenId.OperatorExclusiveOrAssignment:
+				case CSharpTokenId.OperatorLeftShiftAssignment:
+				case CSharpTokenId.OperatorNullCoalescing:
 					context.Location = CSharpContextLocations.ExpressionStart;
 					return;
-				case 10137:
+				case CSharpTokenId.OperatorAssignment:
 					reader.GoToPreviousToken(IsSignificantToken);
 					token = reader.Token;
 					// Only this id, a preceding name token, and then the using-directive token
 					// form an alias directive. Every other shape falls back to expression start.
-					if (token != null && token.Id == 10026) {
+					if (token != null && token.Id == CSharpTokenId.Identifier) {
 						reader.GoToPreviousToken(IsSignificantToken);
 						token = reader.Token;
-						if (token != null && token.Id == 10100) {
+						if (token != null && token.Id == CSharpTokenId.KeywordUsing) {
 							context.Location = CSharpContextLocations.UsingDirectiveAliasedNamespaceOrType;
 							return;
 						}
 					}
 					context.Location = CSharpContextLocations.ExpressionStart;
 					return;
-				case 10139:
+				case CSharpTokenId.OperatorGreaterThan:
 					token = reader.ReadTokenReverse();
 					if (token == null)
 						return;
 					// Expression start is set only when two tokens of this id appear in a row.
-					if (token.Id != 10139)
+					if (token.Id != CSharpTokenId.OperatorGreaterThan)
 						return;
 					context.Location = CSharpContextLocations.ExpressionStart;
 					return;
@@ -585,18 +585,18 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			switch (token.LexicalStateId) {
 				case 10000:
 					switch (token.Id) {
-						case 10001: {
+						case CSharpTokenId.LineTerminator: {
 							IToken commentToken = reader.PeekTokenReverse();
 							// A token of this id directly after a token of the comment id is
 							// treated as being inside the comment.
-							if (commentToken != null && commentToken.Id == 10015) {
+							if (commentToken != null && commentToken.Id == CSharpTokenId.CommentSingleLine) {
 								context.Location = CSharpContextLocations.Comment;
 								return;
 							}
 							break;
 						}
-						case 10015:
-						case 10016:
+						case CSharpTokenId.CommentSingleLine:
+						case CSharpTokenId.CommentMultiLine:
 							// At the very start of a comment or literal the caret is still before
 							// it, so only positions inside the token count as being within it.
 							if (!reader.IsAtTokenStart) {
@@ -604,14 +604,14 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								return;
 							}
 							break;
-						case 10023:
+						case CSharpTokenId.LiteralCharacter:
 							if (!reader.IsAtTokenStart) {
 								context.Location = CSharpContextLocations.LiteralCharacter;
 								return;
 							}
 							break;
-						case 10024:
-						case 10025:
+						case CSharpTokenId.LiteralString:
+						case CSharpTokenId.LiteralVerbatimString:
 							if (!reader.IsAtTokenStart) {
 								context.Location = CSharpContextLocations.LiteralString;
 								return;
@@ -633,66 +633,66 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			if (context.Kind == QuaneniaSoftware.Text.Languages.DotNet.DotNetContextKind.SelfAndSiblings && reader.IsAtTokenStart) {
 				switch (token.Id) {
 					case -1:
-					case 10000:
-					case 10001:
-					case 10002:
-					case 10003:
-					case 10004:
-					case 10005:
-					case 10006:
-					case 10007:
-					case 10008:
-					case 10009:
-					case 10010:
-					case 10011:
-					case 10012:
-					case 10013:
-					case 10014:
-					case 10015:
-					case 10016:
-					case 10017:
-					case 10020:
-					case 10021:
-					case 10022:
-					case 10023:
-					case 10024:
-					case 10025:
-					case 10127:
-					case 10128:
-					case 10129:
-					case 10130:
-					case 10131:
-					case 10132:
-					case 10133:
-					case 10134:
-					case 10135:
-					case 10136:
-					case 10137:
-					case 10138:
-					case 10139:
-					case 10140:
-					case 10141:
-					case 10142:
-					case 10143:
-					case 10144:
-					case 10145:
-					case 10146:
-					case 10147:
-					case 10148:
-					case 10149:
-					case 10150:
-					case 10151:
-					case 10152:
-					case 10153:
-					case 10154:
-					case 10155:
-					case 10156:
-					case 10157:
-					case 10158:
-					case 10159:
+					case CSharpTokenId.Whitespace:
+					case CSharpTokenId.LineTerminator:
+					case CSharpTokenId.OpenCurlyBrace:
+					case CSharpTokenId.CloseCurlyBrace:
+					case CSharpTokenId.OpenSquareBrace:
+					case CSharpTokenId.CloseSquareBrace:
+					case CSharpTokenId.OpenParenthesis:
+					case CSharpTokenId.CloseParenthesis:
+					case CSharpTokenId.Dot:
+					case CSharpTokenId.Comma:
+					case CSharpTokenId.Colon:
+					case CSharpTokenId.SemiColon:
+					case CSharpTokenId.QuestionMark:
+					case CSharpTokenId.NamespaceAliasQualifier:
+					case CSharpTokenId.Lambda:
+					case CSharpTokenId.CommentSingleLine:
+					case CSharpTokenId.CommentMultiLine:
+					case CSharpTokenId.DocumentationCommentDelimiter:
+					case CSharpTokenId.LiteralDecimalInteger:
+					case CSharpTokenId.LiteralHexadecimalInteger:
+					case CSharpTokenId.LiteralReal:
+					case CSharpTokenId.LiteralCharacter:
+					case CSharpTokenId.LiteralString:
+					case CSharpTokenId.LiteralVerbatimString:
+					case CSharpTokenId.OperatorAddition:
+					case CSharpTokenId.OperatorSubtraction:
+					case CSharpTokenId.OperatorMultiplication:
+					case CSharpTokenId.OperatorDivision:
+					case CSharpTokenId.OperatorModulus:
+					case CSharpTokenId.OperatorBitwiseAnd:
+					case CSharpTokenId.OperatorBitwiseOr:
+					case CSharpTokenId.OperatorExclusiveOr:
+					case CSharpTokenId.OperatorNegation:
+					case CSharpTokenId.OperatorOnesComplement:
+					case CSharpTokenId.OperatorAssignment:
+					case CSharpTokenId.OperatorLessThan:
+					case CSharpTokenId.OperatorGreaterThan:
+					case CSharpTokenId.OperatorIncrement:
+					case CSharpTokenId.OperatorDecrement:
+					case CSharpTokenId.OperatorConditionalAnd:
+					case CSharpTokenId.OperatorConditionalOr:
+					case CSharpTokenId.OperatorLeftShift:
+					case CSharpTokenId.OperatorEquality:
+					case CSharpTokenId.OperatorInequality:
+					case CSharpTokenId.OperatorLessThanOrEqual:
+					case CSharpTokenId.OperatorGreaterThanOrEqual:
+					case CSharpTokenId.OperatorAdditionAssignment:
+					case CSharpTokenId.OperatorSubtractionAssignment:
+					case CSharpTokenId.OperatorMultiplicationAssignment:
+					case CSharpTokenId.OperatorDivisionAssignment:
+					case CSharpTokenId.OperatorModulusAssignment:
+					case CSharpTokenId.OperatorBitwiseAndAssignment:
+					case CSharpTokenId.OperatorBitwiseOrAssignment:
+					case CSharpTokenId.OperatorExclusiveOrAssignment:
+					case CSharpTokenId.OperatorLeftShiftAssignment:
+					case CSharpTokenId.OperatorPointerDereference:
+					case CSharpTokenId.OperatorNullCoalescing:
 						IToken previousToken = reader.PeekTokenReverse();
 						if (previousToken != null) {
-							if (previousToken.Id == 10026 || previousToken.Id == 10090 || DiagnosticMessages.IsPunctuationCode(previousToken.Id) || DiagnosticMessages.IsKeywordCode(previousToken.Id)) {
+							if (previousToken.Id == CSharpTokenId.Identifier || previousToken.Id == CSharpTokenId.KeywordThis || DiagnosticMessages.IsPunctuationCode(previousToken.Id) || DiagnosticMessages.IsKeywordCode(previousToken.Id)) {
 								token = previousToken;
 								reader.ReadCharacterReverse();
 							}
@@ -708,15 +708,15 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				token = FindExpressionStartToken(reader, out endOffset);
 			if (token != null) {
 				switch (token.Id) {
-					case 10006:
+					case CSharpTokenId.OpenParenthesis:
 						if (context.Kind != QuaneniaSoftware.Text.Languages.DotNet.DotNetContextKind.SelfAndSiblings)
 							return;
 						SetTargetExpression(context, ParseExpression(reader.Snapshot.GetSubstring(new TextRange(token.StartOffset, endOffset))), new TextSnapshotOffset(reader.Snapshot, token.StartOffset));
 						return;
-					case 10026:
+					case CSharpTokenId.Identifier:
 						UpdateMemberAccessTarget(context, reader, endOffset);
 						return;
-					case 10125: {
+					case CSharpTokenId.ContextualKeywordVar: {
 						// An implicitly typed local is resolved only for the default context kind.
 						if (context.Kind != default(QuaneniaSoftware.Text.Languages.DotNet.DotNetContextKind))
 							return;
@@ -736,7 +736,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					SetTargetExpression(context, CreatePredefinedTypeExpression(reader.TokenText), new TextSnapshotOffset(reader.Snapshot, token.StartOffset));
 					return;
 				}
-				if ((token.Id == 10090) || DiagnosticMessages.IsKeywordCode(token.Id))
+				if ((token.Id == CSharpTokenId.KeywordThis) || DiagnosticMessages.IsKeywordCode(token.Id))
 					SetTargetExpression(context, ParseExpression(reader.Snapshot.GetSubstring(new TextRange(token.StartOffset, endOffset))), new TextSnapshotOffset(reader.Snapshot, token.StartOffset));
 			}
 		}
@@ -756,7 +756,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			string argumentsSuffix = string.Empty;
 			if (nextToken != null) {
 				switch (nextToken.Id) {
-					case 10013:
+					case CSharpTokenId.NamespaceAliasQualifier:
 						// The reader goes back to the identifier so TokenText reads the name, not
 						// the token that follows it.
 						reader.Offset = identifierRange.StartOffset;
@@ -766,7 +766,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						}
 						SetTargetExpression(context, new QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.MemberAccess { Alias = reader.TokenText }, new TextSnapshotOffset(reader.Snapshot, identifierRange.StartOffset));
 						return;
-					case 10006:
+					case CSharpTokenId.OpenParenthesis:
 						argumentListOffset = nextToken.StartOffset;
 						// When the argument list is not closed, a suffix is recorded so that a
 						// parse of the truncated text can still succeed.
@@ -777,11 +777,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						endOffset = Math.Max(endOffset, reader.Offset);
 						hasArguments = true;
 						break;
-					case 10138:
+					case CSharpTokenId.OperatorLessThan:
 						if (SkipTypeArgumentsForward(reader)) {
 							endOffset = Math.Max(endOffset, reader.Offset);
 							nextToken = reader.Token;
-							if (nextToken != null && nextToken.Id == 10006) {
+							if (nextToken != null && nextToken.Id == CSharpTokenId.OpenParenthesis) {
 								argumentListOffset = nextToken.StartOffset;
 								if (!SkipArgumentList(reader))
 									argumentsSuffix = Resources2.ResourceStrings.GetStringAt(19537);
@@ -801,17 +801,17 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				token = reader.Token;
 				if (token == null)
 					break;
-				if (token.Id != 10008) {
-					if (token.Id != 10013) {
+				if (token.Id != CSharpTokenId.Dot) {
+					if (token.Id != CSharpTokenId.NamespaceAliasQualifier) {
 						// This id before a call target with arguments is included in the
 						// expression start.
-						if (token.Id == 10068 && hasArguments)
+						if (token.Id == CSharpTokenId.KeywordNew && hasArguments)
 							startOffset = token.StartOffset;
 						break;
 					}
 					reader.GoToPreviousToken(IsSignificantToken);
 					token = reader.Token;
-					if (token != null && token.Id == 10026)
+					if (token != null && token.Id == CSharpTokenId.Identifier)
 						startOffset = token.StartOffset;
 					break;
 				}
@@ -820,47 +820,47 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				token = reader.Token;
 				if (token == null)
 					break;
-				if (token.Id == 10026) {
+				if (token.Id == CSharpTokenId.Identifier) {
 					startOffset = token.StartOffset;
 					continue;
 				}
-				if (token.Id == 10029 || token.Id == 10090 || DiagnosticMessages.IsPunctuationCode(token.Id) || DiagnosticMessages.IsKeywordCode(token.Id)) {
+				if (token.Id == CSharpTokenId.KeywordBase || token.Id == CSharpTokenId.KeywordThis || DiagnosticMessages.IsPunctuationCode(token.Id) || DiagnosticMessages.IsKeywordCode(token.Id)) {
 					startOffset = token.StartOffset;
 					break;
 				}
 
 				// Indexer groups are skipped repeatedly, so chains with several bracket groups in
 				// a row still reach their target.
-				while (token.Id == 10005) {
+				while (token.Id == CSharpTokenId.CloseSquareBrace) {
 					if (!SkipToOpeningToken(reader, true))
 						break;
 					token = reader.Token;
 					if (token == null)
 						break;
 					switch (token.Id) {
-						case 10024:
-						case 10025:
-						case 10026:
-						case 10029:
-						case 10090:
+						case CSharpTokenId.LiteralString:
+						case CSharpTokenId.LiteralVerbatimString:
+						case CSharpTokenId.Identifier:
+						case CSharpTokenId.KeywordBase:
+						case CSharpTokenId.KeywordThis:
 							startOffset = token.StartOffset;
 							break;
 					}
 				}
 				if (token == null)
 					break;
-				if (token.Id == 10026) {
+				if (token.Id == CSharpTokenId.Identifier) {
 					startOffset = token.StartOffset;
 					continue;
 				}
-				if (token.Id == 10029 || token.Id == 10090 || DiagnosticMessages.IsKeywordCode(token.Id)) {
+				if (token.Id == CSharpTokenId.KeywordBase || token.Id == CSharpTokenId.KeywordThis || DiagnosticMessages.IsKeywordCode(token.Id)) {
 					startOffset = token.StartOffset;
 					break;
 				}
-				if (token.Id != 10007 || !SkipToOpeningToken(reader, true))
+				if (token.Id != CSharpTokenId.CloseParenthesis || !SkipToOpeningToken(reader, true))
 					break;
 				token = reader.Token;
-				if (token != null && token.Id == 10139) {
+				if (token != null && token.Id == CSharpTokenId.OperatorGreaterThan) {
 					if (!SkipTypeArgumentsReverse(reader)) {
 						// When the type arguments cannot be skipped, the expression starts after
 						// them, which leaves out the unreadable part.
@@ -871,7 +871,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				}
 				if (token == null)
 					break;
-				if (token.Id == 10026) {
+				if (token.Id == CSharpTokenId.Identifier) {
 					startOffset = token.StartOffset;
 					// The group just skipped was a call on this name, so the expression is treated
 					// as having arguments.
@@ -879,46 +879,46 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					continue;
 				}
 				switch (token.Id) {
-					case 10002:
-					case 10004:
-					case 10006:
-					case 10009:
-					case 10010:
-					case 10011:
-					case 10012:
-					case 10127:
-					case 10128:
-					case 10129:
-					case 10130:
-					case 10131:
-					case 10132:
-					case 10133:
-					case 10134:
-					case 10135:
-					case 10136:
-					case 10137:
-					case 10138:
-					case 10139:
-					case 10140:
-					case 10141:
-					case 10142:
-					case 10143:
-					case 10144:
-					case 10145:
-					case 10146:
-					case 10147:
-					case 10148:
-					case 10149:
-					case 10150:
-					case 10151:
-					case 10152:
-					case 10153:
-					case 10154:
-					case 10155:
-					case 10156:
-					case 10157:
-					case 10158:
-					case 10159:
+					case CSharpTokenId.OpenCurlyBrace:
+					case CSharpTokenId.OpenSquareBrace:
+					case CSharpTokenId.OpenParenthesis:
+					case CSharpTokenId.Comma:
+					case CSharpTokenId.Colon:
+					case CSharpTokenId.SemiColon:
+					case CSharpTokenId.QuestionMark:
+					case CSharpTokenId.OperatorAddition:
+					case CSharpTokenId.OperatorSubtraction:
+					case CSharpTokenId.OperatorMultiplication:
+					case CSharpTokenId.OperatorDivision:
+					case CSharpTokenId.OperatorModulus:
+					case CSharpTokenId.OperatorBitwiseAnd:
+					case CSharpTokenId.OperatorBitwiseOr:
+					case CSharpTokenId.OperatorExclusiveOr:
+					case CSharpTokenId.OperatorNegation:
+					case CSharpTokenId.OperatorOnesComplement:
+					case CSharpTokenId.OperatorAssignment:
+					case CSharpTokenId.OperatorLessThan:
+					case CSharpTokenId.OperatorGreaterThan:
+					case CSharpTokenId.OperatorIncrement:
+					case CSharpTokenId.OperatorDecrement:
+					case CSharpTokenId.OperatorConditionalAnd:
+					case CSharpTokenId.OperatorConditionalOr:
+					case CSharpTokenId.OperatorLeftShift:
+					case CSharpTokenId.OperatorEquality:
+					case CSharpTokenId.OperatorInequality:
+					case CSharpTokenId.OperatorLessThanOrEqual:
+					case CSharpTokenId.OperatorGreaterThanOrEqual:
+					case CSharpTokenId.OperatorAdditionAssignment:
+					case CSharpTokenId.OperatorSubtractionAssignment:
+					case CSharpTokenId.OperatorMultiplicationAssignment:
+					case CSharpTokenId.OperatorDivisionAssignment:
+					case CSharpTokenId.OperatorModulusAssignment:
+					case CSharpTokenId.OperatorBitwiseAndAssignment:
+					case CSharpTokenId.OperatorBitwiseOrAssignment:
+					case CSharpTokenId.OperatorExclusiveOrAssignment:
+					case CSharpTokenId.OperatorLeftShiftAssignment:
+					case CSharpTokenId.OperatorPointerDereference:
+					case CSharpTokenId.OperatorNullCoalescing:
 						// A separator or operator before the group ends the chain. The expression
 						// starts just after it.
 						startOffset = token.EndOffset;
