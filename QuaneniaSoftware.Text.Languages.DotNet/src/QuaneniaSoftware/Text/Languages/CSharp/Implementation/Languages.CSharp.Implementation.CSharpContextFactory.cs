@@ -573,7 +573,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			}
 			// The attribute location applies only as a fallback, when nothing above has set a
 			// location.
-			if (context.Location == null && context.ContainingAstNode != null && context.ContainingAstNode.Id == 10012)
+			if (context.Location == null && context.ContainingAstNode != null && context.ContainingAstNode.Id == QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation.DotNetAstNodeId.AttributeSection)
 				context.Location = CSharpContextLocations.Attribute;
 		}
 
