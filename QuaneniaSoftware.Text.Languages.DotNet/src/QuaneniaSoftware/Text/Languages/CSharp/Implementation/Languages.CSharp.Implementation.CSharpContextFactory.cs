@@ -583,7 +583,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			if (token == null)
 				return;
 			switch (token.LexicalStateId) {
-				case 10000:
+				case CSharpLexicalStateId.Default:
 					switch (token.Id) {
 						case CSharpTokenId.LineTerminator: {
 							IToken commentToken = reader.PeekTokenReverse();
@@ -619,10 +619,10 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							break;
 					}
 					break;
-				case 10001:
+				case CSharpLexicalStateId.DocumentationComment:
 					context.Location = CSharpContextLocations.DocumentationComment;
 					return;
-				case 10002:
+				case CSharpLexicalStateId.PreprocessorDirective:
 					context.Location = CSharpContextLocations.PreprocessorDirective;
 					return;
 			}
