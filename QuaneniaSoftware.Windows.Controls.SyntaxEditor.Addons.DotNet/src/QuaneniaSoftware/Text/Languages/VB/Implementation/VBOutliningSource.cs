@@ -31,33 +31,6 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 		private static OutliningNodeDefinition accessorOutliningNodeDefinition;
 
 		/// <summary>
-		/// These ids must match those the parser gives to AST nodes. The switch in
-		/// AddNodesRecursive compares them directly.
-		/// </summary>
-		private const int AccessorDeclarationNodeId = 10001;
-		private const int ClassBodyNodeId = 10021;
-		private const int ClassDeclarationNodeId = 10022;
-		private const int ConstructorDeclarationNodeId = 10027;
-		private const int DocumentationCommentNodeId = 10032;
-		private const int EnumerationBodyNodeId = 10036;
-		private const int EnumerationDeclarationNodeId = 10037;
-		private const int EnumerationMemberDeclarationNodeId = 10038;
-		private const int EventBodyNodeId = 10039;
-		private const int EventDeclarationNodeId = 10040;
-		private const int InterfaceBodyNodeId = 10059;
-		private const int InterfaceDeclarationNodeId = 10060;
-		private const int MethodDeclarationNodeId = 10076;
-		private const int NamespaceBodyNodeId = 10077;
-		private const int NamespaceDeclarationNodeId = 10078;
-		private const int OperatorDeclarationNodeId = 10081;
-		private const int PropertyBodyNodeId = 10087;
-		private const int PropertyDeclarationNodeId = 10088;
-		private const int RegionPreprocessorDirectiveNodeId = 10094;
-		private const int StructureBodyNodeId = 10106;
-		private const int StructureDeclarationNodeId = 10107;
-		private const int UsingDirectiveSectionNodeId = 10127;
-
-		/// <summary>
 		/// Initializes the <see cref="VBOutliningSource"/> class.
 		/// </summary>
 		static VBOutliningSource() {
@@ -470,7 +443,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 					if (directive != null) {
 						// Only #Region directives make ranges. Other directive ids are ignored.
 						switch (directive.Id) {
-							case RegionPreprocessorDirectiveNodeId:
+							case DotNetAstNodeId.RegionPreprocessorDirective:
 								this.AddNodeFromAst(directive as RegionPreprocessorDirective);
 								break;
 						}
@@ -496,89 +469,89 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation {
 				// once, so nothing nested inside them is outlined. Moving a case from break to
 				// return, or the reverse, changes which nested ranges appear.
 				switch (nodeId) {
-					case ClassDeclarationNodeId:
+					case DotNetAstNodeId.ClassDeclaration:
 						ClassDeclaration classDeclaration = astNode as ClassDeclaration;
 						if (classDeclaration != null)
 							this.AddNodeFromAst(reader, classDeclaration);
 						break;
-					case EnumerationDeclarationNodeId:
+					case DotNetAstNodeId.EnumerationDeclaration:
 						EnumerationDeclaration enumerationDeclaration = astNode as EnumerationDeclaration;
 						if (enumerationDeclaration != null)
 							this.AddNodeFromAst(enumerationDeclaration);
 						break;
-					case EventDeclarationNodeId:
+					case DotNetAstNodeId.EventDeclaration:
 						EventDeclaration eventDeclaration = astNode as EventDeclaration;
 						if (eventDeclaration != null)
 							this.AddNodeFromAst(eventDeclaration);
 						break;
-					case ConstructorDeclarationNodeId:
+					case DotNetAstNodeId.ConstructorDeclaration:
 						ConstructorDeclaration constructorDeclaration = astNode as ConstructorDeclaration;
 						if (constructorDeclaration != null)
 							this.AddNodeFromAst(constructorDeclaration);
 						break;
-					case DocumentationCommentNodeId:
+					case DotNetAstNodeId.DocumentationComment:
 						DocumentationComment documentationComment = astNode as DocumentationComment;
 						if (documentationComment != null)
 							this.AddNodeFromAst(documentationComment);
 						return;
 
 					// Nodes whose children are processed
-					case ClassBodyNodeId:
-					// Bare numeric ids are matched here only so that their children are visited.
+					case DotNetAstNodeId.ClassBody:
+					// Delegate, field and interface member declarations are matched here only so that their children are visited.
 					// No node is added for them.
-					case 10030:
-					case EnumerationBodyNodeId:
-					case EnumerationMemberDeclarationNodeId:
-					case EventBodyNodeId:
-					case 10046:
-					case InterfaceBodyNodeId:
-					case 10061:
-					case 10063:
-					case 10064:
-					case NamespaceBodyNodeId:
-					case PropertyBodyNodeId:
-					case StructureBodyNodeId:
+					case DotNetAstNodeId.DelegateDeclaration:
+					case DotNetAstNodeId.EnumerationBody:
+					case DotNetAstNodeId.EnumerationMemberDeclaration:
+					case DotNetAstNodeId.EventBody:
+					case DotNetAstNodeId.FieldDeclaration:
+					case DotNetAstNodeId.InterfaceBody:
+					case DotNetAstNodeId.InterfaceEventDeclaration:
+					case DotNetAstNodeId.InterfaceMethodDeclaration:
+					case DotNetAstNodeId.InterfacePropertyDeclaration:
+					case DotNetAstNodeId.NamespaceBody:
+					case DotNetAstNodeId.PropertyBody:
+					case DotNetAstNodeId.StructureBody:
 						// Nothing
 						break;
 
 					// Accessors return rather than break, so an accessor's body produces one range
 					// and none of its nested content is visited.
-					case AccessorDeclarationNodeId:
+					case DotNetAstNodeId.AccessorDeclaration:
 						AccessorDeclaration accessorDeclaration = astNode as AccessorDeclaration;
 						if (accessorDeclaration != null)
 							this.AddNodeFromAst(accessorDeclaration);
 						return;
-					case InterfaceDeclarationNodeId:
+					case DotNetAstNodeId.InterfaceDeclaration:
 						InterfaceDeclaration interfaceDeclaration = astNode as InterfaceDeclaration;
 						if (interfaceDeclaration != null)
 							this.AddNodeFromAst(reader, interfaceDeclaration);
 						break;
-					case MethodDeclarationNodeId:
+					case DotNetAstNodeId.MethodDeclaration:
 						MethodDeclaration methodDeclaration = astNode as MethodDeclaration;
 						if (methodDeclaration != null)
 							this.AddNodeFromAst(reader, methodDeclaration);
 						break;
-					case NamespaceDeclarationNodeId:
+					case DotNetAstNodeId.NamespaceDeclaration:
 						NamespaceDeclaration namespaceDeclaration = astNode as NamespaceDeclaration;
 						if (namespaceDeclaration != null)
 							this.AddNodeFromAst(namespaceDeclaration);
 						break;
-					case OperatorDeclarationNodeId:
+					case DotNetAstNodeId.OperatorDeclaration:
 						OperatorDeclaration operatorDeclaration = astNode as OperatorDeclaration;
 						if (operatorDeclaration != null)
 							this.AddNodeFromAst(operatorDeclaration);
 						break;
-					case PropertyDeclarationNodeId:
+					case DotNetAstNodeId.PropertyDeclaration:
 						PropertyDeclaration propertyDeclaration = astNode as PropertyDeclaration;
 						if (propertyDeclaration != null)
 							this.AddNodeFromAst(reader, propertyDeclaration);
 						break;
-					case StructureDeclarationNodeId:
+					case DotNetAstNodeId.StructureDeclaration:
 						StructureDeclaration structureDeclaration = astNode as StructureDeclaration;
 						if (structureDeclaration != null)
 							this.AddNodeFromAst(reader, structureDeclaration);
 						break;
-					case UsingDirectiveSectionNodeId:
+					case DotNetAstNodeId.UsingDirectiveSection:
 						UsingDirectiveSection usingDirectiveSection = astNode as UsingDirectiveSection;
 						if (usingDirectiveSection != null)
 							this.AddNodeFromAst(reader, usingDirectiveSection);
