@@ -200,10 +200,10 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			// Create and populate a string builder
 			var stringBuilder = new StringBuilder("<tt>");
                         
-            // The switch keys on the node's numeric Id, so each case must match the Id of the node
-            // kind named beside it; any other kind falls to the default and yields no symbol.
+            // The switch keys on the node's Id, so each case names the node kind it handles;
+            // any other kind falls to the default and yields no symbol.
             switch (((AstNodeBase)memberDecl).Id) {
-				case 10061: // InterfaceEventDeclaration
+				case DotNetAstNodeId.InterfaceEventDeclaration:
 					{
 						stringBuilder.Append("event ");
 						stringBuilder.Append(DotNetNavigableSymbolProviderBase.ModifiersToText(memberDecl.Modifiers));
@@ -216,7 +216,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						break;
 					}
-				case 10063: // InterfaceMethodDeclaration
+				case DotNetAstNodeId.InterfaceMethodDeclaration:
 					{
 						stringBuilder.Append("IClass.");
 						stringBuilder.Append(DotNetNavigableSymbolProviderBase.ModifiersToText(memberDecl.Modifiers));
@@ -244,7 +244,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						break;
 					}
-				case 10064: // InterfacePropertyDeclaration
+				case DotNetAstNodeId.InterfacePropertyDeclaration:
 					{
 						stringBuilder.Append("IClass.");
 						stringBuilder.Append(DotNetNavigableSymbolProviderBase.ModifiersToText(memberDecl.Modifiers));
@@ -262,7 +262,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						break;
 					}
-				case 10027: // ConstructorDeclaration
+				case DotNetAstNodeId.ConstructorDeclaration:
 					{
 						stringBuilder.Append("IClass.");
 						stringBuilder.Append(DotNetNavigableSymbolProviderBase.ModifiersToText(memberDecl.Modifiers));
@@ -279,7 +279,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						break;
 					}
-				case 10076: // MethodDeclaration
+				case DotNetAstNodeId.MethodDeclaration:
 					{
 						stringBuilder.Append("IClass.");
 						stringBuilder.Append(DotNetNavigableSymbolProviderBase.ModifiersToText(memberDecl.Modifiers));
@@ -314,7 +314,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						break;
 					}
-				case 10081: // OperatorDeclaration
+				case DotNetAstNodeId.OperatorDeclaration:
 					{
 						stringBuilder.Append("IClass.");
 						stringBuilder.Append("</b> operator ");
@@ -400,7 +400,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						stringBuilder.Append(")");
 						break;
 					}
-				case 10088: // PropertyDeclaration
+				case DotNetAstNodeId.PropertyDeclaration:
 					{
 						stringBuilder.Append("IClass.");
 						stringBuilder.Append(DotNetNavigableSymbolProviderBase.ModifiersToText(memberDecl.Modifiers));
@@ -428,7 +428,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						break;
 					}
-				case 10038: // EnumerationMemberDeclaration
+				case DotNetAstNodeId.EnumerationMemberDeclaration:
 					{
 						// Enumeration members are member declarations for a field inside an enumeration
 						stringBuilder.Append("Enum.");
@@ -441,7 +441,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						break;
 					}
-				case 10040: // EventDeclaration
+				case DotNetAstNodeId.EventDeclaration:
 					{
 						stringBuilder.Append("event ");
 						stringBuilder.Append(DotNetNavigableSymbolProviderBase.ModifiersToText(memberDecl.Modifiers));
@@ -476,7 +476,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						}
 						break;
 					}
-				case 10046: // FieldDeclaration
+				case DotNetAstNodeId.FieldDeclaration:
 					{
 						// Fields can also be constants
 						var memberDeclaration2 = memberDecl as FieldDeclaration;
@@ -550,19 +550,19 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 		
 			// Add the type
 			switch (((AstNodeBase)typeDecl).Id) {
-				case 10060: // InterfaceDeclaration
+				case DotNetAstNodeId.InterfaceDeclaration:
 					stringBuilder.Append("interface ");
 					break;
-				case 10107: // StructureDeclaration
+				case DotNetAstNodeId.StructureDeclaration:
 					stringBuilder.Append("struct ");
 					break;
-				case 10037: // EnumerationDeclaration
+				case DotNetAstNodeId.EnumerationDeclaration:
 					stringBuilder.Append("enum ");
 					break;
-				case 10022: // ClassDeclaration
+				case DotNetAstNodeId.ClassDeclaration:
 					stringBuilder.Append("class ");
 					break;
-				case 10030: // DelegateDeclaration
+				case DotNetAstNodeId.DelegateDeclaration:
 					stringBuilder.Append("delegate ");
 					break;
 			}

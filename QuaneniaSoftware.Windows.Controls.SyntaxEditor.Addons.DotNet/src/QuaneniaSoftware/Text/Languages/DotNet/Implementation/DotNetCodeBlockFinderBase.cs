@@ -1,4 +1,5 @@
 using QuaneniaSoftware.Text.Analysis.Implementation;
+using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Text.Parsing;
 
 namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
@@ -15,27 +16,27 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 			this.Filter = (node) => {
 				if (node != null) {
 					switch (node.Id) {
-						case 10000:
-						case 10021:
-						case 10026:
-						case 10036:
-						case 10039:
-						case 10059:
-						case 10075:
-						case 10077:
-						case 10080:
-						case 10087:
-						case 10106:
+						case DotNetAstNodeId.AccessorBody:
+						case DotNetAstNodeId.ClassBody:
+						case DotNetAstNodeId.ConstructorBody:
+						case DotNetAstNodeId.EnumerationBody:
+						case DotNetAstNodeId.EventBody:
+						case DotNetAstNodeId.InterfaceBody:
+						case DotNetAstNodeId.MethodBody:
+						case DotNetAstNodeId.NamespaceBody:
+						case DotNetAstNodeId.OperatorBody:
+						case DotNetAstNodeId.PropertyBody:
+						case DotNetAstNodeId.StructureBody:
 							return false;
 
-						case 10014:
+						case DotNetAstNodeId.BinaryOperatorExpression:
 							// A node is dropped when its parent has the same id, so only the
 							// outermost of nested same-id nodes is kept.
-							if ((node.Parent != null) && (node.Parent.Id == 10014))
+							if ((node.Parent != null) && (node.Parent.Id == DotNetAstNodeId.BinaryOperatorExpression))
 								return false;
 							break;
 
-						case 10099:
+						case DotNetAstNodeId.SimpleName:
 							break;
 
 						default:
@@ -43,9 +44,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 							// children of those nodes are skipped.
 							if (node.Parent != null) {
 								switch (node.Parent.Id) {
-									case 10065:
-									case 10074:
-									case 10119:
+									case DotNetAstNodeId.InvocationExpression:
+									case DotNetAstNodeId.MemberAccess:
+									case DotNetAstNodeId.UnaryOperatorExpression:
 										return false;
 								}
 							}

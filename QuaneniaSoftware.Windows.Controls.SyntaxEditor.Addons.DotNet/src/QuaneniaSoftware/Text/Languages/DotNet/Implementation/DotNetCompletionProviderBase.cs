@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using QuaneniaSoftware.Text.Languages.DotNet.Ast.Implementation;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
 using QuaneniaSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
 using Support;
@@ -197,9 +198,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 			// the three listed, and only while the prefix lacks the looked-up marker.
 			if ((kind == CompletionKind.Member) && (signatureInfo != null) && signatureInfo.HasReturnType && (signatureInfo.TargetAstNode != null) && (!prefix.Contains(ResourceStrings.LookupString(2919)))) {
 				switch (signatureInfo.TargetAstNode.Id) {
-					case 10063:
-					case 10076:
-					case 10081:
+					case DotNetAstNodeId.InterfaceMethodDeclaration:
+					case DotNetAstNodeId.MethodDeclaration:
+					case DotNetAstNodeId.OperatorDeclaration:
 						completionItems[ResourceStrings.LookupString(2525)] = new CompletionItem(ResourceStrings.LookupString(2525), imageSourceProvider, null, modifier + ResourceStrings.LookupString(2525), null);
 						break;
 				}
@@ -233,9 +234,9 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 			// neither.
 			if ((kind == CompletionKind.Member) && (signatureInfo != null) && signatureInfo.HasReturnType && (signatureInfo.TargetAstNode != null) && (!prefix.Contains(ResourceStrings.LookupString(3100)))) {
 				switch (signatureInfo.TargetAstNode.Id) {
-					case 10046:
-					case 10064:
-					case 10088:
+					case DotNetAstNodeId.FieldDeclaration:
+					case DotNetAstNodeId.InterfacePropertyDeclaration:
+					case DotNetAstNodeId.PropertyDeclaration:
 						completionItems[ResourceStrings.LookupString(2573)] = new CompletionItem(ResourceStrings.LookupString(2573), imageSourceProvider, null, modifier + ResourceStrings.LookupString(2573), null);
 						break;
 				}

@@ -573,7 +573,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					// The node must be longer than six characters, and its last two characters
 					// must match the resource string, before it indents; shorter or other nodes
 					// never open a block.
-					if ((node == null) || (node.Id != 10055) || !(node.EndOffset - node.StartOffset > 6))
+					if ((node == null) || (node.Id != DotNetAstNodeId.IfStatement) || !(node.EndOffset - node.StartOffset > 6))
 						return;
 					if (string.Compare(state.Reader.Snapshot.GetSubstring(node.EndOffset.Value - 2, 2), ResourceStrings.LookupString(4575), StringComparison.OrdinalIgnoreCase) != 0)
 						return;
@@ -587,7 +587,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				case 11186:
 				{
 					IAstNode node = FindAstNodeAt(state.Reader);
-					if ((node == null) || ((node.Id != 10076) && (node.Id != 10027)))
+					if ((node == null) || ((node.Id != DotNetAstNodeId.MethodDeclaration) && (node.Id != DotNetAstNodeId.ConstructorDeclaration)))
 						return;
 
 					MethodDeclaration methodDeclaration = node as MethodDeclaration;
@@ -604,7 +604,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				case 11164:
 				{
 					IAstNode node = FindAstNodeAt(state.Reader);
-					if ((node == null) || (node.Id != 10088))
+					if ((node == null) || (node.Id != DotNetAstNodeId.PropertyDeclaration))
 						return;
 
 					PropertyDeclaration propertyDeclaration = node as PropertyDeclaration;
@@ -615,7 +615,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				case 11175:
 				{
 					IAstNode node = FindAstNodeAt(state.Reader);
-					if ((node != null) && (node.Id == 10098))
+					if ((node != null) && (node.Id == DotNetAstNodeId.SelectQueryOperator))
 						return;
 					break;
 				}
