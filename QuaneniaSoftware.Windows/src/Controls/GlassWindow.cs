@@ -106,13 +106,12 @@ namespace QuaneniaSoftware.Windows.Controls {
             // OnSourceInitialized.
             if (!this.sourceInitialized)
                 return;
-            GlassWindow window = this;
             bool minimizeButtonVisible = this.IsMinimizeButtonVisible;
             bool maximizeButtonVisible = this.IsMaximizeButtonVisible;
             // This always passes true. IsFullScreenAllowed takes effect only in WindowProc, when
             // WM_GETMINMAXINFO arrives.
             bool fullScreenAllowed = true;
-            WindowChromeHelper.ManageWindowVisibility(window, minimizeButtonVisible, maximizeButtonVisible, fullScreenAllowed);
+            WindowChromeHelper.ManageWindowVisibility(this, minimizeButtonVisible, maximizeButtonVisible, fullScreenAllowed);
             return;
         }
         ///  <summary>

@@ -548,8 +548,7 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// <param name="e">An <see cref="EventArgs"/> that contains the event data.</param>
 		protected override void OnSourceInitialized(EventArgs e) {
 			base.OnSourceInitialized(e);
-			Window window = this;
-			this.shadowHandle = new WindowInteropHelper(window).Handle;
+			this.shadowHandle = new WindowInteropHelper(this).Handle;
 			if (this.shadowHandle != IntPtr.Zero) {
 				NativeWindowHelper.InitializeLayeredWindow(this.shadowHandle);
 				// The hook is added only when a handle exists. The layered window is set up before
