@@ -35,12 +35,11 @@ namespace dorbevo.TemplateGallery.Client.WPF
 		{
 			string s = value as string;
 
-			string v = s;
 			// Blank or null input is never valid, even when MinLength is 0. Length counts the
 			// trimmed text: "  ab " has length 2.
-			if (string.IsNullOrWhiteSpace(v) == false)
-				v = v.Trim();
-			if (string.IsNullOrWhiteSpace(v) == false && v.Length >= MinLength && v.Length <= MaxLength)
+			if (string.IsNullOrWhiteSpace(s) == false)
+				s = s.Trim();
+			if (string.IsNullOrWhiteSpace(s) == false && s.Length >= MinLength && s.Length <= MaxLength)
 			{
 				return new ValidationResult(true, null);
 			}
