@@ -57,9 +57,9 @@ namespace dorbevo.TemplateGallery.Client.WPF
 		{
 			FrameworkElement fe = sender as FrameworkElement;
 			// Each Remove button's DataContext is the File its template row was generated for.
-			File lor = fe.DataContext as File;
+			File file = fe.DataContext as File;
 
-			bool deleted = this.Files.Remove(lor);
+			bool deleted = this.Files.Remove(file);
 		}
 		#endregion
 	}
