@@ -269,7 +269,7 @@ namespace QuaneniaSoftware.Windows.Controls {
             // The flag must be set before the update calls below, or they would all return early.
             // It is set even when the handle turns out to be zero.
             this.sourceInitialized = true;
-            WindowInteropHelper interopHelper = new WindowInteropHelper((Window)this);
+            WindowInteropHelper interopHelper = new WindowInteropHelper(this);
             IntPtr handle = interopHelper.Handle;
             // The hook is added only when a handle exists. Without it, neither full-screen
             // blocking nor composition-change tracking happens.
