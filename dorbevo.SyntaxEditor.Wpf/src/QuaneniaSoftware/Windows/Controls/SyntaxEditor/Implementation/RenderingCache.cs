@@ -242,8 +242,8 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation {
 			}
 
 			// Split the layout spans that the text range only partially covers
-			for (int full = startIndex; full < layoutSpans.Count; full++) {
-				TextRun layoutSpan = layoutSpans[full];
+			for (int index = startIndex; index < layoutSpans.Count; index++) {
+				TextRun layoutSpan = layoutSpans[index];
 
 				// Is the current layout span located after the text range?
 				if (textRange.EndOffset <= layoutSpan.TextRange.StartOffset) {
@@ -256,12 +256,12 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation {
 					if (textRange.StartOffset > layoutSpan.TextRange.StartOffset) {
 						// Splits where the range starts, so the following loop can restyle just
 						// the covered part.
-						layoutSpans.Insert(full + 1, layoutSpan.Split(textRange.StartOffset));
-						collectionIndexToUse = (full + 1);
+						layoutSpans.Insert(index + 1, layoutSpan.Split(textRange.StartOffset));
+						collectionIndexToUse = (index + 1);
 					}
 					else if (layoutSpan.TextRange.Contains(textRange.EndOffset)) {
-						layoutSpans.Insert(full + 1, layoutSpan.Split(textRange.EndOffset));
-						collectionIndexToUse = (full + 1);
+						layoutSpans.Insert(index + 1, layoutSpan.Split(textRange.EndOffset));
+						collectionIndexToUse = (index + 1);
 					}
 				}
 			}
@@ -345,19 +345,19 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation {
 			}
 
 			if (startIndex < textRanges.Count) {
-				for (int full = startIndex; full < textRanges.Count; full++) {
-					TextRun existingTextRange = textRanges[full];
+				for (int index = startIndex; index < textRanges.Count; index++) {
+					TextRun existingTextRange = textRanges[index];
 
 					if (textOffset <= existingTextRange.TextRange.StartOffset) {
-						textRanges.Insert(full, new SpacerRun(textOffset, tagSnapshotRange));
-						return full;
+						textRanges.Insert(index, new SpacerRun(textOffset, tagSnapshotRange));
+						return index;
 					}
 					if (textOffset < existingTextRange.TextRange.EndOffset) {
 						TextRun splitExistingTextRange = existingTextRange.Split(textOffset);
 
-						textRanges.Insert(full + 1, new SpacerRun(textOffset, tagSnapshotRange));
-						textRanges.Insert(full + 2, splitExistingTextRange);
-						return (full + 1);
+						textRanges.Insert(index + 1, new SpacerRun(textOffset, tagSnapshotRange));
+						textRanges.Insert(index + 2, splitExistingTextRange);
+						return (index + 1);
 					}
 				}
 			}
