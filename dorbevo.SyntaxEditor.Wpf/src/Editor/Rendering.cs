@@ -97,7 +97,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation {
 		}
 
 		// Runs the action on the object's dispatcher thread, now when already on it.
-		public static void gk<T>(DispatcherObject target, Action<T> action, T argument) {
+		public static void InvokeOnDispatcher<T>(DispatcherObject target, Action<T> action, T argument) {
 			if (target.Dispatcher.CheckAccess())
 				action(argument);
 			else

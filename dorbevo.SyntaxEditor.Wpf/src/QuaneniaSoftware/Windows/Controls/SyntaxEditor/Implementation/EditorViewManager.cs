@@ -150,10 +150,10 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation  {
 			IEditorView view = this.ActiveView;
 			if ((view != null) && (view.SyntaxEditor != null)) {
 				SyntaxEditor syntaxEditor = view.SyntaxEditor;
-				// The per-view calls are wrapped and handed to BrushFactory.gk with the editor;
+				// The per-view calls are wrapped and handed to BrushFactory.InvokeOnDispatcher with the editor;
 				// the active view is used only to reach the editor, and nothing happens when there
 				// is no active view or editor.
-				BrushFactory.gk<object>(syntaxEditor, new Action<object>(delegate(object input) {
+				BrushFactory.InvokeOnDispatcher<object>(syntaxEditor, new Action<object>(delegate(object input) {
 					if (this.viewLeft != null)
 						this.viewLeft.InvalidateTextRange(r);
 					if (this.viewUpperLeft != null)
@@ -184,7 +184,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation  {
 			IEditorView view = this.ActiveView;
 			if ((view != null) && (view.SyntaxEditor != null)) {
 				SyntaxEditor syntaxEditor = view.SyntaxEditor;
-				BrushFactory.gk<object>(syntaxEditor, new Action<object>(delegate(object input) {
+				BrushFactory.InvokeOnDispatcher<object>(syntaxEditor, new Action<object>(delegate(object input) {
 					if (this.viewUpperLeft != null)
 						this.viewUpperLeft.NotifyDocumentTextChanged(e.NewSnapshot, e.TextChange);
 					if (this.viewUpper != null)
