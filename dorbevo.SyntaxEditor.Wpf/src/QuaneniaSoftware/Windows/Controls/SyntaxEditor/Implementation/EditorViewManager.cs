@@ -57,8 +57,7 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation  {
 				this.primaryView = value;
 				this.primaryView.IsActive = true;
 				
-				EditorView view = oldView;
-				if ((view != null) && (view.IsKeyboardFocusWithin))
+				if ((oldView != null) && (oldView.IsKeyboardFocusWithin))
 					this.primaryView.Focus();
 			}
 		}
