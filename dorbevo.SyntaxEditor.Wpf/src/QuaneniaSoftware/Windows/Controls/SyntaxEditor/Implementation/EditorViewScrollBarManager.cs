@@ -127,13 +127,13 @@ namespace QuaneniaSoftware.Windows.Controls.SyntaxEditor.Implementation {
                if (horizontalScrollBar.Parent is UIElement parent) parent.Visibility = (horizontalScrollBar.IsEnabled ? Visibility.Collapsed : GetVisibility(this.view.SyntaxEditor.HorizontalScrollBarVisibility));
 
                // The vertical scroll bar and its tray respect the property value
-               if (this.verticalScrollBar.Parent is UIElement parent2) parent2.Visibility = GetVisibility(this.view.SyntaxEditor.VerticalScrollBarVisibility);
+               if (this.verticalScrollBar.Parent is UIElement verticalParent) verticalParent.Visibility = GetVisibility(this.view.SyntaxEditor.VerticalScrollBarVisibility);
             }
             else {
                // When word wrap is disabled, the horizontal scroll bar is always enabled and both scroll bars respect the property values.
                this.horizontalScrollBar.IsEnabled = true;
                if (this.horizontalScrollBar.Parent is UIElement parent) parent.Visibility = GetVisibility(this.view.SyntaxEditor.HorizontalScrollBarVisibility);
-               if (this.verticalScrollBar.Parent is UIElement parent2) parent2.Visibility = GetVisibility(this.view.SyntaxEditor.VerticalScrollBarVisibility);
+               if (this.verticalScrollBar.Parent is UIElement verticalParent) verticalParent.Visibility = GetVisibility(this.view.SyntaxEditor.VerticalScrollBarVisibility);
             }
          }
       }
