@@ -319,7 +319,7 @@ namespace QuaneniaSoftware.Windows.Themes {
 			Int32 clipInset = 1;
 			Rect clipInternal = new Rect(0, 0, this.Width, this.Height);
 			RectangleGeometry clipExternal = new RectangleGeometry(clipInternal);
-			Double borderSizeThinkness = 9;
+			Double borderSizeThinkness = BorderSize;
 			// The inner rectangle is cut out so that only the border band of the shadow is drawn
 			// and hit-tested. The band is always 9 wide. For a 418 by 318 shadow, the hole starts
 			// at (9, 9) and is 399 by 299 after the 1-pixel inset. Math.Max keeps the hole from
