@@ -28,7 +28,7 @@ namespace QuaneniaSoftware.Windows.Interop {
 
 		private struct NativeRect { public int Left, Top, Right, Bottom; }
 
-		public static IntPtr HTTRANSPARENT(ref bool handled) {
+		public static IntPtr MouseActivateNoActivate(ref bool handled) {
 			handled = true;
 			return new IntPtr(3); // MA_NOACTIVATE
 		}

@@ -436,7 +436,7 @@ namespace QuaneniaSoftware.Windows.Themes {
 					// Clicks on the shadow must not activate it, so that focus stays with the
 					// primary window. The helper's result is returned directly, skipping the
 					// default return below.
-					return(NativeWindowHelper.HTTRANSPARENT(ref handled));
+					return(NativeWindowHelper.MouseActivateNoActivate(ref handled));
 
 				///////////////////////////////////////////////////////////////////////////////////////////////////////
 				//
