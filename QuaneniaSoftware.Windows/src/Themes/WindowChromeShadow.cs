@@ -180,8 +180,7 @@ namespace QuaneniaSoftware.Windows.Themes {
 		/// Ensures a valid handle property for the primary window.
 		/// </summary>
 		private void EnsurePrimaryWindowHandle() {
-			IntPtr handle = this.primaryWindowHandle;
-			if (handle == IntPtr.Zero) {
+			if (this.primaryWindowHandle == IntPtr.Zero) {
 				if (this.primaryWindow != null) {
 					// The handle stays zero until the primary window's source is created. This
 					// call is repeated on later updates until a non-zero handle is cached.
