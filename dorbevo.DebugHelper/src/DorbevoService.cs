@@ -47,15 +47,15 @@ namespace dorbevo.DebugHelper
                         IVsHierarchy hierarchy = null;
                         // Throws when there is no active document or it has no project item; the
                         // catch below absorbs it.
-                        solution.GetProjectOfUniqueName(((EnvDTE._DTE)dte).ActiveDocument.ProjectItem.ContainingProject.UniqueName, out hierarchy);
+                        solution.GetProjectOfUniqueName(dte.ActiveDocument.ProjectItem.ContainingProject.UniqueName, out hierarchy);
 
-                        ttc.InputFile = ((EnvDTE._DTE)dte).ActiveDocument.ProjectItem.FileNames[0];
+                        ttc.InputFile = dte.ActiveDocument.ProjectItem.FileNames[0];
                         ttc.Hierarchy = hierarchy;
                     }
 
                     // Reads the whole template text so its template directive can be searched for
                     // an output extension.
-                    String content = ((TextDocument)((EnvDTE._DTE)dte).ActiveDocument.Object("TextDocument")).StartPoint.CreateEditPoint().GetText(((TextDocument)((EnvDTE._DTE)dte).ActiveDocument.Object("TextDocument")).EndPoint);
+                    String content = ((TextDocument)dte.ActiveDocument.Object("TextDocument")).StartPoint.CreateEditPoint().GetText(((TextDocument)dte.ActiveDocument.Object("TextDocument")).EndPoint);
                     string originalExtension = ".";
                     string templateExtension = ".";
 
@@ -103,8 +103,8 @@ namespace dorbevo.DebugHelper
 
                     // Captured before the scratch tab opens, since opening it changes the active
                     // document and window.
-                    EnvDTE.Document originActiveDocument = ((EnvDTE._DTE)dte).ActiveDocument;
-                    EnvDTE.Window originActiveWindow = ((EnvDTE._DTE)dte).ActiveWindow;
+                    EnvDTE.Document originActiveDocument = dte.ActiveDocument;
+                    EnvDTE.Window originActiveWindow = dte.ActiveWindow;
 
                     IVsWindowFrame frame = VsShellUtilities.OpenDocumentWithSpecificEditor(ttcHostServiceProvider, temporaryFullFilePath, Microsoft.VisualStudio.VSConstants.VsEditorFactoryGuid.TextEditor_guid, Microsoft.VisualStudio.VSConstants.LOGVIEWID.Code_guid);
                     var textViewCOM = VsShellUtilities.GetTextView(frame);
