@@ -29,23 +29,23 @@ namespace dorbevo.DebugHelper {
             IEnumMoniker enumMoniker;
             rot.EnumRunning(out enumMoniker);
             enumMoniker.Reset();
-            IMoniker[] mcs = new IMoniker[1];
+            IMoniker[] monikers = new IMoniker[1];
             IntPtr noIntPtr = IntPtr.Zero;
             // Next returns 0 only while it fetched the one moniker asked for, so the loop ends at
             // the end of the table.
-            while (enumMoniker.Next(1, mcs, noIntPtr) == 0) {
+            while (enumMoniker.Next(1, monikers, noIntPtr) == 0) {
                 IBindCtx bindCtx;
                 CreateBindCtx(0, out bindCtx);
 
                 string displayName;
-                mcs[0].GetDisplayName(bindCtx, null, out displayName);
+                monikers[0].GetDisplayName(bindCtx, null, out displayName);
 
                 // The bind context is needed only to read the display name and is released at
                 // once.
                 Marshal.ReleaseComObject(bindCtx);
 
                 object comObject;
-                rot.GetObject(mcs[0], out comObject);
+                rot.GetObject(monikers[0], out comObject);
 
                 if (!dictionary.ContainsKey(displayName)) {
                     dictionary.Add(displayName, comObject);
@@ -61,11 +61,11 @@ namespace dorbevo.DebugHelper {
         /// string is not found, and the result is null.
         /// </summary>
         public static EnvDTE.DTE GetVSIDEFromProcessId(int processId) {
-            var result = "!VisualStudio.DTE.11.0:";
-            result += processId.ToString();
+            var dteDisplayName = "!VisualStudio.DTE.11.0:";
+            dteDisplayName += processId.ToString();
             var dictionary = _GetRunningObjectTable();
             foreach (var key in dictionary.Keys) {
-                if (key == result) {
+                if (key == dteDisplayName) {
                     return dictionary[key] as EnvDTE.DTE;
                 }
             }
