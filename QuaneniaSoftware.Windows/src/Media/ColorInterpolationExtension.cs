@@ -63,8 +63,6 @@ namespace QuaneniaSoftware.Windows.Media {
 		/// The object value to set on the property where the extension is applied.
 		/// </returns>
 		public override object ProvideValue(IServiceProvider serviceProvider) {
-			Color c1 = this.color1;
-			Color c2 = this.color2;
 			// Only this local copy is clamped, so the Percentage property keeps whatever value was
 			// assigned.
 			double p = this.percentage;
@@ -72,7 +70,7 @@ namespace QuaneniaSoftware.Windows.Media {
 			// before the blend.
 			p = Math.Min(1d, p);
 			p = Math.Max(0d, p);
-			return UIColor.FromMix(c1, c2, p).ToColor();
+			return UIColor.FromMix(this.color1, this.color2, p).ToColor();
 		}
 
 		/// <summary>
