@@ -54,7 +54,7 @@ public class InstallHelper
                             Process.Start(PSI);
                             PSI = null;
                         }
-                        catch (Exception ex3)
+                        catch (Exception)
                         {
                         }
                     }
@@ -219,7 +219,7 @@ public class InstallHelper
                             Process.Start(PSI);
                             PSI = null;
                         }
-                        catch (Exception ex3)
+                        catch (Exception)
                         {
                         }
                     }
