@@ -394,7 +394,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
                                     zippedData.Data.Length > 0)
                                 {
                                     GalleryModel.Instance.SaveZippedData(zippedData, true);
-                                    this.Dispatcher.BeginInvoke((Action<ZippedData>)tvFilesForSelectedTemplates_FileLoaded, DispatcherPriority.DataBind, zippedData);
+                                    this.Dispatcher.BeginInvoke((Action<ZippedData>)OnTemplateFileLoaded, DispatcherPriority.DataBind, zippedData);
                                 }
                             });
                     }
@@ -406,7 +406,7 @@ namespace dorbevo.TemplateGallery.Client.WPF
             }
         }
 
-        private void tvFilesForSelectedTemplates_FileLoaded(ZippedData data)
+        private void OnTemplateFileLoaded(ZippedData data)
         {
             var item = this.lvTemplates.SelectedItem;
             if (item != null)
