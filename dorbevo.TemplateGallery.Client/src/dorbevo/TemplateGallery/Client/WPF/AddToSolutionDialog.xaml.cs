@@ -35,37 +35,37 @@ namespace dorbevo.TemplateGallery.Client.WPF
 			{
 				Items = new ObservableCollection<AddToSolutionTreeViewObject>();
 
-				var group1 = new AddToSolutionTreeViewObject() { Name = "File to open in Visual Studio", IsChecked = true, FileType = ObjectModel.EF.TemplateRelationType.Template.ToString() };
-				group1.Children.Add(new AddToSolutionTreeViewObject() { Name = template.TemplateFile.FileName, IsChecked = true, FileType = ObjectModel.EF.TemplateRelationType.Template.ToString() , FileObject = template.TemplateFile });
+				var templateGroup = new AddToSolutionTreeViewObject() { Name = "File to open in Visual Studio", IsChecked = true, FileType = ObjectModel.EF.TemplateRelationType.Template.ToString() };
+				templateGroup.Children.Add(new AddToSolutionTreeViewObject() { Name = template.TemplateFile.FileName, IsChecked = true, FileType = ObjectModel.EF.TemplateRelationType.Template.ToString() , FileObject = template.TemplateFile });
 
-				Items.Add(group1);
+				Items.Add(templateGroup);
 
 				// The Supporting Files group is added only when there is at least one include, so
 				// no group is ever empty.
 				if (template.Includes.Count > 0)
 				{
-					var group2 = new AddToSolutionTreeViewObject() { Name = "Supporting Files", IsChecked = false, FileType = "Include" };
+					var includesGroup = new AddToSolutionTreeViewObject() { Name = "Supporting Files", IsChecked = false, FileType = "Include" };
 
 					foreach (var item in template.Includes)
 					{
-						group2.Children.Add(new AddToSolutionTreeViewObject() { Name = item.TemplateFile.FileName, IsChecked = false, FileType = "Include" ,  FileObject = item.TemplateFile });
+						includesGroup.Children.Add(new AddToSolutionTreeViewObject() { Name = item.TemplateFile.FileName, IsChecked = false, FileType = "Include" ,  FileObject = item.TemplateFile });
 					}
 
-					Items.Add(group2);
+					Items.Add(includesGroup);
 				}
 
 				// Attached files get one group per TemplateRelation value. That value is both the
 				// group label and the FileType returned by SelectedFiles.
 				foreach (var group in template.AttachedFiles.GroupBy(f => f.TemplateRelation))
 				{
-					var att = new AddToSolutionTreeViewObject() { Name = group.Key, IsChecked = false, FileType = group.Key };
+					var attachmentGroup = new AddToSolutionTreeViewObject() { Name = group.Key, IsChecked = false, FileType = group.Key };
 
 					foreach (var item in group)
 					{
-						att.Children.Add(new AddToSolutionTreeViewObject() { Name = item.FileName, IsChecked = false, FileType = item.TemplateRelation, FileObject = item });
+						attachmentGroup.Children.Add(new AddToSolutionTreeViewObject() { Name = item.FileName, IsChecked = false, FileType = item.TemplateRelation, FileObject = item });
 					}
 
-					Items.Add(att);
+					Items.Add(attachmentGroup);
 				}
 			}
 
