@@ -149,12 +149,12 @@ namespace dorbevo.TemplateGallery.ObjectModel
 						}
 					}
 
-					foreach (var usee in template.UsedBy.ToList())
+					foreach (var usingTemplate in template.UsedBy.ToList())
 					{
-						var replacement = baseModel.Users.SelectMany(ForEachUserTemplate).FirstOrDefault(t => t.Id == usee.Id && t.Files.Count > 0 && t != usee);
+						var replacement = baseModel.Users.SelectMany(ForEachUserTemplate).FirstOrDefault(t => t.Id == usingTemplate.Id && t.Files.Count > 0 && t != usingTemplate);
 						if (replacement != null)
 						{
-							template.UsedBy.Remove(usee);
+							template.UsedBy.Remove(usingTemplate);
 							template.UsedBy.Add(replacement);
 							replacement.Includes.Add(template);
 						}
@@ -191,9 +191,9 @@ namespace dorbevo.TemplateGallery.ObjectModel
 			// deduplication has cleared authors.
 			foreach (var template in baseModel.Users.SelectMany(ForEachUserTemplate))
 			{
-				foreach (var usee in template.UsedBy.Where(u => u.Author == null).ToList())
+				foreach (var usingTemplate in template.UsedBy.Where(u => u.Author == null).ToList())
 				{
-					template.UsedBy.Remove(usee);
+					template.UsedBy.Remove(usingTemplate);
 				}
 
 				foreach (var component in template.Includes.Where(u => u.Author == null).ToList())
