@@ -35,7 +35,7 @@ namespace dorbevo.TemplateGallery.ObjectModel
 
 		public static void MergeObjectModels(Gallery baseModel, Gallery modelToMerge, String zipFilesFolder)
 		{
-			IEnumerable<Template> ForEachUserTemplate(User user)
+			IEnumerable<Template> TemplatesOfUser(User user)
 			{
                 return user.Templates;
 			}
@@ -140,7 +140,7 @@ namespace dorbevo.TemplateGallery.ObjectModel
 					{
 						// A replacement must be a different object with the same Id that still has
 						// files, so links end up pointing at a surviving copy.
-						var replacement = baseModel.Users.SelectMany(ForEachUserTemplate).FirstOrDefault(t => t.Id == include.Id && t.Files.Count > 0 && t != include);
+						var replacement = baseModel.Users.SelectMany(TemplatesOfUser).FirstOrDefault(t => t.Id == include.Id && t.Files.Count > 0 && t != include);
 						if (replacement != null)
 						{
 							template.Includes.Remove(include);
@@ -151,7 +151,7 @@ namespace dorbevo.TemplateGallery.ObjectModel
 
 					foreach (var usingTemplate in template.UsedBy.ToList())
 					{
-						var replacement = baseModel.Users.SelectMany(ForEachUserTemplate).FirstOrDefault(t => t.Id == usingTemplate.Id && t.Files.Count > 0 && t != usingTemplate);
+						var replacement = baseModel.Users.SelectMany(TemplatesOfUser).FirstOrDefault(t => t.Id == usingTemplate.Id && t.Files.Count > 0 && t != usingTemplate);
 						if (replacement != null)
 						{
 							template.UsedBy.Remove(usingTemplate);
@@ -189,7 +189,7 @@ namespace dorbevo.TemplateGallery.ObjectModel
 
 			// Links to any template left without an author are removed last, after all
 			// deduplication has cleared authors.
-			foreach (var template in baseModel.Users.SelectMany(ForEachUserTemplate))
+			foreach (var template in baseModel.Users.SelectMany(TemplatesOfUser))
 			{
 				foreach (var usingTemplate in template.UsedBy.Where(u => u.Author == null).ToList())
 				{
