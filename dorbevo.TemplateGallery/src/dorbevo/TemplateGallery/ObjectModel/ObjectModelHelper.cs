@@ -42,7 +42,7 @@ namespace dorbevo.TemplateGallery.ObjectModel
 
 			// Captured before users move, since afterwards both models' templates sit under the
 			// same users.
-			var includedTemplates = modelToMerge.Users.SelectMany(user => user.Templates).ToList();
+			var incomingTemplates = modelToMerge.Users.SelectMany(user => user.Templates).ToList();
 
 			baseModel.LastUpdated = modelToMerge.LastUpdated;
 
@@ -134,7 +134,7 @@ namespace dorbevo.TemplateGallery.ObjectModel
 				{
 					// The kept copy is the one from the merged model, so newer dependency links
 					// and files win; First throws if no group member came from it.
-					var template = templateGroup.First(t => includedTemplates.Contains(t));
+					var template = templateGroup.First(t => incomingTemplates.Contains(t));
 
 					foreach (var include in template.Includes.ToList())
 					{
