@@ -112,7 +112,7 @@ namespace QuaneniaSoftware.Windows.Controls.Primitives
 						{
 							// Rounding up ensures the steps cover the whole width. For width 100
 							// that is 13 steps, with a start offset of -104.
-							int widthCounter = (int)Math.Ceiling((double)(width / spacing));
+							int widthCounter = (int)Math.Ceiling(width / spacing);
 							xOffsetValue = -widthCounter * spacing;
 							brush.Viewport = brush.Viewbox = new Rect(xOffsetValue, 0, pathWidth - xOffsetValue, height);
 							anim = new DoubleAnimationUsingKeyFrames()
@@ -172,7 +172,7 @@ namespace QuaneniaSoftware.Windows.Controls.Primitives
 						}
 						else
 						{
-							int heightCounter = (int)Math.Ceiling((double)(height / spacing));
+							int heightCounter = (int)Math.Ceiling(height / spacing);
 							xOffsetValue = -heightCounter * spacing;
 							brush.Viewport = brush.Viewbox = new Rect(0, xOffsetValue, width, pathHeight - xOffsetValue);
 							anim = new DoubleAnimationUsingKeyFrames()
@@ -183,7 +183,7 @@ namespace QuaneniaSoftware.Windows.Controls.Primitives
 
 							// Keyframes run from the highest offset down to 8, so the vertical
 							// segments move in the opposite direction to the horizontal ones.
-							for (int i = (int)heightCounter; i >= 1; i--)
+							for (int i = heightCounter; i >= 1; i--)
 							{
 								anim.KeyFrames.Add(new DiscreteDoubleKeyFrame(i * spacing, 
 									KeyTime.Uniform));
@@ -234,7 +234,7 @@ namespace QuaneniaSoftware.Windows.Controls.Primitives
 						
 						double lastWidth = width - xOffsetValue;
 						// Correct single tail-end gliph from disappearing
-						if ((!hasCounter) && (lastWidth > 0) && (Math.Abs((double)(width - progress)) < Double.Epsilon))
+						if ((!hasCounter) && (lastWidth > 0) && (Math.Abs(width - progress) < Double.Epsilon))
 						{
 							dc.DrawRectangle(Brushes.Black, null, new Rect(xOffsetValue, 0, lastWidth, height));
 						}
@@ -250,7 +250,7 @@ namespace QuaneniaSoftware.Windows.Controls.Primitives
 						}
 						double lastHeight = height - xOffsetValue;
 						// Correct single tail-end gliph from disappearing
-						if ((!hasCounter) && (lastHeight > 0) && (Math.Abs((double)(height - indeterminateProgress)) < Double.Epsilon))
+						if ((!hasCounter) && (lastHeight > 0) && (Math.Abs(height - indeterminateProgress) < Double.Epsilon))
 						{
 							dc.DrawRectangle(Brushes.Black, null, new Rect(0, height - (xOffsetValue + lastHeight), width, lastHeight));
 						}
