@@ -46,17 +46,13 @@ namespace QuaneniaSoftware.Windows.Data {
 			if (_uri == null)
 				_uri = String.Empty;
 
-			object _value = value;
-			string _stringValue = _value.ToString();
+			string _stringValue = value.ToString();
             string _uriString = _uri + _stringValue;
-			string _uriStringValue = _uriString;
 			// Accepting relative or absolute lets a value with no scheme still convert when no
 			// prefix is given.
 			UriKind _uriKind = UriKind.RelativeOrAbsolute;
 			// A malformed combined string makes this constructor throw a UriFormatException.
-			Uri _uriValue = new Uri(_uriStringValue, _uriKind);
-
-			return _uriValue;
+			return new Uri(_uriString, _uriKind);
         }
 
 		/// <summary>
