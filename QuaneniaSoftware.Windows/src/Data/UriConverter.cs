@@ -41,13 +41,13 @@ namespace QuaneniaSoftware.Windows.Data {
 			if (!(value is string))
 				return null;
 
-			string _uri = this.UriPrefix;
+			string _uriPrefix = this.UriPrefix;
 			// A missing prefix is treated as empty, so the value alone forms the URI.
-			if (_uri == null)
-				_uri = String.Empty;
+			if (_uriPrefix == null)
+				_uriPrefix = String.Empty;
 
 			string _stringValue = value.ToString();
-            string _uriString = _uri + _stringValue;
+            string _uriString = _uriPrefix + _stringValue;
 			// Accepting relative or absolute lets a value with no scheme still convert when no
 			// prefix is given.
 			UriKind _uriKind = UriKind.RelativeOrAbsolute;
