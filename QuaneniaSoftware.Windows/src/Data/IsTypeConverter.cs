@@ -34,8 +34,7 @@ namespace QuaneniaSoftware.Windows.Data {
 				return false;
 			// Checks against the runtime type, so a derived class or an implemented interface
 			// matches; e.g. a Button tested against Control gives true.
-			bool _result = _type.IsAssignableFrom(value.GetType());
-			return _result;
+			return _type.IsAssignableFrom(value.GetType());
 		}
 
 		/// <summary>
