@@ -99,7 +99,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				IToken token = reader.Token;
 
 				// If the caret is located inside this kind of token, do not indent
-				if ((token != null) && (token.Id == 10025) && (!reader.IsAtTokenStart))
+				if ((token != null) && (token.Id == CSharpTokenId.LiteralVerbatimString) && (!reader.IsAtTokenStart))
 					return 0;
 
 				// The scan starts at the start of the token so that the previous-token steps never
@@ -161,7 +161,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							break;
 							#endregion
 
-						case 10011:
+						case CSharpTokenId.SemiColon:
 							// Only the first occurrence is recorded, and it sets the base line
 							// only when no keyword has already done so.
 							if (hasUnusedTag)
@@ -175,16 +175,16 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							firstNonBlankLineIndex = reader.SnapshotLine.Index;
 							break;
 
-						case 10010:
+						case CSharpTokenId.Colon:
 							hasUnusedEnum = true;
 							break;
 
-						case 10033:
-						case 10041:
-							if (token.Id == 10041) {
+						case CSharpTokenId.KeywordCase:
+						case CSharpTokenId.KeywordDefault:
+							if (token.Id == CSharpTokenId.KeywordDefault) {
 								reader.ReadToken();
 								token = reader.Token;
-								bool nextMatches = ((token != null) && (token.Id == 10010));
+								bool nextMatches = ((token != null) && (token.Id == CSharpTokenId.Colon));
 								reader.ReadTokenReverse();
 
 								if (!nextMatches)
@@ -194,16 +194,16 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							// The indent comes from the line of the earlier token with that id,
 							// plus one tab size unless the line began with "{", plus one more when
 							// the flag set above is present.
-							reader.GoToPreviousTokenWithId(10089);
+							reader.GoToPreviousTokenWithId(CSharpTokenId.KeywordSwitch);
 							return reader.SnapshotLine.IndentAmount + (openBrace ? 0 : snapshotOffset.Snapshot.Document.TabSize) + (hasUnusedEnum ? snapshotOffset.Snapshot.Document.TabSize : 0);
 
-						case 10043:
-						case 10055:
-						case 10056:
-						case 10058:
-						case 10065:
-						case 10100:
-						case 10104:
+						case CSharpTokenId.KeywordDo:
+						case CSharpTokenId.KeywordFor:
+						case CSharpTokenId.KeywordForEach:
+						case CSharpTokenId.KeywordIf:
+						case CSharpTokenId.KeywordLock:
+						case CSharpTokenId.KeywordUsing:
+						case CSharpTokenId.KeywordWhile:
 							if (openBrace)
 								return reader.SnapshotLine.IndentAmount;
 
