@@ -176,53 +176,53 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			{
 				switch (previousTokenId)
 				{
-					case 10030:
-					case 10031:
-					case 10032:
-					case 10040:
-					case 10041:
-					case 10044:
-					case 10045:
-					case 10051:
-					case 10054:
-					case 10061:
-					case 10066:
-					case 10069:
-					case 10070:
-					case 10081:
-					case 10083:
-					case 10087:
-					case 10090:
-					case 10092:
-					case 10095:
-					case 10096:
-					case 10099:
+					case CSharpTokenId.KeywordBool:
+					case CSharpTokenId.KeywordBreak:
+					case CSharpTokenId.KeywordByte:
+					case CSharpTokenId.KeywordDecimal:
+					case CSharpTokenId.KeywordDefault:
+					case CSharpTokenId.KeywordDouble:
+					case CSharpTokenId.KeywordDynamic:
+					case CSharpTokenId.KeywordFalse:
+					case CSharpTokenId.KeywordFloat:
+					case CSharpTokenId.KeywordInt:
+					case CSharpTokenId.KeywordLong:
+					case CSharpTokenId.KeywordNull:
+					case CSharpTokenId.KeywordObject:
+					case CSharpTokenId.KeywordSByte:
+					case CSharpTokenId.KeywordShort:
+					case CSharpTokenId.KeywordString:
+					case CSharpTokenId.KeywordThis:
+					case CSharpTokenId.KeywordTrue:
+					case CSharpTokenId.KeywordUInt:
+					case CSharpTokenId.KeywordULong:
+					case CSharpTokenId.KeywordUShort:
 						switch (tokenId)
 						{
-							case 10012:
-							case 10138:
-							case 10139:
+							case CSharpTokenId.QuestionMark:
+							case CSharpTokenId.OperatorLessThan:
+							case CSharpTokenId.OperatorGreaterThan:
 								return; // No change
 							case CSharpTokenId.LineTerminator:
-							case 10004:
-							case 10005:
-							case 10006:
+							case CSharpTokenId.OpenSquareBrace:
+							case CSharpTokenId.CloseSquareBrace:
+							case CSharpTokenId.OpenParenthesis:
 							case CSharpTokenId.CloseParenthesis:
-							case 10008:
-							case 10009:
+							case CSharpTokenId.Dot:
+							case CSharpTokenId.Comma:
 							case CSharpTokenId.Colon:
-							case 10011:
-							case 10013:
-							case 10158:
+							case CSharpTokenId.SemiColon:
+							case CSharpTokenId.NamespaceAliasQualifier:
+							case CSharpTokenId.OperatorPointerDereference:
 								break;
 							default:
 								text = ResourceStrings.LookupString(1183);
 								break;
 						}
 						break;
-					case 10113:
-					case 10123:
-						if (tokenId != 10011)
+					case CSharpTokenId.ContextualKeywordGet:
+					case CSharpTokenId.ContextualKeywordSet:
+						if (tokenId != CSharpTokenId.SemiColon)
 							text = ResourceStrings.LookupString(1183);
 						break;
 					default:
@@ -245,14 +245,14 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			{
 				switch (previousTokenId)
 				{
-					case 10135:
-					case 10136:
-					case 10140:
-					case 10141:
-					case 10158:
+					case CSharpTokenId.OperatorNegation:
+					case CSharpTokenId.OperatorOnesComplement:
+					case CSharpTokenId.OperatorIncrement:
+					case CSharpTokenId.OperatorDecrement:
+					case CSharpTokenId.OperatorPointerDereference:
 						break;
-					case 10138:
-					case 10139:
+					case CSharpTokenId.OperatorLessThan:
+					case CSharpTokenId.OperatorGreaterThan:
 						return; // No change
 					default:
 						text = ResourceStrings.LookupString(1183);
@@ -266,61 +266,61 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			// Adjust spaces around punctuators
 			switch (previousTokenId)
 			{
-				case 10004:
-				case 10006:
-				case 10008:
+				case CSharpTokenId.OpenSquareBrace:
+				case CSharpTokenId.OpenParenthesis:
+				case CSharpTokenId.Dot:
 					break;
-				case 10009:
-				case 10011:
-				case 10012:
+				case CSharpTokenId.Comma:
+				case CSharpTokenId.SemiColon:
+				case CSharpTokenId.QuestionMark:
 					text = ResourceStrings.LookupString(1183);
 					break;
-				case 10005:
+				case CSharpTokenId.CloseSquareBrace:
 				case CSharpTokenId.CloseParenthesis:
 					switch (tokenId)
 					{
 						case CSharpTokenId.LineTerminator:
-						case 10004:
-						case 10005:
-						case 10006:
+						case CSharpTokenId.OpenSquareBrace:
+						case CSharpTokenId.CloseSquareBrace:
+						case CSharpTokenId.OpenParenthesis:
 						case CSharpTokenId.CloseParenthesis:
-						case 10008:
-						case 10009:
-						case 10011:
-						case 10140:
-						case 10141:
+						case CSharpTokenId.Dot:
+						case CSharpTokenId.Comma:
+						case CSharpTokenId.SemiColon:
+						case CSharpTokenId.OperatorIncrement:
+						case CSharpTokenId.OperatorDecrement:
 							break;
 						default:
 							text = ResourceStrings.LookupString(1183);
 							break;
 					}
 					break;
-				case 10020:
-				case 10021:
-				case 10022:
-				case 10023:
-				case 10024:
-				case 10025:
-				case 10026:
+				case CSharpTokenId.LiteralDecimalInteger:
+				case CSharpTokenId.LiteralHexadecimalInteger:
+				case CSharpTokenId.LiteralReal:
+				case CSharpTokenId.LiteralCharacter:
+				case CSharpTokenId.LiteralString:
+				case CSharpTokenId.LiteralVerbatimString:
+				case CSharpTokenId.Identifier:
 					switch (tokenId)
 					{
 						case CSharpTokenId.LineTerminator:
-						case 10004:
-						case 10005:
-						case 10006:
+						case CSharpTokenId.OpenSquareBrace:
+						case CSharpTokenId.CloseSquareBrace:
+						case CSharpTokenId.OpenParenthesis:
 						case CSharpTokenId.CloseParenthesis:
-						case 10008:
-						case 10009:
-						case 10011:
-						case 10013:
-						case 10140:
-						case 10141:
-						case 10158:
+						case CSharpTokenId.Dot:
+						case CSharpTokenId.Comma:
+						case CSharpTokenId.SemiColon:
+						case CSharpTokenId.NamespaceAliasQualifier:
+						case CSharpTokenId.OperatorIncrement:
+						case CSharpTokenId.OperatorDecrement:
+						case CSharpTokenId.OperatorPointerDereference:
 							break;
 						case CSharpTokenId.Colon:
-						case 10012:
-						case 10138:
-						case 10139:
+						case CSharpTokenId.QuestionMark:
+						case CSharpTokenId.OperatorLessThan:
+						case CSharpTokenId.OperatorGreaterThan:
 							return; // No change
 						default:
 							text = ResourceStrings.LookupString(1183);
@@ -827,9 +827,9 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					// continues a statement.
 					switch (token.Id)
 					{
-						case 10015:
-						case 10016:
-						case 10017:
+						case CSharpTokenId.CommentSingleLine:
+						case CSharpTokenId.CommentMultiLine:
+						case CSharpTokenId.DocumentationCommentDelimiter:
 							AdjustLeadingWhitespaceForCommentToken(e, token);
 							break;
 						default:
@@ -863,16 +863,16 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					{
 						case CSharpTokenId.Whitespace:
 						case CSharpTokenId.LineTerminator:
-						case 10008:
-						case 10015:
-						case 10016:
-						case 10020:
-						case 10021:
-						case 10022:
-						case 10023:
-						case 10024:
-						case 10025:
-						case 10026:
+						case CSharpTokenId.Dot:
+						case CSharpTokenId.CommentSingleLine:
+						case CSharpTokenId.CommentMultiLine:
+						case CSharpTokenId.LiteralDecimalInteger:
+						case CSharpTokenId.LiteralHexadecimalInteger:
+						case CSharpTokenId.LiteralReal:
+						case CSharpTokenId.LiteralCharacter:
+						case CSharpTokenId.LiteralString:
+						case CSharpTokenId.LiteralVerbatimString:
+						case CSharpTokenId.Identifier:
 							break;
 						// A second colon means the text is not a single label followed by a colon,
 						// so it is not a block leader.
@@ -909,23 +909,23 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			switch (e)
 			{
 				case CSharpTokenId.Colon:
-				case 10011:
-				case 10017:
-				case 10018:
-				case 10019:
-				case 10160:
-				case 10161:
-				case 10162:
-				case 10163:
-				case 10164:
-				case 10165:
-				case 10166:
-				case 10167:
-				case 10168:
-				case 10169:
-				case 10170:
-				case 10171:
-				case 10172:
+				case CSharpTokenId.SemiColon:
+				case CSharpTokenId.DocumentationCommentDelimiter:
+				case CSharpTokenId.DocumentationCommentTag:
+				case CSharpTokenId.DocumentationCommentText:
+				case CSharpTokenId.PreprocessorDirectiveKeywordIf:
+				case CSharpTokenId.PreprocessorDirectiveKeywordElse:
+				case CSharpTokenId.PreprocessorDirectiveKeywordElIf:
+				case CSharpTokenId.PreprocessorDirectiveKeywordEndIf:
+				case CSharpTokenId.PreprocessorDirectiveKeywordDefine:
+				case CSharpTokenId.PreprocessorDirectiveKeywordUndef:
+				case CSharpTokenId.PreprocessorDirectiveKeywordWarning:
+				case CSharpTokenId.PreprocessorDirectiveKeywordError:
+				case CSharpTokenId.PreprocessorDirectiveKeywordLine:
+				case CSharpTokenId.PreprocessorDirectiveKeywordRegion:
+				case CSharpTokenId.PreprocessorDirectiveKeywordEndRegion:
+				case CSharpTokenId.PreprocessorDirectiveKeywordPragma:
+				case CSharpTokenId.PreprocessorDirectiveText:
 					return true;
 				default:
 					return false;
