@@ -16,16 +16,6 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 	/// </summary>
 	public class CSharpTextFormatter : DotNetTextFormatterBase
 	{
-		// Declare AST node IDs
-		private const int DoStatementId = 10033;
-		private const int FixedStatementId = 10049;
-		private const int ForEachStatementId = 10050;
-		private const int ForStatementId = 10051;
-		private const int IfStatementId = 10055;
-		private const int LockStatementId = 10073;
-		private const int UsingStatementId = 10128;
-		private const int WhileStatementId = 10132;
-
 		// Declare private member variables
 		private bool isOpeningBraceOnNewLine;
 
@@ -371,13 +361,13 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				// A close parenthesis can end the header of any of the listed statements. Which
 				// one applies is decided from the syntax tree below.
 				case CSharpTokenId.CloseParenthesis:
-					validParentStatementIds = new int[] { FixedStatementId, ForEachStatementId, ForStatementId, IfStatementId, LockStatementId, UsingStatementId, WhileStatementId };
+					validParentStatementIds = new int[] { DotNetAstNodeId.FixedStatement, DotNetAstNodeId.ForEachStatement, DotNetAstNodeId.ForStatement, DotNetAstNodeId.IfStatement, DotNetAstNodeId.LockStatement, DotNetAstNodeId.UsingStatement, DotNetAstNodeId.WhileStatement };
 					break;
 				case CSharpTokenId.KeywordDo:
-					validParentStatementIds = new int[] { DoStatementId };
+					validParentStatementIds = new int[] { DotNetAstNodeId.DoStatement };
 					break;
 				case CSharpTokenId.KeywordElse:
-					validParentStatementIds = new int[] { IfStatementId };
+					validParentStatementIds = new int[] { DotNetAstNodeId.IfStatement };
 					break;
 			}
 
@@ -405,28 +395,28 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					{
 						switch (node.Id)
 						{
-							case DoStatementId:
+							case DotNetAstNodeId.DoStatement:
 								DoStatement doStatement = node as DoStatement;
 								return ((doStatement != null) && (doStatement.ChildStatement == statement));
-							case FixedStatementId:
+							case DotNetAstNodeId.FixedStatement:
 								FixedStatement fixedStatement = node as FixedStatement;
 								return ((fixedStatement != null) && (fixedStatement.ChildStatement == statement));
-							case ForEachStatementId:
+							case DotNetAstNodeId.ForEachStatement:
 								ForEachStatement forEachStatement = node as ForEachStatement;
 								return ((forEachStatement != null) && (forEachStatement.ChildStatement == statement));
-							case ForStatementId:
+							case DotNetAstNodeId.ForStatement:
 								ForStatement forStatement = node as ForStatement;
 								return ((forStatement != null) && (forStatement.ChildStatement == statement));
-							case IfStatementId:
+							case DotNetAstNodeId.IfStatement:
 								IfStatement ifStatement = node as IfStatement;
 								return ((ifStatement != null) && ((ifStatement.TrueStatement == statement) || (ifStatement.FalseStatement == statement)));
-							case LockStatementId:
+							case DotNetAstNodeId.LockStatement:
 								LockStatement lockStatement = node as LockStatement;
 								return ((lockStatement != null) && (lockStatement.ChildStatement == statement));
-							case UsingStatementId:
+							case DotNetAstNodeId.UsingStatement:
 								UsingStatement usingStatement = node as UsingStatement;
 								return ((usingStatement != null) && (usingStatement.ChildStatement == statement));
-							case WhileStatementId:
+							case DotNetAstNodeId.WhileStatement:
 								WhileStatement whileStatement = node as WhileStatement;
 								return ((whileStatement != null) && (whileStatement.ChildStatement == statement));
 						}
