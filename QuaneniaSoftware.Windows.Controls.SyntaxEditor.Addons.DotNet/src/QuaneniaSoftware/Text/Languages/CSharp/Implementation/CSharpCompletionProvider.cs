@@ -200,9 +200,9 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
 			ITextSnapshotReader reader = view.GetReader();
 			IToken token = reader.Token;
-			// Documentation items are offered only while the caret token is in lexical state
-			// 10001.
-			if ((token == null) || (token.LexicalStateId != 10001)) return;
+			// Documentation items are offered only while the caret token is in the
+			// documentation comment lexical state.
+			if ((token == null) || (token.LexicalStateId != CSharpLexicalStateId.DocumentationComment)) return;
 
 			// requireLessThan tells AddCompletionItems whether the inserted tag text must supply
 			// its own <. It is cleared whenever a < already precedes the caret.
@@ -210,7 +210,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			// Inside a tag token, and not at its start, items are offered only when the caret is
 			// one character past the token start and a < is just before it. In that case no
 			// further < is required.
-			if ((token.Id == 10018) && (!reader.IsAtTokenStart)) {
+			if ((token.Id == CSharpTokenId.DocumentationCommentTag) && (!reader.IsAtTokenStart)) {
 				// Within a tag token, only continue when the caret is just past its start and next to a <
 				Int32 firstCharacterOffset = token.StartOffset;
 				Int32 lastCommentCharacterOffset = reader.Offset - 1;
@@ -229,16 +229,16 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			token = reader.ReadTokenReverse();
 			// The token just before the caret is checked first. If it is a tag token that does not
 			// end in one of the two expected characters, no items are offered.
-			if ((token != null) && (token.Id == 10018)) {
+			if ((token != null) && (token.Id == CSharpTokenId.DocumentationCommentTag)) {
 				// Quit if the tag does not end with an expected character
 				String lastCharacter = reader.Snapshot.GetSubstring(token.EndOffset - 1, 1);
 				if ((lastCharacter == null) || ((lastCharacter != ResourceStrings.LookupString(2428)) && (lastCharacter != ResourceStrings.LookupString(3127)))) return;
 			}
-			// Tokens 10000, 10001, 10017 and 10019 are passed over without ending the scan. Any
+			// Whitespace, line terminators, delimiters and comment text are passed over without ending the scan. Any
 			// other id ends it, which bounds the search to the current run of comment tokens.
 			for (; token != null; token = reader.ReadTokenReverse()) {
 				switch (token.Id) {
-					case 10018:
+					case CSharpTokenId.DocumentationCommentTag:
 						// Once an unclosed tag name is found, later tags are no longer examined.
 						// The loop still runs until it meets a token outside the listed ids.
 						if (String.IsNullOrEmpty(name)) {
@@ -260,10 +260,10 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							}
 						}
 						break;
-					case 10000:
-					case 10001:
-					case 10017:
-					case 10019:
+					case CSharpTokenId.Whitespace:
+					case CSharpTokenId.LineTerminator:
+					case CSharpTokenId.DocumentationCommentDelimiter:
+					case CSharpTokenId.DocumentationCommentText:
 						break;
 					default:
 						hitEnd = true;
@@ -278,18 +278,18 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			reader.ReadToken();
 			token = reader.ReadToken();
 			hitEnd = false;
-			// The text of tokens 10001, 10018 and 10019 is concatenated until some other kind of
-			// token appears. Tokens 10000 and 10017 are skipped but do not end the run. The result
+			// The text of line terminators, tags and comment text is concatenated until some other kind of
+			// token appears. Whitespace and delimiters are skipped but do not end the run. The result
 			// is handed to AddCompletionItems together with the unclosed tag name.
 			while (token != null) {
 				switch (token.Id) {
-					case 10001:
-					case 10018:
-					case 10019:
+					case CSharpTokenId.LineTerminator:
+					case CSharpTokenId.DocumentationCommentTag:
+					case CSharpTokenId.DocumentationCommentText:
 						nameBuilder.Append(reader.Snapshot.GetSubstring(token.TextRange));
 						break;
-					case 10000:
-					case 10017:
+					case CSharpTokenId.Whitespace:
+					case CSharpTokenId.DocumentationCommentDelimiter:
 						break;
 					default:
 						hitEnd = true;
@@ -678,12 +678,12 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			String actionTypedText = e.TypedText;
 			if (actionTypedText == null) return;
 
-			// For this trigger text, a session opens only when the caret token is in lexical state
-			// 10000. Either way, no other trigger is checked.
+			// For this trigger text, a session opens only when the caret token is in the
+			// default lexical state. Either way, no other trigger is checked.
 			if (actionTypedText == ResourceStrings.LookupString(2012)) {
 				ITextSnapshotReader reader = editor.ActiveView.GetReader();
 				IToken token = reader.Token;
-				if ((token != null) && (token.LexicalStateId == 10000)) {
+				if ((token != null) && (token.LexicalStateId == CSharpLexicalStateId.Default)) {
 					this.RequestSession(editor.ActiveView, false);
 				}
 				return;
@@ -695,7 +695,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 				// containing it. A session opens only when that token is a tag token.
 				reader.ReadCharacterReverse();
 				IToken token = reader.Token;
-				if ((token != null) && (token.Id == 10018)) {
+				if ((token != null) && (token.Id == CSharpTokenId.DocumentationCommentTag)) {
 					this.RequestSession(editor.ActiveView, false);
 				}
 				return;
@@ -870,69 +870,69 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 			ITextSnapshotReader reader = view.GetReader();
 			if (reader == null) return false;
 
-			// Only a word start whose preceding token is 10026 is considered.
+			// Only a word start whose preceding token is an identifier is considered.
 			var token = reader.ReadTokenReverse();
 			if (token != null) {
-				if (token.Id == 10026) {
+				if (token.Id == CSharpTokenId.Identifier) {
 					// Scan backward to the preceding significant token
 					for (token = reader.ReadTokenReverse(); token != null; token = reader.ReadTokenReverse()) {
 						switch (token.Id) {
-							case 10000:
-							case 10001:
-							case 10015:
-							case 10016:
+							case CSharpTokenId.Whitespace:
+							case CSharpTokenId.LineTerminator:
+							case CSharpTokenId.CommentSingleLine:
+							case CSharpTokenId.CommentMultiLine:
 								continue;
-							case 10006:
-							case 10028:
-							case 10033:
-							case 10038:
-							case 10042:
-							case 10048:
-							case 10053:
-							case 10060:
-							case 10064:
-							case 10068:
-							case 10071:
-							case 10080:
-							case 10085:
-							case 10091:
-							case 10100:
-							case 10109:
-							case 10111:
-							case 10114:
-							case 10118:
-							case 10119:
-							case 10122:
-							case 10127:
-							case 10128:
-							case 10130:
-							case 10131:
-							case 10132:
-							case 10133:
-							case 10134:
-							case 10135:
-							case 10136:
-							case 10137:
-							case 10139:
-							case 10140:
-							case 10141:
-							case 10142:
-							case 10143:
-							case 10144:
-							case 10145:
-							case 10146:
-							case 10147:
-							case 10148:
-							case 10149:
-							case 10150:
-							case 10151:
-							case 10152:
-							case 10153:
-							case 10154:
-							case 10155:
-							case 10156:
-							case 10157:
-							case 10159:
+							case CSharpTokenId.OpenParenthesis:
+							case CSharpTokenId.KeywordAs:
+							case CSharpTokenId.KeywordCase:
+							case CSharpTokenId.KeywordConst:
+							case CSharpTokenId.KeywordDelegate:
+							case CSharpTokenId.KeywordEvent:
+							case CSharpTokenId.KeywordFixed:
+							case CSharpTokenId.KeywordIn:
+							case CSharpTokenId.KeywordIs:
+							case CSharpTokenId.KeywordNew:
+							case CSharpTokenId.KeywordOperator:
+							case CSharpTokenId.KeywordReturn:
+							case CSharpTokenId.KeywordStackAlloc:
+							case CSharpTokenId.KeywordThrow:
+							case CSharpTokenId.KeywordUsing:
+							case CSharpTokenId.ContextualKeywordBy:
+							case CSharpTokenId.ContextualKeywordEquals:
+							case CSharpTokenId.ContextualKeywordGroup:
+							case CSharpTokenId.ContextualKeywordOn:
+							case CSharpTokenId.ContextualKeywordOrderBy:
+							case CSharpTokenId.ContextualKeywordSelect:
+							case CSharpTokenId.OperatorAddition:
+							case CSharpTokenId.OperatorSubtraction:
+							case CSharpTokenId.OperatorDivision:
+							case CSharpTokenId.OperatorModulus:
+							case CSharpTokenId.OperatorBitwiseAnd:
+							case CSharpTokenId.OperatorBitwiseOr:
+							case CSharpTokenId.OperatorExclusiveOr:
+							case CSharpTokenId.OperatorNegation:
+							case CSharpTokenId.OperatorOnesComplement:
+							case CSharpTokenId.OperatorAssignment:
+							case CSharpTokenId.OperatorGreaterThan:
+							case CSharpTokenId.OperatorIncrement:
+							case CSharpTokenId.OperatorDecrement:
+							case CSharpTokenId.OperatorConditionalAnd:
+							case CSharpTokenId.OperatorConditionalOr:
+							case CSharpTokenId.OperatorLeftShift:
+							case CSharpTokenId.OperatorEquality:
+							case CSharpTokenId.OperatorInequality:
+							case CSharpTokenId.OperatorLessThanOrEqual:
+							case CSharpTokenId.OperatorGreaterThanOrEqual:
+							case CSharpTokenId.OperatorAdditionAssignment:
+							case CSharpTokenId.OperatorSubtractionAssignment:
+							case CSharpTokenId.OperatorMultiplicationAssignment:
+							case CSharpTokenId.OperatorDivisionAssignment:
+							case CSharpTokenId.OperatorModulusAssignment:
+							case CSharpTokenId.OperatorBitwiseAndAssignment:
+							case CSharpTokenId.OperatorBitwiseOrAssignment:
+							case CSharpTokenId.OperatorExclusiveOrAssignment:
+							case CSharpTokenId.OperatorLeftShiftAssignment:
+							case CSharpTokenId.OperatorNullCoalescing:
 								// For a listed preceding token, the list shows only if a context
 								// with a known location can be built at the caret.
 								IDotNetContext context = this.CreateContext(view);
