@@ -167,18 +167,17 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
               // the one following the typed character.
               ITextSnapshotReader reader = editor.ActiveView.GetReader();
               IToken token = reader.Token;
-              // Token ids and the lexical state id are compared as raw numbers from the lexer; the
-              // session is requested only when the token is in that lexical state.
-              if ((token != null) && (token.LexicalStateId == 10000)) {
+              // The session is requested only when the token is in the default lexical state.
+              if ((token != null) && (token.LexicalStateId == CSharpLexicalStateId.Default)) {
                 switch (token.Id) {
                   // For these token ids a session opens only when the caret sits exactly at the
                   // token start, not inside the token.
-                  case 10015:
-                  case 10016:
-                  case 10017:
-                  case 10023:
-                  case 10024:
-                  case 10025:
+                  case CSharpTokenId.CommentSingleLine:
+                  case CSharpTokenId.CommentMultiLine:
+                  case CSharpTokenId.DocumentationCommentDelimiter:
+                  case CSharpTokenId.LiteralCharacter:
+                  case CSharpTokenId.LiteralString:
+                  case CSharpTokenId.LiteralVerbatimString:
                     // Show session only if at token start
                     if (!reader.IsAtTokenStart)
                       return;
