@@ -328,7 +328,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			if (reader.Peek() == '/')
 			{
 				reader.Read();
-				return new MergableLexerResult(MatchType.ExactMatch, new LexicalScopeTokenData(lexicalScope, 10017));
+				return new MergableLexerResult(MatchType.ExactMatch, new LexicalScopeTokenData(lexicalScope, CSharpTokenId.DocumentationCommentDelimiter));
 			}
 
 			reader.ReadReverse();
@@ -351,7 +351,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				return MergableLexerResult.NoMatch;
 
 			reader.Read();
-			return new MergableLexerResult(MatchType.ExactMatch, new LexicalScopeTokenData(lexicalScope, 10001));
+			return new MergableLexerResult(MatchType.ExactMatch, new LexicalScopeTokenData(lexicalScope, CSharpTokenId.LineTerminator));
 		}
 
 		/// <summary>
@@ -383,18 +383,18 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					if (preprocessorDirectiveTokenIds == null)
 					{
 						Dictionary<string, int> tokenIds = new Dictionary<string, int>(12);
-						tokenIds.Add(ResourceStrings.GetStringAt(14833), 10164);
-						tokenIds.Add(ResourceStrings.GetStringAt(14842), 10162);
-						tokenIds.Add(ResourceStrings.GetStringAt(6365), 10161);
-						tokenIds.Add(ResourceStrings.GetStringAt(14851), 10163);
-						tokenIds.Add(ResourceStrings.GetStringAt(14860), 10170);
-						tokenIds.Add(ResourceStrings.GetStringAt(14873), 10167);
-						tokenIds.Add(ResourceStrings.GetStringAt(6454), 10160);
-						tokenIds.Add(ResourceStrings.GetStringAt(14882), 10168);
-						tokenIds.Add(ResourceStrings.GetStringAt(14891), 10171);
-						tokenIds.Add(ResourceStrings.GetStringAt(14900), 10169);
-						tokenIds.Add(ResourceStrings.GetStringAt(14909), 10165);
-						tokenIds.Add(ResourceStrings.GetStringAt(14918), 10166);
+						tokenIds.Add(ResourceStrings.GetStringAt(14833), CSharpTokenId.PreprocessorDirectiveKeywordDefine);
+						tokenIds.Add(ResourceStrings.GetStringAt(14842), CSharpTokenId.PreprocessorDirectiveKeywordElIf);
+						tokenIds.Add(ResourceStrings.GetStringAt(6365), CSharpTokenId.PreprocessorDirectiveKeywordElse);
+						tokenIds.Add(ResourceStrings.GetStringAt(14851), CSharpTokenId.PreprocessorDirectiveKeywordEndIf);
+						tokenIds.Add(ResourceStrings.GetStringAt(14860), CSharpTokenId.PreprocessorDirectiveKeywordEndRegion);
+						tokenIds.Add(ResourceStrings.GetStringAt(14873), CSharpTokenId.PreprocessorDirectiveKeywordError);
+						tokenIds.Add(ResourceStrings.GetStringAt(6454), CSharpTokenId.PreprocessorDirectiveKeywordIf);
+						tokenIds.Add(ResourceStrings.GetStringAt(14882), CSharpTokenId.PreprocessorDirectiveKeywordLine);
+						tokenIds.Add(ResourceStrings.GetStringAt(14891), CSharpTokenId.PreprocessorDirectiveKeywordPragma);
+						tokenIds.Add(ResourceStrings.GetStringAt(14900), CSharpTokenId.PreprocessorDirectiveKeywordRegion);
+						tokenIds.Add(ResourceStrings.GetStringAt(14909), CSharpTokenId.PreprocessorDirectiveKeywordUndef);
+						tokenIds.Add(ResourceStrings.GetStringAt(14918), CSharpTokenId.PreprocessorDirectiveKeywordWarning);
 						preprocessorDirectiveTokenIds = tokenIds;
 					}
 
@@ -429,7 +429,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				return MergableLexerResult.NoMatch;
 
 			reader.Read();
-			return new MergableLexerResult(MatchType.ExactMatch, new LexicalScopeTokenData(lexicalScope, 10001));
+			return new MergableLexerResult(MatchType.ExactMatch, new LexicalScopeTokenData(lexicalScope, CSharpTokenId.LineTerminator));
 		}
 
 		/// <summary>
@@ -473,8 +473,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					// These keywords count only when a particular string follows them and the word
 					// before them belongs to the first context set. Otherwise they fall through to
 					// identifier.
-					case 10106:
-					case 10121:
+					case CSharpTokenId.ContextualKeywordAdd:
+					case CSharpTokenId.ContextualKeywordRemove:
 						if (this.MatchesString(reader, ResourceStrings.GetStringAt(6759)))
 						{
 							// Push/Pop keeps the jump back to the start from disturbing the offset
@@ -495,8 +495,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						break;
 					// Same check, but either of two following strings is accepted and the
 					// preceding word is tested against the larger second set.
-					case 10113:
-					case 10123:
+					case CSharpTokenId.ContextualKeywordGet:
+					case CSharpTokenId.ContextualKeywordSet:
 						if (this.MatchesString(reader, ResourceStrings.GetStringAt(6759)) || this.MatchesString(reader, ResourceStrings.GetStringAt(6939)))
 						{
 							reader.Push();
@@ -515,7 +515,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						break;
 					// This keyword counts only when one of two given strings follows it. No
 					// preceding word is checked.
-					case 10126:
+					case CSharpTokenId.ContextualKeywordYield:
 						if (this.MatchesString(reader, ResourceStrings.GetStringAt(6263)) || this.MatchesString(reader, ResourceStrings.GetStringAt(5712)))
 							return result;
 						break;
@@ -525,7 +525,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			}
 
 			// Default identifier token, also used for keyword text whose context did not match.
-			return 10026;
+			return CSharpTokenId.Identifier;
 		}
 
 		/// <summary>
@@ -559,7 +559,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				reader.Read();
 			}
 
-			return 10016;
+			return CSharpTokenId.CommentMultiLine;
 		}
 
 		/// <summary>
@@ -571,7 +571,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 		[SuppressMessage("Microsoft.Globalization", "CA1304:SpecifyCultureInfo", MessageId = "System.Char.ToLower(System.Char)")]
 		private static int ParseNumericLiteral(ITextBufferReader reader, char firstChar)
 		{
-			int result = 10020;
+			int result = CSharpTokenId.LiteralDecimalInteger;
 
 			// Hexadecimal numbers start with a 0x prefix
 			if ((firstChar == '0') && (Char.ToLowerInvariant(reader.Peek()) == 'x'))
@@ -582,7 +582,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				while (ResourceStrings.GetStringAt(14795).IndexOf(reader.Peek()) != -1)
 					reader.Read();
 
-				result = 10021;
+				result = CSharpTokenId.LiteralHexadecimalInteger;
 			}
 			else
 			{
@@ -596,7 +596,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				// If the first part of the floating-point number was a "." or if a "." is after the first part of the number 
 				if ((firstChar == '.') || (reader.Peek() == '.'))
 				{
-					result = 10022;
+					result = CSharpTokenId.LiteralReal;
 
 					// Read past the "." if one was not at the start of the number
 					if (firstChar != '.')
@@ -612,14 +612,14 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					else
 					{
 						reader.ReadReverse();
-						result = 10020;
+						result = CSharpTokenId.LiteralDecimalInteger;
 					}
 				}
 
 				// Check for an optional exponent
 				if (Char.ToLowerInvariant(reader.Peek()) == 'e')
 				{
-					result = 10022;
+					result = CSharpTokenId.LiteralReal;
 
 					// Read past the exponent marker and an optional character following it
 					reader.Read();
@@ -634,7 +634,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				// Check for an optional suffix character at the end of the number
 				if (ResourceStrings.GetStringAt(14956).IndexOf(reader.Peek()) != -1)
 				{
-					result = 10022;
+					result = CSharpTokenId.LiteralReal;
 					reader.Read();
 				}
 			}
@@ -643,8 +643,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			// hex literals.
 			switch (result)
 			{
-				case 10020:
-				case 10021:
+				case CSharpTokenId.LiteralDecimalInteger:
+				case CSharpTokenId.LiteralHexadecimalInteger:
 					// Check for an optional u.. (unsigned) postfix
 					char nextChar = Char.ToLowerInvariant(reader.Peek());
 					if (nextChar == 'u')
@@ -701,7 +701,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					break;
 			}
 
-			return 10023;
+			return CSharpTokenId.LiteralCharacter;
 		}
 
 		#region ParseShortHandStringLiteral Method
@@ -740,7 +740,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					break;
 			}
 			
-			return 10024;
+			return CSharpTokenId.LiteralString;
 		}
 
 		#endregion
@@ -764,7 +764,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 				}
 			}
 
-			return 10025;
+			return CSharpTokenId.LiteralVerbatimString;
 		}
 
 		#endregion
@@ -828,12 +828,12 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								if (reader.Read() == '>')
 									break;
 							}
-							result = 10018;
+							result = CSharpTokenId.DocumentationCommentTag;
 							break;
 						default:
 							while ((!reader.IsAtEnd) && (reader.Peek() != '<') && (Array.IndexOf(this.EndOfLineCharacters, reader.Peek()) == -1))
 								reader.Read();
-							result = 10019;
+							result = CSharpTokenId.DocumentationCommentText;
 							break;
 					}
 					break;
@@ -860,7 +860,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							break;
 						}
 					}
-					result = 10172;
+					result = CSharpTokenId.PreprocessorDirectiveText;
 					break;
 
 				case 10000:
@@ -874,7 +874,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					{
 						while ((Array.IndexOf(this.EndOfLineCharacters, reader.Peek()) == -1) && (Char.IsWhiteSpace(reader.Peek())))
 							reader.Read();
-						result = 10000;
+						result = CSharpTokenId.Whitespace;
 					}
 					else
 					{
@@ -890,7 +890,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 							case '\u0085':
 							case '\u2028': // Unicode line separator
 							case '\u2029': // Unicode paragraph separator
-								result = 10001;
+								result = CSharpTokenId.LineTerminator;
 								break;
 							case '.':
 								// ".5" starts a number, while "." followed by anything else is the
@@ -899,35 +899,35 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								if ((nextChar >= '0') && (nextChar <= '9'))
 									result = ParseNumericLiteral(reader, c);
 								else
-									result = 10008;
+									result = CSharpTokenId.Dot;
 								break;
 							case ',':
-								result = 10009;
+								result = CSharpTokenId.Comma;
 								break;
 							case '(':
-								result = 10006;
+								result = CSharpTokenId.OpenParenthesis;
 								break;
 							case ')':
-								result = 10007;
+								result = CSharpTokenId.CloseParenthesis;
 								break;
 							case '[':
-								result = 10004;
+								result = CSharpTokenId.OpenSquareBrace;
 								break;
 							case ']':
-								result = 10005;
+								result = CSharpTokenId.CloseSquareBrace;
 								break;
 							case ';':
-								result = 10011;
+								result = CSharpTokenId.SemiColon;
 								break;
 							case '{':
-								result = 10002;
+								result = CSharpTokenId.OpenCurlyBrace;
 								break;
 							case '}':
-								result = 10003;
+								result = CSharpTokenId.CloseCurlyBrace;
 								break;
 
 							case '/':
-								result = 10130;
+								result = CSharpTokenId.OperatorDivision;
 								switch (reader.Peek())
 								{
 									case '/':
@@ -938,7 +938,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 										break;
 									case '=':
 										reader.Read();
-										result = 10152;
+										result = CSharpTokenId.OperatorDivisionAssignment;
 										break;
 								}
 								break;
@@ -952,16 +952,16 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								break;
 
 							case '=':
-								result = 10137;
+								result = CSharpTokenId.OperatorAssignment;
 								switch (reader.Peek())
 								{
 									case '=':
 										reader.Read();
-										result = 10145;
+										result = CSharpTokenId.OperatorEquality;
 										break;
 									case '>':
 										reader.Read();
-										result = 10014;
+										result = CSharpTokenId.Lambda;
 										break;
 								}
 								break;
@@ -970,11 +970,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								if (reader.Peek() == '=')
 								{
 									reader.Read();
-									result = 10146;
+									result = CSharpTokenId.OperatorInequality;
 								}
 								else
 								{
-									result = 10135;
+									result = CSharpTokenId.OperatorNegation;
 								}
 								break;
 
@@ -982,77 +982,77 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								if (reader.Peek() == ':')
 								{
 									reader.Read();
-									result = 10013;
+									result = CSharpTokenId.NamespaceAliasQualifier;
 								}
 								else
 								{
-									result = 10010;
+									result = CSharpTokenId.Colon;
 								}
 								break;
 
 							case '+':
-								result = 10127;
+								result = CSharpTokenId.OperatorAddition;
 								switch (reader.Peek())
 								{
 									case '+':
 										reader.Read();
-										result = 10140;
+										result = CSharpTokenId.OperatorIncrement;
 										break;
 									case '=':
 										reader.Read();
-										result = 10149;
+										result = CSharpTokenId.OperatorAdditionAssignment;
 										break;
 								}
 								break;
 					
 							case '-':
-								result = 10128;
+								result = CSharpTokenId.OperatorSubtraction;
 								switch (reader.Peek())
 								{
 									case '-':
 										reader.Read();
-										result = 10141;
+										result = CSharpTokenId.OperatorDecrement;
 										break;
 									case '=':
 										reader.Read();
-										result = 10150;
+										result = CSharpTokenId.OperatorSubtractionAssignment;
 										break;
 									case '>':
 										reader.Read();
-										result = 10158;
+										result = CSharpTokenId.OperatorPointerDereference;
 										break;
 								}
 								break;
 
 							case '<':
-								result = 10138;
+								result = CSharpTokenId.OperatorLessThan;
 								switch (reader.Peek())
 								{
 									case '=':
 										reader.Read();
-										result = 10147;
+										result = CSharpTokenId.OperatorLessThanOrEqual;
 										break;
 									case '<':
 										reader.Read();
 										if (reader.Peek() == '=')
 										{
 											reader.Read();
-											result = 10157;
+											result = CSharpTokenId.OperatorLeftShiftAssignment;
 										}
 										else
 										{
-											result = 10144;
+											result = CSharpTokenId.OperatorLeftShift;
 										}
 										break;
 								}
 								break;
 
 							case '>':
-								result = 10139;
+								result = CSharpTokenId.OperatorGreaterThan;
 								if (reader.Peek() == '=')
 								{
 									reader.Read();
-									result = 10148;
+									result = CSharpTokenId.OperatorGreaterThanOrEqual;
 								}
 								break;
 
@@ -1060,11 +1060,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								if (reader.Peek() == '=')
 								{
 									reader.Read();
-									result = 10151;
+									result = CSharpTokenId.OperatorMultiplicationAssignment;
 								}
 								else
 								{
-									result = 10129;
+									result = CSharpTokenId.OperatorMultiplication;
 								}
 								break;
 
@@ -1072,40 +1072,40 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								if (reader.Peek() == '=')
 								{
 									reader.Read();
-									result = 10153;
+									result = CSharpTokenId.OperatorModulusAssignment;
 								}
 								else
 								{
-									result = 10131;
+									result = CSharpTokenId.OperatorModulus;
 								}
 								break;
 
 							case '&':
-								result = 10132;
+								result = CSharpTokenId.OperatorBitwiseAnd;
 								switch (reader.Peek())
 								{
 									case '&':
 										reader.Read();
-										result = 10142;
+										result = CSharpTokenId.OperatorConditionalAnd;
 										break;
 									case '=':
 										reader.Read();
-										result = 10154;
+										result = CSharpTokenId.OperatorBitwiseAndAssignment;
 										break;
 								}
 								break;
 
 							case '|':
-								result = 10133;
+								result = CSharpTokenId.OperatorBitwiseOr;
 								switch (reader.Peek())
 								{
 									case '=':
 										reader.Read();
-										result = 10155;
+										result = CSharpTokenId.OperatorBitwiseOrAssignment;
 										break;
 									case '|':
 										reader.Read();
-										result = 10143;
+										result = CSharpTokenId.OperatorConditionalOr;
 										break;
 								}
 								break;
@@ -1114,11 +1114,11 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								if (reader.Peek() == '=')
 								{
 									reader.Read();
-									result = 10156;
+									result = CSharpTokenId.OperatorExclusiveOrAssignment;
 								}
 								else
 								{
-									result = 10134;
+									result = CSharpTokenId.OperatorExclusiveOr;
 								}
 								break;
 
@@ -1126,16 +1126,16 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 								if (reader.Peek() == '?')
 								{
 									reader.Read();
-									result = 10159;
+									result = CSharpTokenId.OperatorNullCoalescing;
 								}
 								else
 								{
-									result = 10012;
+									result = CSharpTokenId.QuestionMark;
 								}
 								break;
 
 							case '~':
-								result = 10136;
+								result = CSharpTokenId.OperatorOnesComplement;
 								break;
 
 							case '@':
@@ -1207,7 +1207,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			while ((!reader.IsAtEnd) && (Array.IndexOf(endOfLineArray, reader.Peek()) == -1))
 				reader.Read();
 
-			return 10015;
+			return CSharpTokenId.CommentSingleLine;
 		}
 	}
 }
