@@ -53,13 +53,13 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			this.lexicalStates = new LexicalStateCollection(this);
 
 			// Create default lexical state
-			ProgrammaticLexicalState defaultLexicalState = new ProgrammaticLexicalState(10000, ResourceStrings.GetStringAt(14720));
+			ProgrammaticLexicalState defaultLexicalState = new ProgrammaticLexicalState(CSharpLexicalStateId.Default, ResourceStrings.GetStringAt(14720));
 			// The default state must be set before the child states are attached to it.
 			this.LexicalStates.Add(defaultLexicalState);
 			this.DefaultLexicalStateCore = defaultLexicalState;
 
 			// Create documentation comment lexical state and scopes
-			ProgrammaticLexicalState documentationCommentLexicalState = new ProgrammaticLexicalState(10001, ResourceStrings.GetStringAt(14733));
+			ProgrammaticLexicalState documentationCommentLexicalState = new ProgrammaticLexicalState(CSharpLexicalStateId.DocumentationComment, ResourceStrings.GetStringAt(14733));
 			documentationCommentLexicalState.LexicalScopes.Add(
 				new ProgrammaticLexicalScope(
 					new ProgrammaticLexicalScopeMatch(this.ParseDocumentationCommentStart),
@@ -72,7 +72,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			defaultLexicalState.ChildLexicalStates.Add(documentationCommentLexicalState);
 
 			// Create preprocessor directive lexical state and scopes
-			ProgrammaticLexicalState preprocessorLexicalState = new ProgrammaticLexicalState(10002, ResourceStrings.GetStringAt(14762));
+			ProgrammaticLexicalState preprocessorLexicalState = new ProgrammaticLexicalState(CSharpLexicalStateId.PreprocessorDirective, ResourceStrings.GetStringAt(14762));
 			preprocessorLexicalState.LexicalScopes.Add(
 				new ProgrammaticLexicalScope(
 					new ProgrammaticLexicalScopeMatch(this.ParsePreprocessorDirectiveStart),
@@ -805,11 +805,9 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 			// reader is left where it began.
 			int result = -2; // No match found yet
 			char firstChar = reader.Read();
-			// Ids 10000, 10001 and 10002 are the default, documentation comment and preprocessor
-			// states created in the constructor.
 			switch (lexicalState.Id)
 			{
-				case 10001:
+				case CSharpLexicalStateId.DocumentationComment:
 					// Documentation comment: read an XML tag or the text up to the next tag
 					switch (firstChar)
 					{
@@ -838,7 +836,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					}
 					break;
 
-				case 10002:
+				case CSharpLexicalStateId.PreprocessorDirective:
 					// Preprocessor directive: read to the end of the line or to a trailing comment
 					if (Array.IndexOf(this.EndOfLineCharacters, firstChar) != -1)
 						break;
@@ -863,7 +861,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					result = CSharpTokenId.PreprocessorDirectiveText;
 					break;
 
-				case 10000:
+				case CSharpLexicalStateId.Default:
 					// If it is an identifier start...
 					if (CSharpLexer.IsIdentifierStart(firstChar))
 					{
