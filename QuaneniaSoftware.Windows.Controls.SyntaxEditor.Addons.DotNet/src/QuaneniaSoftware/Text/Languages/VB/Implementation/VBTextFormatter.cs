@@ -29,11 +29,11 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				if (IsKeywordWithContextualSpacing(lastSignificantToken))
 				{
-					// Tokens 11216 and 11218 keep whatever spacing they already have after these
+					// The < and > operators keep whatever spacing they already have after these
 					// keywords.
-					if ((token == 11216) || (token == 11218))
+					if ((token == VBTokenId.OperatorLessThan) || (token == VBTokenId.OperatorGreaterThan))
 						return;
-					if ((token != 11011) && (!IsTokenWithoutLeadingSpace(token)))
+					if ((token != VBTokenId.Colon) && (!IsTokenWithoutLeadingSpace(token)))
 						insertionText = ResourceStrings.LookupString(1183);
 				}
 				else
@@ -43,7 +43,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 				return;
 			else if (VBTokenId.IsOperatorClassificationType(lastSignificantToken))
 			{
-				if ((lastSignificantToken == 11216) || (lastSignificantToken == 11218))
+				if ((lastSignificantToken == VBTokenId.OperatorLessThan) || (lastSignificantToken == VBTokenId.OperatorGreaterThan))
 					return;
 				insertionText = ResourceStrings.LookupString(1183);
 			}
@@ -51,37 +51,37 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				switch (lastSignificantToken)
 				{
-					case 11009:
-					case 11011:
-					case 11014:
+					case VBTokenId.Comma:
+					case VBTokenId.Colon:
+					case VBTokenId.QuestionMark:
 						insertionText = ResourceStrings.LookupString(1183);
 						break;
-					case 11004:
-					case 11008:
+					case VBTokenId.CloseParenthesis:
+					case VBTokenId.CloseSquareBrace:
 						if (!IsTokenWithoutLeadingSpace(token))
 							insertionText = ResourceStrings.LookupString(1183);
 						break;
-					case 11022:
-					case 11023:
-					case 11024:
-					case 11025:
-					case 11026:
-					case 11027:
-					case 11028:
-					case 11029:
-					case 11031:
-						if ((token == 11216) || (token == 11218))
+					case VBTokenId.LiteralDecimalInteger:
+					case VBTokenId.LiteralHexadecimalInteger:
+					case VBTokenId.LiteralOctalInteger:
+					case VBTokenId.LiteralFloatingPoint:
+					case VBTokenId.LiteralCharacter:
+					case VBTokenId.LiteralString:
+					case VBTokenId.LiteralDate:
+					case VBTokenId.LiteralXml:
+					case VBTokenId.Identifier:
+						if ((token == VBTokenId.OperatorLessThan) || (token == VBTokenId.OperatorGreaterThan))
 							return;
 						if (!IsTokenWithoutLeadingSpace(token))
 							insertionText = ResourceStrings.LookupString(1183);
 						break;
-					case 11003:
-					case 11007:
-					case 11010:
-					case 11013:
-					case 11015:
-					case 11016:
-					case 11030:
+					case VBTokenId.OpenParenthesis:
+					case VBTokenId.OpenSquareBrace:
+					case VBTokenId.Dot:
+					case VBTokenId.ExclamationPoint:
+					case VBTokenId.DotAt:
+					case VBTokenId.TripleDot:
+					case VBTokenId.XmlAttribute:
 						// These tokens are followed by no space, because the insertion text stays
 						// empty.
 						break;
@@ -100,58 +100,58 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			switch (tokenId)
 			{
-				case 11049:
-				case 11056:
-				case 11057:
-				case 11062:
-				case 11064:
-				case 11066:
-				case 11069:
-				case 11070:
-				case 11071:
-				case 11072:
-				case 11073:
-				case 11074:
-				case 11075:
-				case 11076:
-				case 11078:
-				case 11079:
-				case 11082:
-				case 11083:
-				case 11084:
-				case 11085:
-				case 11086:
-				case 11087:
-				case 11088:
-				case 11089:
-				case 11090:
-				case 11091:
-				case 11096:
-				case 11098:
-				case 11109:
-				case 11113:
-				case 11115:
-				case 11116:
-				case 11126:
-				case 11133:
-				case 11135:
-				case 11140:
-				case 11141:
-				case 11144:
-				case 11147:
-				case 11150:
-				case 11171:
-				case 11174:
-				case 11179:
-				case 11180:
-				case 11184:
-				case 11186:
-				case 11187:
-				case 11191:
-				case 11193:
-				case 11195:
-				case 11196:
-				case 11198:
+				case VBTokenId.ContextualKeywordMid:
+				case VBTokenId.KeywordAddHandler:
+				case VBTokenId.KeywordAddressOf:
+				case VBTokenId.KeywordBoolean:
+				case VBTokenId.KeywordByte:
+				case VBTokenId.KeywordCall:
+				case VBTokenId.KeywordCBool:
+				case VBTokenId.KeywordCByte:
+				case VBTokenId.KeywordCChar:
+				case VBTokenId.KeywordCDate:
+				case VBTokenId.KeywordCDbl:
+				case VBTokenId.KeywordCDec:
+				case VBTokenId.KeywordChar:
+				case VBTokenId.KeywordCInt:
+				case VBTokenId.KeywordCLng:
+				case VBTokenId.KeywordCObj:
+				case VBTokenId.KeywordCSByte:
+				case VBTokenId.KeywordCShort:
+				case VBTokenId.KeywordCSng:
+				case VBTokenId.KeywordCStr:
+				case VBTokenId.KeywordCType:
+				case VBTokenId.KeywordCUInt:
+				case VBTokenId.KeywordCULng:
+				case VBTokenId.KeywordCUShort:
+				case VBTokenId.KeywordDate:
+				case VBTokenId.KeywordDecimal:
+				case VBTokenId.KeywordDirectCast:
+				case VBTokenId.KeywordDouble:
+				case VBTokenId.KeywordFalse:
+				case VBTokenId.KeywordFunction:
+				case VBTokenId.KeywordGetType:
+				case VBTokenId.KeywordGetXmlNamespace:
+				case VBTokenId.KeywordInteger:
+				case VBTokenId.KeywordLong:
+				case VBTokenId.KeywordMe:
+				case VBTokenId.KeywordMyBase:
+				case VBTokenId.KeywordMyClass:
+				case VBTokenId.KeywordNew:
+				case VBTokenId.KeywordNothing:
+				case VBTokenId.KeywordObject:
+				case VBTokenId.KeywordRemoveHandler:
+				case VBTokenId.KeywordSByte:
+				case VBTokenId.KeywordShort:
+				case VBTokenId.KeywordSingle:
+				case VBTokenId.KeywordString:
+				case VBTokenId.KeywordSub:
+				case VBTokenId.KeywordSyncLock:
+				case VBTokenId.KeywordTrue:
+				case VBTokenId.KeywordTryCast:
+				case VBTokenId.KeywordUInteger:
+				case VBTokenId.KeywordULong:
+				case VBTokenId.KeywordUShort:
 					return true;
 			}
 
@@ -162,17 +162,17 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			switch (tokenId)
 			{
-				case 11001:
-				case 11003:
-				case 11004:
-				case 11007:
-				case 11008:
-				case 11009:
-				case 11010:
-				case 11013:
-				case 11015:
-				case 11016:
-				case 11030:
+				case VBTokenId.LineTerminator:
+				case VBTokenId.OpenParenthesis:
+				case VBTokenId.CloseParenthesis:
+				case VBTokenId.OpenSquareBrace:
+				case VBTokenId.CloseSquareBrace:
+				case VBTokenId.Comma:
+				case VBTokenId.Dot:
+				case VBTokenId.ExclamationPoint:
+				case VBTokenId.DotAt:
+				case VBTokenId.TripleDot:
+				case VBTokenId.XmlAttribute:
 					return true;
 			}
 
@@ -185,7 +185,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			int currentOffset = reader.Offset;
 
 			// Traverse to the next non-whitespace token
-			reader.GoToNextToken(delegate(IToken token) { return token != null && token.Id != 11000; });
+			reader.GoToNextToken(delegate(IToken token) { return token != null && token.Id != VBTokenId.Whitespace; });
 			// The offset is restored afterwards, so peeking never moves the caller's position.
 			IToken returnValue = reader.Token;
 
@@ -248,62 +248,62 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			switch (token.Id)
 			{
-				case 11142:
+				case VBTokenId.KeywordNamespace:
 					return IndentLevelKind.Kind1;
-				case 11077:
+				case VBTokenId.KeywordClass:
 					return IndentLevelKind.Kind2;
-				case 11104:
+				case VBTokenId.KeywordEnum:
 					return IndentLevelKind.Kind3;
-				case 11127:
+				case VBTokenId.KeywordInterface:
 					return IndentLevelKind.Kind4;
-				case 11137:
+				case VBTokenId.KeywordModule:
 					return IndentLevelKind.Kind5;
-				case 11153:
-				case 11185:
+				case VBTokenId.KeywordOperator:
+				case VBTokenId.KeywordStructure:
 					return IndentLevelKind.Kind6;
-				case 11113:
+				case VBTokenId.KeywordFunction:
 					return IndentLevelKind.Kind7;
-				case 11186:
+				case VBTokenId.KeywordSub:
 					return IndentLevelKind.Kind8;
-				case 11107:
+				case VBTokenId.KeywordEvent:
 					return IndentLevelKind.Kind9;
-				case 11056:
+				case VBTokenId.KeywordAddHandler:
 					return IndentLevelKind.Kind10;
-				case 11171:
+				case VBTokenId.KeywordRemoveHandler:
 					return IndentLevelKind.Kind11;
-				case 11167:
+				case VBTokenId.KeywordRaiseEvent:
 					return IndentLevelKind.Kind12;
-				case 11164:
+				case VBTokenId.KeywordProperty:
 					return IndentLevelKind.Kind13;
-				case 11114:
+				case VBTokenId.KeywordGet:
 					return IndentLevelKind.Kind14;
-				case 11176:
+				case VBTokenId.KeywordSet:
 					return IndentLevelKind.Kind15;
-				case 11205:
+				case VBTokenId.KeywordWith:
 					return IndentLevelKind.Kind17;
-				case 11187:
+				case VBTokenId.KeywordSyncLock:
 					return IndentLevelKind.Kind18;
-				case 11100:
-				case 11101:
-				case 11121:
+				case VBTokenId.KeywordElse:
+				case VBTokenId.KeywordElseIf:
+				case VBTokenId.KeywordIf:
 					return IndentLevelKind.Kind19;
-				case 11175:
+				case VBTokenId.KeywordSelect:
 					return IndentLevelKind.Kind20;
-				case 11067:
+				case VBTokenId.KeywordCase:
 					return IndentLevelKind.Kind21;
-				case 11203:
+				case VBTokenId.KeywordWhile:
 					return IndentLevelKind.Kind22;
-				case 11097:
-				case 11134:
+				case VBTokenId.KeywordDo:
+				case VBTokenId.KeywordLoop:
 					return IndentLevelKind.Kind23;
-				case 11111:
-				case 11145:
+				case VBTokenId.KeywordFor:
+				case VBTokenId.KeywordNext:
 					return IndentLevelKind.Kind24;
-				case 11068:
-				case 11110:
-				case 11192:
+				case VBTokenId.KeywordCatch:
+				case VBTokenId.KeywordFinally:
+				case VBTokenId.KeywordTry:
 					return IndentLevelKind.Kind25;
-				case 11199:
+				case VBTokenId.KeywordUsing:
 					return IndentLevelKind.Kind26;
 			}
 
@@ -366,14 +366,14 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 			{
 				switch (nextToken.Id)
 				{
-					case 11097:
-					case 11111:
-					case 11113:
-					case 11164:
-					case 11175:
-					case 11186:
-					case 11192:
-					case 11203:
+					case VBTokenId.KeywordDo:
+					case VBTokenId.KeywordFor:
+					case VBTokenId.KeywordFunction:
+					case VBTokenId.KeywordProperty:
+					case VBTokenId.KeywordSelect:
+					case VBTokenId.KeywordSub:
+					case VBTokenId.KeywordTry:
+					case VBTokenId.KeywordWhile:
 						// The keyword after Exit is consumed here so that it is neither treated as
 						// a block opener nor used to close the enclosing block.
 						state.Reader.Offset = nextToken.StartOffset;
@@ -409,9 +409,9 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 		private static void HandleConditionalBlockEndToken(FormatterState state, IToken token)
 		{
-			// After token 11172 this keyword continues the current statement, so no indent is
+			// After Resume this keyword continues the current statement, so no indent is
 			// reverted.
-			if (state.LastSignificantTokenId != 11172)
+			if (state.LastSignificantTokenId != VBTokenId.KeywordResume)
 			{
 				IndentLevelKind? kind = GetIndentLevelKind(token);
 				if (kind != null)
@@ -450,18 +450,18 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 			switch (token.Id)
 			{
-				case 11067:
-					// After token 11175 this keyword neither reverts nor opens an indent level; in
+				case VBTokenId.KeywordCase:
+					// After Select this keyword neither reverts nor opens an indent level; in
 					// every other case it first closes a level of its own kind, checking only the
 					// top of the stack, and then queues a new one.
-					recordPendingIndent = (state.LastSignificantTokenId != 11175);
+					recordPendingIndent = (state.LastSignificantTokenId != VBTokenId.KeywordSelect);
 					if (recordPendingIndent)
 						TryRevertIndent(state, GetIndentLevelKind(token), false);
 					break;
-				case 11068:
-				case 11100:
-				case 11101:
-				case 11110:
+				case VBTokenId.KeywordCatch:
+				case VBTokenId.KeywordElse:
+				case VBTokenId.KeywordElseIf:
+				case VBTokenId.KeywordFinally:
 					// These keywords close the current level of their kind, searching below nested
 					// levels, and then queue a new level in RecordPendingIndent, so their own line
 					// stays at the outer indent.
@@ -501,28 +501,28 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 		{
 			switch (token.Id)
 			{
-				case 11000:
+				case VBTokenId.Whitespace:
 					HandleWhitespaceToken(state, token);
 					break;
-				case 11001:
-				case 11002:
+				case VBTokenId.LineTerminator:
+				case VBTokenId.LineContinuation:
 					HandleEndOfStatementToken(state, token);
 					break;
-				case 11017:
-				case 11018:
-				case 11019:
+				case VBTokenId.CommentSingleLine:
+				case VBTokenId.CommentRem:
+				case VBTokenId.DocumentationCommentDelimiter:
 					HandleCommentToken(state, token);
 					break;
-				case 11102:
+				case VBTokenId.KeywordEnd:
 					HandleEndToken(state, token);
 					break;
-				case 11108:
+				case VBTokenId.KeywordExit:
 					HandleExitToken(state, token);
 					break;
-				case 11134:
+				case VBTokenId.KeywordLoop:
 					HandleBlockEndToken(state, token);
 					break;
-				case 11145:
+				case VBTokenId.KeywordNext:
 					HandleConditionalBlockEndToken(state, token);
 					break;
 				default:
@@ -550,24 +550,24 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 
 			switch (token.Id)
 			{
-				case 11056:
-				case 11167:
-				case 11171:
+				case VBTokenId.KeywordAddHandler:
+				case VBTokenId.KeywordRaiseEvent:
+				case VBTokenId.KeywordRemoveHandler:
 				{
 					IToken nextToken = PeekNextToken(state.Reader);
-					// These openers only indent when followed by token 11003; otherwise they are
+					// These openers only indent when followed by an open parenthesis; otherwise they are
 					// single-line forms with no block body.
-					if ((nextToken == null) || (nextToken.Id != 11003))
+					if ((nextToken == null) || (nextToken.Id != VBTokenId.OpenParenthesis))
 						return;
 					break;
 				}
-				case 11097:
-				case 11111:
-					if ((state.LastSignificantTokenId == 11081) || (state.LastSignificantTokenId == 11134))
+				case VBTokenId.KeywordDo:
+				case VBTokenId.KeywordFor:
+					if ((state.LastSignificantTokenId == VBTokenId.KeywordContinue) || (state.LastSignificantTokenId == VBTokenId.KeywordLoop))
 						return;
 					break;
-				case 11100:
-				case 11121:
+				case VBTokenId.KeywordElse:
+				case VBTokenId.KeywordIf:
 				{
 					IAstNode node = FindAstNodeAt(state.Reader);
 					// The node must be longer than six characters, and its last two characters
@@ -579,12 +579,12 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 						return;
 					break;
 				}
-				case 11107:
-					if (state.LastSignificantTokenId != 11031)
+				case VBTokenId.KeywordEvent:
+					if (state.LastSignificantTokenId != VBTokenId.Identifier)
 						return;
 					break;
-				case 11113:
-				case 11186:
+				case VBTokenId.KeywordFunction:
+				case VBTokenId.KeywordSub:
 				{
 					IAstNode node = FindAstNodeAt(state.Reader);
 					if ((node == null) || ((node.Id != DotNetAstNodeId.MethodDeclaration) && (node.Id != DotNetAstNodeId.ConstructorDeclaration)))
@@ -601,7 +601,7 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 					}
 					break;
 				}
-				case 11164:
+				case VBTokenId.KeywordProperty:
 				{
 					IAstNode node = FindAstNodeAt(state.Reader);
 					if ((node == null) || (node.Id != DotNetAstNodeId.PropertyDeclaration))
@@ -612,23 +612,23 @@ namespace QuaneniaSoftware.Text.Languages.VB.Implementation
 						return;
 					break;
 				}
-				case 11175:
+				case VBTokenId.KeywordSelect:
 				{
 					IAstNode node = FindAstNodeAt(state.Reader);
 					if ((node != null) && (node.Id == DotNetAstNodeId.SelectQueryOperator))
 						return;
 					break;
 				}
-				case 11203:
-					if ((state.LastSignificantTokenId == 11052) || (state.LastSignificantTokenId == 11053) ||
-						(state.LastSignificantTokenId == 11081) || (state.LastSignificantTokenId == 11134))
+				case VBTokenId.KeywordWhile:
+					if ((state.LastSignificantTokenId == VBTokenId.ContextualKeywordSkip) || (state.LastSignificantTokenId == VBTokenId.ContextualKeywordTake) ||
+						(state.LastSignificantTokenId == VBTokenId.KeywordContinue) || (state.LastSignificantTokenId == VBTokenId.KeywordLoop))
 						return;
 					break;
-				case 11205:
+				case VBTokenId.KeywordWith:
 				{
 					IToken nextToken = PeekNextToken(state.Reader);
-					// Followed by token 11005, this opener does not start an indented block.
-					if ((nextToken != null) && (nextToken.Id == 11005))
+					// Followed by an open curly brace, this opener does not start an indented block.
+					if ((nextToken != null) && (nextToken.Id == VBTokenId.OpenCurlyBrace))
 						return;
 					break;
 				}
