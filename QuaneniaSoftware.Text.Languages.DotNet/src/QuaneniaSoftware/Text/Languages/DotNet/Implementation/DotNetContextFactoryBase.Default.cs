@@ -132,17 +132,17 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 			if (expression != null) {
 				int nodeId = expression.Id;
 				
-				if (nodeId == 10065) {
+				if (nodeId == DotNetAstNodeId.InvocationExpression) {
 					IAstNode parentNode = expression.Parent;
 					if (parentNode != null)	{
 						int parentNodeId = parentNode.Id;
-						if (parentNodeId == 10099) {
+						if (parentNodeId == DotNetAstNodeId.SimpleName) {
 							IAstNode containingNode = parentNode.Parent;
 							if (containingNode != null)	{
 								int containingNodeId = containingNode.Id;
-								if (containingNodeId == 10089) {
+								if (containingNodeId == DotNetAstNodeId.QualifiedName) {
 									IAstNode outerNode = containingNode.Parent;
-									if ((outerNode != null) && (outerNode.Id == 10010))
+									if ((outerNode != null) && (outerNode.Id == DotNetAstNodeId.Attribute))
 										return true;
 								}
 							}
@@ -204,94 +204,94 @@ namespace QuaneniaSoftware.Text.Languages.DotNet.Implementation {
 			while (containingAstNode != null) {
 				containingAstNodeId = containingAstNode.Id;
 				switch (containingAstNodeId) {
-					case 10001:
-					case 10022:
-					case 10023:
-					case 10027:
-					case 10030:
-					case 10037:
-					case 10038:
-					case 10040:
-					case 10046:
-					case 10047:
-					case 10058:
-					case 10060:
-					case 10061:
-					case 10063:
-					case 10064:
-					case 10076:
-					case 10078:
-					case 10081:
-					case 10084:
-					case 10088:
-					case 10096:
-					case 10107:
+					case DotNetAstNodeId.AccessorDeclaration:
+					case DotNetAstNodeId.ClassDeclaration:
+					case DotNetAstNodeId.CompilationUnit:
+					case DotNetAstNodeId.ConstructorDeclaration:
+					case DotNetAstNodeId.DelegateDeclaration:
+					case DotNetAstNodeId.EnumerationDeclaration:
+					case DotNetAstNodeId.EnumerationMemberDeclaration:
+					case DotNetAstNodeId.EventDeclaration:
+					case DotNetAstNodeId.FieldDeclaration:
+					case DotNetAstNodeId.FixedSizeBufferDeclaration:
+					case DotNetAstNodeId.InterfaceAccessorDeclaration:
+					case DotNetAstNodeId.InterfaceDeclaration:
+					case DotNetAstNodeId.InterfaceEventDeclaration:
+					case DotNetAstNodeId.InterfaceMethodDeclaration:
+					case DotNetAstNodeId.InterfacePropertyDeclaration:
+					case DotNetAstNodeId.MethodDeclaration:
+					case DotNetAstNodeId.NamespaceDeclaration:
+					case DotNetAstNodeId.OperatorDeclaration:
+					case DotNetAstNodeId.ParameterDeclaration:
+					case DotNetAstNodeId.PropertyDeclaration:
+					case DotNetAstNodeId.ReturnTypeDeclaration:
+					case DotNetAstNodeId.StructureDeclaration:
 						isValidAstNode = false;
 						// Setting the node to null exits the loop, while the flag records that the
 						// target must be cleared.
 						containingAstNode = null;
 						break;
 
-					case 10000:
-					case 10002:
-					case 10004:
-					case 10005:
-					case 10006:
-					case 10008:
-					case 10009:
-					case 10010:
-					case 10013:
-					case 10014:
-					case 10015:
-					case 10016:
-					case 10017:
-					case 10019:
-					case 10020:
-					case 10025:
-					case 10026:
-					case 10028:
-					case 10029:
-					case 10033:
-					case 10035:
-					case 10039:
-					case 10041:
-					case 10043:
-					case 10049:
-					case 10050:
-					case 10051:
-					case 10053:
-					case 10055:
-					case 10056:
-					case 10057:
-					case 10065:
-					case 10066:
-					case 10068:
-					case 10069:
-					case 10071:
-					case 10073:
-					case 10075:
-					case 10079:
-					case 10080:
-					case 10085:
-					case 10087:
-					case 10090:
-					case 10095:
-					case 10100:
-					case 10105:
-					case 10109:
-					case 10112:
-					case 10113:
-					case 10114:
-					case 10117:
-					case 10119:
-					case 10120:
-					case 10121:
-					case 10122:
-					case 10128:
-					case 10132:
-					case 10133:
-					case 10134:
-					case 10136:
+					case DotNetAstNodeId.AccessorBody:
+					case DotNetAstNodeId.AddressOfExpression:
+					case DotNetAstNodeId.AnonymousMethodExpression:
+					case DotNetAstNodeId.Argument:
+					case DotNetAstNodeId.ArrayEraseStatement:
+					case DotNetAstNodeId.ArrayReallocateStatement:
+					case DotNetAstNodeId.AssignmentExpression:
+					case DotNetAstNodeId.Attribute:
+					case DotNetAstNodeId.AwaitExpression:
+					case DotNetAstNodeId.BinaryOperatorExpression:
+					case DotNetAstNodeId.BlockStatement:
+					case DotNetAstNodeId.BreakStatement:
+					case DotNetAstNodeId.CastExpression:
+					case DotNetAstNodeId.CheckedExpression:
+					case DotNetAstNodeId.CheckedStatement:
+					case DotNetAstNodeId.ConditionalExpression:
+					case DotNetAstNodeId.ConstructorBody:
+					case DotNetAstNodeId.ContinueStatement:
+					case DotNetAstNodeId.DefaultValueExpression:
+					case DotNetAstNodeId.DoStatement:
+					case DotNetAstNodeId.EndStatement:
+					case DotNetAstNodeId.EventBody:
+					case DotNetAstNodeId.ExitStatement:
+					case DotNetAstNodeId.ExpressionStatement:
+					case DotNetAstNodeId.FixedStatement:
+					case DotNetAstNodeId.ForEachStatement:
+					case DotNetAstNodeId.ForStatement:
+					case DotNetAstNodeId.GoToStatement:
+					case DotNetAstNodeId.IfStatement:
+					case DotNetAstNodeId.InitializerExpression:
+					case DotNetAstNodeId.InstanceExpression:
+					case DotNetAstNodeId.InvocationExpression:
+					case DotNetAstNodeId.IsTypeOfExpression:
+					case DotNetAstNodeId.LabeledStatement:
+					case DotNetAstNodeId.LambdaExpression:
+					case DotNetAstNodeId.LiteralExpression:
+					case DotNetAstNodeId.LockStatement:
+					case DotNetAstNodeId.MethodBody:
+					case DotNetAstNodeId.ObjectCreationExpression:
+					case DotNetAstNodeId.OperatorBody:
+					case DotNetAstNodeId.ParenthesizedExpression:
+					case DotNetAstNodeId.PropertyBody:
+					case DotNetAstNodeId.QueryExpression:
+					case DotNetAstNodeId.ReturnStatement:
+					case DotNetAstNodeId.SizeOfExpression:
+					case DotNetAstNodeId.StopStatement:
+					case DotNetAstNodeId.SwitchStatement:
+					case DotNetAstNodeId.ThrowStatement:
+					case DotNetAstNodeId.TryCastExpression:
+					case DotNetAstNodeId.TryStatement:
+					case DotNetAstNodeId.TypeOfExpression:
+					case DotNetAstNodeId.UnaryOperatorExpression:
+					case DotNetAstNodeId.UncheckedExpression:
+					case DotNetAstNodeId.UncheckedStatement:
+					case DotNetAstNodeId.UnsafeStatement:
+					case DotNetAstNodeId.UsingStatement:
+					case DotNetAstNodeId.WhileStatement:
+					case DotNetAstNodeId.WithStatement:
+					case DotNetAstNodeId.WithTargetExpression:
+					case DotNetAstNodeId.YieldStatement:
 						// These IDs end the walk but leave the target expression in place.
 						containingAstNode = null;
 						break;
