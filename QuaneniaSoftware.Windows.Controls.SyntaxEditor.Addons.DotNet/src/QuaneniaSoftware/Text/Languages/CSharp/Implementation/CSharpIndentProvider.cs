@@ -119,8 +119,8 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 
 				int? firstNonBlankLineIndex = null;
 				bool hasDefinedIndentAmount = false;
-				bool hasUnusedTag = false;
-				bool hasUnusedEnum = false;
+				bool hasSemiColon = false;
+				bool hasColon = false;
 				// Walks backward token by token until a brace or one of the listed token ids
 				// settles the indent, or the document start is reached.
 				while (token != null) {
@@ -164,10 +164,10 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 						case CSharpTokenId.SemiColon:
 							// Only the first occurrence is recorded, and it sets the base line
 							// only when no keyword has already done so.
-							if (hasUnusedTag)
+							if (hasSemiColon)
 								break;
 
-							hasUnusedTag = true;
+							hasSemiColon = true;
 
 							if (hasDefinedIndentAmount)
 								break;
@@ -176,7 +176,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							break;
 
 						case CSharpTokenId.Colon:
-							hasUnusedEnum = true;
+							hasColon = true;
 							break;
 
 						case CSharpTokenId.KeywordCase:
@@ -195,7 +195,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							// plus one tab size unless the line began with "{", plus one more when
 							// the flag set above is present.
 							reader.GoToPreviousTokenWithId(CSharpTokenId.KeywordSwitch);
-							return reader.SnapshotLine.IndentAmount + (openBrace ? 0 : snapshotOffset.Snapshot.Document.TabSize) + (hasUnusedEnum ? snapshotOffset.Snapshot.Document.TabSize : 0);
+							return reader.SnapshotLine.IndentAmount + (openBrace ? 0 : snapshotOffset.Snapshot.Document.TabSize) + (hasColon ? snapshotOffset.Snapshot.Document.TabSize : 0);
 
 						case CSharpTokenId.KeywordDo:
 						case CSharpTokenId.KeywordFor:
@@ -210,7 +210,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							// Only tokens that begin before the offset count; the token at the
 							// offset itself is passed over.
 							if (token.StartOffset < snapshotOffset.Offset)
-								return reader.SnapshotLine.IndentAmount + (((!hasUnusedTag) || (hasDefinedIndentAmount)) ? snapshotOffset.Snapshot.Document.TabSize : 0);
+								return reader.SnapshotLine.IndentAmount + (((!hasSemiColon) || (hasDefinedIndentAmount)) ? snapshotOffset.Snapshot.Document.TabSize : 0);
 
 							break;
 
@@ -218,7 +218,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation {
 							#region Default
 							// The nearest keyword before the offset fixes the base line and adds
 							// one tab size, unless an earlier branch already set the base.
-							if ((!hasDefinedIndentAmount) && (!hasUnusedTag) && (token.StartOffset < snapshotOffset.Offset)) {
+							if ((!hasDefinedIndentAmount) && (!hasSemiColon) && (token.StartOffset < snapshotOffset.Offset)) {
 								if (CSharpTokenId.IsKeywordClassificationType(token.Id)) {
 									hasDefinedIndentAmount = true;
 									firstNonBlankLineIndex = reader.SnapshotLine.Index;
