@@ -473,14 +473,13 @@ namespace QuaneniaSoftware.Text.Languages.Xml.Implementation {
     }
 
     /// <summary>
-    /// A stray next-tag start delimiter inside a start tag is reported, then skipped with the same recovery as a bad
-    /// attribute.
+    /// A stray next-tag start delimiter inside a start tag is reported. Its match has already
+    /// consumed it, so parsing resumes at the name or the next attribute.
     /// </summary>
     void StartTagNextTagStart_Success(IParserState state) {
       state.ReportError(new ParseError(ParseErrorLevel.Error,
         LLParserSR.GetString(LLParserSRName.ParseErrorExpected, StringLookup.GetString(5523)),
         state.TokenReader.Token.PositionRange));
-      this.Attribute_Error(state);
     }
 
     /// <summary>
