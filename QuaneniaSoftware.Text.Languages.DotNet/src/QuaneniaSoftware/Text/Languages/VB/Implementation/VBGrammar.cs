@@ -208,7 +208,7 @@ public partial class VBGrammar : DotNetGrammarBase {
 		ApplyDefaultAccessModifiers(state, typeKind, isStatic);
 	}
 	private static void ApplyStructureDefaults(IParserState state) {
-		TypeDeclarationKind? typeKind = TypeDeclarationKind.Interface;
+		TypeDeclarationKind? typeKind = TypeDeclarationKind.Structure;
 		Boolean isStatic = false;
 		ApplyDefaultAccessModifiers(state, typeKind, isStatic);
 	}
@@ -218,7 +218,7 @@ public partial class VBGrammar : DotNetGrammarBase {
 		ApplyDefaultAccessModifiers(state, typeKind, isStatic);
 	}
 	private static void ApplyInterfaceDefaults(IParserState state) {
-		TypeDeclarationKind? typeKind = TypeDeclarationKind.Structure;
+		TypeDeclarationKind? typeKind = TypeDeclarationKind.Interface;
 		Boolean isStatic = false;
 		ApplyDefaultAccessModifiers(state, typeKind, isStatic);
 	}
