@@ -236,9 +236,9 @@ public partial class VBGrammar : DotNetGrammarBase {
 	private IParserErrorResult ContinueWithDefaultRecovery(IParserState state) {
 		Int32? firstTokenId = null;
 		Int32? secondTokenId = null;
-		// With no expected tokens and non-terminals skipped, this skip stops only at the end of
-		// input.
-		Boolean skipNonTerminals = true;
+		// With no expected tokens, the skip stops where the listed rule can match, so the parse
+		// resumes there.
+		Boolean skipNonTerminals = false;
 		String[] nonTerminalKeys = new String[] { Resources2.ResourceStrings.GetStringAt(5378) };
 		SkipToExpectedToken(state, firstTokenId, secondTokenId, skipNonTerminals, nonTerminalKeys);
 		return ParserErrorResults.Continue;
