@@ -40,7 +40,7 @@ namespace ReflectionModel
                         // A type parameter is replaced only when its name is mapped to a non-null
                         // type; unmapped, unnamed or null arguments fall through and are kept
                         // unchanged.
-                        if (mappings.TryGetValue(typeParameter.Name, out mapTo) && (mapTo != null))
+                        if (mappings.TryGetValue(isCaseSensitive ? typeParameter.Name : typeParameter.Name.ToUpperInvariant(), out mapTo) && (mapTo != null))
                         {
                             typeArgumentList.Add(mapTo);
                             continue;

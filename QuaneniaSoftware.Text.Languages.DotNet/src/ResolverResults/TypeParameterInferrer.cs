@@ -135,7 +135,7 @@ namespace ResolverResults
 							// The wrapper gets the current map so the lambda's return expression
 							// can be resolved with the type parameters already inferred.
 							TargetTypeDefinitionWrapper targetTypeWrapper = new TargetTypeDefinitionWrapper(anonymousFunction, constructedType, unresolvedTypeParameters, context.ResolverData.Resolver.IsCaseSensitive);
-							unresolvedTypeParameters[typeParam.Name] = context.ResolverData.Resolver.ResolveExpressionType(context, targetTypeWrapper.ReturnExpression);
+							unresolvedTypeParameters[IsCaseSensitive ? typeParam.Name : typeParam.Name.ToUpperInvariant()] = context.ResolverData.Resolver.ResolveExpressionType(context, targetTypeWrapper.ReturnExpression);
 						}
 					}
 				}
@@ -202,12 +202,11 @@ namespace ResolverResults
 															if (potenTypeArgQualName.Identifiers.Count == 1)
 															{
 																ISimpleName simpleName = potenTypeArgQualName.Identifiers[0];
-																// This lookup uses the raw text without folding
-																// case, so when resolving is not case-sensitive it
-																// only matches names that are already upper-case.
-																if ((simpleName != null) && (!string.IsNullOrEmpty(simpleName.Text)) && (unresolvedTypeParameters.ContainsKey(simpleName.Text)))
+																// The name is folded the same way as the stored keys.
+																string typeParameterName = ((simpleName != null) && (!string.IsNullOrEmpty(simpleName.Text))) ? (IsCaseSensitive ? simpleName.Text : simpleName.Text.ToUpperInvariant()) : null;
+																if ((typeParameterName != null) && (unresolvedTypeParameters.ContainsKey(typeParameterName)))
 																{
-																	unresolvedTypeParameters[simpleName.Text] = resolvedTypeDefArg;
+																	unresolvedTypeParameters[typeParameterName] = resolvedTypeDefArg;
 																}
 															}
 														}
