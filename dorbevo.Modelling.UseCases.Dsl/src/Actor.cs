@@ -100,6 +100,11 @@ namespace dorbevo.Modelling.UseCases
 			// indexing the empty result throws.
 			var modelroot = Store.ElementDirectory.FindElements<UseCaseModel>()[0];
 			var stereotype = modelroot.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereotype == null)
+			{
+				stereotype = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = modelroot };
+				modelroot.DefinedStereoTypesAsList.Add(stereotype);
+			}
 			var property = stereotype.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (property == null)
 			{

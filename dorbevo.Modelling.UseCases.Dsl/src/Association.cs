@@ -97,16 +97,21 @@ namespace dorbevo.Modelling.UseCases {
         /// Adds the property to the first stereotype whose base type is exactly this runtime type.
         /// It returns true only when it added one, and false when a property with that name already
         /// exists, whatever its type or default. This requires at least one UseCaseModel in the
-        /// store and a stereotype for this exact type. Otherwise the indexing or the member access
-        /// throws.
+        /// store, otherwise the indexing throws. With no stereotype for this exact type, one is
+        /// added to the model.
         /// </summary>
         public bool EnsureExtensiblePropertyDefined(string name, global::System.Type type, object defaultValue)
         {
             // The match uses type equality, so a stereotype declared for a base class doesn't
             // apply to a derived link type. When several stereotypes match, only the first is
             // used.
-            var relevantStereoType = Store.ElementDirectory.FindElements<global::dorbevo.Modelling.UseCases.UseCaseModel>()[0]
-                 .DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            var model = Store.ElementDirectory.FindElements<global::dorbevo.Modelling.UseCases.UseCaseModel>()[0];
+            var relevantStereoType = model.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            if (relevantStereoType == null)
+            {
+                relevantStereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+                model.DefinedStereoTypesAsList.Add(relevantStereoType);
+            }
             var prop = relevantStereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
             if (prop == null)
             {

@@ -84,9 +84,15 @@ namespace dorbevo.Modelling.UseCases
 			var local = new { name = name };
 
 			// Takes the first UseCaseModel in the store and the first stereotype whose base type
-			// is exactly this runtime type. It throws if the store holds no UseCaseModel, and
-			// stereoTypeToExtend is null when no stereotype matches.
-			var stereoTypeToExtend = this.Store.ElementDirectory.FindElements<UseCaseModel>()[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			// is exactly this runtime type. It throws if the store holds no UseCaseModel; when no
+			// stereotype matches, one for this type is added to the model.
+			var useCaseModel = this.Store.ElementDirectory.FindElements<UseCaseModel>()[0];
+			var stereoTypeToExtend = useCaseModel.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereoTypeToExtend == null)
+			{
+				stereoTypeToExtend = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = useCaseModel };
+				useCaseModel.DefinedStereoTypesAsList.Add(stereoTypeToExtend);
+			}
 
 			var property = stereoTypeToExtend.DefinedProperties.FirstOrDefault(p => p.PropertyName == local.name);
 			if (property == null)

@@ -75,7 +75,11 @@ namespace dorbevo.Modelling.UseCases
 			UseCaseModel model = this.Store.ElementDirectory.FindElements<UseCaseModel>()[0];
 			// Matching is by exact runtime type, so subclasses do not match.
 			StereoType stereoType = model.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
-			// Throws NullReferenceException when no stereotype exists for this type.
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+				model.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			ExtensibleProperty prop = stereoType.DefinedProperties.FirstOrDefault((p) => p.PropertyName == name);
 			if (prop == null)
 			{

@@ -71,8 +71,11 @@ namespace dorbevo.Modelling.UseCases
 			// Only a stereotype whose base type equals this exact runtime type matches, so a
 			// subclass of Extend does not see stereotypes defined for Extend.
 			global::dorbevo.Modelling.UseCases.StereoType stereoType = global::System.Linq.Enumerable.FirstOrDefault(model.DefinedStereoTypes, s => s.BaseModelElementType == this.GetType());
-			// When no stereotype matches, stereoType is null and this line throws a
-			// NullReferenceException.
+			if (stereoType == null)
+			{
+				stereoType = new global::dorbevo.Modelling.UseCases.StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+				model.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			global::dorbevo.Modelling.UseCases.ExtensibleProperty prop = global::System.Linq.Enumerable.FirstOrDefault(stereoType.DefinedProperties, p => p.PropertyName == name);
 			// The name is compared with ordinal string equality, so names differing only in case
 			// define separate properties.

@@ -89,7 +89,13 @@ namespace dorbevo.Modelling.UseCases
 			// Only the first UseCaseModel in the store is consulted, and indexing [0] throws when
 			// the store holds none. Only a stereotype whose base type equals this runtime type
 			// exactly matches, so a stereotype defined for a base class does not apply here.
-			StereoType stype = this.Store.ElementDirectory.FindElements<UseCaseModel>()[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			UseCaseModel model = this.Store.ElementDirectory.FindElements<UseCaseModel>()[0];
+			StereoType stype = model.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stype == null)
+			{
+				stype = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+				model.DefinedStereoTypesAsList.Add(stype);
+			}
 			if (stype != null)
 			{
 				var variable = stype.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
@@ -103,8 +109,8 @@ namespace dorbevo.Modelling.UseCases
 					return true;
 				}
 			}
-			// False covers both "no stereotype for this type" and "already defined"; an existing
-			// definition keeps its own type and default.
+			// False means "already defined"; an existing definition keeps its own type and
+			// default.
 			return false;
 		}
 

@@ -80,11 +80,16 @@ namespace dorbevo.Modelling.UseCases
 			// Throws unless the store holds at least one UseCaseModel; only the first one found is
 			// used for the stereotype lookup.
 			UseCaseModel model = (UseCaseModel)base.Store.ElementDirectory.FindElements<UseCaseModel>()[0];
-			// A stereotype whose BaseModelElementType is exactly this runtime type must already
-			// exist, since the next line reads its DefinedProperties without a null check.
+			// A stereotype whose BaseModelElementType is exactly this runtime type is used, and
+			// added to the model when there is none.
 			// Matching is by exact type, so a subclass of Include does not match a stereotype
 			// defined for Include.
 			StereoType baseType = model.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (baseType == null)
+			{
+				baseType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+				model.DefinedStereoTypesAsList.Add(baseType);
+			}
 			ExtensibleProperty prop = baseType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			// Names are compared case-sensitively, so "Cost" and "cost" count as two separate
 			// properties.

@@ -86,6 +86,11 @@ namespace dorbevo.Modelling.UseCases
             // The match is on the exact runtime type, so a stereotype whose base type is a parent
             // of this class does not apply here.
             StereoType stereoType = (from s in model.DefinedStereoTypes where s.BaseModelElementType == GetType() select s).FirstOrDefault();
+            if (stereoType == null)
+            {
+                stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+                model.DefinedStereoTypesAsList.Add(stereoType);
+            }
             ExtensibleProperty property = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
             if (property == null)
             {

@@ -154,9 +154,12 @@ namespace dorbevo.Modelling.UseCases
 			public bool EnsureExtensiblePropertyDefined(string name, Type type, object defaultValue)
 			{
 				UseCaseModel model = (from e in this.Store.ElementDirectory.FindElements<UseCaseModel>() select e).First();
-				// If no stereotype has this exact runtime type, stereoType is null and the next
-				// line throws NullReferenceException.
 				StereoType stereoType = model.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+				if (stereoType == null)
+				{
+					stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+					model.DefinedStereoTypesAsList.Add(stereoType);
+				}
 				ExtensibleProperty prop = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 				if (prop == null)
 				{

@@ -156,5 +156,28 @@ namespace dorbevo.Tests.UseCases
 			Assert.Contains("wrote ", output);
 			Assert.Equal("Order;Pay;UseCoupon;", File.ReadAllText(Path.ChangeExtension(template, ".txt")).Trim());
 		}
+
+		/// <summary>
+		/// A loaded model whose stored stereotype list is empty: defining a property on an actor or a use case goes on to
+		/// make a stereotype for its type, whose constructor reads its name from the hidden string table.
+		/// </summary>
+		[Fact]
+		public void DefiningAPropertyWhenTheLoadedModelListsNoStereotypesMakesOneAndStopsAtTheHiddenStringTable()
+		{
+			ModelingDocData docData = (ModelingDocData)Open(CopyShop()).DocData;
+			dorbevo.Modelling.UseCases.UseCaseModel model = (dorbevo.Modelling.UseCases.UseCaseModel)docData.RootElement;
+			dorbevo.Modelling.UseCases.Actor actor = model.UseCaseElements.OfType<dorbevo.Modelling.UseCases.Actor>().First(a => a.Name == "Customer");
+			dorbevo.Modelling.UseCases.UseCase useCase = model.UseCaseElements.OfType<dorbevo.Modelling.UseCases.UseCase>().First(u => u.Name == "Order");
+			Assert.Empty(model.DefinedStereoTypes);
+
+			using (Microsoft.VisualStudio.Modeling.Transaction t = docData.Store.TransactionManager.BeginTransaction("Define"))
+			{
+				NotSupportedException onActor = Assert.Throws<NotSupportedException>(() => actor.EnsureExtensiblePropertyDefined("Priority", typeof(int), 3));
+				NotSupportedException onUseCase = Assert.Throws<NotSupportedException>(() => useCase.EnsureExtensiblePropertyDefined("Priority", typeof(int), 3));
+
+				Assert.Equal("The string table is not part of the project.", onActor.Message);
+				Assert.Equal("The string table is not part of the project.", onUseCase.Message);
+			}
+		}
 	}
 }
