@@ -190,10 +190,15 @@ namespace dorbevo.Modelling.StateDiagrams
         public bool EnsureExtensiblePropertyDefined(string name, global::System.Type type, object defaultValue)
         {
             // Throws if the store holds no StateGraph. If no stereotype has this element's runtime
-            // type as its base type, st is null and the next line throws. Only the first
-            // StateGraph is looked at, while the lookups below search every StateGraph.
+            // type as its base type, one is added. Only the first StateGraph is looked at, while
+            // the lookups below search every StateGraph.
             var model = this.Store.ElementDirectory.FindElements<StateGraph>().First();
             var st = model.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            if (st == null)
+            {
+                st = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+                model.DefinedStereoTypesAsList.Add(st);
+            }
 
             var ep = st.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
             if (ep == null)

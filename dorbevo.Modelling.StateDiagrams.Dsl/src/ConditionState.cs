@@ -136,9 +136,13 @@ namespace dorbevo.Modelling.StateDiagrams
 			// none, and other graphs are never searched.
 			StateGraph diagram = Store.ElementDirectory.FindElements<StateGraph>()[0];
 			// Matching is on the exact runtime type, so a subclass of ConditionState does not pick
-			// up stereotypes declared for ConditionState. If no stereotype matches, stereoType is
-			// null and the next line throws.
+			// up stereotypes declared for ConditionState. If no stereotype matches, one is added.
 			StereoType stereoType = diagram.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = diagram };
+				diagram.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			ExtensibleProperty prop = stereoType.DefinedProperties.FirstOrDefault(filter.Matches);
 			// Only the name is compared. An existing definition with a different type or default
 			// is left as it is, and false is returned.

@@ -65,6 +65,11 @@ namespace dorbevo.Modelling.StateDiagrams
 			StateGraph stategraph = direc.FindElements<StateGraph>().ToArray()[0];
 
 			StereoType type_of_this = stategraph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (type_of_this == null)
+			{
+				type_of_this = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = stategraph };
+				stategraph.DefinedStereoTypesAsList.Add(type_of_this);
+			}
 			ExtensibleProperty existing = type_of_this.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (existing == null)
 			{

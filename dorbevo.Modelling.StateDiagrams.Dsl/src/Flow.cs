@@ -1146,6 +1146,11 @@ namespace dorbevo.Modelling.StateDiagrams
 			var dir = store.ElementDirectory;
 			StateGraph graph = dir.FindElements<StateGraph>()[0];
 			StereoType st = graph.DefinedStereoTypes.FirstOrDefault(s => (s.BaseModelElementType == this.GetType()));
+			if (st == null)
+			{
+				st = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph };
+				graph.DefinedStereoTypesAsList.Add(st);
+			}
 			ExtensibleProperty property = st.DefinedProperties.FirstOrDefault(p => (p.PropertyName == name));
 			// The result is true only when the property was newly added. For an existing name,
 			// type and default are left unchanged and the result is false.

@@ -67,7 +67,13 @@ namespace dorbevo.Modelling.StateDiagrams
 			// Only stereotypes whose base type is exactly this runtime type are searched. The
 			// StateGraph is taken as element [0] of FindElements, which needs at least one
 			// StateGraph in the store. An empty store throws before any stereotype is searched.
-			foreach (StereoType stereotype in Store.ElementDirectory.FindElements<StateGraph>()[0].DefinedStereoTypes.Where(s => s.BaseModelElementType == this.GetType()))
+			// With no stereotype for this type, one is added first.
+			StateGraph graph = Store.ElementDirectory.FindElements<StateGraph>()[0];
+			if (!graph.DefinedStereoTypes.Any(s => s.BaseModelElementType == this.GetType()))
+			{
+				graph.DefinedStereoTypesAsList.Add(new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph });
+			}
+			foreach (StereoType stereotype in graph.DefinedStereoTypes.Where(s => s.BaseModelElementType == this.GetType()))
 			{
 				ExtensibleProperty prop = stereotype.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 				if (prop == null)
@@ -81,8 +87,7 @@ namespace dorbevo.Modelling.StateDiagrams
 					return true;
 				}
 			}
-			// False means every matching stereotype already defines the name, or no stereotype
-			// matches this type.
+			// False means every matching stereotype already defines the name.
 			return false;
 		}
 		/// <summary>

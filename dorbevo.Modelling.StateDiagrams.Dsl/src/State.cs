@@ -191,8 +191,12 @@ namespace dorbevo.Modelling.StateDiagrams
 			// State's stereotype.
 			var stateGraph = this.Store.ElementDirectory.FindElements<StateGraph>()[0];
 			var stereoType = stateGraph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
-			// Names compare by exact, case-sensitive match. If no stereotype matched, stereoType
-			// is null and this line throws.
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = stateGraph };
+				stateGraph.DefinedStereoTypesAsList.Add(stereoType);
+			}
+			// Names compare by exact, case-sensitive match.
 			ExtensibleProperty exists = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (exists == null)
 			{

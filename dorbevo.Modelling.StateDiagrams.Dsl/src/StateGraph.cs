@@ -171,9 +171,14 @@ namespace dorbevo.Modelling.StateDiagrams
 		/// <returns>true if the property definition was added</returns>
 		public bool EnsureExtensiblePropertyDefined(string name, Type type, object defaultValue)
 		{
-			// Throws NullReferenceException when no stereotype is defined for this element's exact
-			// type, because FirstOrDefault returns null.
-			var st = this.Store.ElementDirectory.FindElements<StateGraph>()[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			// When no stereotype is defined for this element's exact type, one is added.
+			var graph = this.Store.ElementDirectory.FindElements<StateGraph>()[0];
+			var st = graph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (st == null)
+			{
+				st = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph };
+				graph.DefinedStereoTypesAsList.Add(st);
+			}
 			var typeddef = st.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (typeddef == null)
 			{

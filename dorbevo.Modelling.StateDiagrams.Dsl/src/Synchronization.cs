@@ -57,9 +57,13 @@ namespace dorbevo.Modelling.StateDiagrams
 			// indexing throws.
 			StateGraph graph = Store.ElementDirectory.FindElements<StateGraph>()[0];
 			// Only a stereotype whose base type exactly matches this runtime type is used; a
-			// stereotype declared for a base class does not apply. If none matches, stereo is null
-			// and the next line throws.
+			// stereotype declared for a base class does not apply. If none matches, one is added.
 			StereoType stereo = graph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == GetType());
+			if (stereo == null)
+			{
+				stereo = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph };
+				graph.DefinedStereoTypesAsList.Add(stereo);
+			}
 			if(stereo.DefinedProperties.FirstOrDefault(p => p.PropertyName == name) == null)
 			{
 				stereo.DefinedProperties.Add(new ExtensibleProperty()

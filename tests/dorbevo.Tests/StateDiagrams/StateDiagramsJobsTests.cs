@@ -170,6 +170,31 @@ namespace dorbevo.Tests.StateDiagrams
 		}
 
 		[Fact]
+		public void ACommentPropertyIsDefinedAndKeptWhenTheGraphListsNoStereotypeForComments()
+		{
+			string file = NewFile();
+			Host host = Open(file);
+			ModelingDocData docData = (ModelingDocData)host.DocData;
+			StateGraph graph = (StateGraph)docData.RootElement;
+			graph.DefinedStereoTypesAsList = new System.Collections.Generic.List<StereoType>();
+			Comment comment;
+			bool defined;
+			using (Transaction t = docData.Store.TransactionManager.BeginTransaction("Drop"))
+			{
+				graph.Comments.Add(comment = new Comment(docData.Store) { Text = "Doors close by themselves." });
+				defined = comment.EnsureExtensiblePropertyDefined("Seconds", typeof(int), 5);
+				t.Commit();
+			}
+			Run(host, "save");
+
+			Comment reopened = ((StateGraph)((ModelingDocData)Open(file).DocData).RootElement).Comments.Single();
+
+			Assert.True(defined);
+			Assert.Equal(5, comment.GetExtensiblePropertyValue("Seconds"));
+			Assert.Equal(5, reopened.GetExtensiblePropertyValue("Seconds"));
+		}
+
+		[Fact]
 		public void ValidateAllReportsStatesSharingANameAndNothingOnACleanModel()
 		{
 			Host clean = Open(NewFile()), twice = Open(NewFile());
