@@ -56,9 +56,13 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// one or indexing throws; stereotypes in other graphs are ignored.
 			FlowGraph flowGraph = base.Store.ElementDirectory.FindElements<FlowGraph>()[0];
 			// The match is on the exact runtime type, so a stereotype defined for a base class
-			// does not apply to a subclass. If no stereotype matches, the next line dereferences
-			// null.
+			// does not apply to a subclass. If no stereotype matches, one is added for this type.
 			StereoType stereoType = flowGraph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = flowGraph };
+				flowGraph.DefinedStereoTypesAsList.Add(stereoType);
+			}
 	
 			ExtensibleProperty extensibleProperty = stereoType.DefinedProperties.FirstOrDefault((ExtensibleProperty p) => p.PropertyName == name);
 	

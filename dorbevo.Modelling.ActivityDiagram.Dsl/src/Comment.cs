@@ -143,11 +143,15 @@ namespace dorbevo.Modelling.ActivityDiagram
             // count.
             FlowGraph fnParent = this.Store.ElementDirectory.FindElements<FlowGraph>()[0];
             // Matches on the exact runtime type, so a stereotype defined for a base class does not
-            // apply here. If no stereotype matches, stereotype_stereotype is null and the next
-            // query throws.
+            // apply here. If no stereotype matches, one is added for this type.
             StereoType stereotype_stereotype = (from s in fnParent.DefinedStereoTypes
                                             where s.BaseModelElementType == this.GetType()
                                             select s).FirstOrDefault();
+            if (stereotype_stereotype == null)
+            {
+                stereotype_stereotype = new StereoType() { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = fnParent };
+                fnParent.DefinedStereoTypesAsList.Add(stereotype_stereotype);
+            }
             ExtensibleProperty property_stereotype = (from p in stereotype_stereotype.DefinedProperties
                                                   where p.PropertyName == name
                                                   select p).FirstOrDefault();

@@ -68,6 +68,11 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// class qualifies, never one declared for a base class. Only the first such stereotype
 			// receives the new property.
 			var singleType = graph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if(singleType == null)
+			{
+				singleType = new StereoType() { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph };
+				graph.DefinedStereoTypesAsList.Add(singleType);
+			}
 			// Property names are compared with ordinal, case-sensitive string equality, so "Cost"
 			// and "cost" are separate definitions.
 			var property = singleType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);

@@ -58,10 +58,15 @@ namespace dorbevo.Modelling.ActivityDiagram
         public bool EnsureExtensiblePropertyDefined(string name, System.Type type, object defaultValue)
         {
             // The first FlowGraph in the store is taken as the diagram; this throws if the store
-            // holds none. sType is null when no stereotype targets this exact runtime type, and
-            // the next line then throws.
+            // holds none. When no stereotype targets this exact runtime type, one is added for it.
+            FlowGraph graph = this.Store.ElementDirectory.FindElements<FlowGraph>()[0];
             StereoType sType =
-                this.Store.ElementDirectory.FindElements<FlowGraph>()[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+                graph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            if (sType == null)
+            {
+                sType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph };
+                graph.DefinedStereoTypesAsList.Add(sType);
+            }
 
             // Names are compared with ordinal equality, so "Cost" and "cost" are two properties.
             ExtensibleProperty prop = sType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);

@@ -137,10 +137,14 @@ namespace dorbevo.Modelling.ActivityDiagram
         public bool EnsureExtensiblePropertyDefined(string name, Type type, object defaultValue)
         {
             // This takes the first FlowGraph in the store and throws if there is none.
-            // FirstOrDefault returns null when no stereotype has this element's exact runtime
-            // type, and the next line then dereferences it.
+            // When no stereotype has this element's exact runtime type, one is added for it.
             var fg = this.Store.ElementDirectory.FindElements<FlowGraph>()[0];
             var sd = fg.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            if (sd == null)
+            {
+                sd = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = fg };
+                fg.DefinedStereoTypesAsList.Add(sd);
+            }
 
             var property = sd.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
             if (property == null)
@@ -219,8 +223,8 @@ namespace dorbevo.Modelling.ActivityDiagram
 
         /// <summary>
         /// This defines one stereotype per built-in element type, each owned by this graph. Lookups
-        /// compare BaseModelElementType exactly, so a new element type needs its own entry here
-        /// before it can carry extensible properties.
+        /// compare BaseModelElementType exactly, so a new element type without an entry here gets
+        /// one only when EnsureExtensiblePropertyDefined first defines a property for it.
         /// </summary>
         private void InitializeStereotypes()
         {

@@ -88,8 +88,13 @@ namespace dorbevo.Modelling.ActivityDiagram
 		{
 			// Uses the first FlowGraph in the store, so the store must contain one. The match is
 			// on the exact runtime type, so subclasses do not share a stereotype. If no stereotype
-			// exists for this type, stereoType is null.
-			var stereoType = Store.ElementDirectory.FindElements<FlowGraph>()[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			// exists for this type, one is added.
+			var graph = Store.ElementDirectory.FindElements<FlowGraph>()[0];
+			var stereoType = graph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if(stereoType == null) {
+				stereoType = new StereoType () { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph };
+				graph.DefinedStereoTypesAsList.Add (stereoType);
+			}
 			var ep = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if(ep == null) {
 				stereoType.DefinedProperties.Add (new ExtensibleProperty () {

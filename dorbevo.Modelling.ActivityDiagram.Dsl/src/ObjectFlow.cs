@@ -56,8 +56,13 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// With none, indexing [0] throws.
 			global::dorbevo.Modelling.ActivityDiagram.FlowGraph flowGraph = this.Store.ElementDirectory.FindElements<global::dorbevo.Modelling.ActivityDiagram.FlowGraph>()[0];
 			// The match is on the exact runtime type, so a stereotype declared for a base class
-			// does not apply to a subclass of it, and vice versa.
+			// does not apply to a subclass of it, and vice versa. If none matches, one is added.
 			global::dorbevo.Modelling.ActivityDiagram.StereoType stereoType = global::System.Linq.Enumerable.FirstOrDefault(flowGraph.DefinedStereoTypes, s => s.BaseModelElementType == base.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new global::dorbevo.Modelling.ActivityDiagram.StereoType { BaseModelElementType = base.GetType(), StereoTypeName = base.GetType().Name, ModelElement = flowGraph };
+				flowGraph.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			ExtensibleProperty existingProperty = global::System.Linq.Enumerable.FirstOrDefault(stereoType.DefinedProperties, p => p.PropertyName == name);
 			// Only the name is compared. An existing property with a different type or default is
 			// left as it is, and the method reports false.

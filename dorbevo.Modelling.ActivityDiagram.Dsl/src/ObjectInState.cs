@@ -90,9 +90,14 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// First get the flowgraph
 			FlowGraph fg = this.Store.ElementDirectory.FindElements<FlowGraph>()[0];
 
-			// Now, find the right stereotype in the profile.
+			// Now, find the right stereotype in the profile, adding one if there is none yet.
 
 			StereoType st = fg.DefinedStereoTypes.FirstOrDefault<StereoType>(s => s.BaseModelElementType == this.GetType());
+			if (st == null)
+			{
+				st = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = fg };
+				fg.DefinedStereoTypesAsList.Add(st);
+			}
 
 			// Next, find the define property, if it exists.
 			ExtensibleProperty p = st.DefinedProperties.FirstOrDefault<ExtensibleProperty>((candidate) =>
@@ -110,8 +115,7 @@ namespace dorbevo.Modelling.ActivityDiagram
 				ep.DefaultValueAsObject = defaultValue; // This will convert to the appropriate type.
 
 				// The definition is added to the shared stereotype, so it affects every element of
-				// this type, not just this one. If no stereotype matches this type, st is null and
-				// the lookup above throws.
+				// this type, not just this one.
 				st.DefinedProperties.Add(ep);
 				return true;
 

@@ -134,6 +134,11 @@ namespace dorbevo.Modelling.ActivityDiagram
 
 			//First, check the ExtensionPropertiesProviders for this model element type and action against them to get the extensible properties defined for this model element.
 			var stereoType = graph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph };
+				graph.DefinedStereoTypesAsList.Add(stereoType);
+			}
 
 			// Check to see if a property with this name already exists.
 			var currentPropertyDefinition = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);

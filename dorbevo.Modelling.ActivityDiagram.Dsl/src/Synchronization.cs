@@ -94,10 +94,16 @@ namespace dorbevo.Modelling.ActivityDiagram
             // Only the first FlowGraph in the store is consulted, so the store must hold at least
             // one, or the indexer throws. The match is on the exact runtime type, so a subclass
             // instance does not pick up this class's stereotype.
-            StereoType s = this.Store.ElementDirectory.FindElements<FlowGraph>()[0].DefinedStereoTypes.FirstOrDefault(st => st.BaseModelElementType == this.GetType());
+            FlowGraph graph = this.Store.ElementDirectory.FindElements<FlowGraph>()[0];
+            StereoType s = graph.DefinedStereoTypes.FirstOrDefault(st => st.BaseModelElementType == this.GetType());
 
-            // When no stereotype targets this type, s is null and this line throws a
-            // NullReferenceException.
+            // When no stereotype targets this type, one is added for it.
+            if (s == null)
+            {
+                s = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = graph };
+                graph.DefinedStereoTypesAsList.Add(s);
+            }
+
             ExtensibleProperty p = s.DefinedProperties.FirstOrDefault(prop => prop.PropertyName == name);
             
             if (p == null)

@@ -298,9 +298,13 @@ namespace dorbevo.Modelling.ActivityDiagram
 			// the store has none, the indexer throws before anything is defined.
 			FlowGraph flowGraph = this.Store.ElementDirectory.FindElements<FlowGraph>()[0];
 			// Matches on the exact runtime type, so a subclass of Task only finds a stereotype
-			// declared for that subclass. If none matches, stereoType is null and the next line
-			// throws.
+			// declared for that subclass. If none matches, one is added for this type.
 			var stereoType = flowGraph.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType() { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = flowGraph };
+				flowGraph.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			var ep = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (ep == null)
 			{

@@ -121,6 +121,31 @@ namespace dorbevo.Tests.Activity
 		}
 
 		[Fact]
+		public void APropertyIsDefinedForElementsWhoseTypeTheGraphHasNoStereotypeForAndComesBackWhenReopened()
+		{
+			string file = NewFile("nostereotypes.taact");
+			Host host = Build(file);
+			Store store = ((ModelingDocData)host.DocData).Store;
+			using (Transaction t = store.TransactionManager.BeginTransaction("Define"))
+			{
+				store.ElementDirectory.FindElements<FlowGraph>().Single().DefinedStereoTypesAsList = new System.Collections.Generic.List<StereoType>();
+				Assert.True(store.ElementDirectory.FindElements<Comment>().Single().EnsureExtensiblePropertyDefined("Cost", typeof(int), 3));
+				Assert.True(store.ElementDirectory.FindElements<EndPoint>().Single().EnsureExtensiblePropertyDefined("Cost", typeof(int), 3));
+				Assert.True(store.ElementDirectory.FindElements<Flow>().First().EnsureExtensiblePropertyDefined("Cost", typeof(int), 3));
+				Assert.True(store.ElementDirectory.FindElements<StartPoint>().Single().EnsureExtensiblePropertyDefined("Cost", typeof(int), 3));
+				t.Commit();
+			}
+			Run(host, "save");
+
+			Store reopened = ((ModelingDocData)Open(file).DocData).Store;
+
+			Assert.Equal(3, reopened.ElementDirectory.FindElements<Comment>().Single().GetExtensiblePropertyValue("Cost"));
+			Assert.Equal(3, reopened.ElementDirectory.FindElements<EndPoint>().Single().GetExtensiblePropertyValue("Cost"));
+			Assert.Equal(3, reopened.ElementDirectory.FindElements<Flow>().First().GetExtensiblePropertyValue("Cost"));
+			Assert.Equal(3, reopened.ElementDirectory.FindElements<StartPoint>().Single().GetExtensiblePropertyValue("Cost"));
+		}
+
+		[Fact]
 		public void ValidateAllReportsTwoTasksOfOneNameInALaneAndNothingOnACleanModel()
 		{
 			Host host = Build(NewFile("valid.taact"));
