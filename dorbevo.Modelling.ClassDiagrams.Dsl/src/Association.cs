@@ -53,13 +53,18 @@ namespace dorbevo.Modelling.ClassDiagrams
         
         public Boolean EnsureExtensiblePropertyDefined(String name, Type type, Object defaultValue)
         {
-			// Assumes the store holds at least one ModelRoot and that it defines a stereotype
-			// whose BaseModelElementType is exactly this runtime type; only the first ModelRoot is
+			// Assumes the store holds at least one ModelRoot; only the first ModelRoot is
 			// consulted here, unlike the lookups below, which scan every ModelRoot.
 			var term = this.Store.ElementDirectory.FindElements<ModelRoot>()[0];
             // GetType() returns the runtime type, so the stereotype must name that exact type; a
-            // stereotype declared for a base or derived class does not match.
+            // stereotype declared for a base or derived class does not match. If none matches,
+            // one is added for this type.
             var stereoType = term.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == GetType());
+            if (stereoType == null)
+            {
+                stereoType = new StereoType { BaseModelElementType = GetType(), StereoTypeName = GetType().Name, ModelElement = term };
+                term.DefinedStereoTypesAsList.Add(stereoType);
+            }
             var property = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
             
             if (property == null)

@@ -206,9 +206,13 @@ namespace dorbevo.Modelling.ClassDiagrams {
             // throw. Only the first root's stereotypes are consulted.
             var root = store.ElementDirectory.FindElements<ModelRoot>()[0];
             // Stereotypes are matched on the exact runtime type, so a subclass of ClassOperation
-            // needs its own stereotype. If none matches, stereotype is null and the next line
-            // throws NullReferenceException.
+            // needs its own stereotype. If none matches, one is added for this type.
             var stereotype = root.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            if (stereotype == null)
+            {
+                stereotype = new StereoType() { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = root };
+                root.DefinedStereoTypesAsList.Add(stereotype);
+            }
             // Property names are compared with ordinal, case-sensitive string equality, so "Name"
             // and "name" count as different properties.
             var property = stereotype.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);

@@ -68,6 +68,11 @@ namespace dorbevo.Modelling.ClassDiagrams
 			// definitions.
 			var root = (global::dorbevo.Modelling.ClassDiagrams.ModelRoot)(this.Store.ElementDirectory.FindElements<global::dorbevo.Modelling.ClassDiagrams.ModelRoot>()[0]);
 			var stereoType = root.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == GetType());
+			if (null == stereoType)
+			{
+				stereoType = new StereoType { BaseModelElementType = GetType(), StereoTypeName = GetType().Name, ModelElement = root };
+				root.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			var existing = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (null == existing)
 			{

@@ -485,10 +485,13 @@ namespace dorbevo.Modelling.ClassDiagrams {
 			// a stereotype declared for a base type does not apply here.
 			var element = this.Store.ElementDirectory.FindElements<ModelRoot>()[0];
 
-			// FirstOrDefault yields null when no stereotype has this type as its base, and the
-			// next line then dereferences it, so a matching stereotype must exist before this
-			// method is called.
+			// When no stereotype has this type as its base, one is added for it.
 			var pi = element.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (pi == null)
+			{
+				pi = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = element };
+				element.DefinedStereoTypesAsList.Add(pi);
+			}
 			// A property name is defined at most once per stereotype; a second call with the same
 			// name leaves the existing type and default untouched and returns false.
 			if (pi.DefinedProperties.FirstOrDefault(p => p.PropertyName == name) == null)

@@ -71,11 +71,15 @@ namespace dorbevo.Modelling.ClassDiagrams
 			// consulted.
 			ModelRoot modelRoot =
 				this.Store.ElementDirectory.FindElements<ModelRoot>()[0];
-			// Requires a stereotype whose base type is exactly this runtime type. Without one, st
-			// is null and the next line throws NullReferenceException. Subclasses don't match,
-			// because the comparison is by type equality.
+			// Looks for a stereotype whose base type is exactly this runtime type and adds one if
+			// there is none. Subclasses don't match, because the comparison is by type equality.
 			StereoType st =
 				modelRoot.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (st == null)
+			{
+				st = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = modelRoot };
+				modelRoot.DefinedStereoTypesAsList.Add(st);
+			}
 
 			ExtensibleProperty prop = st.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			// The property name is matched by exact, case-sensitive string equality. An existing

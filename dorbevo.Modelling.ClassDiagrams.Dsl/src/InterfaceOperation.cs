@@ -76,10 +76,16 @@ namespace dorbevo.Modelling.ClassDiagrams
 		/// <returns>true if the property was added</returns>
 		public bool EnsureExtensiblePropertyDefined(string name, global::System.Type type, object defaultValue)
 		{
-			// Throws NullReferenceException below when no stereotype has this exact runtime type
-			// as its base element type.
-			var stereoType = global::System.Linq.Enumerable.FirstOrDefault(Store.ElementDirectory.FindElements<global::dorbevo.Modelling.ClassDiagrams.ModelRoot>()[0].DefinedStereoTypes, (s) =>
+			// Adds a stereotype for this type when no stereotype has this exact runtime type as its
+			// base element type.
+			var root = Store.ElementDirectory.FindElements<global::dorbevo.Modelling.ClassDiagrams.ModelRoot>()[0];
+			var stereoType = global::System.Linq.Enumerable.FirstOrDefault(root.DefinedStereoTypes, (s) =>
 						s.BaseModelElementType == this.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new global::dorbevo.Modelling.ClassDiagrams.StereoType() { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = root };
+				root.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			// Name comparison is ordinal and case-sensitive, matching the dictionary lookups.
 			var existing = global::System.Linq.Enumerable.FirstOrDefault(stereoType.DefinedProperties, (p) => p.PropertyName == name);
 			if (existing == null)

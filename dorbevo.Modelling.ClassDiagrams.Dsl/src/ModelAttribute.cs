@@ -578,9 +578,13 @@ namespace dorbevo.Modelling.ClassDiagrams
 			// Check whether this property is defined in the stereotype
 			// If not, then create it on the same.
 			ModelRoot modelRoot = this.Store.ElementDirectory.FindElements<ModelRoot>()[0];
-			// If no stereotype targets this exact type, stereoType is null and the next line
-			// throws.
+			// If no stereotype targets this exact type, one is added for it.
 			StereoType stereoType = modelRoot.DefinedStereoTypes.FirstOrDefault(new Func<StereoType, bool>(s => s.BaseModelElementType == GetType()));
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = GetType(), StereoTypeName = GetType().Name, ModelElement = modelRoot };
+				modelRoot.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			// Property names are compared with ordinal string equality, so names differing only in
 			// case are treated as distinct.
 			ExtensibleProperty extensibleProperty = stereoType.DefinedProperties.FirstOrDefault(new Func<ExtensibleProperty, bool>(p => p.PropertyName == name));

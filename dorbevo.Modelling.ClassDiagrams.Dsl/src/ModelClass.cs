@@ -59,8 +59,12 @@ namespace dorbevo.Modelling.ClassDiagrams
 			StereoType stereotype = root.DefinedStereoTypes.FirstOrDefault(
 				s => s.BaseModelElementType == this.GetType()
 				);
-			// If no stereotype matches this type, FirstOrDefault returns null and this line throws
-			// a NullReferenceException.
+			// If no stereotype matches this type, one is added for it.
+			if (stereotype == null)
+			{
+				stereotype = new StereoType() { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = root };
+				root.DefinedStereoTypesAsList.Add(stereotype);
+			}
 			ExtensibleProperty existing = stereotype.DefinedProperties.FirstOrDefault(
 				p => p.PropertyName == name
 				);

@@ -217,7 +217,14 @@ namespace dorbevo.Modelling.ClassDiagrams
 		{
 		    // Only the first ModelRoot in the store is consulted. A stereotype matches only if its
 		    // base type is exactly this runtime type; a stereotype on a base class does not match.
-		    StereoType stereoType = Store.ElementDirectory.FindElements<ModelRoot>()[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == GetType());
+		    // If none matches, one is added for this type.
+		    ModelRoot root = Store.ElementDirectory.FindElements<ModelRoot>()[0];
+		    StereoType stereoType = root.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType() { BaseModelElementType = GetType(), StereoTypeName = GetType().Name, ModelElement = root };
+				root.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			var extensibleProperty = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (extensibleProperty == null)
 			{

@@ -186,9 +186,13 @@ namespace dorbevo.Modelling.ClassDiagrams
             var modelRoots = this.Store.ElementDirectory.FindElements<ModelRoot>();
             var modelRoot = modelRoots[0];
 
-            // Null if no stereotype exists for this exact runtime type, and the next line would
-            // then throw.
+            // If no stereotype exists for this exact runtime type, one is added for it.
             var stereoType = modelRoot.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            if (stereoType == null)
+            {
+                stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = modelRoot };
+                modelRoot.DefinedStereoTypesAsList.Add(stereoType);
+            }
 
             // add property to stereotype definition
             var existingProp = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);

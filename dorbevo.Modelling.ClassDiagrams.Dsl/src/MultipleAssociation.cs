@@ -113,8 +113,14 @@ namespace dorbevo.Modelling.ClassDiagrams
 			// Assumes the store holds at least one ModelRoot; the first one found supplies the
 			// stereotypes. The stereotype is matched on the exact runtime type, so elements of a
 			// derived class do not match this entry.
-			StereoType st = Store.ElementDirectory.FindElements<ModelRoot>()[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
-			// If no stereotype exists for this type, st is null and this line throws.
+			ModelRoot root = Store.ElementDirectory.FindElements<ModelRoot>()[0];
+			StereoType st = root.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			// If no stereotype exists for this type, one is added for it.
+			if (st == null)
+			{
+				st = new StereoType() { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = root };
+				root.DefinedStereoTypesAsList.Add(st);
+			}
 			var existingProperty = st.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			// Existing definitions are never changed: a different type or default for an already
 			// defined name is ignored and false is returned.

@@ -126,6 +126,28 @@ namespace dorbevo.Tests.ClassDiagrams
 		}
 
 		[Fact]
+		public void APropertyIsDefinedForElementsWhoseTypeTheModelHasNoStereotypeForAndComesBackWhenReopened()
+		{
+			string file = NewFile();
+			Host host = Open(file);
+			Build(host);
+			ModelRoot root = (ModelRoot)((ModelingDocData)host.DocData).RootElement;
+			using (Transaction t = root.Store.TransactionManager.BeginTransaction("Define"))
+			{
+				root.DefinedStereoTypesAsList = new System.Collections.Generic.List<StereoType>();
+				Assert.True(root.Store.ElementDirectory.FindElements<Comment>().Single().EnsureExtensiblePropertyDefined("Owner", typeof(string), "Sales"));
+				Assert.True(root.Store.ElementDirectory.FindElements<Association>().Single().EnsureExtensiblePropertyDefined("Owner", typeof(string), "Sales"));
+				t.Commit();
+			}
+			Run(host, "save");
+
+			ModelRoot read = (ModelRoot)((ModelingDocData)Open(file).DocData).RootElement;
+
+			Assert.Equal("Sales", read.Store.ElementDirectory.FindElements<Comment>().Single().GetExtensiblePropertyValue("Owner"));
+			Assert.Equal("Sales", read.Store.ElementDirectory.FindElements<Association>().Single().GetExtensiblePropertyValue("Owner"));
+		}
+
+		[Fact]
 		public void SavingAModelWithAGeneralizationLoopWarnsAndIsRefused()
 		{
 			string file = NewFile();
