@@ -141,9 +141,13 @@ namespace dorbevo.Modelling.Components
 			// below.
 			ComponentModel modelInstance = this.Store.ElementDirectory.FindElements<ComponentModel>()[0];
 			// Matches on the exact runtime type, so a stereotype declared for a base class does
-			// not apply to a subclass. If no stereotype matches, stereoType is null and the next
-			// line throws.
+			// not apply to a subclass. If no stereotype matches, one is added for this type.
 			StereoType stereoType = modelInstance.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = modelInstance };
+				modelInstance.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			var property = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (property == null)
 			{

@@ -410,6 +410,11 @@ namespace dorbevo.Modelling.Components
             // The store is expected to hold at least one ComponentModel, and the first one found
             // is used. The stereotype is picked by exact runtime type, and the first match wins.
             var stereoType = componentModel.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            if (stereoType == null)
+            {
+                stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = componentModel };
+                componentModel.DefinedStereoTypesAsList.Add(stereoType);
+            }
             var existingProperty = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 
             // A name that already exists is left untouched, even if the requested type or default

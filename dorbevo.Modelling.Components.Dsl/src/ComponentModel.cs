@@ -134,10 +134,14 @@ namespace dorbevo.Modelling.Components
             // As with the lookups above, stereotypes come from the first ComponentModel in the
             // store.
             var element =  Store.ElementDirectory.FindElements<ComponentModel>()[0];
-            // FirstOrDefault yields null when no stereotype has this exact type, and the next line
-            // then throws NullReferenceException. For a ComponentModel this stereotype is created
-            // in InitializeStereotypes.
+            // FirstOrDefault yields null when no stereotype has this exact type (a loaded list
+            // replaces the one InitializeStereotypes creates); then one is added for this type.
             StereoType sterotype = element.DefinedStereoTypes.FirstOrDefault(s => (s.BaseModelElementType == GetType()));
+            if (sterotype == null)
+            {
+                sterotype = new StereoType { BaseModelElementType = GetType(), StereoTypeName = GetType().Name, ModelElement = element };
+                element.DefinedStereoTypesAsList.Add(sterotype);
+            }
             
             // Property names are matched case-sensitively. An existing definition is left
             // untouched even if its type or default differs from the arguments.

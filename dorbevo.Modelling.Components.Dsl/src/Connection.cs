@@ -368,6 +368,11 @@ namespace dorbevo.Modelling.Components
 			// chosen by exact runtime type.
 			ComponentModel m = Store.ElementDirectory.FindElements<ComponentModel>()[0];
 			StereoType s = m.DefinedStereoTypes.FirstOrDefault<StereoType>(x => x.BaseModelElementType == this.GetType());
+			if (s == null)
+			{
+				s = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = m };
+				m.DefinedStereoTypesAsList.Add(s);
+			}
 
 			ExtensibleProperty p = s.DefinedProperties.FirstOrDefault<ExtensibleProperty>(prop => (prop.PropertyName == name));
 

@@ -77,9 +77,14 @@ namespace dorbevo.Modelling.Components
 			// from the same model.
 			ComponentModel file = Store.ElementDirectory.FindElements<ComponentModel>()[0];
 			// Matches on the exact runtime type, so a subclass of Generalization does not match a
-			// stereotype whose base type is Generalization. If no stereotype matches, stereoType
-			// is null and the next line throws.
+			// stereotype whose base type is Generalization. If no stereotype matches, one is added
+			// for this type.
 			StereoType stereoType = file.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = file };
+				file.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			// Property names are compared with ordinal, case-sensitive equality. Only the first
 			// stereotype that matches is searched, while the two lookup helpers search every
 			// matching stereotype.

@@ -105,6 +105,11 @@ namespace dorbevo.Modelling.Components
 			// Only a stereotype whose base type is exactly this runtime type matches; stereotypes
 			// declared for base classes are not considered.
 			var stereoType = model.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+				model.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			var property = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 
 			// A name that is already defined is left as it is: its type and default are not

@@ -98,6 +98,11 @@ namespace dorbevo.Modelling.Components
 				// type exactly, so a subclass of OutPort does not match an OutPort stereotype.
 				StereoType stereoType = 
 					stereoTypes.Where(s=>s.BaseModelElementType == this.GetType()).FirstOrDefault<StereoType>();
+				if (stereoType == null)
+				{
+					stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = componentModel };
+					componentModel.DefinedStereoTypesAsList.Add(stereoType);
+				}
 					
 				// Returns false without changing the existing definition when the name is already
 				// defined, even if its type or default differs.

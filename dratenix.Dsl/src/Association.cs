@@ -255,6 +255,11 @@ namespace dratenix.Dsl
 			// The stereotype is matched by exact runtime type, so subclasses of Association do not
 			// pick up its stereotype.
 			StereoType sType = rootElement.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (sType == null)
+			{
+				sType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = rootElement };
+				rootElement.DefinedStereoTypesAsList.Add(sType);
+			}
 			// Property names are compared with ordinal string equality, so names differing only in
 			// case count as distinct properties.
 			ExtensibleProperty existent = sType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);

@@ -51,8 +51,13 @@ namespace dratenix.Dsl
 			{
 				// Only the first model's first stereotype whose base type matches this class is
 				// consulted; the loop never reaches a second model. If that model has no such
-				// stereotype, store is null and the next line throws.
+				// stereotype, one is added for this class.
 				StereoType store = pom.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == GetType());
+				if (store == null)
+				{
+					store = new StereoType { BaseModelElementType = GetType(), StereoTypeName = GetType().Name, ModelElement = pom };
+					pom.DefinedStereoTypesAsList.Add(store);
+				}
 				ExtensibleProperty property = store.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 				if (property == null)
 				{

@@ -278,8 +278,14 @@ namespace dratenix.Dsl
             // Takes the first PersistentObjectModel in the store and the first stereotype whose
             // base type is exactly this runtime type; a subclass does not match its base class's
             // stereotype. If the store holds no model, indexing [0] throws. If no stereotype
-            // matches, stereo is null and the next line throws.
-            StereoType stereo = this.Store.ElementDirectory.FindElements<PersistentObjectModel>()[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            // matches, one is added for this type.
+            PersistentObjectModel model = this.Store.ElementDirectory.FindElements<PersistentObjectModel>()[0];
+            StereoType stereo = model.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+            if (stereo == null)
+            {
+                stereo = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+                model.DefinedStereoTypesAsList.Add(stereo);
+            }
             // A name counts as already defined only if a property with exactly that name exists
             // (ordinal, case-sensitive). In that case the existing type and default are left
             // unchanged, even if they differ from the arguments.

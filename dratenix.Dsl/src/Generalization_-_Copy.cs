@@ -68,8 +68,13 @@ namespace dratenix.Dsl
 			PersistentObjectModel domainModel = 
 				Store.ElementDirectory.FindElements<PersistentObjectModel>()[0];
 			// Only the stereotype whose base type exactly equals this runtime type is used; if
-			// none matches, stereoType is null and the next lookup throws.
+			// none matches, one is added for this type.
 			StereoType stereoType = domainModel.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (stereoType == null)
+			{
+				stereoType = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = domainModel };
+				domainModel.DefinedStereoTypesAsList.Add(stereoType);
+			}
 			
 			// Add the property to the stereotype if it is not defined yet.
 			ExtensibleProperty extensibleProperty = stereoType.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);

@@ -58,9 +58,14 @@ namespace dratenix.Dsl
 			var store = Store;
 			var elems = store.ElementDirectory.FindElements<PersistentObjectModel>();
 			// Only the first PersistentObjectModel in the store is consulted, and the stereotype
-			// must match the exact runtime type. If no stereotype matches, stereot is null and the
-			// next line throws.
+			// must match the exact runtime type. If no stereotype matches, one is added for this
+			// type.
 			var stereot = elems[0].DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == GetType());
+			if (stereot == null)
+			{
+				stereot = new StereoType { BaseModelElementType = GetType(), StereoTypeName = GetType().Name, ModelElement = elems[0] };
+				elems[0].DefinedStereoTypesAsList.Add(stereot);
+			}
 			var prop = stereot.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (prop == null)
 			{

@@ -83,8 +83,13 @@ namespace dratenix.Dsl
 				this.Store.ElementDirectory.FindElements<PersistentObjectModel>().
 					First();
 			// Matching uses exact type equality, so a subclass does not share its base type's
-			// stereotype; if none matches, themetadata is null and the next line throws.
+			// stereotype; if none matches, one is added for this type.
 			var themetadata = m.DefinedStereoTypes.FirstOrDefault(s=> s.BaseModelElementType==this.GetType());
+			if (themetadata == null)
+			{
+				themetadata = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = m };
+				m.DefinedStereoTypesAsList.Add(themetadata);
+			}
 			var prop= themetadata.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 			if (prop == null)
 			{

@@ -121,10 +121,15 @@ namespace dratenix.Dsl
 		    bool anyChanges = false;
 		
 		    // Ensure the property and any other properties we are defining are present.
-		    var stereotype = ((from s in this.Store.ElementDirectory.FindElements<Dsl.PersistentObjectModel>()[0].DefinedStereoTypes 
+		    var model = this.Store.ElementDirectory.FindElements<Dsl.PersistentObjectModel>()[0];
+		    var stereotype = ((from s in model.DefinedStereoTypes 
 		            where s.BaseModelElementType == this.GetType() select s)).FirstOrDefault(); 
-		    // This dereferences the stereotype, so a stereotype whose base type equals this
-		    // element's runtime type must exist.
+		    // Without a stereotype whose base type equals this element's runtime type, one is added.
+		    if (stereotype == null)
+		    {
+		        stereotype = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = model };
+		        model.DefinedStereoTypesAsList.Add(stereotype);
+		    }
 		    var prop = stereotype.DefinedProperties.FirstOrDefault(p => p.PropertyName == name);
 		    if (prop == null)
 		    {

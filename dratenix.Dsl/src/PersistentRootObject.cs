@@ -62,10 +62,16 @@ namespace dratenix.Dsl
         /// </summary>
         public bool EnsureExtensiblePropertyDefined( string name, System.Type type, object defaultValue)
         {
-            // Throws if the store holds no PersistentObjectModel (index 0) or if no stereotype has
-            // this exact runtime type as its base type; only the first model is searched here,
-            // unlike the lookups below.
-            var foundSt = Store.ElementDirectory.FindElements<PersistentObjectModel>()[0].DefinedStereoTypes.FirstOrDefault( s => s.BaseModelElementType == this.GetType());
+            // Throws if the store holds no PersistentObjectModel (index 0); if no stereotype has
+            // this exact runtime type as its base type, one is added. Only the first model is
+            // searched here, unlike the lookups below.
+            var model = Store.ElementDirectory.FindElements<PersistentObjectModel>()[0];
+            var foundSt = model.DefinedStereoTypes.FirstOrDefault( s => s.BaseModelElementType == this.GetType());
+            if( null == foundSt) // no stereotype for this type yet
+            {
+                foundSt = new StereoType{ BaseModelElementType=this.GetType(), StereoTypeName=this.GetType().Name, ModelElement=model};
+                model.DefinedStereoTypesAsList.Add( foundSt);
+            }
             var theProp = foundSt.DefinedProperties.FirstOrDefault( p => p.PropertyName == name);
             if( null == theProp) // create a new definition
             {

@@ -79,9 +79,8 @@ namespace dratenix.Dsl
 		/// <summary>
 		/// Adds a definition to the stereotype for this element's exact runtime type, and returns
 		/// true only when it was added. A name already defined returns false and keeps its existing
-		/// type and default. The store must hold at least one PersistentObjectModel, and that model
-		/// must define a stereotype for this type; otherwise indexing or st.DefinedProperties
-		/// throws.
+		/// type and default. The store must hold at least one PersistentObjectModel, otherwise
+		/// indexing throws; a stereotype for this type is added to that model when it has none.
 		/// </summary>
 		public bool EnsureExtensiblePropertyDefined(string name, Type type, object defaultValue)
 		{
@@ -90,6 +89,11 @@ namespace dratenix.Dsl
 			// The comparison is exact type equality, so a stereotype on a base or derived class
 			// does not match.
 			StereoType st = psom.DefinedStereoTypes.FirstOrDefault(s => s.BaseModelElementType == this.GetType());
+			if (st == null)
+			{
+				st = new StereoType { BaseModelElementType = this.GetType(), StereoTypeName = this.GetType().Name, ModelElement = psom };
+				psom.DefinedStereoTypesAsList.Add(st);
+			}
 			ExtensibleProperty p = st.DefinedProperties.FirstOrDefault(ep => ep.PropertyName == name);
 			if (p == null)
 			{

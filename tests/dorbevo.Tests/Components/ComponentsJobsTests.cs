@@ -119,6 +119,25 @@ namespace dorbevo.Tests.Components
 		}
 
 		[Fact]
+		public void DefiningAnExtensiblePropertyOnAModelWithoutStereotypesAddsTheStereotype()
+		{
+			Host host = Open(Path.Combine(NewFolder(), "plain.tacmpt"));
+			Run(host, "add Component");
+			Component component = Named<Component>(host, "Component1");
+			bool defined;
+			using (Transaction t = StoreOf(host).TransactionManager.BeginTransaction("Define"))
+			{
+				// A stored model's stereotype list replaces the defaults on load and may lack this type.
+				component.ComponentModel.DefinedStereoTypesAsList = new System.Collections.Generic.List<StereoType>();
+				defined = component.EnsureExtensiblePropertyDefined("Owner", typeof(string), "Ann");
+				t.Commit();
+			}
+
+			Assert.True(defined);
+			Assert.Equal("Ann", component.GetExtensiblePropertyValue("Owner"));
+		}
+
+		[Fact]
 		public void ValidateAllReportsTwoElementsOfOneNameAndNothingOnACleanModel()
 		{
 			Host clean = Open(Path.Combine(NewFolder(), "clean.tacmpt"));

@@ -178,6 +178,23 @@ namespace dorbevo.Tests.Dratenix
 		}
 
 		[Fact]
+		public void DefiningAnExtensiblePropertyOnAModelWithoutStereotypesGoesOnToMakeTheStereotypeAndStopsAtTheHiddenStringTable()
+		{
+			PersistentObjectModel model = Load(Path.Combine(Data, "Shop.dratenix"), new SerializationResult());
+			using (Transaction t = model.Store.TransactionManager.BeginTransaction("Define"))
+			{
+				model.DefinedStereoTypesAsList = new System.Collections.Generic.List<StereoType>();
+
+				Containment containment = model.Store.ElementDirectory.FindElements<Containment>().Single();
+				Generalization generalization = model.Store.ElementDirectory.FindElements<Generalization>().Single();
+
+				// A new stereotype takes its default name from the hidden string table.
+				Assert.Equal("The string table is not part of the project.", Assert.Throws<NotSupportedException>(() => containment.EnsureExtensiblePropertyDefined("Owner", typeof(string), "Ann")).Message);
+				Assert.Equal("The string table is not part of the project.", Assert.Throws<NotSupportedException>(() => generalization.EnsureExtensiblePropertyDefined("Owner", typeof(string), "Ann")).Message);
+			}
+		}
+
+		[Fact]
 		public void SavingStopsAtTheHiddenStringTable()
 		{
 			string folder = NewFolder();
