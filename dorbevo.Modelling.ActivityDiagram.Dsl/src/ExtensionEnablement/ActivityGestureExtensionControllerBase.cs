@@ -19,10 +19,9 @@ namespace dorbevo.Modelling.ActivityDiagram.ExtensionEnablement
 			[DebuggerStepThrough]
 			get
 			{
-				// Gesture extensions are matched against this exact string. Changing any part of
-				// it, including the trailing identifier, stops extensions declared with the
-				// current value from being picked up.
-				return "Dsl/Composition/ExtensionProvider/DomainModel/Include/MetadataFilter/a3384cdd-1ee8-4488-9010-14cac677c6c0";
+				// Gesture extensions are matched on the metadata key that
+				// ActivityGestureExtensionAttribute publishes.
+				return ActivityExtensionFilter.MefMetadataFilter;
 			}
 		}
 	}

@@ -9,14 +9,14 @@ namespace dorbevo.Modelling.Components.ExtensionEnablement
 	internal abstract class ComponentsDesignerGestureExtensionControllerBase : GestureExtensionController
 	{
 		/// <summary>
-		/// Matches against values in [dorbevo.Modelling.Components.ComponentsDesigner] element in extension metadata file.
+		/// Matches the ComponentsDesignerExtensionFilter metadata key that the designer's export attributes publish.
 		/// </summary>
 		protected override string MetadataFilter
 		{
-			// This value must equal the element name that add-ins use in their extension metadata.
-			// Renaming it stops existing add-ins from being matched.
+			// This value must equal the metadata key that add-ins carry through
+			// ComponentsDesignerGestureExtensionAttribute; any other value matches no add-in.
 			[DebuggerStepThrough]
-			get { return "dorbevo.Modelling.Components.ComponentsDesigner"; }
+			get { return ComponentsDesignerExtensionFilter.MefMetadataFilter; }
 		}
 	}
 }

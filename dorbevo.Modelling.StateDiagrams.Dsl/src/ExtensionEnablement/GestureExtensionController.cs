@@ -10,9 +10,9 @@ namespace dorbevo.Modelling.StateDiagrams.ExtensionEnablement
 	internal abstract class StateDiagramsGestureExtensionControllerBase : GestureExtensionController
 	{
 		/// <summary>
-		/// Metadata filter value.
+		/// Metadata filter value: the key StateDiagramsGestureExtensionAttribute publishes.
 		/// </summary>
-		protected override string MetadataFilter { [System.Diagnostics.DebuggerStepThrough] get { return global::dorbevo.Modelling.StateDiagrams.StateDiagramsDomainModel.StateDiagramsExtensionMetadataFilter; } }
+		protected override string MetadataFilter { [System.Diagnostics.DebuggerStepThrough] get { return global::dorbevo.Modelling.StateDiagrams.ExtensionEnablement.StateDiagramsExtensionFilter.MefMetadataFilter; } }
 	}
 
 	/// <summary>

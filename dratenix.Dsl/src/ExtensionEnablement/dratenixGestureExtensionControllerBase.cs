@@ -16,10 +16,10 @@ namespace dratenix.Dsl.ExtensionEnablement
 		/// </remarks>
 		protected override string MetadataFilter
 		{
-			// Only gesture plug-ins whose metadata match this filter are loaded, so changing
-			// either value changes which extensions this designer picks up.
+			// Only gesture plug-ins whose metadata carry this key, the one dratenixGestureExtensionAttribute
+			// publishes, are loaded.
 			[global::System.Diagnostics.DebuggerStepThrough]
-			get { return "TabId=Gestures, Id=Default"; }
+			get { return global::dratenix.Dsl.ExtensionEnablement.dratenixExtensionFilter.MefMetadataFilter; }
 		}
 	}
 }
