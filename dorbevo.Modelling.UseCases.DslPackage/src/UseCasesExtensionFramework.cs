@@ -147,9 +147,9 @@ namespace dorbevo.Modelling.UseCases.ExtensionEnablement
 		/// GUID that ExportImageCommandId, LayoutDiagramCommandId and the menu IDs are built on, so
 		/// extension commands share the designer's command set. Extension command IDs start at
 		/// 0x4000 and count upward. They must not reach the other IDs under this GUID: 0x0001,
-		/// 0x0200, 0x0300, 0x10000 and 0x10001. Only assemblies whose file names match
-		/// dorbevo.Modelling.UseCases.*.dll are scanned for AssetCommandExtension implementations,
-		/// so an extension in an assembly with any other name is not registered.
+		/// 0x0200, 0x0300, 0x10000 and 0x10001. Only extensions exported with
+		/// UseCasesCommandExtensionAttribute, which publishes the UseCasesExtensionFilter metadata
+		/// key, are registered.
 		/// </summary>
 		private readonly Guid commandSetGuid = new Guid(Constants.UseCasesCommandSetId);
 		#endregion // Class data
@@ -171,14 +171,12 @@ namespace dorbevo.Modelling.UseCases.ExtensionEnablement
 		protected override int CommandExtensionDefaultStartId { get { return 0x4000; } }
 
 		/// <summary>
-		/// Gets the full filter expression used to identify the assemblies that are to be
-		/// scanned for <see cref="AssetCommandExtension"/> implementations.
-		/// For example, <c>"Meta.Company.Project.*.dll"</c>
+		/// Gets the metadata key that identifies the command extensions of this designer.
 		/// </summary>
 		/// <value>
-		/// The assembly filter expression.
+		/// The key UseCasesCommandExtensionAttribute publishes.
 		/// </value>
-		protected override string MetadataFilter { get { return "dorbevo.Modelling.UseCases.*.dll"; } }
+		protected override string MetadataFilter { get { return UseCasesExtensionFilter.MefMetadataFilter; } }
 		#endregion // Implementation
 	}
 	#endregion //Base extension framework

@@ -26,8 +26,9 @@ namespace dorbevo.Modelling.StateDiagrams.DslPackage.ExtensionEnablement
 
     protected override string MetadataFilter
     {
-      // Only extensions whose metadata carries this command set GUID are loaded.
-      get { return Constants.StateDiagramsCommandSetId; }
+      // Only extensions whose metadata carries the key StateDiagramsCommandExtensionAttribute
+      // publishes are loaded.
+      get { return global::dorbevo.Modelling.StateDiagrams.ExtensionEnablement.StateDiagramsExtensionFilter.MefMetadataFilter; }
     }
   }
 

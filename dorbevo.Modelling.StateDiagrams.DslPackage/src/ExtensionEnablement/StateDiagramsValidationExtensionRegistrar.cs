@@ -27,11 +27,10 @@ namespace dorbevo.Modelling.StateDiagrams.DslPackage.ExtensionEnablement
 		/// <value>Filter for the extension modules.</value>
 		protected override string MetadataFilter
 		{
-			// Only extensions whose metadata matches this "dsl=" value are picked up, so it must
-			// equal the value the validation extensions declare, and editing it cuts off existing
-			// extensions.
+			// Only extensions whose metadata carries this key are picked up, so it must equal the
+			// key StateDiagramsValidationExtensionAttribute publishes.
 			[DebuggerStepThrough]
-			get { return "dsl=http://www.dorbevo-engineering.de/modelling/dsl/stateDiagrams"; }
+			get { return global::dorbevo.Modelling.StateDiagrams.ExtensionEnablement.StateDiagramsExtensionFilter.MefMetadataFilter; }
 		}
 		#endregion
 	}

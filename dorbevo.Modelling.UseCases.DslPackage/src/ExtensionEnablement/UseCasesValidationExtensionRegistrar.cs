@@ -27,9 +27,9 @@ namespace dorbevo.Modelling.UseCases.ExtensionEnablement
 			[global::System.Diagnostics.DebuggerStepThrough]
 			get
 			{
-				// The registrar filters on this metadata text, so only extensions exporting the
-				// same filter value are picked up.
-				return "MetadataFilterPlaceholder";
+				// The registrar filters on this metadata key, so only extensions exported with
+				// UseCasesValidationExtensionAttribute, which publishes it, are picked up.
+				return UseCasesExtensionFilter.MefMetadataFilter;
 			}
 		}
 	}
