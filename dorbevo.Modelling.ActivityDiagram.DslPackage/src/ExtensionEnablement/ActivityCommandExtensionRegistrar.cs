@@ -36,8 +36,9 @@ namespace dorbevo.Modelling.ActivityDiagram.ExtensionEnablement
 		{
 			get
 			{
-				// Only extensions whose metadata carries this value are loaded for this designer.
-				return "dorbevo.Modelling.ActivityDiagram";
+				// Only extensions whose metadata carries the key ActivityCommandExtensionAttribute
+				// publishes are loaded for this designer.
+				return ActivityExtensionFilter.MefMetadataFilter;
 			}
 		}
 	}

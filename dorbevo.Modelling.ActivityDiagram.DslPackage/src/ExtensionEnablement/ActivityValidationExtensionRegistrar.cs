@@ -13,9 +13,9 @@ namespace dorbevo.Modelling.ActivityDiagram.ExtensionEnablement
             [DebuggerStepThrough]
             get
             {
-                // Only validation extensions whose export metadata has Domain set to
-                // ActivityDiagram are picked up. The match is on this exact string.
-                return "Domain=ActivityDiagram";
+                // Only validation extensions whose export metadata carries the key
+                // ActivityValidationExtensionAttribute publishes are picked up.
+                return ActivityExtensionFilter.MefMetadataFilter;
             }
         }
     }
