@@ -636,6 +636,22 @@ namespace dorbevo.Modelling.UseCases
 		}
 
 		/// <summary>
+		/// Writes the link as the base does, with the extensible property values between the
+		/// attributes and the target moniker, where Read looks for them.
+		/// </summary>
+		public override void Write(SerializationContext serializationContext, ModelElement element, XmlWriter writer, RootElementSettings rootElementSettings)
+		{
+			Extend extend = (Extend)element;
+			writer.WriteStartElement(this.XmlTagName);
+			this.WritePropertiesAsAttributes(serializationContext, element, writer);
+			this.WriteExtensiblePropertyValues(serializationContext, element, writer, rootElementSettings);
+			if (extend.Extended != null)
+				serializationContext.Directory.GetSerializer(extend.Extended.GetDomainClass().Id).WriteMoniker(serializationContext, extend.Extended, writer, extend.Extending, this);
+			this.WriteElements(serializationContext, element, writer);
+			writer.WriteEndElement();
+		}
+
+		/// <summary>
 		/// なるよう擁護する XML 属性にモデル要素上に定義済みプロパティをレンダリングします。
 		/// </summary>
 		/// <param name="serializationContext">

@@ -389,6 +389,21 @@ namespace dorbevo.Modelling.UseCases
 			UseCasesSerializationHelper.Instance.WriteAttributeString(serializationContext, element, writer, this.MonikerAttributeName, monikerString);
 			writer.WriteEndElement();
 		}
+		/// <summary>
+		/// Writes the link as the base does, with the extensible property values between the
+		/// attributes and the supertype moniker, where Read looks for them.
+		/// </summary>
+		public override void Write(SerializationContext serializationContext, ModelElement element, XmlWriter writer, RootElementSettings rootElementSettings)
+		{
+			Generalization generalization = (Generalization)element;
+			writer.WriteStartElement(XmlTagName);
+			WritePropertiesAsAttributes(serializationContext, element, writer);
+			WriteExtensiblePropertyValues(serializationContext, element, writer, rootElementSettings);
+			if (generalization.SuperType != null)
+				serializationContext.Directory.GetSerializer(generalization.SuperType.GetDomainClass().Id).WriteMoniker(serializationContext, generalization.SuperType, writer, generalization.Subtype, this);
+			WriteElements(serializationContext, element, writer);
+			writer.WriteEndElement();
+		}
 		protected override void WritePropertiesAsAttributes(SerializationContext serializationContext, ModelElement element, XmlWriter writer)
 		{
 			base.WritePropertiesAsAttributes(serializationContext, element, writer);

@@ -504,6 +504,22 @@ using Microsoft.VisualStudio.Modeling;
 			writer.WriteEndElement();
 		}
 
+		/// <summary>
+		/// Writes the link as the base does, with the extensible property values between the
+		/// attributes and the target moniker, where Read looks for them.
+		/// </summary>
+		public override void Write(SerializationContext serializationContext, ModelElement element, XmlWriter writer, RootElementSettings rootElementSettings)
+		{
+			Include include = (Include)element;
+			writer.WriteStartElement(XmlTagName);
+			WritePropertiesAsAttributes(serializationContext, element, writer);
+			WriteExtensiblePropertyValues(serializationContext, element, writer, rootElementSettings);
+			if (include.Included != null)
+				serializationContext.Directory.GetSerializer(include.Included.GetDomainClass().Id).WriteMoniker(serializationContext, include.Included, writer, include.Including, this);
+			WriteElements(serializationContext, element, writer);
+			writer.WriteEndElement();
+		}
+
 		protected override void WritePropertiesAsAttributes(SerializationContext serializationContext, ModelElement element, XmlWriter writer)
 		{
 				base.WritePropertiesAsAttributes(serializationContext, element, writer);

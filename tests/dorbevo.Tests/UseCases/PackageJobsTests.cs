@@ -3,8 +3,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using DevEnv;
+using Microsoft.VisualStudio.Modeling;
 using Microsoft.VisualStudio.Modeling.Shell;
+using dorbevo.Modelling.UseCases;
 using Xunit;
 
 namespace dorbevo.Tests.UseCases
@@ -178,6 +181,32 @@ namespace dorbevo.Tests.UseCases
 				Assert.Equal("The string table is not part of the project.", onActor.Message);
 				Assert.Equal("The string table is not part of the project.", onUseCase.Message);
 			}
+		}
+
+		[Fact]
+		public void ExtensiblePropertyValuesOfTheLinksComeBackAfterSavingAndReopening()
+		{
+			string file = CopyShop();
+			Host host = Open(file);
+			Store store = ((ModelingDocData)host.DocData).Store;
+			((IExtensiblePropertiesObject)store.ElementDirectory.FindElements<Association>().Single()).SetValue(null, "Role", "buyer");
+			((IExtensiblePropertiesObject)store.ElementDirectory.FindElements<Include>().Single()).SetValue(null, "Step", "always");
+			((IExtensiblePropertiesObject)store.ElementDirectory.FindElements<Extend>().Single()).SetValue(null, "Condition", "coupon");
+			((IExtensiblePropertiesObject)store.ElementDirectory.FindElements<Generalization>().Single()).SetValue(null, "Reason", "staff");
+			Run(host, "save");
+			// The same file as a tool that writes no whitespace between tags would leave it.
+			File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), @">\s+<", "><"));
+
+			Store reopened = ((ModelingDocData)Open(file).DocData).Store;
+
+			Association association = reopened.ElementDirectory.FindElements<Association>().Single();
+			Include include = reopened.ElementDirectory.FindElements<Include>().Single();
+			Extend extend = reopened.ElementDirectory.FindElements<Extend>().Single();
+			Generalization generalization = reopened.ElementDirectory.FindElements<Generalization>().Single();
+			Assert.Equal(new object[] { "buyer", "Customer", "Order" }, new object[] { association.GetExtensiblePropertyValue("Role"), association.AssociationFrom?.Name, association.AssociationTo?.Name });
+			Assert.Equal(new object[] { "always", "Order", "Pay" }, new object[] { include.GetExtensiblePropertyValue("Step"), include.Including?.Name, include.Included?.Name });
+			Assert.Equal(new object[] { "coupon", "UseCoupon", "Pay" }, new object[] { extend.GetExtensiblePropertyValue("Condition"), extend.Extending?.Name, extend.Extended?.Name });
+			Assert.Equal(new object[] { "staff", "Clerk", "Customer" }, new object[] { generalization.GetExtensiblePropertyValue("Reason"), generalization.Subtype?.Name, generalization.SuperType?.Name });
 		}
 	}
 }
