@@ -195,16 +195,16 @@ namespace dorbevo.Modelling.UseCases
 			{
 				if (!reader.IsEmptyElement)
 				{
-					// Each step below needs the reader on the first child. Extensible properties
-					// must be read first, then extensions, then the target role player, matching
+					// Each step below needs the reader on the first child. Extensions are read
+					// first, then extensible properties, then the target role player, matching
 					// the order that Write emits them.
 					SerializationUtilities.SkipToFirstChild(reader);
 
-					// Read any extensible property values before reading all child elements  
-					ReadExtensiblePropertyValues(serializationContext, element, reader);
-
 					// Read extension elements
 					UseCasesSerializationHelper.Instance.ReadExtensions(serializationContext, element, reader);
+
+					// Read any extensible property values before reading all child elements  
+					ReadExtensiblePropertyValues(serializationContext, element, reader);
 
 					// Read "TargetRolePlayer" on the current element before reading custom serialization. Once again, custom serialization should do the lookup of the target role player
 					this.ReadTargetRolePlayer(serializationContext, element, reader); 

@@ -199,8 +199,8 @@ namespace dorbevo.Modelling.UseCases
             if (!serializationContext.Result.Failed && !reader.IsEmptyElement)
             {
                 Microsoft.VisualStudio.Modeling.SerializationUtilities.SkipToFirstChild(reader);
-                ReadExtensiblePropertyValues(serializationContext, element, reader);
                 UseCasesSerializationHelper.Instance.ReadExtensions(serializationContext, element, reader);
+                ReadExtensiblePropertyValues(serializationContext, element, reader);
                 while (!serializationContext.Result.Failed && !reader.EOF && reader.NodeType == System.Xml.XmlNodeType.Element)
                 {
                     ReadElements(serializationContext, element, reader);
