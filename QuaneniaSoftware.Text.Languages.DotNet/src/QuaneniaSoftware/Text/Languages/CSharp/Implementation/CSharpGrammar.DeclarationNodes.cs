@@ -175,7 +175,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						}
 					}
 				}
-				return node.Node;
+				return node?.Node;
 			}
 			#endregion
 
@@ -243,7 +243,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						}
 					}
 				}
-				return node.Node;
+				return node?.Node;
 			}
 		}
 
@@ -375,7 +375,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 						}
 					}
 				}
-				return node.Node;
+				return node?.Node;
 			}
 			#endregion
 		}

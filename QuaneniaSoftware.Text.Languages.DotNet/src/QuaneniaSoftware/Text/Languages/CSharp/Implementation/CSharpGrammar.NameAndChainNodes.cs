@@ -57,7 +57,7 @@ namespace QuaneniaSoftware.Text.Languages.CSharp.Implementation
 					}
 				}
 				// The type node is returned whether or not a name was assigned.
-				return typeMatch.Node;
+				return typeMatch?.Node;
 			}
 		}
 
