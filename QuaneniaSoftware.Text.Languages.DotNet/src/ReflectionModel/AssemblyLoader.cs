@@ -234,9 +234,9 @@ namespace ReflectionModel
 				return new QualifiedName((string)null, false, arrayRanks, pointerRank, new ISimpleName[] { simpleName });
 			}
 			else if (type.DeclaringType != null) {
-				// Array and pointer ranks are not passed to the parent name. This matches the
-				// arguments used for the recursive generic-argument names above.
-				IQualifiedName parentTypeName = CreateQualifiedName(type.DeclaringType, null, 0);
+				// The array and pointer ranks go to the parent name, whose copy below carries them
+				// on to the nested type's name.
+				IQualifiedName parentTypeName = CreateQualifiedName(type.DeclaringType, arrayRanks, pointerRank);
 				if (parentTypeName != null) {
 					return new QualifiedName(parentTypeName, simpleName);
 				}
