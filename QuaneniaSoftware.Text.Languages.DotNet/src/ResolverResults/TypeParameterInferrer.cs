@@ -135,7 +135,12 @@ namespace ResolverResults
 							// The wrapper gets the current map so the lambda's return expression
 							// can be resolved with the type parameters already inferred.
 							TargetTypeDefinitionWrapper targetTypeWrapper = new TargetTypeDefinitionWrapper(anonymousFunction, constructedType, unresolvedTypeParameters, context.ResolverData.Resolver.IsCaseSensitive);
-							unresolvedTypeParameters[IsCaseSensitive ? typeParam.Name : typeParam.Name.ToUpperInvariant()] = context.ResolverData.Resolver.ResolveExpressionType(context, targetTypeWrapper.ReturnExpression);
+							// As for a type parameter below, only a parameter that is still null is
+							// filled, so an inference already made is kept.
+							string typeParamName = IsCaseSensitive ? typeParam.Name : typeParam.Name.ToUpperInvariant();
+							ITypeReference inferredType;
+							if ((unresolvedTypeParameters.TryGetValue(typeParamName, out inferredType)) && (inferredType == null))
+								unresolvedTypeParameters[typeParamName] = context.ResolverData.Resolver.ResolveExpressionType(context, targetTypeWrapper.ReturnExpression);
 						}
 					}
 				}
