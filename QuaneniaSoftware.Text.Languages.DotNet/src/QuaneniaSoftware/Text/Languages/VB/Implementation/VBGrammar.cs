@@ -77,12 +77,18 @@ public partial class VBGrammar : DotNetGrammarBase {
 						// Returning requires every pushed nested sequence, plus the original one,
 						// to have been matched in turn.
 						if (expectedSequences.Count == 0) return true;
+						// The closed nested pair is stepped past whole, so its second token is not
+						// taken for a new opener.
+						state.TokenReader.Advance();
+						state.TokenReader.Advance();
+						continue;
 					}
 					else if (state.TokenReader.LookAheadToken.Id == VBTokenId.KeywordEnd) {
-						// Steps past the unmatched lookahead and the token after it, on top of the
-						// normal advance below, so that pair is not checked again.
+						// Steps past the unmatched lookahead and the token after it, so that pair is
+						// not checked again; the token after the pair is checked from the top.
 						state.TokenReader.Advance();
 						state.TokenReader.Advance();
+						continue;
 					}
 				}
 				else {
