@@ -68,7 +68,7 @@ namespace T4Editor
         private ICompletionSession completion;
         private ExpansionCompletion pendingExpansion;
         private ITrackingSpan pendingSpan;
-        private char[] commitChars;
+        private char[] commitChars = new char[0];
 
         public ExpansionCommandFilter(IVsTextView textViewAdapter, IWpfTextView textView, DorbevoT4ViewListener provider)
         {
@@ -95,8 +95,8 @@ namespace T4Editor
             }
             catch (Exception ex)
             {
-                // If the settings cannot be read, commitChars stays null and the error is only
-                // logged.
+                // If the settings cannot be read, commitChars stays empty, so only Return, Tab and
+                // the completion commands commit, and the error is only logged.
                 AppDataLocation.Log(StringResolver.ResolveString(15344), ex.Message);
             }
         }
