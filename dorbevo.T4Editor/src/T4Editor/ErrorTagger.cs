@@ -28,9 +28,13 @@ namespace T4Editor
                     {
                         // Each stored range is mapped from the snapshot it was taken on to the
                         // current one; only the start offset is mapped, so the length stays as it
-                        // was recorded.
-                        return this.sourceEntries.Select(entry => new TagSpan<ErrorTag>(new SnapshotSpan(new SnapshotPoint(this.buffer.CurrentSnapshot, PositionMapper.TranslateOffset(entry.TextSnapshotRange.Snapshot, entry.TextSnapshotRange.StartOffset, this.buffer.CurrentSnapshot)), entry.TextSnapshotRange.Length),
-                                    new ErrorTag(entry.ErrorType, entry.QuickInfo))).ToList();
+                        // was recorded, cut at the end of the snapshot.
+                        return this.sourceEntries.Select(entry =>
+                        {
+                            SnapshotPoint start = new SnapshotPoint(this.buffer.CurrentSnapshot, PositionMapper.TranslateOffset(entry.TextSnapshotRange.Snapshot, entry.TextSnapshotRange.StartOffset, this.buffer.CurrentSnapshot));
+                            return new TagSpan<ErrorTag>(new SnapshotSpan(start, Math.Min(entry.TextSnapshotRange.Length, start.Snapshot.Length - start.Position)),
+                                    new ErrorTag(entry.ErrorType, entry.QuickInfo));
+                        }).ToList();
                     }
                 }
             }

@@ -42,11 +42,16 @@ namespace T4Editor
                 lock (_tagInformation)
                 {
                     // Each stored range belongs to an Quanenia snapshot; only its start offset is
-                    // mapped onto the current snapshot and the original length is reused, so an
-                    // edit inside the range can stretch or shrink the underline.
-                    res = _tagInformation.Select(q => new Microsoft.VisualStudio.Text.Tagging.TagSpan<ErrorTag>(
-                        new SnapshotSpan(new SnapshotPoint(_buffer.CurrentSnapshot, PositionMapper.TranslateOffset(q.TextSnapshotRange.Snapshot, q.TextSnapshotRange.StartOffset, _buffer.CurrentSnapshot)), q.TextSnapshotRange.Length),
-                          new ErrorTag(q.ErrorType, q.QuickInfo))).ToList();
+                    // mapped onto the current snapshot and the original length is reused, cut at
+                    // the end of the snapshot, so an edit inside the range can stretch or shrink
+                    // the underline.
+                    res = _tagInformation.Select(q =>
+                    {
+                        SnapshotPoint start = new SnapshotPoint(_buffer.CurrentSnapshot, PositionMapper.TranslateOffset(q.TextSnapshotRange.Snapshot, q.TextSnapshotRange.StartOffset, _buffer.CurrentSnapshot));
+                        return new Microsoft.VisualStudio.Text.Tagging.TagSpan<ErrorTag>(
+                            new SnapshotSpan(start, Math.Min(q.TextSnapshotRange.Length, start.Snapshot.Length - start.Position)),
+                            new ErrorTag(q.ErrorType, q.QuickInfo));
+                    }).ToList();
                 }
 
                 return res;
